@@ -1,0 +1,793 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+
+namespace Safe.FMEObjects
+{
+    internal sealed partial class 
+    FMEOCSGSolid 
+        : 
+        IFMEOCSGSolid
+    {
+
+
+        /// <summary>
+        /// Rejects a null visitor or a version other than 1 before calling VisitCSGSolid.
+        /// </summary>
+        public void 
+        AcceptGeometryVisitor
+        (
+            IFMEOGeometryVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptGeometryVisitor(): The supplied IFMEOGeometryVisitor was NULL.");
+            }
+            else if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitCSGSolid(this);
+        }
+
+        
+        /// <summary>
+        /// Creates the CSG iterator table (capacity 5, load factor 1.0) and then registers with the
+        /// geometry tools.
+        /// </summary>
+        unsafe
+        internal 
+        FMEOCSGSolid
+        (
+            FMEOSession     session, 
+            IFMECSGSolid* fmeCSGSolid, 
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool   ownsNative
+        )
+        {
+            dotNetSession_ = session;
+            fmeCSGSolid_ = fmeCSGSolid;
+            ownsNative_ = ownsNative;
+            csgSolidIterators_ = new System.Collections.Hashtable(5, 1.0F);            
+            ((FMEOGeometryTools)session.GeometryTools()).AddCSGSolidReference(this);
+        }
+
+
+        unsafe internal IFMECSGSolid* NativeFMECSGSolid
+        {
+            get
+            {
+                return fmeCSGSolid_;
+            }
+        }
+
+        internal bool OwnsNative
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            get
+            {
+                return ownsNative_;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                ownsNative_ = value;
+            }
+        }
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeCSGSolidDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        unsafe IFMECSGSolid* fmeCSGSolid_;
+        
+        System.Collections.Hashtable csgSolidIterators_;
+        
+        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
+
+    }
+
+
+
+    internal sealed partial class 
+    FMEOCSGSolidIterator 
+        : 
+        IFMEOCSGSolidIterator
+    {
+
+        /// <summary>
+        /// The parent is typed as the concrete FMEOCSGSolid.
+        /// </summary>
+        unsafe
+        internal 
+        FMEOCSGSolidIterator
+        (
+            FMEOSession     session, 
+            FMEOCSGSolid parentCSGSolid, 
+            IFMECSGSolidIterator* fmeCSGSolidIterator
+        )
+        {
+            dotNetSession_ = session;
+            parentCSGSolid_ = parentCSGSolid;
+            fmeCSGSolidIterator_ = fmeCSGSolidIterator;
+        }
+
+
+        internal FMEOCSGSolid ParentCSGSolid
+        {
+            get
+            {
+                return parentCSGSolid_;
+            }
+        }
+
+
+        unsafe internal IFMECSGSolidIterator* NativeFMECSGSolidIterator
+        {
+            get
+            {
+                return fmeCSGSolidIterator_;
+            }
+        }
+
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeCSGSolidIteratorDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        FMEOCSGSolid parentCSGSolid_;
+        
+        unsafe IFMECSGSolidIterator* fmeCSGSolidIterator_;
+
+    }
+
+
+
+    internal sealed partial class 
+    FMEOMultiSolid 
+        : 
+        IFMEOMultiSolid
+    {
+
+
+        /// <summary>
+        /// Rejects a null visitor or a version other than 1 before calling VisitMultiSolid.
+        /// </summary>
+        public void 
+        AcceptGeometryVisitor
+        (
+            IFMEOGeometryVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptGeometryVisitor(): The supplied IFMEOGeometryVisitor was NULL.");
+            }
+            else if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitMultiSolid(this);
+        }
+
+        
+        /// <summary>
+        /// Creates the iterator table, then registers as the last step. The same FMEOGeometryTools
+        /// cast applies.
+        /// </summary>
+        unsafe
+        internal 
+        FMEOMultiSolid
+        (
+            FMEOSession     session, 
+            IFMEMultiSolid* fmeMultiSolid, 
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool   ownsNative
+        )
+        {
+            dotNetSession_ = session;
+            fmeMultiSolid_ = fmeMultiSolid;
+            ownsNative_ = ownsNative;
+            iterators_ = new System.Collections.Hashtable(5, 1.0F);            
+            ((FMEOGeometryTools)session.GeometryTools()).AddMultiSolidReference(this);
+        }
+
+
+        unsafe internal IFMEMultiSolid* NativeFMEMultiSolid
+        {
+            get
+            {
+                return fmeMultiSolid_;
+            }
+        }
+
+        internal bool OwnsNative
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            get
+            {
+                return ownsNative_;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                ownsNative_ = value;
+            }
+        }
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeMultiSolidDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        unsafe IFMEMultiSolid* fmeMultiSolid_;
+        
+        System.Collections.Hashtable iterators_;
+        
+        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
+
+    }
+
+
+
+    internal sealed partial class 
+    FMEOCurveIterator 
+        : 
+        IFMEOCurveIterator
+    {
+
+        /// <summary>
+        /// The parent is typed as the concrete FMEOMultiCurve.
+        /// </summary>
+        unsafe
+        internal 
+        FMEOCurveIterator
+        (
+            FMEOSession     session, 
+            FMEOMultiCurve parentMultiCurve, 
+            IFMECurveIterator* fmeCurveIterator
+        )
+        {
+            dotNetSession_ = session;
+            parentMultiCurve_ = parentMultiCurve;
+            fmeCurveIterator_ = fmeCurveIterator;
+        }
+
+
+        internal FMEOMultiCurve ParentMultiCurve
+        {
+            get
+            {
+                return parentMultiCurve_;
+            }
+        }
+
+
+        unsafe internal IFMECurveIterator* NativeFMECurveIterator
+        {
+            get
+            {
+                return fmeCurveIterator_;
+            }
+        }
+
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeCurveIteratorDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        FMEOMultiCurve parentMultiCurve_;
+        
+        unsafe IFMECurveIterator* fmeCurveIterator_;
+
+    }
+
+
+
+    internal sealed partial class 
+    FMEODonut 
+        : 
+        IFMEODonut
+    {
+
+
+        /// <summary>
+        /// Rejects a null visitor or a version other than 1 before calling VisitDonut.
+        /// </summary>
+        public void 
+        AcceptGeometryVisitor
+        (
+            IFMEOGeometryVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptGeometryVisitor(): The supplied IFMEOGeometryVisitor was NULL.");
+            }
+            else if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitDonut(this);
+        }
+
+
+        /// <summary>
+        /// Lets a donut be visited as an area. The checks match the geometry visitor, with a
+        /// message naming IFMEOAreaVisitor.
+        /// </summary>
+        public void 
+        AcceptAreaVisitor
+        (
+            IFMEOAreaVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptAreaVisitor(): The supplied IFMEOAreaVisitor was NULL.");
+            }
+            else if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOAreaVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitDonut(this);
+        }
+
+        
+        /// <summary>
+        /// Creates the iterator table, then registers with the geometry tools.
+        /// </summary>
+        unsafe
+        internal 
+        FMEODonut
+        (
+            FMEOSession     session, 
+            IFMEDonut* fmeDonut, 
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool   ownsNative
+        )
+        {
+            dotNetSession_ = session;
+            fmeDonut_ = fmeDonut;
+            ownsNative_ = ownsNative;
+            iterators_ = new System.Collections.Hashtable(5, 1.0F);            
+            ((FMEOGeometryTools)session.GeometryTools()).AddDonutReference(this);
+        }
+
+
+        unsafe internal IFMEDonut* NativeFMEDonut
+        {
+            get
+            {
+                return fmeDonut_;
+            }
+        }
+
+        internal bool OwnsNative
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            get
+            {
+                return ownsNative_;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                ownsNative_ = value;
+            }
+        }
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeDonutDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        unsafe IFMEDonut* fmeDonut_;
+        
+        System.Collections.Hashtable iterators_;
+        
+        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
+
+    }
+
+
+
+    internal sealed partial class 
+    FMEOSimpleAreaIterator 
+        : 
+        IFMEOSimpleAreaIterator
+    {
+
+        /// <summary>
+        /// The parent is typed as the concrete FMEODonut.
+        /// </summary>
+        unsafe
+        internal 
+        FMEOSimpleAreaIterator
+        (
+            FMEOSession     session, 
+            FMEODonut parentDonut, 
+            IFMESimpleAreaIterator* fmeSimpleAreaIterator
+        )
+        {
+            dotNetSession_ = session;
+            parentDonut_ = parentDonut;
+            fmeSimpleAreaIterator_ = fmeSimpleAreaIterator;
+        }
+
+
+        internal FMEODonut ParentDonut
+        {
+            get
+            {
+                return parentDonut_;
+            }
+        }
+
+
+        unsafe internal IFMESimpleAreaIterator* NativeFMESimpleAreaIterator
+        {
+            get
+            {
+                return fmeSimpleAreaIterator_;
+            }
+        }
+
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeSimpleAreaIteratorDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        FMEODonut parentDonut_;
+        
+        unsafe IFMESimpleAreaIterator* fmeSimpleAreaIterator_;
+
+    }
+
+
+
+    internal sealed partial class 
+    FMEOEllipse 
+        : 
+        IFMEOEllipse
+    {
+
+
+        /// <summary>
+        /// Rejects a null visitor or a version other than 1 before calling VisitEllipse.
+        /// </summary>
+        public void 
+        AcceptGeometryVisitor
+        (
+            IFMEOGeometryVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptGeometryVisitor(): The supplied IFMEOGeometryVisitor was NULL.");
+            }
+            else if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitEllipse(this);
+        }
+
+
+        public void 
+        AcceptAreaVisitor
+        (
+            IFMEOAreaVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptAreaVisitor(): The supplied IFMEOAreaVisitor was NULL.");
+            }
+            else if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOAreaVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitEllipse(this);
+        }
+
+
+        /// <summary>
+        /// An ellipse can be visited three ways: as a geometry, an area or a simple area. Each way
+        /// has its own null and version check.
+        /// </summary>
+        public void 
+        AcceptSimpleAreaVisitor
+        (
+            IFMEOSimpleAreaVisitor visitor
+        )
+        {
+            if (visitor == null) {
+                throw new FMEOException("AcceptSimpleAreaVisitor(): The supplied IFMEOSimpleAreaVisitor was NULL.");
+            }
+            if (visitor.Version != 1) {
+                StringBuilder message = new StringBuilder();
+                message.Append("Incorrect visitor version for IFMEOSimpleAreaVisitor. Version ");
+                message.Append(1);
+                message.Append(" expected. Version ");
+                message.Append(visitor.Version);
+                message.Append(" received");
+                throw new FMEOException(message.ToString());
+            }
+            visitor.VisitEllipse(this);
+        }
+
+        
+        /// <summary>
+        /// An ellipse has no iterator table. It only stores its fields and registers with the
+        /// geometry tools.
+        /// </summary>
+        unsafe
+        internal 
+        FMEOEllipse
+        (
+            FMEOSession     session, 
+            IFMEEllipse* fmeEllipse, 
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool   ownsNative
+        )
+        {
+            dotNetSession_ = session;
+            fmeEllipse_ = fmeEllipse;
+            ownsNative_ = ownsNative;
+            
+            ((FMEOGeometryTools)session.GeometryTools()).AddEllipseReference(this);
+        }
+
+
+        unsafe internal IFMEEllipse* NativeFMEEllipse
+        {
+            get
+            {
+                return fmeEllipse_;
+            }
+        }
+
+        internal bool OwnsNative
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            get
+            {
+                return ownsNative_;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                ownsNative_ = value;
+            }
+        }
+
+
+		/// summary
+		/// Dispose() calls this method with m = true.
+         
+		protected void Dispose 
+		(
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+		) 
+		{
+			if (m) 
+			{            
+				fmeEllipseDelete();
+			} 
+		}
+            
+
+		/// summary
+		/// Release the memory and un-assign all references for this object
+		/// before destroying it. 
+
+		public void Dispose()
+        {
+            Dispose(true);
+            
+			// Take yourself off the finalization queue.
+            GC.SuppressFinalize(this);            
+        }
+
+        
+        
+        FMEOSession dotNetSession_;
+        
+        unsafe IFMEEllipse* fmeEllipse_;
+        
+        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
+
+    }
+
+
+
+}

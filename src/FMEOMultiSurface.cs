@@ -1,0 +1,91 @@
+using System;
+using System.Collections;
+using System.Text;
+using Safe.FMEObjects;
+
+namespace Safe.FMEObjects
+{
+    internal sealed partial class FMEOMultiSurface : IFMEOMultiSurface
+    {
+
+    /// <summary>
+    /// Version 1 visitors get VisitMultiSurface; any other version throws with expected and
+    /// received versions in the message.
+    /// </summary>
+    public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+    {
+        // A null visitor throws an FMEOException up front.
+        if (null == visitor)
+        {
+            throw new FMEOException("AcceptGeometryVisitor(): The supplied "
+            + "IFMEOGeometryVisitor was NULL.");
+        }
+
+        switch (visitor.Version)
+        {
+            case 1:
+            visitor.VisitMultiSurface(this);
+            break;
+
+            default:
+            {
+                StringBuilder msg = new StringBuilder(
+                "Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+                msg.Append(1);
+                msg.Append(" expected. Version ");
+                msg.Append(visitor.Version);
+                msg.Append(" received");
+                throw new FMEOException(msg.ToString());
+            }
+        }
+    }
+        /// <summary>
+        /// Registers with the session's geometry tools on construction. ownsNative decides whether
+        /// ReleaseNative frees the native multi-surface.
+        /// </summary>
+        internal unsafe FMEOMultiSurface(FMEOSession session, IFMEMultiSurface* fmeMultiSurface,
+                                                           bool ownsNative)
+        {
+            dotNetSession_ = session;
+            fmeMultiSurface_ = fmeMultiSurface;
+            ownsNative_ = ownsNative;
+            iterators_ = new Hashtable(5, 1);
+            ((FMEOGeometryTools)session.GeometryTools()).AddMultiSurfaceReference(this);
+        }
+
+        internal unsafe IFMEMultiSurface* NativeFMEMultiSurface
+        {
+            get { return fmeMultiSurface_; }
+        }
+
+        /// <summary>
+        /// Settable so ownership can move after construction without a double release.
+        /// </summary>
+        internal bool OwnsNative
+        {
+            get { return ownsNative_; }
+            set { ownsNative_ = value; }
+        }
+
+        /// <summary>
+        /// Native cleanup runs only on an explicit Dispose.
+        /// </summary>
+        protected void Dispose(bool disposing)
+        {
+           if(disposing)
+           {
+              ReleaseNative();
+           }
+        }
+        public void Dispose()
+        {
+           this.Dispose(true);
+           GC.SuppressFinalize(this);
+        }
+        private FMEOSession dotNetSession_;
+        private unsafe IFMEMultiSurface*  fmeMultiSurface_;
+        private bool ownsNative_;
+        private Hashtable iterators_;
+        
+    };
+}

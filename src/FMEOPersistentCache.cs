@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.InteropServices;
+namespace Safe.FMEObjects
+{
+	/// <summary>
+	/// An implementation of the IFMEOPersistentCache interface
+	/// 
+	/// This class wraps a native IFMEPersistentCache object
+	/// </summary>
+	internal sealed partial class FMEOPersistentCache : IFMEOPersistentCache
+	{
+		#region Construction/Destruction
+
+		/// <summary>
+		/// Stores the pointer as given, with no null check and no added reference.
+		/// </summary>
+		unsafe internal FMEOPersistentCache( FMEOSession session, IFMEPersistentCache *fmePersistentCache )
+		{
+			dotNetSession_ = session;
+			// Released in Dispose(true) through ReleaseNativePersistentCache.
+			fmePersistentCache_ = fmePersistentCache;
+		}
+		#endregion
+
+		/// <summary>
+		/// Return the native IFMEPersistentCache pointer
+		/// </summary>
+		internal unsafe IFMEPersistentCache * NativeFMEPersistentCache
+		{
+			get 
+			{
+				// Still returns the stored pointer after Dispose; nothing here resets it.
+				return fmePersistentCache_;
+			}
+		}
+
+		/// <summary>
+		/// Called by Dispose to reclaim the resources associated
+		/// with the FMEOPersistentCache.
+		/// </summary>
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if ( disposing )
+			{
+				// Defined in another part of this partial class; it runs only on an explicit
+				// Dispose, not from a finalizer.
+				ReleaseNativePersistentCache();
+			}
+
+		}
+
+		#region IDisposable Members
+
+		/// <summary>
+		/// Releases the resources held by this object and suppresses its
+		/// finalization.
+		/// </summary>
+		public void Dispose() 
+		{
+			Dispose(true);
+			// Suppresses finalization after the explicit release.
+			System.GC.SuppressFinalize(this);
+		} 
+		#endregion
+		FMEOSession dotNetSession_;
+		unsafe IFMEPersistentCache* fmePersistentCache_;
+	}
+}

@@ -1,0 +1,56 @@
+using System.Runtime.InteropServices;
+namespace Safe.FMEObjects
+{
+	/// <summary>
+	/// An interface for creating and reading spatial indices for WKS data.
+	/// This implementation of the IFMEOSpatialIndex interface is currently
+	/// the only one available. The interface is kept to separate the client code
+	/// from implementation details.
+	/// </summary>
+	internal sealed partial class FMEOSpatialIndex : IFMEOSpatialIndex
+	{
+		FMEOSession dotNetSession_;
+		unsafe IFMESpatialIndex* fmeSpatialIndex_;
+
+		/// <summary>
+		/// Returns the underlying native FME interface.
+		/// </summary>
+		/// <returns>The native FME spatial index interface</returns>
+		internal unsafe IFMESpatialIndex* NativeFMESpatialIndex
+		{
+			get
+			{
+				return( fmeSpatialIndex_ );
+			}
+		}
+
+		/// <summary>
+		/// Called by Dispose to reclaim the resources associated
+		/// with the FMEOSpatialIndex.
+		/// </summary>
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			// The native index is released only on an explicit Dispose, never from a finalizer
+			// path where disposing is false.
+			if ( disposing )
+			{
+				// Defined in another part of this partial class.
+				ReleaseNativeSpatialIndex();
+			}
+		}
+
+		#region IDisposable Members
+
+		/// <summary>
+		/// Releases the resources held by this object and suppresses its
+		/// finalization.
+		/// </summary>
+		public void Dispose() 
+		{
+			Dispose(true);
+			// Skips finalization after the explicit release, since no further cleanup remains.
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}

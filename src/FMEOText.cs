@@ -1,0 +1,88 @@
+using System;
+using System.Text;
+using Safe.FMEObjects;
+
+namespace Safe.FMEObjects
+{
+    internal sealed partial class FMEOText : IFMEOText
+    {
+
+    /// <summary>
+    /// Version 1 visitors get VisitText; any other version throws with expected and received
+    /// versions in the message.
+    /// </summary>
+    public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+    {
+        // A null visitor throws an FMEOException up front.
+        if (null == visitor)
+        {
+            throw new FMEOException("AcceptGeometryVisitor() was supplied with a "
+            + "NULL IFMEOGeometryVisitor.");
+        }
+
+        switch (visitor.Version)
+        {
+            case 1:
+            visitor.VisitText(this);
+            break;
+
+            default:
+            {
+                StringBuilder msg = new StringBuilder(
+                "Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+                msg.Append(1);
+                msg.Append(" expected. Version ");
+                msg.Append(visitor.Version);
+                msg.Append(" received");
+                throw new FMEOException(msg.ToString());
+            }
+        }
+    }
+        /// <summary>
+        /// Registers with the session's geometry tools. ownsNative decides whether ReleaseNative
+        /// frees the native text object.
+        /// </summary>
+        internal unsafe FMEOText(FMEOSession session, IFMEText* fmeText,
+                                                           bool ownsNative)
+        {
+            dotNetSession_ = session;
+            fmeText_ = fmeText;
+            ownsNative_ = ownsNative;
+            ((FMEOGeometryTools)session.GeometryTools()).AddTextReference(this);
+        }
+
+        internal unsafe IFMEText* NativeFMEText
+        {
+            get { return fmeText_; }
+        }
+
+        /// <summary>
+        /// Settable so ownership can be handed over without a double release.
+        /// </summary>
+        internal bool OwnsNative
+        {
+            get { return ownsNative_; }
+            set { ownsNative_ = value; }
+        }
+
+        /// <summary>
+        /// Native cleanup runs only on an explicit Dispose.
+        /// </summary>
+        protected void Dispose(bool disposing)
+        {
+           if(disposing)
+           {
+              ReleaseNative();
+           }
+        }
+        public void Dispose()
+        {
+           this.Dispose(true);
+           GC.SuppressFinalize(this);
+        }
+        private FMEOSession dotNetSession_;
+        private unsafe IFMEText*  fmeText_;
+        private bool ownsNative_;
+        
+    };
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+using Safe.FMEObjects;
+
+namespace Safe.FMEObjects
+{
+	/// <summary>
+	/// An implementation of the IFMEOTransformerManager interface
+	/// </summary>
+	internal sealed class FMEOTransformerManager : IFMEOTransformerManager
+	{
+		/// <summary>
+		/// Session that created this manager.
+		/// </summary>
+		FMEOSession dotNetSession_;
+		unsafe IFMETransformerManager* fmeTransformerManager_;
+		/// <summary>
+		/// Untyped table; the shown code never reads or writes it.
+		/// </summary>
+		Hashtable transformerHash_;
+
+		/// <summary>
+		/// Returns the underlying native FME interface.
+		/// </summary>
+		/// <returns>The native FME transformer manager interface</returns>
+		internal unsafe IFMETransformerManager* NativeFMETransformerManager
+		{
+			get
+			{
+				// Returns the native pointer as is; Dispose here does not release it.
+				return( fmeTransformerManager_ );
+			}
+		}
+		
+
+		/// <summary>
+		/// Called by Dispose to reclaim the resources associated
+		/// with the FMEOTransformerManager.
+		/// </summary>
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+
+		#region IDisposable Members
+
+		/// <summary>
+		/// Releases the resources held by this object and suppresses its
+		/// finalization.
+		/// </summary>
+		public void Dispose() 
+		{
+			// Dispose(bool) is empty, so neither the native manager nor the table is released
+			// here.
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		#endregion
+
+	}
+}

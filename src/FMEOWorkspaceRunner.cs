@@ -1,0 +1,118 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Safe.FMEObjects
+{
+	/// <summary>
+	/// This class is an in-process only implementation of the IFMEOWorkspaceRunner interface.  It
+	/// should not be directly accessed by any external applications - use the equivalent methods
+	/// exposed on the FMEOSession object.
+	/// </summary>
+	internal sealed partial class FMEOWorkspaceRunner : IFMEOWorkspaceRunner
+	{
+		#region Member Variables (User Defined)
+
+		/// <summary>
+		/// The parent session of the workspace runner object.
+		/// </summary>
+		private FMEOSession dotNetSession_;
+
+		/// <summary>
+		/// The native FME workspace runner object.
+		/// </summary>
+		private unsafe IFMEWorkspaceRunner* fmeWorkspaceRunner_;
+
+		/// <summary>
+		/// This flag specifies whether or not the native object is owned by the .NET object.  If this
+		/// flag is true then the native object will be deleted when the .NET object is Disposed/destructed.
+		/// </summary>
+		private bool ownsNative_;
+
+		#endregion Member variables (User Defined)
+
+		#region Constructors/Finalizer
+
+		/// <summary>
+		/// Constructor - takes a native FME workspace runner object
+		/// </summary>
+		internal unsafe FMEOWorkspaceRunner(FMEOSession session, IFMEWorkspaceRunner* fmeWorkspaceRunner, [MarshalAs(UnmanagedType.U1)] bool ownsNative)
+		{
+			// The pointer is stored without a null check. ownsNative records whether this wrapper
+			// is the one responsible for deleting the native runner.
+			this.dotNetSession_ = session;
+			this.fmeWorkspaceRunner_ = fmeWorkspaceRunner;
+			this.ownsNative_ = ownsNative;
+		}
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// Returns the pointer as stored. Who owns the native runner is decided by OwnsNative, not
+		/// by reading this.
+		/// </summary>
+		internal unsafe IFMEWorkspaceRunner* NativeFMEWorkspaceRunner
+		{
+			get
+			{
+				return fmeWorkspaceRunner_;
+			}
+		}
+
+		/// <summary>
+		/// Lets ownership move after construction. Setting it to false before another holder takes
+		/// the native runner keeps this wrapper from counting itself as its owner.
+		/// </summary>
+		internal bool OwnsNative
+		{
+			get
+			{
+				return ownsNative_;
+			}
+			set
+			{
+				ownsNative_ = value;
+			}
+		}
+
+		#endregion Properties
+
+		#region Methods
+
+		#region Protected Methods
+
+		/// <summary>
+		/// Disposing the workspace runner object destroys the internal FME workspace runner.
+		/// </summary>
+		/// <param name="disposing"></param>
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			// Only an explicit Dispose reaches DoDispose; a call with false does nothing.
+			if (disposing)
+			{
+				DoDispose();
+			}
+		}
+
+		#endregion Protected Methods
+
+		#region Public Methods
+
+		/// <summary>
+		/// Dispose the object (and its native instance)
+		/// </summary>
+		public void Dispose()
+		{
+			//call dispose to dispose the native instance
+			Dispose(true);
+			
+			//no finalization is needed any more
+			GC.SuppressFinalize(this);
+		}
+		
+		#endregion Public Methods
+
+		#endregion Methods
+	}
+}

@@ -1,0 +1,608 @@
+using System;
+using System.Collections;
+using System.Reflection.Emit;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Security;
+
+
+namespace Safe.FMEObjects 
+{ 
+	internal sealed partial class FMEOMesh: IFMEOMesh
+	{	
+		public void AcceptGeometryVisitor( IFMEOGeometryVisitor visitor)
+		{
+			// A null visitor throws an FMEOException rather than a NullReferenceException, and the
+			// message names the method.
+			if(visitor == null)
+			{
+				throw new FMEOException("AcceptGeometryVisitor(): The " +
+									      "supplied IFMEOGeometryVisitor " +
+									      "was NULL."); 
+			}
+			// Only visitor version 1 is accepted; any other version throws before VisitMesh is
+			// called, so the visitor never sees this mesh.
+			if(visitor.Version != 1)
+			{
+				StringBuilder m = new StringBuilder("Incorrect visitor " +
+													"version for "+
+													"IFMEOGeometryVisitor." +
+													" Version " + 
+													1 +
+													" expected. " +
+													"Version " + 
+													visitor.Version +
+													" received");
+
+				throw new FMEOException(m.ToString());
+			}
+			visitor.VisitMesh(this);
+		} 
+
+
+		public void AcceptSurfaceVisitor(IFMEOSurfaceVisitor visitor)
+		{
+			// Same null and version checks as AcceptGeometryVisitor, but the error names
+			// IFMEOSurfaceVisitor.
+			if(visitor == null)
+			{
+				throw new FMEOException("AcceptSurfaceVisitor(): The supplied IFMEOSurfaceVisitor was NULL.");
+			}
+			if(visitor.Version != 1)
+			{
+				StringBuilder m = new StringBuilder("Incorrect visitor version for IFMEOSurfaceVisitor. Version ");
+				m.Append(1);
+				m.Append(" expected. Version ");
+				m.Append(visitor.Version);
+				m.Append(" received");
+				throw new FMEOException(m.ToString());
+			}
+			// A mesh is dispatched to VisitMesh on the surface visitor too, so a mesh can be
+			// handled as a surface.
+			visitor.VisitMesh(this);
+		}
+
+		/// <summary>
+		/// Registers this mesh with the session's geometry tools before the constructor returns, so
+		/// the session gets a reference to every mesh wrapper; the cast assumes GeometryTools()
+		/// returns an FMEOGeometryTools.
+		/// </summary>
+		internal unsafe FMEOMesh(FMEOSession session, IFMEMesh *fmeMesh, Boolean ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeMesh_ = fmeMesh;
+			ownsNative_ = ownsNative;
+			// Both tables start with a capacity of 5 and grow as needed; they hold iterators
+			// created from this mesh.
+			meshPartIterators_ = new Hashtable(5);
+			faceIterators_ = new Hashtable(5);
+			FMEOGeometryTools dotNetGeometryTools = (FMEOGeometryTools) (session.GeometryTools());
+			dotNetGeometryTools.AddMeshReference(this);
+		}
+
+		
+
+		internal unsafe IFMEMesh * NativeFMEMesh
+		{
+			get
+			{
+				return fmeMesh_;
+			}
+		}
+
+		/// <summary>
+		/// Settable so the owner of the native mesh can change after construction; whether
+		/// ReleaseNative frees the pointer depends on this flag.
+		/// </summary>
+		internal Boolean OwnsNative
+		{
+			get
+			{
+				return ownsNative_;
+			}
+			set
+			{
+				ownsNative_ = value;
+			}
+		}
+
+
+		/// <summary>
+		/// Native memory is released only when called from Dispose(); with a false argument nothing
+		/// is released.
+		/// </summary>
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		/// <summary>
+		/// Suppressing finalization after release means the native handle is released once through
+		/// this path, not again by a finalizer.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession dotNetSession_;
+		private unsafe IFMEMesh *fmeMesh_;
+		private Hashtable meshPartIterators_;
+		private Hashtable faceIterators_;
+		private Boolean ownsNative_;
+	}
+
+
+	internal sealed partial class FMEOLibraryIterator: IFMEOLibraryIterator
+	{
+		/// <summary>
+		/// The parent library is kept so the iterator holds a reference to the library it walks.
+		/// </summary>
+		internal unsafe FMEOLibraryIterator(FMEOSession session, FMEOLibrary parentLibrary, IFMELibraryIterator *fmeLibraryIterator)
+		{
+			dotNetSession_ = session;
+			parentLibrary_ = parentLibrary;
+			fmeLibraryIterator_ = fmeLibraryIterator;
+		}
+
+
+		internal FMEOLibrary ParentLibrary
+		{
+			get
+			{
+				return parentLibrary_;
+			}
+		}
+
+
+		internal unsafe IFMELibraryIterator * NativeFMELibraryIterator
+		{
+			get
+			{
+				return fmeLibraryIterator_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private FMEOLibrary					parentLibrary_;
+		private unsafe IFMELibraryIterator *		fmeLibraryIterator_;
+		private Boolean ownsNative_;
+	}
+
+	internal sealed partial class FMEOMeshPartIterator: IFMEOMeshPartIterator
+	{
+		/// <summary>
+		/// The parent is held as IFMEOGeometry because mesh parts can come from more than one
+		/// geometry type.
+		/// </summary>
+		internal unsafe FMEOMeshPartIterator(FMEOSession session,
+											 IFMEOGeometry parentGeometry,
+											 IFMEMeshPartIterator* fmeMeshPartIterator)
+		{
+			dotNetSession_ = session;
+			parentGeometry_ = parentGeometry;
+			fmeMeshPartIterator_ = fmeMeshPartIterator;
+		}
+
+
+		internal IFMEOGeometry ParentGeometry
+		{
+			get
+			{
+				return parentGeometry_;
+			}
+		}
+
+
+		internal unsafe IFMEMeshPartIterator * NativeFMEMeshPartIterator
+		{
+			get
+			{
+				return fmeMeshPartIterator_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private IFMEOGeometry							parentGeometry_;
+		private unsafe IFMEMeshPartIterator *	fmeMeshPartIterator_;
+	}
+
+	internal sealed partial class FMEOPointIterator: IFMEOPointIterator
+	{
+		internal unsafe FMEOPointIterator(FMEOSession session, FMEOMultiPoint parentMultiPoint, IFMEPointIterator *fmePointIterator)
+		{
+			dotNetSession_ = session;
+			parentMultiPoint_ = parentMultiPoint;
+			fmePointIterator_ = fmePointIterator;
+		}
+
+
+		internal FMEOMultiPoint ParentMultiPoint
+		{
+			get
+			{
+				return parentMultiPoint_;
+			}
+		}
+
+
+		internal unsafe IFMEPointIterator * NativeFMEPointIterator
+		{
+			get
+			{
+				return fmePointIterator_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private FMEOMultiPoint					parentMultiPoint_;
+		private unsafe IFMEPointIterator *		fmePointIterator_;
+	}
+
+
+	internal sealed partial class FMEOSolidIterator: IFMEOSolidIterator
+	{
+		internal unsafe FMEOSolidIterator(FMEOSession session, 
+										  FMEOMultiSolid parentMultiSolid, 
+										  IFMESolidIterator *fmeSolidIterator)
+		{
+			dotNetSession_ = session;
+			parentMultiSolid_ = parentMultiSolid;
+			fmeSolidIterator_ = fmeSolidIterator;
+		}
+
+
+		/// <summary>
+		/// Returns the parent multi-solid typed as IFMEOGeometry, unlike the other iterators, whose
+		/// parent properties return the concrete parent type.
+		/// </summary>
+		internal IFMEOGeometry ParentGeometry
+		{
+			get
+			{
+				return parentMultiSolid_;
+			}
+		}
+
+
+		internal unsafe IFMESolidIterator * NativeFMESolidIterator
+		{
+			get
+			{
+				return fmeSolidIterator_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private FMEOMultiSolid			parentMultiSolid_;
+		private unsafe IFMESolidIterator *		fmeSolidIterator_;
+	}
+
+	internal sealed partial class FMEOTextIterator: IFMEOTextIterator
+	{
+		internal unsafe FMEOTextIterator(FMEOSession session,
+										 FMEOMultiText parentMultiText,
+										 IFMETextIterator *fmeTextIterator)
+		{
+			dotNetSession_ = session;
+			parentMultiText_ = parentMultiText;
+			fmeTextIterator_ = fmeTextIterator;
+		}
+
+
+		internal FMEOMultiText ParentMultiText
+		{
+			get
+			{
+				return parentMultiText_;
+			}
+		}
+
+
+		internal unsafe IFMETextIterator * NativeFMETextIterator
+		{
+			get
+			{
+				return fmeTextIterator_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private FMEOSession dotNetSession_;
+		private FMEOMultiText parentMultiText_;
+		private unsafe IFMETextIterator *fmeTextIterator_;
+	}
+
+	/// <summary>
+	/// Construction and Dispose do nothing here, so a using block over this lock adds no mutual
+	/// exclusion by itself.
+	/// </summary>
+	internal sealed class FMELock : IDisposable
+	{
+		public FMELock()
+		{
+		}
+
+		protected void Dispose(Boolean m)
+		{
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+
+	/// <summary>
+	/// The private constructor keeps this class from being instantiated; its state is static and
+	/// shared by the whole process.
+	/// </summary>
+	public sealed class FMEObjects
+	{
+		private FMEObjects()
+		{
+
+		}
+
+		/// <summary>
+		/// One lock, one reference count and one session shared across all callers; the count
+		/// starts at 0 and the session at null until a session is created.
+		/// </summary>
+		private static FMELock lock_ = new FMELock();
+		private static Int32 refCount_ = 0;
+		private static FMEOSession dotNetSession_ = null;
+	}
+
+	internal sealed partial class FMEOSegmentIterator: IFMEOSegmentIterator
+	{
+		internal unsafe FMEOSegmentIterator(FMEOSession session,
+											FMEOPath parentPath,
+											IFMESegmentIterator *fmeSegmentIterator)
+		{
+			dotNetSession_ = session;
+			parentPath_ = parentPath;
+			fmeSegmentIterator_ = fmeSegmentIterator;
+		}
+
+
+		internal FMEOPath ParentPath
+		{
+			get
+			{
+				return parentPath_;
+			}
+		}
+
+
+		internal unsafe IFMESegmentIterator * NativeFMESegmentIterator
+		{
+			get
+			{
+				return fmeSegmentIterator_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private FMEOPath parentPath_;
+		private unsafe IFMESegmentIterator *		fmeSegmentIterator_;
+	}
+
+	internal sealed partial class FMEOTransformer: IFMEOTransformer
+	{
+		public string LastErrorMsg
+		{
+			get
+			{
+				return lastErrMsg_;
+			}
+		}
+
+
+		/// <summary>
+		/// The error message starts empty, not null, so LastErrorMsg can be read before any call
+		/// has failed.
+		/// </summary>
+		internal unsafe FMEOTransformer(FMEOSession session, IFMETransformer *fmeTransformer)
+		{
+			dotNetSession_ = session;
+			fmeTransformer_ = fmeTransformer;
+			lastErrMsg_ = "";
+		}
+
+
+		internal unsafe IFMETransformer * NativeFMETransformer
+		{
+			get
+			{
+				return fmeTransformer_;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private unsafe IFMETransformer *		fmeTransformer_;
+		private String lastErrMsg_;
+	}
+
+	internal sealed partial class FMEOTransporter: IFMEOTransporter
+	{
+		/// <summary>
+		/// ownsNative says whether this wrapper is responsible for the native transporter; the
+		/// OwnsNative setter lets that responsibility move to another holder.
+		/// </summary>
+		internal unsafe FMEOTransporter(FMEOSession session, IFMETransporter *fmeTransporter, Boolean ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeTransporter_ = fmeTransporter;
+			ownsNative_ = ownsNative;
+		}
+
+
+		internal unsafe IFMETransporter * NativeFMETransporter
+		{
+			get
+			{
+				return fmeTransporter_;
+			}
+		}
+
+		internal Boolean OwnsNative
+		{
+			get
+			{
+				return ownsNative_;
+			}
+			set
+			{
+				ownsNative_ = value;
+			}
+		}
+
+
+		protected void Dispose(Boolean m)
+		{
+			if (m)
+			{
+				ReleaseNative();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+		private FMEOSession				dotNetSession_;
+		private unsafe IFMETransporter *		fmeTransporter_;
+		private Boolean ownsNative_;
+	}
+
+
+}

@@ -1,0 +1,509 @@
+using System;
+using System.Collections;
+using System.Security;
+using System.Runtime.CompilerServices;
+namespace Safe.FMEObjects
+{
+    public sealed class FMEOCoord3D
+    {
+        public FMEOCoord3D(double xValue, double yValue, double zValue)
+        {
+            // Values are stored without checks; NaN or infinite input is kept as given.
+            x = xValue;
+            y = yValue;
+            z = zValue;
+        }
+
+        public FMEOCoord3D()
+        {
+            // Unset axes start as FMEOUtilities.NotANumber rather than 0, so a coordinate never
+            // assigned is not taken for the origin.
+            x = FMEOUtilities.NotANumber;
+            y = FMEOUtilities.NotANumber;
+            z = FMEOUtilities.NotANumber;
+        }
+
+        public double X
+        {
+            get { return x; }
+            set { x = value; }
+        }
+
+        public double Y
+        {
+            get { return y; }
+            set { y = value; }
+        }
+
+        public double Z
+        {
+            get { return z; }
+            set { z = value; }
+        }
+
+        private double x;
+        private double y;
+        private double z;
+    }
+
+    public sealed class FMEOFormatInfo
+    {
+        public FMEOFormatInfo()
+        {
+            // Both start empty, so the getters return non-null until a caller assigns null; the
+            // setters accept null.
+            format_ = "";
+            dataset_ = "";
+        }
+
+        public string Format
+        {
+            get { return format_; }
+            set { format_ = value; }
+        }
+
+        public string Dataset
+        {
+            get { return dataset_; }
+            set { dataset_ = value; }
+        }
+
+        private string format_;
+        private string dataset_;
+    }
+
+    public sealed class FMEOGenerateInfo
+    {
+        public FMEOGenerateInfo()
+        {
+            // Both start empty, so the getters return non-null until a caller assigns null.
+            parameterFileName_ = "";
+            workspaceFileName_ = "";
+        }
+
+        public string ParameterFileName
+        {
+            get { return parameterFileName_; }
+            set { parameterFileName_ = value; }
+        }
+
+        public string WorkspaceFileName
+        {
+            get { return workspaceFileName_; }
+            set { workspaceFileName_ = value; }
+        }
+
+        private string parameterFileName_;
+        private string workspaceFileName_;
+    }
+    public sealed class FMEOException : Exception, IDisposable
+    {
+        public FMEOException(int errorNumber, string stackTrace, string errorMessage)
+        {
+            errorNumber_ = errorNumber;
+            stackTrace_ = stackTrace;
+            errorMessage_ = errorMessage;
+        }
+
+        public FMEOException (string errorMessage)
+        {
+            // Only the message is known here, so the number is 0 and the stack trace empty.
+            errorNumber_ = 0;
+            stackTrace_ = "";
+            errorMessage_ = errorMessage;
+        }
+
+     internal FMEOException (FMEOErrorType errorType, string errorMessage)
+        {
+            errorNumber_ = 0;
+            stackTrace_ = "";
+            // Only missingRequiredParameter is handled. errorMessage is taken as a method name and
+            // appended, so "Load" gives "Object input parameter has not been set in method Load".
+            // Any other type discards errorMessage and uses fixed text.
+            if (errorType == FMEOErrorType.missingRequiredParameter) {
+                System.Text.StringBuilder errorMessageDescription = new System.Text.StringBuilder ("Object input parameter has not been set in method ");
+                errorMessageDescription.Append (errorMessage);
+                errorMessage_ = errorMessageDescription.ToString ();
+            } else {
+                errorMessage_ = "Error type was not recognized";
+            }
+        }
+
+        public int FmeErrorNumber
+        {
+            get { return errorNumber_; }
+        }
+
+        public string FmeStackTrace
+        {
+            get { return stackTrace_; }
+        }
+
+        public string FmeErrorMessage
+        {
+            get { return errorMessage_; }
+        }
+
+        protected void Dispose(bool releaseExplicit)
+        {
+        }
+
+        /// <summary>
+        /// Nothing is held, so Dispose only takes the exception off the finalization queue.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+
+        private int errorNumber_;
+        private string stackTrace_;
+        private string errorMessage_;
+    }
+    internal sealed unsafe partial class FMEOFeatureVector : IFMEOFeatureVector
+    {
+        // internal accessor methods
+
+        internal IFMEFeatureVector* NativeFMEFeatureVector
+        {
+            // Returns the stored pointer as is; nothing here checks whether the object has been
+            // disposed.
+            get { return fmeFeatureVector_; }
+        }
+
+        // internal member methods
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                // Native release happens only on the explicit path; the finalizer path does
+                // nothing.
+                DoDisposeFMEOFeatureVector();
+            }
+        } // Dispose
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion		
+       
+        // internal member variables
+
+        private FMEOSession dotNetSession_;
+        private System.Collections.ArrayList featureList_;
+        private IFMEFeatureVector *fmeFeatureVector_;
+        public Int32 pinIt;
+    }
+
+    internal sealed unsafe partial class FMEOFeatureVectorOnDisk : IFMEOFeatureVectorOnDisk
+    {
+        // internal accessor methods
+        internal IFMEFeatureVectorOnDisk* NativeFMEFeatureVectorOnDisk
+        {
+            get { return fmeFeatureVectorOnDisk_; }
+        }
+
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                ExplicitDispose();
+            }
+        } // Dispose
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+        // internal member variables
+        private bool disposed_;
+        private FMEOSession dotNetSession_;
+        private IFMEFeatureVectorOnDisk *fmeFeatureVectorOnDisk_;
+        public Int32 pinIt;
+    }
+
+    internal sealed unsafe partial class FMEOFeature : IFMEOFeature
+    {
+        // internal methods
+        internal FMEOFeature(FMEOSession session, IFMEFeature* fmeFeature, bool ownsNative)
+        {
+            dotNetSession_ = session;
+            fmeFeature_ = fmeFeature;
+            // Stored as given; OwnsNative can change it after construction.
+            ownsNative_ = ownsNative;
+            // Initial capacity 5 with load factor 1.0, the highest Hashtable accepts, so entries
+            // are packed densely before the table grows.
+            iterators_ = new Hashtable( 5, 1.0f );
+        }
+
+        internal IFMEFeature*NativeFMEFeature
+        {
+            get { return fmeFeature_; }
+        }
+
+        // internal accessor methods
+
+        internal bool OwnsNative
+        {
+            get { return ownsNative_; }
+            set { ownsNative_ = value; }
+        }
+
+        #region Dispose-Finalize Pattern
+        /// <summary>
+        /// With releaseExplicit false nothing is released, so native memory is freed only through
+        /// an explicit Dispose call.
+        /// </summary>
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DoDisposeFMEOFeatureInternal();
+            }
+        } // Dispose
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+        // internal member variables
+        private FMEOSession dotNetSession_;
+        private IFMEFeature *fmeFeature_;
+        private bool ownsNative_;
+        private Hashtable iterators_;
+        public Int32 pinIt;
+    }
+
+    internal sealed unsafe partial class FMEOReader : IFMEOReader
+    {
+        // internal accessor methods
+
+        internal IFMEUniversalReader* NativeFMEReader
+        {
+            get { return fmeReader_; }
+        }
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DoDisposeFMEOReader();
+            }
+        } // Dispose
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+
+        // internal member variables
+
+        private FMEOSession dotNetSession_;
+        private IFMEUniversalReader * fmeReader_;
+    }
+
+    internal sealed unsafe partial class FMEOWriter : IFMEOWriter
+    {
+        // internal accessor methods
+
+        internal IFMEUniversalWriter* NativeFMEWriter
+        {
+            get { return fmeWriter_; }
+        }
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DoDisposeFMEOWriter();
+            }
+        } // Dispose
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+        
+        // internal member variables
+
+        private FMEOSession dotNetSession_;
+        private IFMEUniversalWriter *fmeWriter_;
+    }
+
+    internal sealed unsafe partial class FMEODialog : IFMEODialog
+    {
+        // internal accessor methods
+
+        internal IFMEDialog *NativeFMEDialog
+        {
+            get { return fmeDialog_; }
+        }
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DoDisposeFMEODialog();
+            }
+        } // Dispose
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+        // internal member variables
+
+        private FMEOSession dotNetSession_;
+        private IFMEDialog * fmeDialog_;
+    }
+
+    internal sealed unsafe partial class FMEOPipeline : IFMEOPipeline
+    {
+        // internal methods
+        internal FMEOPipeline(FMEOSession session, IFMEFactoryPipeline* pipeline)
+        {
+            dotNetSession_ = session;
+            // The pointer is stored, not copied; this wrapper and the caller refer to the same
+            // native pipeline.
+            fmePipeline_ = pipeline;
+        }
+
+        // internal accessor methods
+        internal IFMEFactoryPipeline* NativeFMEPipeline
+        {
+             get { return fmePipeline_; }
+        }
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DoDisposeFMEOPipeline();
+            }
+        } // Dispose
+        public void Dispose()
+        {
+            Dispose(true);
+            // take me off the finalization queue
+            System.GC.SuppressFinalize(this);
+        }
+        #endregion
+        // internal member variables
+        private FMEOSession dotNetSession_;
+        private IFMEFactoryPipeline *fmePipeline_;
+    }
+
+    internal sealed unsafe partial class FMEORectangle : IFMEORectangle
+    {
+        // internal accessor methods
+
+        internal IFMERectangle* NativeFMERectangle
+        {
+            get { return fmeRectangle_; }
+        }
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DisposeRect();
+            }
+        } // Dispose
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+        // internal member variables
+
+        private FMEOSession dotNetSession_;
+        private IFMERectangle *fmeRectangle_;
+        public Int32 pinIt;
+    }
+
+    internal sealed unsafe partial class FMEORectangleVector : IFMEORectangleVector
+    {
+        // internal accessor methods
+        internal IFMERectangleVector* NativeFMERectangleVector
+        {
+            get { return fmeRectangleVector_; }
+        }
+        #region Dispose-Finalize Pattern
+        protected void Dispose(bool releaseExplicit)
+        { 
+            //releaseExplicit is true for a user controlled removal
+            // false for Finalize called removal
+            if (releaseExplicit)
+            {
+                DisposeRectVec();
+            }
+        } // Dispose
+		public void Dispose()
+		{
+			Dispose(true);
+			// take me off the finalization queue
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+        // internal member variables
+
+        private FMEOSession dotNetSession_;
+        private System.Collections.ArrayList rectangleList_;
+        private IFMERectangleVector *fmeRectangleVector_;
+    }
+}
+internal unsafe class NativeLogBridge
+{
+    /// <summary>
+    /// Called for each engine log message; with no listener registered it does nothing.
+    /// </summary>
+    internal static void ForwardLogMessage(FME_MsgLevel severity,SByte* message)
+    {
+       // The delegate is copied to a local before the null check, so a listener removed on another
+       // thread between the check and the call cannot lead to a null invocation.
+       Safe.FMEObjects.FMEO_LogCallbackFunc delegateVariable = Safe.FMEObjects.FMEOLogFile.LogCallbackFunc; 
+       if (delegateVariable != null)
+       {
+          // The native level is cast straight to FMEOMessageLevel, so both enums must keep the
+          // same numeric values. new string(SByte*) reads up to the first zero byte and decodes
+          // with the system code page; a null pointer gives an empty string.
+          delegateVariable(((Safe.FMEObjects.FMEOMessageLevel)severity),new string(message)); 
+       }
+    }
+}

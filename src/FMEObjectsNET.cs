@@ -1,0 +1,1225 @@
+namespace Safe.FMEObjects
+{
+	#region FMEOTransporterManager.cs
+	internal sealed class FMEOTransporterManager : IFMEOTransporterManager
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMETransporterManager *fmeTransporterManager_;
+
+		private void DisposeNative()
+		{
+		}
+
+		internal unsafe IFMETransporterManager *NativeFMETransporterManager
+		{
+			get
+			{
+				return fmeTransporterManager_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+		}
+
+		/// <summary>
+		/// Both DisposeNative and Dispose(bool) are empty here, so disposing releases nothing.
+		/// </summary>
+		public void Dispose()
+		{
+			// The order matters: cleanup runs first, and finalization is suppressed only after
+			// Dispose(true) returns without throwing.
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOTransporterManager.cs
+
+	#region FMEOSession.cs
+	internal sealed partial class FMEOSession : IFMEOSession
+	{
+		private unsafe IFMESession *fmeSession_;
+		private FMEOLogFile fmeLogFile_;
+		private FMEOCoordinateSystemManager fmeCoordSysManager_;
+		private System.Collections.Hashtable readerHash_;
+		private System.Collections.Hashtable writerHash_;
+		private System.Collections.Hashtable dialogHash_;
+		private System.Collections.Hashtable featureVectorHash_;
+		private System.Collections.Hashtable featureHash_;
+		private System.Collections.Hashtable pipelineHash_;
+		private System.Collections.Hashtable spatialIndexHash_;
+		private System.Collections.Hashtable rectangleHash_;
+		private System.Collections.Hashtable rectangleVectorHash_;
+		private System.Collections.Hashtable featureVectorOnDiskHash_;
+		private System.Collections.Hashtable workspaceRunnerHash_;
+		private FMEOLicenseManager fmeLicenseManager_;
+		private FMEOTransformerManager fmeTransformerManager_;
+		private FMEOPersistentCache fmePersistentCache_;
+		private FMEOGeometryTools fmeGeometryTools_;
+		private FMEOLibrary fmeLibrary_;
+		private FMEOTransporterManager fmeTransporterManager_;
+
+		// Create a char * from a .Net string object
+		internal unsafe sbyte *CreateCharPtrFromString(string stringObj)
+		{
+			// StringToHGlobalAnsi allocates unmanaged memory that the garbage collector never
+			// reclaims, so the caller owns the returned pointer and must release it with
+			// Marshal.FreeHGlobal. Characters with no equivalent in the system ANSI code page are
+			// replaced, so text can be altered on the way to native code. A null string gives a
+			// null pointer.
+			System.IntPtr charPtr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(stringObj);
+			// The pointer refers to the HGlobal block itself and not to a pinned copy of the
+			// managed string, so it stays valid after the string is collected, until the block is
+			// freed.
+			return (sbyte *)charPtr.ToPointer();
+		}
+	
+		internal unsafe IFMESession *NativeFMESession
+		{
+			get
+			{
+				return fmeSession_;
+			}
+		}
+
+		/// <summary>
+		/// Each Remove*Ref method drops the wrapper from the session's table for its kind, so the
+		/// session no longer tracks that object.
+		/// </summary>
+		internal unsafe void RemoveReaderRef(FMEOReader reader)
+		{
+			RemoveRef(readerHash_, reader);
+		}
+
+		internal unsafe void RemoveWriterRef(FMEOWriter writer)
+		{
+			RemoveRef(writerHash_, writer);
+		}
+		
+		internal unsafe void RemoveDialogRef(FMEODialog dialog)
+		{
+			RemoveRef(dialogHash_, dialog);
+		}
+		
+		internal unsafe void RemoveFeatureRef(FMEOFeature feature)
+		{
+			RemoveRef(featureHash_, feature);
+		}
+
+		internal unsafe void RemoveFeatureVectorRef(FMEOFeatureVector featureVector)
+		{
+			RemoveRef(featureVectorHash_, featureVector);
+		}
+
+		internal unsafe void RemoveFeatureVectorOnDiskRef(
+									FMEOFeatureVectorOnDisk featureVectorOnDisk)
+		{
+			RemoveRef(featureVectorOnDiskHash_, featureVectorOnDisk);
+		}
+
+		internal unsafe void RemovePipelineRef(FMEOPipeline pipeline)
+		{
+			RemoveRef(pipelineHash_, pipeline);
+		}
+		
+		internal unsafe void RemoveRectangleRef(FMEORectangle rectangle)
+		{
+			RemoveRef(rectangleHash_, rectangle);
+		}
+
+		internal unsafe void RemoveRectangleVectorRef(FMEORectangleVector rectangleVector)
+		{
+			RemoveRef(rectangleVectorHash_, rectangleVector);
+		}
+
+		internal unsafe void RemoveSpatialIndexRef(FMEOSpatialIndex spatialIndex)
+		{
+			RemoveRef(spatialIndexHash_, spatialIndex);
+		}
+
+		internal unsafe void RemoveWorkspaceRunnerRef(FMEOWorkspaceRunner workspaceRunner)
+		{
+			RemoveRef(workspaceRunnerHash_, workspaceRunner);
+		}
+
+		/// <summary>
+		/// Maps an encoding name from Constants.Feature.ValueEncoding to a .NET Encoding. It
+		/// returns null both for a null name and for any name not matched below, so callers must
+		/// check for null. Matching uses string.Equals, which is ordinal and case-sensitive.
+		/// </summary>
+		internal System.Text.Encoding ConvertToDotNetValueEncoding(string encoding)
+		{
+			System.Text.Encoding enc = null;
+
+			if (encoding != null)
+			{
+				if (encoding.Equals(Constants.Feature.ValueEncoding.UTF8))
+				{
+					// The false argument means no byte order mark is emitted, so GetPreamble()
+					// returns an empty array.
+					enc = new System.Text.UTF8Encoding(false);
+				}
+				else if (encoding.Equals(Constants.Feature.ValueEncoding.UTF16))
+				{
+					// Plain UTF16 is treated as little-endian with no byte order mark, the same as
+					// the explicit little-endian name below.
+					enc = new System.Text.UnicodeEncoding(false, false);
+				}
+				else if (encoding.Equals(Constants.Feature.ValueEncoding.UTF16_LittleEndian))
+				{
+					enc = new System.Text.UnicodeEncoding(false, false);
+				}
+				else if (encoding.Equals(Constants.Feature.ValueEncoding.UTF16_BigEndian))
+				{
+					// The first argument, bigEndian, is true, so "A" encodes as 00 41 instead of
+					// 41 00.
+					enc = new System.Text.UnicodeEncoding(true, false);
+				}
+				else if (encoding.Equals(Constants.Feature.ValueEncoding.UTF32))
+				{
+					// Plain UTF32 is treated as little-endian with no byte order mark, the same as
+					// the explicit little-endian name below.
+					enc = new System.Text.UTF32Encoding(false, false);
+				}
+				else if (encoding.Equals(Constants.Feature.ValueEncoding.UTF32_LittleEndian))
+				{
+					enc = new System.Text.UTF32Encoding(false, false);
+				}
+				else if (encoding.Equals(Constants.Feature.ValueEncoding.UTF32_BigEndian))
+				{
+					// This is big-endian, so "A" encodes as 00 00 00 41.
+					enc = new System.Text.UTF32Encoding(true, false);
+				}
+			}
+			
+			return enc;
+		}
+		
+		/// <summary>
+		/// The session releases its native resources only on an explicit Dispose. Nothing runs when
+		/// disposing is false.
+		/// </summary>
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOSession.cs
+
+	#region FMEOAggregate.cs
+	internal sealed partial class FMEOAggregate : IFMEOAggregate
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEAggregate *fmeAggregate_;
+		// Contains the .Net objects corresponding to the FME Object Iterators
+		// returned by GetIterator()
+		private System.Collections.Hashtable iterators_;
+		// Indicates whether the native IFMEAggregate object should be deleted
+		// in the Dispose() method.
+		private bool ownsNative_ = false;
+
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			// A null visitor is reported as an FMEOException rather than an ArgumentNullException,
+			// so callers that catch FMEOException also catch this case.
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+						 "IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			// Double dispatch: the aggregate hands itself to the visitor's aggregate-specific
+			// method.
+			visitor.VisitAggregate(this);
+		}
+
+		/// <summary>
+		/// When ownsNative is false, Dispose should leave the native object alone because another
+		/// owner releases it. The constructor also registers the new wrapper with the session's
+		/// geometry tools.
+		/// </summary>
+		internal unsafe FMEOAggregate(FMEOSession session, IFMEAggregate *fmeAggregate,
+									  bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeAggregate_ = fmeAggregate;
+			ownsNative_ = ownsNative;
+			// A capacity of 5 with a load factor of 1.0 keeps this table small, since only a few
+			// live iterators are expected per aggregate.
+			iterators_ = new System.Collections.Hashtable(5, 1.0f);
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddAggregateReference(this);
+		}
+
+		internal unsafe IFMEAggregate *NativeFMEAggregate
+		{
+			get
+			{
+				return fmeAggregate_;
+			}
+		}
+
+		/// <summary>
+		/// The setter exists so that ownership can be handed over after construction, for example
+		/// when the native object is passed to another owner.
+		/// </summary>
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		/// <summary>
+		/// Native release runs only on an explicit Dispose. Nothing runs when disposing is false.
+		/// </summary>
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOAggregate.cs
+
+	#region FMEOCoord2D.cs
+	// Coordinate object
+	public sealed class FMEOCoord2D
+	{
+		private double x;
+		private double y;
+
+		public FMEOCoord2D(double xValue, double yValue)
+		{
+			x = xValue;
+			y = yValue;
+		}
+
+  		public FMEOCoord2D()
+  		{
+			// NaN never compares equal, not even to itself, so test for an unset axis with
+			// double.IsNaN and not with ==.
+			x = FMEOUtilities.NotANumber;
+			y = FMEOUtilities.NotANumber;
+		}
+
+		public double X
+		{
+			set
+			{
+				x = value;
+			}
+			get
+			{
+				return x;
+			}
+			
+		}
+
+		public double Y
+		{
+			set
+			{
+				y = value;
+			}
+			get
+			{
+				return y;
+			}
+		}
+	}
+	#endregion // FMEOCoord2D.cs
+
+	#region FMEOPoint.cs
+	internal sealed partial class FMEOPoint : IFMEOPoint
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEPoint *fmePoint_;
+		// Indicates whether the native IFMEPoint object should be deleted
+		// in the Dispose() method.
+		private bool ownsNative_ = false;
+
+		/// <summary>
+		/// The checks match the aggregate visitor: a null visitor or any version other than 1
+		/// throws FMEOException.
+		/// </summary>
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor() was supplied "+
+							 "with a NULL IFMEOGeometryVisitor.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitPoint(this);
+		}
+
+		/// <summary>
+		/// The constructor registers the new wrapper with the session's geometry tools, which
+		/// records the association. It relies on session.GeometryTools() returning an
+		/// FMEOGeometryTools, because the cast throws InvalidCastException otherwise.
+		/// </summary>
+		internal unsafe FMEOPoint(FMEOSession session, IFMEPoint *fmePoint,
+								  bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmePoint_ = fmePoint;
+			ownsNative_ = ownsNative;
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddPointReference(this);
+		}
+
+		internal unsafe IFMEPoint *NativeFMEPoint
+		{
+			get
+			{
+				return fmePoint_;
+			}
+		}
+
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOPoint.cs
+
+	#region FMEOGeometryIterator.cs
+	internal sealed partial class FMEOGeometryIterator : IFMEOGeometryIterator
+	{
+		private FMEOSession dotNetSession_ = null;
+		private FMEOAggregate parentAggregate_ = null;
+		private unsafe IFMEGeometryIterator *fmeGeometryIterator_;
+
+		/// <summary>
+		/// The iterator keeps a reference to its parent aggregate, which keeps the managed parent
+		/// alive while the iterator is in use.
+		/// </summary>
+		internal unsafe FMEOGeometryIterator(FMEOSession session,
+										   FMEOAggregate parentAggregate,
+			                               IFMEGeometryIterator *fmeGeometryIterator)
+		{
+			dotNetSession_ = session;
+			parentAggregate_ = parentAggregate;
+			fmeGeometryIterator_ = fmeGeometryIterator;
+		}
+
+		internal FMEOAggregate ParentAggregate
+		{
+			get
+			{
+				return parentAggregate_;
+			}
+		}
+		
+		internal unsafe IFMEGeometryIterator *NativeFMEGeometryIterator
+		{
+			get
+			{
+				return fmeGeometryIterator_;
+			}
+		}
+		
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOGeometryIterator.cs
+
+	#region FMEOAppearance.cs
+	internal sealed partial class FMEOAppearance : IFMEOAppearance
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEAppearance *fmeAppearance_;
+		// Indicates whether the native IFMEAppearance object should be deleted
+		// in the Dispose() method.
+		private bool ownsNative_ = false;
+
+		/// <summary>
+		/// The constructor registers the appearance with the geometry tools, which records the
+		/// association. It has no visitor entry points.
+		/// </summary>
+		internal unsafe FMEOAppearance(FMEOSession session,
+		                               IFMEAppearance *fmeAppearance,
+									   bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeAppearance_ = fmeAppearance;
+			ownsNative_ = ownsNative;
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddAppearanceReference(this);
+		}
+
+		internal unsafe IFMEAppearance *NativeFMEAppearance
+		{
+			get
+			{
+				return fmeAppearance_;
+			}
+		}
+		
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOAppearance.cs
+
+	#region FMEOArc.cs
+	internal sealed partial class FMEOArc : IFMEOArc
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEArc *fmeArc_;
+		// Indicates whether the native IFMEArc object should be deleted in the Dispose() method.
+		private bool ownsNative_ = false;
+		
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+						 "IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitArc(this);
+		}
+
+		/// <summary>
+		/// An arc can be visited as a general geometry, as a curve or as a segment. Each entry
+		/// point checks its own visitor interface's version separately.
+		/// </summary>
+		public void AcceptCurveVisitor(IFMEOCurveVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptCurveVisitor(): The supplied "+
+						 "IFMEOCurveVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOCurveVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitArc(this);
+		}
+
+		/// <summary>
+		/// A segment visitor sees the arc through VisitArc, the same as the geometry and curve
+		/// visitors do.
+		/// </summary>
+		public void AcceptSegmentVisitor(IFMEOSegmentVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptSegmentVisitor(): The supplied "+
+						 "IFMEOSegmentVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOSegmentVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitArc(this);
+		}
+
+		internal unsafe FMEOArc(FMEOSession session, IFMEArc *fmeArc, bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeArc_ = fmeArc;
+			ownsNative_ = ownsNative;
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddArcReference(this);
+		}
+
+		internal unsafe IFMEArc *NativeFMEArc
+		{
+			get
+			{
+				return fmeArc_;
+			}
+		}
+		
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOArc.cs
+
+	#region FMEOLine.cs
+	internal sealed partial class FMEOLine : IFMEOLine
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMELine *fmeLine_;
+		// Indicates whether the native IFMELine object should be deleted in the Dispose() method.
+		private bool ownsNative_ = false;
+		
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+						 "IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitLine(this);
+		}
+
+		public void AcceptCurveVisitor(IFMEOCurveVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptCurveVisitor(): The supplied "+
+						 "IFMEOCurveVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOCurveVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitLine(this);
+		}
+
+		/// <summary>
+		/// A line is also a segment, so it accepts segment visitors. A path accepts only geometry
+		/// and curve visitors.
+		/// </summary>
+		public void AcceptSegmentVisitor(IFMEOSegmentVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptSegmentVisitor(): The supplied "+
+						 "IFMEOSegmentVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOSegmentVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitLine(this);
+		}
+
+		internal unsafe FMEOLine(FMEOSession session, IFMELine *fmeLine, bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeLine_ = fmeLine;
+			ownsNative_ = ownsNative;
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddLineReference(this);
+		}
+
+		internal unsafe IFMELine *NativeFMELine
+		{
+			get
+			{
+				return fmeLine_;
+			}
+		}
+		
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOLine.cs
+
+	#region FMEOPath.cs
+	internal sealed partial class FMEOPath : IFMEOPath
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEPath *fmePath_;
+		// Contains the .Net objects corresponding to the FME Object Iterators
+		// returned by GetIterator()
+		private System.Collections.Hashtable iterators_;
+		// Indicates whether the native IFMEPath object should be deleted in the Dispose() method.
+		private bool ownsNative_ = false;
+		
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+						 "IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+			
+			visitor.VisitPath(this);
+		}
+
+		public void AcceptCurveVisitor(IFMEOCurveVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptCurveVisitor(): The supplied "+
+						 "IFMEOCurveVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOCurveVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+			
+			visitor.VisitPath(this);
+		}
+
+		internal unsafe FMEOPath(FMEOSession session, IFMEPath *fmePath, bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmePath_ = fmePath;
+			ownsNative_ = ownsNative;
+			// Like the aggregate, the path keeps its own small table of the iterators returned by
+			// GetIterator().
+			iterators_ = new System.Collections.Hashtable(5, 1.0f);
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddPathReference(this);
+		}
+
+		internal unsafe IFMEPath *NativeFMEPath
+		{
+			get
+			{
+				return fmePath_;
+			}
+		}
+		
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+
+	internal sealed partial class FMEOAreaIterator : IFMEOAreaIterator
+	{
+		private FMEOSession dotNetSession_;
+		private FMEOMultiArea parentMultiArea_;
+		private unsafe IFMEAreaIterator *fmeAreaIterator_;
+
+		/// <summary>
+		/// The area iterator keeps a reference to its parent multi-area, which keeps the managed
+		/// parent alive while the iterator is in use.
+		/// </summary>
+		internal unsafe FMEOAreaIterator(FMEOSession session,
+		                                 FMEOMultiArea parentMultiArea,
+			                             IFMEAreaIterator *fmeAreaIterator)
+		{
+			dotNetSession_ = session;
+			parentMultiArea_ = parentMultiArea;
+			fmeAreaIterator_ = fmeAreaIterator;
+		}
+
+		internal FMEOMultiArea ParentMultiArea
+		{
+			get
+			{
+				return parentMultiArea_;
+			}
+		}
+		
+		internal unsafe IFMEAreaIterator *NativeFMEAreaIterator
+		{
+			get
+			{
+				return fmeAreaIterator_;
+			}
+		}
+		
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOPath.cs
+
+	#region FMEOMultiArea.cs
+	internal sealed partial class FMEOMultiArea : IFMEOMultiArea
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEMultiArea *fmeMultiArea_;
+		// Contains the .Net objects corresponding to the FME Object Iterators
+		// returned by GetIterator()
+		private System.Collections.Hashtable iterators_;
+		// Indicates whether the native IFMEMultiArea object should be deleted
+		// in the Dispose() method.
+		private bool ownsNative_ = false;
+
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+					"IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitMultiArea(this);
+		}
+
+		internal unsafe FMEOMultiArea(FMEOSession session,
+									  IFMEMultiArea *fmeMultiArea,
+									  bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeMultiArea_ = fmeMultiArea;
+			ownsNative_ = ownsNative;
+			// The multi-area keeps a small per-object table of the iterators returned by
+			// GetIterator().
+			iterators_ = new System.Collections.Hashtable(5, 1.0f);
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddMultiAreaReference(this);
+		}
+
+		internal unsafe IFMEMultiArea *NativeFMEMultiArea
+		{
+			get
+			{
+				return fmeMultiArea_;
+			}
+		}
+
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOMultiArea.cs
+
+	#region FMEOBox.cs
+	internal sealed partial class FMEOBox : IFMEOBox
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEBox *fmeBox_;
+		// Indicates whether the native IFMEBox object should be deleted in the Dispose() method.
+		private bool ownsNative_ = false;
+
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+						 "IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitBox(this);
+		}
+
+		/// <summary>
+		/// A box is a simple solid, so it accepts a simple-solid visitor as well as a geometry
+		/// visitor. Both require version 1.
+		/// </summary>
+		public void AcceptSimpleSolidVisitor(IFMEOSimpleSolidVisitor simpleSolidVisitor)
+		{
+			if (simpleSolidVisitor == null) {
+				throw new FMEOException("AcceptSimpleSolidVisitor(): The supplied "+
+						 "IFMEOSimpleSolidVisitor was NULL.");
+			}
+			else if (simpleSolidVisitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOSimpleSolidVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(simpleSolidVisitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			simpleSolidVisitor.VisitBox(this);
+		}
+
+		internal unsafe FMEOBox(FMEOSession session, IFMEBox *fmeBox, bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeBox_ = fmeBox;
+			ownsNative_ = ownsNative;
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddBoxReference(this);
+		}
+
+		internal unsafe IFMEBox *NativeFMEBox
+		{
+			get
+			{
+				return fmeBox_;
+			}
+		}
+		
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOBox.cs
+	
+	#region FMEOBRepSolid.cs
+	internal sealed partial class FMEOBRepSolid : IFMEOBRepSolid
+	{
+		private FMEOSession dotNetSession_ = null;
+		private unsafe IFMEBRepSolid *fmeBRepSolid_;
+		// Contains the .Net objects corresponding to the FME Object Iterators
+		// returned by GetIterator()
+		private System.Collections.Hashtable iterators_;
+		// Indicates whether the native IFMEBRepSolid object should be deleted in the Dispose() method.
+		private bool ownsNative_ = false;
+
+		public void AcceptGeometryVisitor(IFMEOGeometryVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptGeometryVisitor(): The supplied "+
+						 "IFMEOGeometryVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOGeometryVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitBRepSolid(this);
+		}
+
+		/// <summary>
+		/// A BRep solid is dispatched through VisitBRepSolid by both its geometry visitor and its
+		/// simple-solid visitor.
+		/// </summary>
+		public void AcceptSimpleSolidVisitor(IFMEOSimpleSolidVisitor visitor)
+		{
+			if (visitor == null) {
+				throw new FMEOException("AcceptSimpleSolidVisitor(): The supplied "+
+						 "IFMEOSimpleSolidVisitor was NULL.");
+			}
+			else if (visitor.Version != 1) {
+				System.Text.StringBuilder message = new System.Text.StringBuilder(
+					"Incorrect visitor version for IFMEOSimpleSolidVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
+			}
+
+			visitor.VisitBRepSolid(this);
+		}
+		
+		internal unsafe FMEOBRepSolid(FMEOSession session,
+									  IFMEBRepSolid *fmeBRepSolid, bool ownsNative)
+		{
+			dotNetSession_ = session;
+			fmeBRepSolid_ = fmeBRepSolid;
+			ownsNative_ = ownsNative;
+			// The BRep solid keeps a small per-object table of the iterators returned by
+			// GetIterator().
+			iterators_ = new System.Collections.Hashtable(5, 1.0f);
+			//Register with the session recording the association
+			((FMEOGeometryTools)session.GeometryTools()).AddBRepSolidReference(this);
+		}
+
+		internal unsafe IFMEBRepSolid *NativeFMEBRepSolid
+		{
+			get
+			{
+				return fmeBRepSolid_;
+			}
+		}
+
+		internal bool OwnsNative
+		{
+			set
+			{
+				ownsNative_ = value;
+			}
+			get
+			{
+				return ownsNative_;
+			}
+		}
+
+		protected void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// GC was ssp'ed here when the user explicity called Dispose()
+			System.GC.SuppressFinalize(this);
+		}
+	}
+	#endregion // FMEOBRepSolid.cs
+}
