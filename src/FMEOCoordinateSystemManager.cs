@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Runtime.InteropServices;
 using Safe.FMEObjects;
 
@@ -13,6 +14,12 @@ namespace Safe.FMEObjects
 	/// </summary>
 	internal sealed class FMEOCoordinateSystemManager : IFMEOCoordinateSystemManager
 	{
+		internal unsafe FMEOCoordinateSystemManager(FMEOSession session, IFMECoordSysManager *fmeCoordSysManager)
+		{
+			dotNetSession_ = session;
+			fmeCoordSysManager_ = fmeCoordSysManager;
+		}
+
 		/// <summary>
 		/// Session that produced this manager.
 		/// </summary>
@@ -57,5 +64,18 @@ namespace Safe.FMEObjects
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		public void GetCoordinateSystem(string coordinateSystemName, StringCollection coordinateSystemParameters) { throw new NotImplementedException(); }
+		public string GetCoordinateSystemAsOGCDefinition(string coordinateSystemName, string ogcDefinition) { throw new NotImplementedException(); }
+		public void GetDatum(string datumName, StringCollection datumParameters) { throw new NotImplementedException(); }
+		public void GetEllipsoid(string ellipsoidName, StringCollection ellipsoidParameters) { throw new NotImplementedException(); }
+		public void GetUnit(string unitName, StringCollection unitParameters) { throw new NotImplementedException(); }
+		public void ReadDefinitionsFromFile(string fileName) { throw new NotImplementedException(); }
+		public string ReprojectDirectory { get { throw new NotImplementedException(); } }
+		public string SetCoordinateSystem(string coordinateSystemName, StringCollection coordinateSystemParameters) { throw new NotImplementedException(); }
+		public string SetCoordinateSystemFromOGCDefinition(string coordinateSystemName, string ogcDefinition) { throw new NotImplementedException(); }
+		public void SetDatum(string datumName, StringCollection datumParameters) { throw new NotImplementedException(); }
+		public void SetEllipsoid(string ellipsoidName, StringCollection ellipsoidParameters) { throw new NotImplementedException(); }
+		public void SetUnit(string unitName, StringCollection unitParameters) { throw new NotImplementedException(); }
 	}
 }

@@ -166,6 +166,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeExtrusionDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveExtrusionReference(this);
+            DestroyNative(ownsNative_);
+            fmeExtrusion_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOExtrusion : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeExtrusion_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -287,6 +300,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeMultiCurveDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiCurveReference(this);
+            DestroyNative(ownsNative_);
+            fmeMultiCurve_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOMultiCurve : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiCurve_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -373,6 +399,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMESurfaceIterator* fmeSurfaceIterator_;
 
+
+        private unsafe void fmeSurfaceIteratorDelete()
+        {
+            if (fmeSurfaceIterator_ != null)
+            {
+                fmeSurfaceIterator_->destroy();
+            }
+            fmeSurfaceIterator_ = null;
+        }
     }
 
 
@@ -491,6 +526,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeCompositeSolidDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveCompositeSolidReference(this);
+            DestroyNative(ownsNative_);
+            fmeCompositeSolid_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOCompositeSolid : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSolid_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -574,6 +622,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMESimpleSolidIterator* fmeSimpleSolidIterator_;
 
+
+        private unsafe void fmeSimpleSolidIteratorDelete()
+        {
+            if (fmeSimpleSolidIterator_ != null)
+            {
+                fmeSimpleSolidIterator_->destroy();
+            }
+            fmeSimpleSolidIterator_ = null;
+        }
     }
 
 
@@ -724,6 +781,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeCompositeSurfaceDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveCompositeSurfaceReference(this);
+            DestroyNative(ownsNative_);
+            fmeCompositeSurface_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOCompositeSurface : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSurface_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -806,6 +876,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMEFaceIterator* fmeFaceIterator_;
 
+
+        private unsafe void fmeFaceIteratorDelete()
+        {
+            if (fmeFaceIterator_ != null)
+            {
+                fmeFaceIterator_->destroy();
+            }
+            fmeFaceIterator_ = null;
+        }
     }
 
 
@@ -888,6 +967,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMESimpleSurfaceIterator* fmeSimpleSurfaceIterator_;
 
+
+        private unsafe void fmeSimpleSurfaceIteratorDelete()
+        {
+            if (fmeSimpleSurfaceIterator_ != null)
+            {
+                fmeSimpleSurfaceIterator_->destroy();
+            }
+            fmeSimpleSurfaceIterator_ = null;
+        }
     }
 
 

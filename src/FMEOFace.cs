@@ -158,5 +158,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveFaceReference(this);
+            DestroyNative(ownsNative_);
+            fmeFace_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOFace : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeFace_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

@@ -1163,5 +1163,10 @@ namespace Safe.FMEObjects
 		#endregion Public Methods
 
 		#endregion Methods
+
+		private unsafe void DoDispose()
+		{
+			// The native session owns the native geometry tools.
+		}
 	}
 }

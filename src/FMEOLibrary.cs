@@ -10,6 +10,12 @@ namespace Safe.FMEObjects
 	/// </summary>
 	internal sealed class FMEOLibrary : IFMEOLibrary
 	{
+		internal unsafe FMEOLibrary(FMEOSession session, IFMELibrary *fmeLibrary)
+		{
+			dotNetSession_ = session;
+			fmeLibrary_ = fmeLibrary;
+		}
+
 		#region Member Variables (User Defined)
 
 		/// <summary>
@@ -87,5 +93,22 @@ namespace Safe.FMEObjects
 		#endregion Public Methods
 
 		#endregion Methods
+
+		public uint AddAppearance(IFMEOAppearance appearance) { throw new NotImplementedException(); }
+		public uint AddGeometryDefinition(IFMEOGeometry geometryDefinition) { throw new NotImplementedException(); }
+		public uint AddTexture(IFMEOTexture texture) { throw new NotImplementedException(); }
+		public void DeleteAppearance(uint appearanceReference) { throw new NotImplementedException(); }
+		public void DeleteGeometryDefinition(uint geometryDefinitionReference) { throw new NotImplementedException(); }
+		public void DeleteTexture(uint textureReference) { throw new NotImplementedException(); }
+		public void DestroyIterator(IFMEOLibraryIterator iterator) { throw new NotImplementedException(); }
+		public IFMEOAppearance GetAppearanceCopy(uint appearanceReference) { throw new NotImplementedException(); }
+		public IFMEOGeometry GetGeometryDefinitionCopy(uint geometryDefinitionReference) { throw new NotImplementedException(); }
+		public IFMEOLibraryIterator GetIterator() { throw new NotImplementedException(); }
+		public IFMEOTexture GetTextureCopy(uint textureReference) { throw new NotImplementedException(); }
+		public Boolean HasEntry(uint referenceToCheck) { throw new NotImplementedException(); }
+		public Boolean HasType(uint referenceToCheck, Enum objectType) { throw new NotImplementedException(); }
+		public void ReplaceAppearance(uint appearanceReference, IFMEOAppearance newAppearance) { throw new NotImplementedException(); }
+		public void ReplaceGeometryDefinition(uint geometryDefinitionReference, IFMEOGeometry newGeometryDefinition) { throw new NotImplementedException(); }
+		public void ReplaceTexture(uint textureReference, IFMEOTexture newTexture) { throw new NotImplementedException(); }
 	}
 }

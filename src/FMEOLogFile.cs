@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Runtime.InteropServices;
 using Safe.FMEObjects;
 
@@ -25,6 +26,12 @@ namespace Safe.FMEObjects
 	/// </summary>
 	internal sealed class FMEOLogFile : IFMEOLogFile
 	{
+		internal unsafe FMEOLogFile(FMEOSession session, IFMELogFile *fmeLogFile)
+		{
+			dotNetSession_ = session;
+			fmeLogFile_ = fmeLogFile;
+		}
+
 		/// <summary>
 		/// Static, so one callback reference is shared by every log file in the process rather than
 		/// held per instance.
@@ -80,5 +87,17 @@ namespace Safe.FMEObjects
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		public void ActivityMessage(string message) { throw new NotImplementedException(); }
+		public string FileName { get { throw new NotImplementedException(); } }
+		public void GetHeldMessages(StringCollection messages) { throw new NotImplementedException(); }
+		public void HoldMessages(Boolean holdMessages) { throw new NotImplementedException(); }
+		public void LogFeature(IFMEOFeature feature, FMEOMessageLevel severity, int maxCoordinates) { throw new NotImplementedException(); }
+		public void LogMessage(int messageNumber, FMEOMessageLevel severity) { throw new NotImplementedException(); }
+		public void LogMessage(int messageNumber, StringCollection messageParameters, FMEOMessageLevel severity) { throw new NotImplementedException(); }
+		public void LogMessageString(string message, FMEOMessageLevel severity) { throw new NotImplementedException(); }
+		public void SetCallBack(FMEO_LogCallbackFunc func) { throw new NotImplementedException(); }
+		public void SetFileName(string fileName, Boolean append) { throw new NotImplementedException(); }
+		public void Silent(Boolean silent) { throw new NotImplementedException(); }
 	}
 }

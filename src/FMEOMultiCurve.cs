@@ -118,6 +118,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeCSGSolidDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveCSGSolidReference(this);
+            DestroyNative(ownsNative_);
+            fmeCSGSolid_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOCSGSolid : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCSGSolid_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -200,6 +213,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMECSGSolidIterator* fmeCSGSolidIterator_;
 
+
+        private unsafe void fmeCSGSolidIteratorDelete()
+        {
+            if (fmeCSGSolidIterator_ != null)
+            {
+                fmeCSGSolidIterator_->destroy();
+            }
+            fmeCSGSolidIterator_ = null;
+        }
     }
 
 
@@ -317,6 +339,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeMultiSolidDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiSolidReference(this);
+            DestroyNative(ownsNative_);
+            fmeMultiSolid_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOMultiSolid : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiSolid_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -399,6 +434,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMECurveIterator* fmeCurveIterator_;
 
+
+        private unsafe void fmeCurveIteratorDelete()
+        {
+            if (fmeCurveIterator_ != null)
+            {
+                fmeCurveIterator_->destroy();
+            }
+            fmeCurveIterator_ = null;
+        }
     }
 
 
@@ -541,6 +585,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeDonutDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveDonutReference(this);
+            DestroyNative(ownsNative_);
+            fmeDonut_ = null;
+        }
+    }
+
+    internal sealed partial class FMEODonut : FMEOAreaBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeDonut_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 
@@ -623,6 +680,15 @@ namespace Safe.FMEObjects
         
         unsafe IFMESimpleAreaIterator* fmeSimpleAreaIterator_;
 
+
+        private unsafe void fmeSimpleAreaIteratorDelete()
+        {
+            if (fmeSimpleAreaIterator_ != null)
+            {
+                fmeSimpleAreaIterator_->destroy();
+            }
+            fmeSimpleAreaIterator_ = null;
+        }
     }
 
 
@@ -786,6 +852,19 @@ namespace Safe.FMEObjects
         
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
+
+        private unsafe void fmeEllipseDelete()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveEllipseReference(this);
+            DestroyNative(ownsNative_);
+            fmeEllipse_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOEllipse : FMEOAreaBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeEllipse_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     }
 
 

@@ -87,5 +87,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiPointReference(this);
+            DestroyNative(ownsNative_);
+            fmeMultiPoint_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOMultiPoint : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiPoint_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

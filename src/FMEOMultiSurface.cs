@@ -87,5 +87,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiSurfaceReference(this);
+            DestroyNative(ownsNative_);
+            fmeMultiSurface_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOMultiSurface : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiSurface_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

@@ -87,5 +87,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiTextReference(this);
+            DestroyNative(ownsNative_);
+            fmeMultiText_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOMultiText : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiText_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

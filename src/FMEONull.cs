@@ -84,5 +84,18 @@ namespace Safe.FMEObjects
         private unsafe IFMENull*  fmeNull_;
         private bool ownsNative_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveNullReference(this);
+            DestroyNative(ownsNative_);
+            fmeNull_ = null;
+        }
+    }
+
+    internal sealed partial class FMEONull : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeNull_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

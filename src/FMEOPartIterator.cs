@@ -58,5 +58,14 @@ namespace Safe.FMEObjects
         private FMEOPartIterator parentIterator_;
         private Hashtable iterators_;
         private unsafe IFMEPartIterator* fmePartIterator_;
+
+        private unsafe void ReleaseNative()
+        {
+            if (fmePartIterator_ != null)
+            {
+                fmePartIterator_->destroy();
+            }
+            fmePartIterator_ = null;
+        }
     };
 }

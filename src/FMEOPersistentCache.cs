@@ -64,5 +64,14 @@ namespace Safe.FMEObjects
 		#endregion
 		FMEOSession dotNetSession_;
 		unsafe IFMEPersistentCache* fmePersistentCache_;
+
+		private unsafe void ReleaseNativePersistentCache()
+		{
+			if (fmePersistentCache_ != null)
+			{
+				fmePersistentCache_->destroy();
+			}
+			fmePersistentCache_ = null;
+		}
 	}
 }

@@ -145,5 +145,18 @@ namespace Safe.FMEObjects
         private unsafe IFMEPolygon*  fmePolygon_;
         private bool ownsNative_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemovePolygonReference(this);
+            DestroyNative(ownsNative_);
+            fmePolygon_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOPolygon : FMEOAreaBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmePolygon_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

@@ -151,5 +151,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveRectangleFaceReference(this);
+            DestroyNative(ownsNative_);
+            fmeRectangleFace_ = null;
+        }
+    }
+
+    internal sealed partial class FMEORectangleFace : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeRectangleFace_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

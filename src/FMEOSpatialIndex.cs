@@ -9,6 +9,12 @@ namespace Safe.FMEObjects
 	/// </summary>
 	internal sealed partial class FMEOSpatialIndex : IFMEOSpatialIndex
 	{
+		internal unsafe FMEOSpatialIndex(FMEOSession session, IFMESpatialIndex *fmeSpatialIndex)
+		{
+			dotNetSession_ = session;
+			fmeSpatialIndex_ = fmeSpatialIndex;
+		}
+
 		FMEOSession dotNetSession_;
 		unsafe IFMESpatialIndex* fmeSpatialIndex_;
 
@@ -52,5 +58,15 @@ namespace Safe.FMEObjects
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		private unsafe void ReleaseNativeSpatialIndex()
+		{
+			dotNetSession_.RemoveSpatialIndexRef(this);
+			if (fmeSpatialIndex_ != null)
+			{
+				fmeSpatialIndex_->destroy();
+			}
+			fmeSpatialIndex_ = null;
+		}
 	}
 }

@@ -84,5 +84,18 @@ namespace Safe.FMEObjects
         private unsafe IFMEText*  fmeText_;
         private bool ownsNative_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveTextReference(this);
+            DestroyNative(ownsNative_);
+            fmeText_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOText : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeText_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

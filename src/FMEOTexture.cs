@@ -52,5 +52,15 @@ namespace Safe.FMEObjects
         private unsafe IFMETexture*  fmeTexture_;
         private bool ownsNative_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveTextureReference(this);
+            if (fmeTexture_ != null && ownsNative_)
+            {
+                fmeTexture_->destroy();
+            }
+            fmeTexture_ = null;
+        }
     };
 }

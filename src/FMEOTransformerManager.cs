@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Runtime.InteropServices;
 using System.Collections;
 using Safe.FMEObjects;
@@ -10,6 +11,13 @@ namespace Safe.FMEObjects
 	/// </summary>
 	internal sealed class FMEOTransformerManager : IFMEOTransformerManager
 	{
+		internal unsafe FMEOTransformerManager(FMEOSession session, IFMETransformerManager *fmeTransformerManager)
+		{
+			dotNetSession_ = session;
+			fmeTransformerManager_ = fmeTransformerManager;
+			transformerHash_ = new System.Collections.Hashtable();
+		}
+
 		/// <summary>
 		/// Session that created this manager.
 		/// </summary>
@@ -57,5 +65,7 @@ namespace Safe.FMEObjects
 		}
 		#endregion
 
+
+		public IFMEOTransformer CreateTransformer(string transformerName, StringCollection parameters, int version) { throw new NotImplementedException(); }
 	}
 }

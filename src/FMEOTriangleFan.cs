@@ -149,5 +149,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveTriangleFanReference(this);
+            DestroyNative(ownsNative_);
+            fmeTriangleFan_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOTriangleFan : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeTriangleFan_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

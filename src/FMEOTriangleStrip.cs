@@ -150,5 +150,18 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         
+
+        private unsafe void ReleaseNative()
+        {
+            ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveTriangleStripReference(this);
+            DestroyNative(ownsNative_);
+            fmeTriangleStrip_ = null;
+        }
+    }
+
+    internal sealed partial class FMEOTriangleStrip : FMEOGeometryBase
+    {
+        internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeTriangleStrip_; } }
+        internal override FMEOSession Session { get { return dotNetSession_; } }
     };
 }

@@ -114,5 +114,15 @@ namespace Safe.FMEObjects
 		#endregion Public Methods
 
 		#endregion Methods
+
+		private unsafe void DoDispose()
+		{
+			dotNetSession_.RemoveWorkspaceRunnerRef(this);
+			if (fmeWorkspaceRunner_ != null && ownsNative_)
+			{
+				fmeWorkspaceRunner_->destroy();
+			}
+			fmeWorkspaceRunner_ = null;
+		}
 	}
 }

@@ -137,6 +137,19 @@ namespace Safe.FMEObjects
 		private Hashtable meshPartIterators_;
 		private Hashtable faceIterators_;
 		private Boolean ownsNative_;
+
+		private unsafe void ReleaseNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMeshReference(this);
+			DestroyNative(ownsNative_);
+			fmeMesh_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOMesh : FMEOGeometryBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMesh_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 
 
@@ -191,6 +204,15 @@ namespace Safe.FMEObjects
 		private FMEOLibrary					parentLibrary_;
 		private unsafe IFMELibraryIterator *		fmeLibraryIterator_;
 		private Boolean ownsNative_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeLibraryIterator_ != null && ownsNative_)
+			{
+				fmeLibraryIterator_->destroy();
+			}
+			fmeLibraryIterator_ = null;
+		}
 	}
 
 	internal sealed partial class FMEOMeshPartIterator: IFMEOMeshPartIterator
@@ -246,6 +268,15 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private IFMEOGeometry							parentGeometry_;
 		private unsafe IFMEMeshPartIterator *	fmeMeshPartIterator_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeMeshPartIterator_ != null)
+			{
+				fmeMeshPartIterator_->destroy();
+			}
+			fmeMeshPartIterator_ = null;
+		}
 	}
 
 	internal sealed partial class FMEOPointIterator: IFMEOPointIterator
@@ -295,6 +326,15 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private FMEOMultiPoint					parentMultiPoint_;
 		private unsafe IFMEPointIterator *		fmePointIterator_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmePointIterator_ != null)
+			{
+				fmePointIterator_->destroy();
+			}
+			fmePointIterator_ = null;
+		}
 	}
 
 
@@ -351,6 +391,15 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private FMEOMultiSolid			parentMultiSolid_;
 		private unsafe IFMESolidIterator *		fmeSolidIterator_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeSolidIterator_ != null)
+			{
+				fmeSolidIterator_->destroy();
+			}
+			fmeSolidIterator_ = null;
+		}
 	}
 
 	internal sealed partial class FMEOTextIterator: IFMEOTextIterator
@@ -401,6 +450,15 @@ namespace Safe.FMEObjects
 		private FMEOSession dotNetSession_;
 		private FMEOMultiText parentMultiText_;
 		private unsafe IFMETextIterator *fmeTextIterator_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeTextIterator_ != null)
+			{
+				fmeTextIterator_->destroy();
+			}
+			fmeTextIterator_ = null;
+		}
 	}
 
 	/// <summary>
@@ -442,6 +500,39 @@ namespace Safe.FMEObjects
 		private static FMELock lock_ = new FMELock();
 		private static Int32 refCount_ = 0;
 		private static FMEOSession dotNetSession_ = null;
+
+		/// <summary>
+		/// Returns the one shared session, making it on the first call, and counts the caller.
+		/// </summary>
+		public static unsafe IFMEOSession CreateSession()
+		{
+			lock (lock_)
+			{
+				if (dotNetSession_ == null)
+				{
+					dotNetSession_ = new FMEOSession(IFMESession.create());
+				}
+				refCount_++;
+				return dotNetSession_;
+			}
+		}
+
+		/// <summary>
+		/// Gives one count back; true when it was the last, so the native session is to be released.
+		/// </summary>
+		internal static bool ReleaseSession()
+		{
+			lock (lock_)
+			{
+				if (--refCount_ > 0)
+				{
+					return false;
+				}
+				refCount_ = 0;
+				dotNetSession_ = null;
+				return true;
+			}
+		}
 	}
 
 	internal sealed partial class FMEOSegmentIterator: IFMEOSegmentIterator
@@ -493,6 +584,15 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private FMEOPath parentPath_;
 		private unsafe IFMESegmentIterator *		fmeSegmentIterator_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeSegmentIterator_ != null)
+			{
+				fmeSegmentIterator_->destroy();
+			}
+			fmeSegmentIterator_ = null;
+		}
 	}
 
 	internal sealed partial class FMEOTransformer: IFMEOTransformer
@@ -546,6 +646,15 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private unsafe IFMETransformer *		fmeTransformer_;
 		private String lastErrMsg_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeTransformer_ != null)
+			{
+				fmeTransformer_->destroy();
+			}
+			fmeTransformer_ = null;
+		}
 	}
 
 	internal sealed partial class FMEOTransporter: IFMEOTransporter
@@ -602,6 +711,15 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private unsafe IFMETransporter *		fmeTransporter_;
 		private Boolean ownsNative_;
+
+		private unsafe void ReleaseNative()
+		{
+			if (fmeTransporter_ != null && ownsNative_)
+			{
+				fmeTransporter_->destroy();
+			}
+			fmeTransporter_ = null;
+		}
 	}
 
 

@@ -163,6 +163,13 @@ namespace Safe.FMEObjects
     }
     internal sealed unsafe partial class FMEOFeatureVector : IFMEOFeatureVector
     {
+        internal unsafe FMEOFeatureVector(FMEOSession session, IFMEFeatureVector *fmeFeatureVector)
+        {
+            dotNetSession_ = session;
+            fmeFeatureVector_ = fmeFeatureVector;
+            featureList_ = new System.Collections.ArrayList();
+        }
+
         // internal accessor methods
 
         internal IFMEFeatureVector* NativeFMEFeatureVector
@@ -200,10 +207,26 @@ namespace Safe.FMEObjects
         private System.Collections.ArrayList featureList_;
         private IFMEFeatureVector *fmeFeatureVector_;
         public Int32 pinIt;
+
+        private unsafe void DoDisposeFMEOFeatureVector()
+        {
+            dotNetSession_.RemoveFeatureVectorRef(this);
+            if (fmeFeatureVector_ != null)
+            {
+                fmeFeatureVector_->destroy();
+            }
+            fmeFeatureVector_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEOFeatureVectorOnDisk : IFMEOFeatureVectorOnDisk
     {
+        internal unsafe FMEOFeatureVectorOnDisk(FMEOSession session, IFMEFeatureVectorOnDisk *fmeFeatureVectorOnDisk)
+        {
+            dotNetSession_ = session;
+            fmeFeatureVectorOnDisk_ = fmeFeatureVectorOnDisk;
+        }
+
         // internal accessor methods
         internal IFMEFeatureVectorOnDisk* NativeFMEFeatureVectorOnDisk
         {
@@ -232,6 +255,16 @@ namespace Safe.FMEObjects
         private FMEOSession dotNetSession_;
         private IFMEFeatureVectorOnDisk *fmeFeatureVectorOnDisk_;
         public Int32 pinIt;
+
+        private unsafe void ExplicitDispose()
+        {
+            dotNetSession_.RemoveFeatureVectorOnDiskRef(this);
+            if (fmeFeatureVectorOnDisk_ != null)
+            {
+                fmeFeatureVectorOnDisk_->destroy();
+            }
+            fmeFeatureVectorOnDisk_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEOFeature : IFMEOFeature
@@ -288,10 +321,26 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         private Hashtable iterators_;
         public Int32 pinIt;
+
+        private unsafe void DoDisposeFMEOFeatureInternal()
+        {
+            dotNetSession_.RemoveFeatureRef(this);
+            if (fmeFeature_ != null && ownsNative_)
+            {
+                fmeFeature_->destroy();
+            }
+            fmeFeature_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEOReader : IFMEOReader
     {
+        internal unsafe FMEOReader(FMEOSession session, IFMEUniversalReader *fmeReader)
+        {
+            dotNetSession_ = session;
+            fmeReader_ = fmeReader;
+        }
+
         // internal accessor methods
 
         internal IFMEUniversalReader* NativeFMEReader
@@ -321,10 +370,26 @@ namespace Safe.FMEObjects
 
         private FMEOSession dotNetSession_;
         private IFMEUniversalReader * fmeReader_;
+
+        private unsafe void DoDisposeFMEOReader()
+        {
+            dotNetSession_.RemoveReaderRef(this);
+            if (fmeReader_ != null)
+            {
+                fmeReader_->destroy();
+            }
+            fmeReader_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEOWriter : IFMEOWriter
     {
+        internal unsafe FMEOWriter(FMEOSession session, IFMEUniversalWriter *fmeWriter)
+        {
+            dotNetSession_ = session;
+            fmeWriter_ = fmeWriter;
+        }
+
         // internal accessor methods
 
         internal IFMEUniversalWriter* NativeFMEWriter
@@ -354,10 +419,26 @@ namespace Safe.FMEObjects
 
         private FMEOSession dotNetSession_;
         private IFMEUniversalWriter *fmeWriter_;
+
+        private unsafe void DoDisposeFMEOWriter()
+        {
+            dotNetSession_.RemoveWriterRef(this);
+            if (fmeWriter_ != null)
+            {
+                fmeWriter_->destroy();
+            }
+            fmeWriter_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEODialog : IFMEODialog
     {
+        internal unsafe FMEODialog(FMEOSession session, IFMEDialog *fmeDialog)
+        {
+            dotNetSession_ = session;
+            fmeDialog_ = fmeDialog;
+        }
+
         // internal accessor methods
 
         internal IFMEDialog *NativeFMEDialog
@@ -385,6 +466,16 @@ namespace Safe.FMEObjects
 
         private FMEOSession dotNetSession_;
         private IFMEDialog * fmeDialog_;
+
+        private unsafe void DoDisposeFMEODialog()
+        {
+            dotNetSession_.RemoveDialogRef(this);
+            if (fmeDialog_ != null)
+            {
+                fmeDialog_->destroy();
+            }
+            fmeDialog_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEOPipeline : IFMEOPipeline
@@ -423,10 +514,26 @@ namespace Safe.FMEObjects
         // internal member variables
         private FMEOSession dotNetSession_;
         private IFMEFactoryPipeline *fmePipeline_;
+
+        private unsafe void DoDisposeFMEOPipeline()
+        {
+            dotNetSession_.RemovePipelineRef(this);
+            if (fmePipeline_ != null)
+            {
+                fmePipeline_->destroy();
+            }
+            fmePipeline_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEORectangle : IFMEORectangle
     {
+        internal unsafe FMEORectangle(FMEOSession session, IFMERectangle *fmeRectangle)
+        {
+            dotNetSession_ = session;
+            fmeRectangle_ = fmeRectangle;
+        }
+
         // internal accessor methods
 
         internal IFMERectangle* NativeFMERectangle
@@ -455,10 +562,27 @@ namespace Safe.FMEObjects
         private FMEOSession dotNetSession_;
         private IFMERectangle *fmeRectangle_;
         public Int32 pinIt;
+
+        private unsafe void DisposeRect()
+        {
+            dotNetSession_.RemoveRectangleRef(this);
+            if (fmeRectangle_ != null)
+            {
+                fmeRectangle_->destroy();
+            }
+            fmeRectangle_ = null;
+        }
     }
 
     internal sealed unsafe partial class FMEORectangleVector : IFMEORectangleVector
     {
+        internal unsafe FMEORectangleVector(FMEOSession session, IFMERectangleVector *fmeRectangleVector)
+        {
+            dotNetSession_ = session;
+            fmeRectangleVector_ = fmeRectangleVector;
+            rectangleList_ = new System.Collections.ArrayList();
+        }
+
         // internal accessor methods
         internal IFMERectangleVector* NativeFMERectangleVector
         {
@@ -486,6 +610,16 @@ namespace Safe.FMEObjects
         private FMEOSession dotNetSession_;
         private System.Collections.ArrayList rectangleList_;
         private IFMERectangleVector *fmeRectangleVector_;
+
+        private unsafe void DisposeRectVec()
+        {
+            dotNetSession_.RemoveRectangleVectorRef(this);
+            if (fmeRectangleVector_ != null)
+            {
+                fmeRectangleVector_->destroy();
+            }
+            fmeRectangleVector_ = null;
+        }
     }
 }
 internal unsafe class NativeLogBridge

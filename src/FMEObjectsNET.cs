@@ -3,6 +3,12 @@ namespace Safe.FMEObjects
 	#region FMEOTransporterManager.cs
 	internal sealed class FMEOTransporterManager : IFMEOTransporterManager
 	{
+		internal unsafe FMEOTransporterManager(FMEOSession session, IFMETransporterManager *fmeTransporterManager)
+		{
+			dotNetSession_ = session;
+			fmeTransporterManager_ = fmeTransporterManager;
+		}
+
 		private FMEOSession dotNetSession_ = null;
 		private unsafe IFMETransporterManager *fmeTransporterManager_;
 
@@ -32,6 +38,8 @@ namespace Safe.FMEObjects
 			Dispose(true);
 			System.GC.SuppressFinalize(this);
 		}
+
+		public IFMEOTransporter CreateTransporter(FMETransporterTransferMode mode, string connection) { throw new System.NotImplementedException(); }
 	}
 	#endregion // FMEOTransporterManager.cs
 
@@ -195,6 +203,249 @@ namespace Safe.FMEObjects
 			return enc;
 		}
 		
+		internal unsafe FMEOSession(IFMESession *fmeSession)
+		{
+			fmeSession_ = fmeSession;
+			readerHash_ = new System.Collections.Hashtable();
+			writerHash_ = new System.Collections.Hashtable();
+			dialogHash_ = new System.Collections.Hashtable();
+			featureVectorHash_ = new System.Collections.Hashtable();
+			featureHash_ = new System.Collections.Hashtable();
+			pipelineHash_ = new System.Collections.Hashtable();
+			spatialIndexHash_ = new System.Collections.Hashtable();
+			rectangleHash_ = new System.Collections.Hashtable();
+			rectangleVectorHash_ = new System.Collections.Hashtable();
+			featureVectorOnDiskHash_ = new System.Collections.Hashtable();
+			workspaceRunnerHash_ = new System.Collections.Hashtable();
+		}
+
+		internal unsafe delegate T CharPtrCall<T>(sbyte *text);
+
+		/// <summary>
+		/// Hands text to a native call as a char * and frees it after the call.
+		/// </summary>
+		internal unsafe T UseString<T>(string text, CharPtrCall<T> call)
+		{
+			sbyte *charPtr = CreateCharPtrFromString(text);
+			try
+			{
+				return call(charPtr);
+			}
+			finally
+			{
+				FreeCharPtr(charPtr);
+			}
+		}
+
+		internal unsafe void FreeCharPtr(sbyte *charPtr)
+		{
+			System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)charPtr);
+		}
+
+		/// <summary>
+		/// Reads a string that the native side made, and frees it.
+		/// </summary>
+		internal unsafe string TakeString(sbyte *charPtr)
+		{
+			string text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi((System.IntPtr)charPtr);
+			FreeCharPtr(charPtr);
+			return text;
+		}
+
+		/// <summary>
+		/// Makes a native string array from a StringCollection; the caller destroys it.
+		/// </summary>
+		internal unsafe IFMEStringArray *CreateStringArray(System.Collections.Specialized.StringCollection strings)
+		{
+			IFMEStringArray *array = fmeSession_->createStringArray();
+			if (strings != null)
+			{
+				foreach (string text in strings)
+				{
+					UseString(text, charPtr => { array->append(charPtr); return 0; });
+				}
+			}
+			return array;
+		}
+
+		/// <summary>
+		/// Appends the entries of a native string array to a StringCollection and destroys the array.
+		/// </summary>
+		internal unsafe void TakeStringArray(IFMEStringArray *array, System.Collections.Specialized.StringCollection strings)
+		{
+			for (int i = 0; i < array->entries(); i++)
+			{
+				strings.Add(TakeString(array->getAt(i)));
+			}
+			array->destroy();
+		}
+
+		/// <summary>
+		/// Throws the native session's last error when a native call reports a failure.
+		/// </summary>
+		internal unsafe void CheckStatus(int status)
+		{
+			if (status != 0)
+			{
+				throw new FMEOException(fmeSession_->getErrorNumber(),
+					TakeString(fmeSession_->getErrorStackTrace()), TakeString(fmeSession_->getErrorMessage()));
+			}
+		}
+
+		/// <summary>
+		/// Runs a native call that takes a string array made from directives, checks its status and
+		/// destroys the array.
+		/// </summary>
+		internal unsafe delegate int StringArrayCall(IFMEStringArray *array);
+
+		internal unsafe void UseStringArray(System.Collections.Specialized.StringCollection strings, StringArrayCall call)
+		{
+			IFMEStringArray *array = CreateStringArray(strings);
+			try
+			{
+				CheckStatus(call(array));
+			}
+			finally
+			{
+				array->destroy();
+			}
+		}
+
+		private void RemoveRef(System.Collections.Hashtable table, object dotNetObject)
+		{
+			table.Remove(dotNetObject);
+		}
+
+		private T AddRef<T>(System.Collections.Hashtable table, T dotNetObject)
+		{
+			table[dotNetObject] = dotNetObject;
+			return dotNetObject;
+		}
+
+		private unsafe void DisposeNative()
+		{
+			if (FMEObjects.ReleaseSession())
+			{
+				fmeSession_->destroy();
+				fmeSession_ = null;
+			}
+		}
+
+		public unsafe void Init(System.Collections.Specialized.StringCollection directives)
+		{
+			UseStringArray(directives, array => fmeSession_->init(array));
+		}
+
+		public unsafe IFMEOGeometryTools GeometryTools()
+		{
+			return fmeGeometryTools_ ?? (fmeGeometryTools_ = new FMEOGeometryTools(this, fmeSession_->getGeometryTools()));
+		}
+
+		public unsafe IFMEOLogFile LogFile()
+		{
+			return fmeLogFile_ ?? (fmeLogFile_ = new FMEOLogFile(this, fmeSession_->logFile()));
+		}
+
+		public unsafe IFMEOCoordinateSystemManager CoordSysManager()
+		{
+			return fmeCoordSysManager_ ?? (fmeCoordSysManager_ = new FMEOCoordinateSystemManager(this, fmeSession_->coordSysManager()));
+		}
+
+		public unsafe IFMEOLicenseManager LicenseManager()
+		{
+			return fmeLicenseManager_ ?? (fmeLicenseManager_ = new FMEOLicenseManager(this, fmeSession_->licenseManager()));
+		}
+
+		public unsafe IFMEOTransformerManager TransformerManager()
+		{
+			return fmeTransformerManager_ ?? (fmeTransformerManager_ = new FMEOTransformerManager(this, fmeSession_->transformerManager()));
+		}
+
+		public unsafe IFMEOTransporterManager TransporterManager()
+		{
+			return fmeTransporterManager_ ?? (fmeTransporterManager_ = new FMEOTransporterManager(this, fmeSession_->transporterManager()));
+		}
+
+		public unsafe IFMEOLibrary Library()
+		{
+			return fmeLibrary_ ?? (fmeLibrary_ = new FMEOLibrary(this, fmeSession_->library()));
+		}
+
+		public unsafe IFMEOFeature CreateFeature()
+		{
+			return AddRef(featureHash_, new FMEOFeature(this, fmeSession_->createFeature(), true));
+		}
+
+		public unsafe IFMEOFeatureVector CreateFeatureVector()
+		{
+			return AddRef(featureVectorHash_, new FMEOFeatureVector(this, fmeSession_->createFeatureVector()));
+		}
+
+		public unsafe IFMEOFeatureVectorOnDisk CreateFeatureVectorOnDisk(int maxFeaturesInMemory)
+		{
+			return AddRef(featureVectorOnDiskHash_, new FMEOFeatureVectorOnDisk(this, fmeSession_->createFeatureVectorOnDisk(maxFeaturesInMemory)));
+		}
+
+		public unsafe IFMEOReader CreateReader(string readerName, System.Collections.Specialized.StringCollection directives)
+		{
+			IFMEUniversalReader *reader = null;
+			IFMEUniversalReader **result = &reader;
+			UseStringArray(directives, array => UseString(readerName, name => fmeSession_->createReader(name, array, result)));
+			return AddRef(readerHash_, new FMEOReader(this, reader));
+		}
+
+		public unsafe IFMEOWriter CreateWriter(string writerName, System.Collections.Specialized.StringCollection directives)
+		{
+			IFMEUniversalWriter *writer = null;
+			IFMEUniversalWriter **result = &writer;
+			UseStringArray(directives, array => UseString(writerName, name => fmeSession_->createWriter(name, array, result)));
+			return AddRef(writerHash_, new FMEOWriter(this, writer));
+		}
+
+		public unsafe IFMEODialog CreateDialog()
+		{
+			return AddRef(dialogHash_, new FMEODialog(this, fmeSession_->createDialog()));
+		}
+
+		public unsafe IFMEOPipeline CreateFactoryPipeline(string pipelineName, System.Collections.Specialized.StringCollection directives)
+		{
+			IFMEFactoryPipeline *pipeline = null;
+			IFMEFactoryPipeline **result = &pipeline;
+			UseStringArray(directives, array => UseString(pipelineName, name => fmeSession_->createFactoryPipeline(name, array, result)));
+			return AddRef(pipelineHash_, new FMEOPipeline(this, pipeline));
+		}
+
+		public unsafe IFMEOSpatialIndex CreateSpatialIndex(string fileName, string accessMode, System.Collections.Specialized.StringCollection directives)
+		{
+			IFMESpatialIndex *index = null;
+			IFMESpatialIndex **result = &index;
+			UseStringArray(directives, array => UseString(fileName, name => UseString(accessMode, mode => fmeSession_->createSpatialIndex(name, mode, array, result))));
+			return AddRef(spatialIndexHash_, new FMEOSpatialIndex(this, index));
+		}
+
+		public unsafe IFMEORectangle CreateRectangle(double minX, double minY, double maxX, double maxY)
+		{
+			return AddRef(rectangleHash_, new FMEORectangle(this, fmeSession_->createRectangle(minX, minY, maxX, maxY)));
+		}
+
+		public unsafe IFMEORectangleVector CreateRectangleVector()
+		{
+			return AddRef(rectangleVectorHash_, new FMEORectangleVector(this, fmeSession_->createRectangleVector()));
+		}
+
+		public unsafe IFMEOWorkspaceRunner CreateWorkspaceRunner()
+		{
+			return AddRef(workspaceRunnerHash_, new FMEOWorkspaceRunner(this, fmeSession_->createWorkspaceRunner(), true));
+		}
+
+		public unsafe IFMEOPersistentCache CreatePersistentCache(System.Collections.Specialized.StringCollection directives)
+		{
+			IFMEPersistentCache *cache = null;
+			IFMEPersistentCache **result = &cache;
+			UseStringArray(directives, array => fmeSession_->createPersistentCache(array, result));
+			return fmePersistentCache_ = new FMEOPersistentCache(this, cache);
+		}
+
 		/// <summary>
 		/// The session releases its native resources only on an explicit Dispose. Nothing runs when
 		/// disposing is false.
@@ -310,6 +561,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveAggregateReference(this);
+			DestroyNative(ownsNative_);
+			fmeAggregate_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOAggregate : FMEOGeometryBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeAggregate_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOAggregate.cs
 
@@ -442,6 +706,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemovePointReference(this);
+			DestroyNative(ownsNative_);
+			fmePoint_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOPoint : FMEOGeometryBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmePoint_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOPoint.cs
 
@@ -494,6 +771,15 @@ namespace Safe.FMEObjects
 			Dispose(true);
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
+		}
+
+		private unsafe void DisposeNative()
+		{
+			if (fmeGeometryIterator_ != null)
+			{
+				fmeGeometryIterator_->destroy();
+			}
+			fmeGeometryIterator_ = null;
 		}
 	}
 	#endregion // FMEOGeometryIterator.cs
@@ -555,6 +841,16 @@ namespace Safe.FMEObjects
 			Dispose(true);
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
+		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveAppearanceReference(this);
+			if (fmeAppearance_ != null && ownsNative_)
+			{
+				fmeAppearance_->destroy();
+			}
+			fmeAppearance_ = null;
 		}
 	}
 	#endregion // FMEOAppearance.cs
@@ -675,6 +971,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveArcReference(this);
+			DestroyNative(ownsNative_);
+			fmeArc_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOArc : FMEOCurveBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeArc_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOArc.cs
 
@@ -790,6 +1099,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveLineReference(this);
+			DestroyNative(ownsNative_);
+			fmeLine_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOLine : FMEOCurveBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeLine_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOLine.cs
 
@@ -888,6 +1210,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemovePathReference(this);
+			DestroyNative(ownsNative_);
+			fmePath_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOPath : FMEOCurveBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmePath_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 
 	internal sealed partial class FMEOAreaIterator : IFMEOAreaIterator
@@ -938,6 +1273,15 @@ namespace Safe.FMEObjects
 			Dispose(true);
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
+		}
+
+		private unsafe void DisposeNative()
+		{
+			if (fmeAreaIterator_ != null)
+			{
+				fmeAreaIterator_->destroy();
+			}
+			fmeAreaIterator_ = null;
 		}
 	}
 	#endregion // FMEOPath.cs
@@ -1021,6 +1365,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiAreaReference(this);
+			DestroyNative(ownsNative_);
+			fmeMultiArea_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOMultiArea : FMEOGeometryBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiArea_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOMultiArea.cs
 
@@ -1117,6 +1474,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveBoxReference(this);
+			DestroyNative(ownsNative_);
+			fmeBox_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOBox : FMEOGeometryBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBox_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOBox.cs
 	
@@ -1220,6 +1590,19 @@ namespace Safe.FMEObjects
 			// GC was ssp'ed here when the user explicity called Dispose()
 			System.GC.SuppressFinalize(this);
 		}
+
+		private unsafe void DisposeNative()
+		{
+			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveBRepSolidReference(this);
+			DestroyNative(ownsNative_);
+			fmeBRepSolid_ = null;
+		}
+	}
+
+	internal sealed partial class FMEOBRepSolid : FMEOGeometryBase
+	{
+		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBRepSolid_; } }
+		internal override FMEOSession Session { get { return dotNetSession_; } }
 	}
 	#endregion // FMEOBRepSolid.cs
 }

@@ -1,0 +1,7 @@
+namespace Safe.FMEObjects
+{
+	internal enum FMEOErrorType
+	{
+		missingRequiredParameter
+	}
+}

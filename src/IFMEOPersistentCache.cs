@@ -1,0 +1,10 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Safe.FMEObjects
+{
+	public interface IFMEOPersistentCache : IDisposable
+	{
+		string GetProperty(string propertyName);
+	}
+}

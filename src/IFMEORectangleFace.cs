@@ -1,0 +1,9 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Safe.FMEObjects
+{
+	public interface IFMEORectangleFace : IFMEOSimpleSurface
+	{
+	}
+}

@@ -1,0 +1,13 @@
+// Placeholders until the issue that owns these members implements them.
+using System;
+using System.Collections.Specialized;
+
+namespace Safe.FMEObjects
+{
+	internal sealed partial class FMEOSimpleSolidIterator
+	{
+		public IFMEOSimpleSolid GetPart() { throw new NotImplementedException(); }
+		public bool Next() { throw new NotImplementedException(); }
+		public void Reset() { throw new NotImplementedException(); }
+	}
+}
