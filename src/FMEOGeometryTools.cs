@@ -1128,6 +1128,92 @@ namespace Safe.FMEObjects
 
 		#endregion Internal Methods
 
+		/// <summary>
+		/// Wraps a native geometry in the .NET class of its geometry class; null gives null.
+		/// </summary>
+		internal unsafe IFMEOGeometry CreateDotNetGeometry(IFMEGeometry* fmeGeometry, [MarshalAs(UnmanagedType.U1)] bool ownsNative)
+		{
+			if (fmeGeometry == null)
+			{
+				return null;
+			}
+			switch ((FMEOGeometryClass)fmeGeometry->getGeometryClass())
+			{
+				case FMEOGeometryClass.IFMEONull:
+					return new FMEONull(dotNetSession_, (IFMENull*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEODonut:
+					return new FMEODonut(dotNetSession_, (IFMEDonut*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOEllipse:
+					return new FMEOEllipse(dotNetSession_, (IFMEEllipse*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOPolygon:
+					return new FMEOPolygon(dotNetSession_, (IFMEPolygon*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOPath:
+					return new FMEOPath(dotNetSession_, (IFMEPath*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOArc:
+					return new FMEOArc(dotNetSession_, (IFMEArc*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOLine:
+					return new FMEOLine(dotNetSession_, (IFMELine*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOPoint:
+					return new FMEOPoint(dotNetSession_, (IFMEPoint*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOText:
+					return new FMEOText(dotNetSession_, (IFMEText*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOAggregate:
+					return new FMEOAggregate(dotNetSession_, (IFMEAggregate*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMultiArea:
+					return new FMEOMultiArea(dotNetSession_, (IFMEMultiArea*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMultiCurve:
+					return new FMEOMultiCurve(dotNetSession_, (IFMEMultiCurve*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMultiPoint:
+					return new FMEOMultiPoint(dotNetSession_, (IFMEMultiPoint*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMultiText:
+					return new FMEOMultiText(dotNetSession_, (IFMEMultiText*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOFace:
+					return new FMEOFace(dotNetSession_, (IFMEFace*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOTriangleStrip:
+					return new FMEOTriangleStrip(dotNetSession_, (IFMETriangleStrip*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOTriangleFan:
+					return new FMEOTriangleFan(dotNetSession_, (IFMETriangleFan*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOCompositeSurface:
+					return new FMEOCompositeSurface(dotNetSession_, (IFMECompositeSurface*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOBox:
+					return new FMEOBox(dotNetSession_, (IFMEBox*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOExtrusion:
+					return new FMEOExtrusion(dotNetSession_, (IFMEExtrusion*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOBRepSolid:
+					return new FMEOBRepSolid(dotNetSession_, (IFMEBRepSolid*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEORectangleFace:
+					return new FMEORectangleFace(dotNetSession_, (IFMERectangleFace*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMultiSurface:
+					return new FMEOMultiSurface(dotNetSession_, (IFMEMultiSurface*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMultiSolid:
+					return new FMEOMultiSolid(dotNetSession_, (IFMEMultiSolid*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOCompositeSolid:
+					return new FMEOCompositeSolid(dotNetSession_, (IFMECompositeSolid*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOCSGSolid:
+					return new FMEOCSGSolid(dotNetSession_, (IFMECSGSolid*)fmeGeometry, ownsNative);
+				case FMEOGeometryClass.IFMEOMesh:
+					return new FMEOMesh(dotNetSession_, (IFMEMesh*)fmeGeometry, ownsNative);
+				default:
+					throw new FMEOException("Unsupported geometry class " + fmeGeometry->getGeometryClass());
+			}
+		}
+
+		#region Points, text, null, aggregates and multi-geometries
+
+		#endregion
+
+		#region Curves and areas
+
+		#endregion
+
+		#region Surfaces, meshes, appearances and textures
+
+		#endregion
+
+		#region Solids
+
+		#endregion
+
 		#region Protected Methods
 
 		/// <summary>

@@ -65,12 +65,9 @@ namespace Safe.FMEObjects
 		public FMEOOrientationRule Orientation { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		public void OuterShell() { throw new NotImplementedException(); }
 		public string PerformFunction(string functionSpecification) { throw new NotImplementedException(); }
-		public void ProcessFeatures(IFMEOFeatureVector features, StringCollection parameters) { throw new NotImplementedException(); }
-		public void ProcessFeaturesOnDisk(IFMEOFeatureVectorOnDisk featureArray, StringCollection parameters) { throw new NotImplementedException(); }
 		public void RemoveAttribute(string attributeName) { throw new NotImplementedException(); }
 		public IFMEOGeometry RemoveGeometry() { throw new NotImplementedException(); }
 		public void RemoveListAttribute(string attrName) { throw new NotImplementedException(); }
-		public void Reproject(string coordinateSystem) { throw new NotImplementedException(); }
 		public void ResetCoordinates() { throw new NotImplementedException(); }
 		public void ResetFeature() { throw new NotImplementedException(); }
 		public void Rotate2D(double originX, double originY, double degreeAngle) { throw new NotImplementedException(); }

@@ -1,0 +1,11 @@
+// Placeholders until the issue that owns these members implements them.
+using System;
+using System.Collections.Specialized;
+
+namespace Safe.FMEObjects
+{
+	internal sealed partial class FMEOFeature
+	{
+		public void Reproject(string coordinateSystem) { throw new NotImplementedException(); }
+	}
+}
