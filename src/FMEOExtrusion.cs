@@ -307,6 +307,13 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmeMultiCurve_ = null;
         }
+
+
+        public void AppendPart(IFMEOCurve curve) { AppendGeometry(curve); }
+        public unsafe IFMEOCurveIterator GetIterator() { return new FMEOCurveIterator(dotNetSession_, this, (IFMECurveIterator*)NativeIterator); }
+        public IFMEOCurve GetPartAt(uint index) { return PartAt<IFMEOCurve>(index); }
+        public int NoOfParts { get { return PartCount; } }
+        public IFMEOCurve RemoveLastPart() { return LastPartRemoved<IFMEOCurve>(); }
     }
 
     internal sealed partial class FMEOMultiCurve : FMEOGeometryBase

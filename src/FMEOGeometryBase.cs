@@ -23,51 +23,198 @@ namespace Safe.FMEObjects
 			}
 		}
 
-		public void Bounds(IFMEOPoint minPoint, IFMEOPoint maxPoint) { throw new NotImplementedException(); }
-		public FMEOGeometry ClassicType { get { throw new NotImplementedException(); } }
-		public void ClearMeasures() { throw new NotImplementedException(); }
-		public void CopyAttributeListFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, StringCollection attrNames, string prefix) { throw new NotImplementedException(); }
-		public void CopyAttributesFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, string regExp, string prefix) { throw new NotImplementedException(); }
-		public void CopyAttributesFromGeometry(IFMEOGeometry sourceGeometry, bool overwriteExisting, string regExp, string prefix) { throw new NotImplementedException(); }
-		public void CopyAttributesToFeature(IFMEOFeature destFeature, bool overwriteExisting, string regExp, string prefix) { throw new NotImplementedException(); }
-		public void CopyNameFromGeometry(IFMEOGeometry sourceGeometry) { throw new NotImplementedException(); }
-		public bool DefaultMeasureExists() { throw new NotImplementedException(); }
-		public void DeleteName() { throw new NotImplementedException(); }
-		public void Force2D() { throw new NotImplementedException(); }
-		public void Force3D(double newZ) { throw new NotImplementedException(); }
-		public FMEOGeometryClass GeometryClass { get { throw new NotImplementedException(); } }
-		public double GetArea() { throw new NotImplementedException(); }
-		public bool GetAttribute(string attrName) { throw new NotImplementedException(); }
-		public bool GetAttributeBoolean(string attrName) { throw new NotImplementedException(); }
-		public double GetAttributeDouble(string attrName) { throw new NotImplementedException(); }
-		public string GetAttributeEncoded(string attrName, string attrValueEncoding) { throw new NotImplementedException(); }
-		public float GetAttributeFloat(string attrName) { throw new NotImplementedException(); }
-		public int GetAttributeInt(string attrName) { throw new NotImplementedException(); }
-		public void GetAttributeNames(StringCollection attributeNames) { throw new NotImplementedException(); }
-		public short GetAttributeShort(string attrName) { throw new NotImplementedException(); }
-		public string GetAttributeString(string attrName) { throw new NotImplementedException(); }
-		public FMEOAttributeType GetAttributeType(string attrName) { throw new NotImplementedException(); }
-		public void GetMeasureNames(StringCollection measureNames) { throw new NotImplementedException(); }
-		public string GetName(string encoding) { throw new NotImplementedException(); }
-		public string GetNameEncoding() { throw new NotImplementedException(); }
-		public bool HasMeasures() { throw new NotImplementedException(); }
-		public bool Is3D() { throw new NotImplementedException(); }
-		public bool IsCollection() { throw new NotImplementedException(); }
-		public bool MeasureExists(string measureName) { throw new NotImplementedException(); }
-		public void RemoveAttributes(string regExp) { throw new NotImplementedException(); }
-		public void RemoveDefaultMeasure() { throw new NotImplementedException(); }
-		public void SetAttributeBoolean(string attrName, bool attrValue) { throw new NotImplementedException(); }
-		public void SetAttributeDouble(string attrName, double attrValue) { throw new NotImplementedException(); }
-		public void SetAttributeEncoded(string attrName, string attrValue, string attrValueEncoding) { throw new NotImplementedException(); }
-		public void SetAttributeFloat(string attrName, float attrValue) { throw new NotImplementedException(); }
-		public void SetAttributeInt(string attrName, int attrValue) { throw new NotImplementedException(); }
-		public void SetAttributeShort(string attrName, short attrValue) { throw new NotImplementedException(); }
-		public void SetAttributeString(string attrName, string attrValue) { throw new NotImplementedException(); }
-		public void SetName(string newName, string encoding) { throw new NotImplementedException(); }
-		public void Offset(IFMEOPoint offsetPoint) { throw new NotImplementedException(); }
-		public void Rotate2D(IFMEOPoint center, double angle) { throw new NotImplementedException(); }
-		public void Scale(double xScale, double yScale, double zScale) { throw new NotImplementedException(); }
-		public void RemoveDuplicates(bool checkZCoord) { throw new NotImplementedException(); }
-		public void Reverse() { throw new NotImplementedException(); }
+		private delegate void TextCall(sbyte* text);
+		private delegate void TwoTextCall(sbyte* first, sbyte* second);
+		protected delegate int BytesCall(byte** bytes, int* length);
+		protected delegate void EncodedCall(byte* bytes, int length, sbyte* encoding);
+
+		private void Use(string text, TextCall call)
+		{
+			Session.UseString(text, t => { call(t); return 0; });
+		}
+
+		private void Use(string first, string second, TwoTextCall call)
+		{
+			Use(first, f => Use(second, s => call(f, s)));
+		}
+
+		private T Get<T>(string attrName) where T : unmanaged
+		{
+			T value = default(T);
+			T* result = &value;
+			Session.CheckStatus(Session.UseString(attrName, n => NativeGeometry->getAttribute(n, result)));
+			return value;
+		}
+
+		private void Set<T>(string attrName, T attrValue) where T : unmanaged
+		{
+			Use(attrName, n => NativeGeometry->setAttribute(n, attrValue));
+		}
+
+		/// <summary>
+		/// The .NET encoding for an encoding name; UTF-8 when none is named.
+		/// </summary>
+		private System.Text.Encoding TextEncoding(string encoding)
+		{
+			return Session.ConvertToDotNetValueEncoding(encoding) ?? new System.Text.UTF8Encoding(false);
+		}
+
+		/// <summary>
+		/// Reads the bytes that a native call hands out as text in the encoding, and frees them.
+		/// </summary>
+		protected string Decode(string encoding, BytesCall call)
+		{
+			byte* bytes = null;
+			int length = 0;
+			Session.CheckStatus(call(&bytes, &length));
+			try { return TextEncoding(encoding).GetString(bytes, length); }
+			finally { System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)bytes); }
+		}
+
+		/// <summary>
+		/// Hands text to a native call as bytes in the encoding, with the encoding's name.
+		/// </summary>
+		protected void Encode(string text, string encoding, EncodedCall call)
+		{
+			byte[] data = TextEncoding(encoding).GetBytes(text);
+			fixed (byte* pinned = data)
+			{
+				byte* bytes = pinned;
+				Use(encoding, e => call(bytes, data.Length, e));
+			}
+		}
+
+		private static IFMEFeature* NativeFeature(IFMEOFeature feature, string member)
+		{
+			return ((FMEOFeature)FMEOGeometryTools.Need(feature, member)).NativeFMEFeature;
+		}
+
+		private static IFMEPoint* NativePoint(IFMEOPoint point, string member)
+		{
+			return (IFMEPoint*)FMEOGeometryTools.NativeArg(point, member);
+		}
+
+		// The parts of aggregates and multi-geometries; a part appended belongs to the collection.
+		protected int PartCount { get { return NativeGeometry->numParts(); } }
+		protected IFMEGeometryIterator* NativeIterator { get { return NativeGeometry->getIterator(); } }
+
+		protected void AppendGeometry(IFMEOGeometry part)
+		{
+			Session.CheckStatus(NativeGeometry->appendPart(FMEOGeometryTools.NativeArg(part, "AppendPart")));
+			FMEOGeometryTools.ChangeGeometryOwnership(part, false);
+		}
+
+		protected T PartAt<T>(uint index)
+		{
+			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(r => NativeGeometry->getPartAt(index, r), false);
+		}
+
+		protected T LastPartRemoved<T>()
+		{
+			return (T)((FMEOGeometryTools)Session.GeometryTools()).CreateDotNetGeometry(NativeGeometry->removeLastPart(), true);
+		}
+
+		public void Bounds(IFMEOPoint minPoint, IFMEOPoint maxPoint)
+		{
+			IFMEPoint* min = NativePoint(minPoint, "Bounds");
+			Session.CheckStatus(NativeGeometry->bounds(min, NativePoint(maxPoint, "Bounds")));
+		}
+
+		public FMEOGeometry ClassicType { get { return (FMEOGeometry)NativeGeometry->classicType(); } }
+		public void ClearMeasures() { NativeGeometry->clearMeasures(); }
+
+		public void CopyAttributeListFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, StringCollection attrNames, string prefix)
+		{
+			IFMEFeature* source = NativeFeature(sourceFeature, "CopyAttributeListFromFeature");
+			Session.UseStringArray(attrNames, names => { Use(prefix, p => NativeGeometry->copyAttributeListFromFeature(source, overwriteExisting, names, p)); return 0; });
+		}
+
+		public void CopyAttributesFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, string regExp, string prefix)
+		{
+			IFMEFeature* source = NativeFeature(sourceFeature, "CopyAttributesFromFeature");
+			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesFromFeature(source, overwriteExisting, r, p));
+		}
+
+		public void CopyAttributesFromGeometry(IFMEOGeometry sourceGeometry, bool overwriteExisting, string regExp, string prefix)
+		{
+			IFMEGeometry* source = FMEOGeometryTools.NativeArg(sourceGeometry, "CopyAttributesFromGeometry");
+			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesFromGeometry(source, overwriteExisting, r, p));
+		}
+
+		public void CopyAttributesToFeature(IFMEOFeature destFeature, bool overwriteExisting, string regExp, string prefix)
+		{
+			IFMEFeature* target = NativeFeature(destFeature, "CopyAttributesToFeature");
+			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesToFeature(target, overwriteExisting, r, p));
+		}
+
+		public void CopyNameFromGeometry(IFMEOGeometry sourceGeometry) { NativeGeometry->copyNameFrom(FMEOGeometryTools.NativeArg(sourceGeometry, "CopyNameFromGeometry")); }
+		public bool DefaultMeasureExists() { return NativeGeometry->measureExists(null); }
+		public void DeleteName() { NativeGeometry->deleteName(); }
+		public void Force2D() { NativeGeometry->force2D(); }
+		public void Force3D(double newZ) { NativeGeometry->force3D(newZ); }
+		public FMEOGeometryClass GeometryClass { get { return (FMEOGeometryClass)NativeGeometry->getGeometryClass(); } }
+		public double GetArea() { return NativeGeometry->area(); }
+		public bool GetAttribute(string attrName) { return Session.UseString(attrName, n => NativeGeometry->attributeExists(n)); }
+		public bool GetAttributeBoolean(string attrName) { return Get<bool>(attrName); }
+		public double GetAttributeDouble(string attrName) { return Get<double>(attrName); }
+
+		public string GetAttributeEncoded(string attrName, string attrValueEncoding)
+		{
+			return Decode(attrValueEncoding, (b, l) => Session.UseString(attrName, n => NativeGeometry->getEncodedAttribute(n, b, l)));
+		}
+
+		public float GetAttributeFloat(string attrName) { return Get<float>(attrName); }
+		public int GetAttributeInt(string attrName) { return Get<int>(attrName); }
+
+		public void GetAttributeNames(StringCollection attributeNames)
+		{
+			FMEOGeometryTools.Need(attributeNames, "GetAttributeNames");
+			Session.TakeStringArray(NativeGeometry->attributeNames(), attributeNames);
+		}
+
+		public short GetAttributeShort(string attrName) { return Get<short>(attrName); }
+
+		public string GetAttributeString(string attrName)
+		{
+			sbyte* value = null;
+			sbyte** result = &value;
+			Session.CheckStatus(Session.UseString(attrName, n => NativeGeometry->getStringAttribute(n, result)));
+			return Session.TakeString(value);
+		}
+
+		public FMEOAttributeType GetAttributeType(string attrName) { return (FMEOAttributeType)Session.UseString(attrName, n => NativeGeometry->attributeType(n)); }
+
+		public void GetMeasureNames(StringCollection measureNames)
+		{
+			FMEOGeometryTools.Need(measureNames, "GetMeasureNames");
+			Session.TakeStringArray(NativeGeometry->measureNames(), measureNames);
+		}
+
+		public string GetName(string encoding) { return Decode(encoding, (b, l) => { NativeGeometry->getName(b, l); return 0; }); }
+		public string GetNameEncoding() { return Session.TakeString(NativeGeometry->getNameEncoding()); }
+		public bool HasMeasures() { return NativeGeometry->hasMeasures(); }
+		public bool Is3D() { return NativeGeometry->is3D(); }
+		public bool IsCollection() { return NativeGeometry->isCollection(); }
+		public bool MeasureExists(string measureName) { return Session.UseString(measureName, n => NativeGeometry->measureExists(n)); }
+		public void RemoveAttributes(string regExp) { Use(regExp, r => NativeGeometry->removeAttributes(r)); }
+		public void RemoveDefaultMeasure() { NativeGeometry->removeMeasure(null); }
+		public void SetAttributeBoolean(string attrName, bool attrValue) { Set(attrName, attrValue); }
+		public void SetAttributeDouble(string attrName, double attrValue) { Set(attrName, attrValue); }
+
+		public void SetAttributeEncoded(string attrName, string attrValue, string attrValueEncoding)
+		{
+			Use(attrName, n => Encode(attrValue, attrValueEncoding, (b, l, e) => NativeGeometry->setEncodedAttribute(n, b, l, e)));
+		}
+
+		public void SetAttributeFloat(string attrName, float attrValue) { Set(attrName, attrValue); }
+		public void SetAttributeInt(string attrName, int attrValue) { Set(attrName, attrValue); }
+		public void SetAttributeShort(string attrName, short attrValue) { Set(attrName, attrValue); }
+		public void SetAttributeString(string attrName, string attrValue) { Use(attrName, attrValue, (n, v) => NativeGeometry->setStringAttribute(n, v)); }
+		public void SetName(string newName, string encoding) { Encode(newName, encoding, (b, l, e) => NativeGeometry->setName(b, l, e)); }
+		public void Offset(IFMEOPoint offsetPoint) { NativeGeometry->offset(NativePoint(offsetPoint, "Offset")); }
+		public void Rotate2D(IFMEOPoint center, double angle) { NativeGeometry->rotate2D(NativePoint(center, "Rotate2D"), angle); }
+		public void Scale(double xScale, double yScale, double zScale) { NativeGeometry->scale(xScale, yScale, zScale); }
+		public void RemoveDuplicates(bool checkZCoord) { Session.CheckStatus(NativeGeometry->removeDuplicates(checkZCoord)); }
+		public void Reverse() { Session.CheckStatus(NativeGeometry->reverse()); }
 	}
 }

@@ -1200,6 +1200,159 @@ namespace Safe.FMEObjects
 
 		#region Points, text, null, aggregates and multi-geometries
 
+		internal unsafe delegate int GeometryCall(IFMEGeometry** result);
+
+		/// <summary>
+		/// Runs a native call that hands out a geometry, checks its status and wraps the result.
+		/// </summary>
+		internal unsafe T Made<T>(GeometryCall call, [MarshalAs(UnmanagedType.U1)] bool ownsNative = true)
+		{
+			IFMEGeometry* made = null;
+			dotNetSession_.CheckStatus(call(&made));
+			return (T)CreateDotNetGeometry(made, ownsNative);
+		}
+
+		/// <summary>
+		/// The native object of a geometry argument that member needs.
+		/// </summary>
+		internal static unsafe IFMEGeometry* NativeArg(IFMEOGeometry geometry, string member)
+		{
+			return ExtractNativeGeometry(Need(geometry, member));
+		}
+
+		/// <summary>
+		/// An object argument that member needs; null throws missingRequiredParameter.
+		/// </summary>
+		internal static T Need<T>(T argument, string member) where T : class
+		{
+			return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
+		}
+
+		/// <summary>
+		/// Wraps a part that a collection or iterator hands out; the collection keeps owning it.
+		/// </summary>
+		internal static unsafe T Part<T>(FMEOSession session, IFMEGeometry* part)
+		{
+			return (T)((FMEOGeometryTools)session.GeometryTools()).CreateDotNetGeometry(part, false);
+		}
+
+		private unsafe T Wrap<T>(IFMEGeometry* made)
+		{
+			return (T)CreateDotNetGeometry(made, true);
+		}
+
+		private unsafe T CopyOf<T>(IFMEOGeometry geometry, string member)
+		{
+			return Wrap<T>(fmeGeometryTools_->createGeometryCopy(NativeArg(geometry, member)));
+		}
+
+		private unsafe T Collection<T>(FMEOGeometryClass geometryClass)
+		{
+			return Wrap<T>(fmeGeometryTools_->createCollection((int)geometryClass));
+		}
+
+		private unsafe T FromAggregate<T>(FMEOGeometryClass geometryClass, IFMEOAggregate aggregate, string member)
+		{
+			IFMEGeometry* native = NativeArg(aggregate, member);
+			return Made<T>(r => fmeGeometryTools_->createCollectionFromAggregate((int)geometryClass, native, r));
+		}
+
+		/// <summary>
+		/// A copy of the geometry, changed; the geometry given stays as it was.
+		/// </summary>
+		private IFMEOGeometry Transformed(IFMEOGeometry geometry, string member, Action<FMEOGeometryBase> change)
+		{
+			FMEOGeometryBase copy = CopyOf<FMEOGeometryBase>(geometry, member);
+			change(copy);
+			return (IFMEOGeometry)copy;
+		}
+
+		public IFMEOAggregate CreateAggregate() { return Collection<IFMEOAggregate>(FMEOGeometryClass.IFMEOAggregate); }
+		public IFMEOAggregate CreateAggregateCopy(IFMEOAggregate aggregate) { return CopyOf<IFMEOAggregate>(aggregate, "CreateAggregateCopy"); }
+		public IFMEOGeometry CreateGeometryCopy(IFMEOGeometry geometry) { return CopyOf<IFMEOGeometry>(geometry, "CreateGeometryCopy"); }
+
+		public unsafe IFMEOGeometry CreateGeometryFromXML(string geometryDef)
+		{
+			return Made<IFMEOGeometry>(r => dotNetSession_.UseString(geometryDef, d => fmeGeometryTools_->createGeometryFromXml(d, r)));
+		}
+
+		public IFMEOMultiArea CreateMultiArea() { return Collection<IFMEOMultiArea>(FMEOGeometryClass.IFMEOMultiArea); }
+		public IFMEOMultiArea CreateMultiAreaCopy(IFMEOMultiArea multiArea) { return CopyOf<IFMEOMultiArea>(multiArea, "CreateMultiAreaCopy"); }
+		public IFMEOMultiArea CreateMultiAreaFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiArea>(FMEOGeometryClass.IFMEOMultiArea, aggregate, "CreateMultiAreaFromAggregate"); }
+		public IFMEOMultiCurve CreateMultiCurve() { return Collection<IFMEOMultiCurve>(FMEOGeometryClass.IFMEOMultiCurve); }
+		public IFMEOMultiCurve CreateMultiCurveCopy(IFMEOMultiCurve multiCurve) { return CopyOf<IFMEOMultiCurve>(multiCurve, "CreateMultiCurveCopy"); }
+		public IFMEOMultiCurve CreateMultiCurveFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiCurve>(FMEOGeometryClass.IFMEOMultiCurve, aggregate, "CreateMultiCurveFromAggregate"); }
+		public IFMEOMultiPoint CreateMultiPoint() { return Collection<IFMEOMultiPoint>(FMEOGeometryClass.IFMEOMultiPoint); }
+		public IFMEOMultiPoint CreateMultiPointCopy(IFMEOMultiPoint multiPoint) { return CopyOf<IFMEOMultiPoint>(multiPoint, "CreateMultiPointCopy"); }
+		public IFMEOMultiPoint CreateMultiPointFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiPoint>(FMEOGeometryClass.IFMEOMultiPoint, aggregate, "CreateMultiPointFromAggregate"); }
+		public IFMEOMultiText CreateMultiText() { return Collection<IFMEOMultiText>(FMEOGeometryClass.IFMEOMultiText); }
+		public IFMEOMultiText CreateMultiTextCopy(IFMEOMultiText multiText) { return CopyOf<IFMEOMultiText>(multiText, "CreateMultiTextCopy"); }
+		public IFMEOMultiText CreateMultiTextFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiText>(FMEOGeometryClass.IFMEOMultiText, aggregate, "CreateMultiTextFromAggregate"); }
+		public unsafe IFMEONull CreateNull() { return Wrap<IFMEONull>(fmeGeometryTools_->createNull()); }
+		public IFMEONull CreateNullCopy(IFMEONull fmeNull) { return CopyOf<IFMEONull>(fmeNull, "CreateNullCopy"); }
+		public unsafe IFMEOPoint CreatePoint() { return Wrap<IFMEOPoint>(fmeGeometryTools_->createPoint(0, 0, 0, false)); }
+		public IFMEOPoint CreatePointCopy(IFMEOPoint point) { return CopyOf<IFMEOPoint>(point, "CreatePointCopy"); }
+		public unsafe IFMEOPoint CreatePointXY(double x, double y) { return Wrap<IFMEOPoint>(fmeGeometryTools_->createPoint(x, y, 0, false)); }
+		public unsafe IFMEOPoint CreatePointXYZ(double x, double y, double z) { return Wrap<IFMEOPoint>(fmeGeometryTools_->createPoint(x, y, z, true)); }
+
+		public IFMEOText CreateTextByLocation(IFMEOGeometry location, string textString, double textSize, double textRotation)
+		{
+			return CreateTextByLocationEncoded(location, textString, null, textSize, textRotation);
+		}
+
+		public unsafe IFMEOText CreateTextByLocationEncoded(IFMEOGeometry location, string textString, string textEncoding, double textSize, double textRotation)
+		{
+			IFMEGeometry* at = NativeArg(location, "CreateTextByLocationEncoded");
+			IFMEOText text = Made<IFMEOText>(r => dotNetSession_.UseString(textEncoding, e => fmeGeometryTools_->createText(at, e, textSize, textRotation, r)));
+			text.TextString = textString;
+			return text;
+		}
+
+		public IFMEOText CreateTextCopy(IFMEOText text) { return CopyOf<IFMEOText>(text, "CreateTextCopy"); }
+		public unsafe string CreateXMLFromGeometry(IFMEOGeometry geometry) { return dotNetSession_.TakeString(fmeGeometryTools_->createXmlFromGeometry(NativeArg(geometry, "CreateXMLFromGeometry"))); }
+		public void DestroyGeometry(IFMEOGeometry geometry) { Need(geometry, "DestroyGeometry").Dispose(); }
+		public unsafe IFMEOGeometry ExtractTextLocation(IFMEOText text) { return Wrap<IFMEOGeometry>(((IFMEText*)NativeArg(text, "ExtractTextLocation"))->getLocation()); }
+		public IFMEOGeometry Force2D(IFMEOGeometry geometry) { return Transformed(geometry, "Force2D", g => g.Force2D()); }
+
+		public unsafe int GetPartCount(IFMEOGeometry geometry, Boolean recursive, Boolean splitDonuts, Boolean splitPaths)
+		{
+			return NativeArg(geometry, "GetPartCount")->partCount(recursive, splitDonuts, splitPaths);
+		}
+
+		public unsafe IFMEOGeometry Join(IFMEOGeometry firstGeom, IFMEOGeometry secondGeom, Boolean aggregatable)
+		{
+			IFMEGeometry* first = NativeArg(firstGeom, "Join"), second = NativeArg(secondGeom, "Join");
+			return Made<IFMEOGeometry>(r => fmeGeometryTools_->join(first, second, aggregatable, r));
+		}
+
+		public unsafe IFMEOGeometry MatrixTransform(IFMEOGeometry geometry, double m11, double m12, double m13, double m14, double m21, double m22, double m23, double m24, double m31, double m32, double m33, double m34)
+		{
+			double[] matrix = { m11, m12, m13, m14, m21, m22, m23, m24, m31, m32, m33, m34 };
+			return Transformed(geometry, "MatrixTransform", g => { fixed (double* m = matrix) g.NativeGeometry->transform(m); });
+		}
+
+		public IFMEOGeometry Offset(IFMEOGeometry geometry, IFMEOPoint offsetPoint)
+		{
+			Need(offsetPoint, "Offset");
+			return Transformed(geometry, "Offset", g => g.Offset(offsetPoint));
+		}
+
+		public unsafe IFMEOGeometry RefineGeometry(IFMEOGeometry sourceGeometry, uint refinementOptions)
+		{
+			return Wrap<IFMEOGeometry>(fmeGeometryTools_->refineGeometry(NativeArg(sourceGeometry, "RefineGeometry"), refinementOptions));
+		}
+
+		public IFMEOGeometry Rotate2D(IFMEOGeometry geometry, IFMEOPoint centerPoint, double angle)
+		{
+			Need(centerPoint, "Rotate2D");
+			return Transformed(geometry, "Rotate2D", g => g.Rotate2D(centerPoint, angle));
+		}
+
+		public IFMEOGeometry Scale(IFMEOGeometry geometry, double xScale, double yScale, double zScale)
+		{
+			return Transformed(geometry, "Scale", g => g.Scale(xScale, yScale, zScale));
+		}
+
 		#endregion
 
 		#region Curves and areas

@@ -443,6 +443,11 @@ namespace Safe.FMEObjects
             }
             fmeCurveIterator_ = null;
         }
+
+
+        public unsafe IFMEOCurve GetPart() { return FMEOGeometryTools.Part<IFMEOCurve>(dotNetSession_, fmeCurveIterator_->getPart()); }
+        public unsafe bool Next() { return fmeCurveIterator_->next(); }
+        public unsafe void Reset() { fmeCurveIterator_->reset(); }
     }
 
 

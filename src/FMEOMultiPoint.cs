@@ -94,6 +94,13 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmeMultiPoint_ = null;
         }
+
+
+        public void AppendPart(IFMEOPoint point) { AppendGeometry(point); }
+        public unsafe IFMEOPointIterator GetIterator() { return new FMEOPointIterator(dotNetSession_, this, (IFMEPointIterator*)NativeIterator); }
+        public IFMEOPoint GetPartAt(uint index) { return PartAt<IFMEOPoint>(index); }
+        public int NoOfParts { get { return PartCount; } }
+        public IFMEOPoint RemoveLastPart() { return LastPartRemoved<IFMEOPoint>(); }
     }
 
     internal sealed partial class FMEOMultiPoint : FMEOGeometryBase

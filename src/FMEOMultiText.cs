@@ -94,6 +94,13 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmeMultiText_ = null;
         }
+
+
+        public void AppendPart(IFMEOText text) { AppendGeometry(text); }
+        public unsafe IFMEOTextIterator GetIterator() { return new FMEOTextIterator(dotNetSession_, this, (IFMETextIterator*)NativeIterator); }
+        public IFMEOText GetPartAt(uint index) { return PartAt<IFMEOText>(index); }
+        public int NoOfParts { get { return PartCount; } }
+        public IFMEOText RemoveLastPart() { return LastPartRemoved<IFMEOText>(); }
     }
 
     internal sealed partial class FMEOMultiText : FMEOGeometryBase

@@ -91,6 +91,18 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmeText_ = null;
         }
+
+
+        public unsafe string TextString
+        {
+            get { return Decode(StoredEncoding, (b, l) => { fmeText_->getText(b, l); return 0; }); }
+            set { Encode(value, StoredEncoding, (b, l, e) => fmeText_->setText(b, l)); }
+        }
+
+        private unsafe string StoredEncoding { get { return Session.TakeString(fmeText_->getTextEncoding()); } }
+
+        public unsafe double Size { get { return fmeText_->getSize(); } set { fmeText_->setSize(value); } }
+        public unsafe double Rotation { get { return fmeText_->getRotation(); } set { fmeText_->setRotation(value); } }
     }
 
     internal sealed partial class FMEOText : FMEOGeometryBase

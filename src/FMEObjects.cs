@@ -335,6 +335,11 @@ namespace Safe.FMEObjects
 			}
 			fmePointIterator_ = null;
 		}
+
+
+		public unsafe IFMEOPoint GetPart() { return FMEOGeometryTools.Part<IFMEOPoint>(dotNetSession_, fmePointIterator_->getPart()); }
+		public unsafe bool Next() { return fmePointIterator_->next(); }
+		public unsafe void Reset() { fmePointIterator_->reset(); }
 	}
 
 
@@ -459,6 +464,11 @@ namespace Safe.FMEObjects
 			}
 			fmeTextIterator_ = null;
 		}
+
+
+		public unsafe IFMEOText GetPart() { return FMEOGeometryTools.Part<IFMEOText>(dotNetSession_, fmeTextIterator_->getPart()); }
+		public unsafe bool Next() { return fmeTextIterator_->next(); }
+		public unsafe void Reset() { fmeTextIterator_->reset(); }
 	}
 
 	/// <summary>

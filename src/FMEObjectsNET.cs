@@ -568,6 +568,42 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmeAggregate_ = null;
 		}
+
+		public void AppendPart(IFMEOGeometry geometry) { AppendGeometry(geometry); }
+		public unsafe int GetGeometryDefinitionReference() { return fmeAggregate_->getGeometryDefinitionReference(); }
+
+		public unsafe FMEOCoord3D GetGeometryInstanceLocalOrigin()
+		{
+			double x, y, z;
+			fmeAggregate_->getLocalOrigin(&x, &y, &z);
+			return new FMEOCoord3D(x, y, z);
+		}
+
+		public unsafe double[,] GetGeometryInstanceMatrix()
+		{
+			int columns;
+			double[,] matrix = new double[fmeAggregate_->getMatrixSize(&columns) / columns, columns];
+			fixed (double* values = matrix) { fmeAggregate_->getMatrix(values); }
+			return matrix;
+		}
+
+		public unsafe IFMEOGeometryIterator GetIterator() { return new FMEOGeometryIterator(dotNetSession_, this, (IFMEGeometryIterator*)NativeIterator); }
+		public unsafe bool GetMultipleGeometryFlag() { return fmeAggregate_->getMultipleGeometryFlag(); }
+		public IFMEOGeometry GetPartAt(uint index) { return PartAt<IFMEOGeometry>(index); }
+		public unsafe bool HasGeometryInstance(bool recursive) { return fmeAggregate_->hasGeometryInstance(recursive); }
+		public unsafe bool IsAMulti { get { return fmeAggregate_->isAMulti(); } }
+		public unsafe bool IsSimpleAggregate { get { return fmeAggregate_->isSimpleAggregate(); } }
+		public int NoOfParts { get { return PartCount; } }
+		public IFMEOGeometry RemoveLastPart() { return LastPartRemoved<IFMEOGeometry>(); }
+		public unsafe void SetGeometryDefinitionReference(int gdReference) { fmeAggregate_->setGeometryDefinitionReference(gdReference); }
+		public unsafe void SetGeometryInstanceLocalOrigin(double x, double y, double z) { fmeAggregate_->setLocalOrigin(x, y, z); }
+
+		public unsafe void SetGeometryInstanceMatrix(double[,] matrix)
+		{
+			fixed (double* values = FMEOGeometryTools.Need(matrix, "SetGeometryInstanceMatrix")) { fmeAggregate_->setMatrix(values, matrix.GetLength(0), matrix.GetLength(1)); }
+		}
+
+		public unsafe void SetMultipleGeometryFlag(bool isMultipleGeometry) { fmeAggregate_->setMultipleGeometryFlag(isMultipleGeometry); }
 	}
 
 	internal sealed partial class FMEOAggregate : FMEOGeometryBase
@@ -713,6 +749,10 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmePoint_ = null;
 		}
+
+		public unsafe double X { get { return fmePoint_->getX(); } set { fmePoint_->setX(value); } }
+		public unsafe double Y { get { return fmePoint_->getY(); } set { fmePoint_->setY(value); } }
+		public unsafe double Z { get { return fmePoint_->getZ(); } set { fmePoint_->setZ(value); } }
 	}
 
 	internal sealed partial class FMEOPoint : FMEOGeometryBase
@@ -781,6 +821,10 @@ namespace Safe.FMEObjects
 			}
 			fmeGeometryIterator_ = null;
 		}
+
+		public unsafe IFMEOGeometry GetPart() { return FMEOGeometryTools.Part<IFMEOGeometry>(dotNetSession_, fmeGeometryIterator_->getPart()); }
+		public unsafe bool Next() { return fmeGeometryIterator_->next(); }
+		public unsafe void Reset() { fmeGeometryIterator_->reset(); }
 	}
 	#endregion // FMEOGeometryIterator.cs
 
@@ -1283,6 +1327,10 @@ namespace Safe.FMEObjects
 			}
 			fmeAreaIterator_ = null;
 		}
+
+		public unsafe IFMEOArea GetPart() { return FMEOGeometryTools.Part<IFMEOArea>(dotNetSession_, fmeAreaIterator_->getPart()); }
+		public unsafe bool Next() { return fmeAreaIterator_->next(); }
+		public unsafe void Reset() { fmeAreaIterator_->reset(); }
 	}
 	#endregion // FMEOPath.cs
 
@@ -1372,6 +1420,27 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmeMultiArea_ = null;
 		}
+
+		public void AppendPart(IFMEOArea area) { AppendGeometry(area); }
+
+		public unsafe double CalculateD(double tolerance, FMEOCoord3D normalVector)
+		{
+			FMEOGeometryTools.Need(normalVector, "CalculateD");
+			return fmeMultiArea_->calculateD(normalVector.X, normalVector.Y, normalVector.Z);
+		}
+
+		public unsafe IFMEOAreaIterator GetIterator() { return new FMEOAreaIterator(dotNetSession_, this, (IFMEAreaIterator*)NativeIterator); }
+		public IFMEOArea GetPartAt(uint index) { return PartAt<IFMEOArea>(index); }
+
+		public unsafe bool IsInPlane(double tolerance, FMEOCoord3D normalVector, double valD)
+		{
+			FMEOGeometryTools.Need(normalVector, "IsInPlane");
+			return fmeMultiArea_->isInPlane(tolerance, normalVector.X, normalVector.Y, normalVector.Z, valD);
+		}
+
+		public unsafe bool IsPlanar(double tolerance) { return fmeMultiArea_->isPlanar(tolerance); }
+		public int NoOfParts { get { return PartCount; } }
+		public IFMEOArea RemoveLastPart() { return LastPartRemoved<IFMEOArea>(); }
 	}
 
 	internal sealed partial class FMEOMultiArea : FMEOGeometryBase

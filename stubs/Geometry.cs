@@ -2,6 +2,9 @@
 // tools. Every kind of geometry is a GeometryModel; its kind is its FMEOGeometryClass number.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 
 /// <summary>A coordinate; Z is 0 for 2D geometry.</summary>
 public struct Coord
@@ -28,6 +31,119 @@ public abstract partial class GeometryModel
 
     public virtual double Area() => 0;
     public virtual double Length() => 0;
+
+    /// <summary>Geometry attributes by name: string, int, short, double, float, bool or an
+    /// EncodedValue. Replaced, never changed, on each write, so shallow copies stay apart.</summary>
+    public Dictionary<string, object> Attributes = new Dictionary<string, object>();
+    /// <summary>The geometry's name in its encoding; null when it has none.</summary>
+    public EncodedValue Name;
+    /// <summary>Measures by name ("" is the default): one value a vertex.</summary>
+    public Dictionary<string, List<double>> VertexMeasures = new Dictionary<string, List<double>>();
+
+    /// <summary>Copies a clone's own attributes, measures and nested state; Copy's common part.</summary>
+    protected T Clone<T>() where T : GeometryModel
+    {
+        T copy = (T)MemberwiseClone();
+        copy.VertexMeasures = VertexMeasures.ToDictionary(m => m.Key, m => new List<double>(m.Value));
+        return copy;
+    }
+
+    public void SetAttribute(string name, object value) => Attributes = new Dictionary<string, object>(Attributes) { [name] = value };
+    public object Attribute(string name) => Attributes.TryGetValue(name, out object value) ? value : throw new EngineException("Geometry attribute '" + name + "' does not exist");
+    public T Attribute<T>(string name) => (T)Convert.ChangeType(Attribute(name), typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+    public int AttributeType(string name) => !Attributes.TryGetValue(name, out object value) ? 0
+        : value switch { bool => 1, short => 4, int => 6, float => 8, double => 9, string => 11, _ => 12 };
+    public void RemoveAttributes(string regExp) => Attributes = Attributes.Where(a => !Matches(a.Key, regExp)).ToDictionary(a => a.Key, a => a.Value);
+    private static bool Matches(string name, string regExp) => string.IsNullOrEmpty(regExp) || Regex.IsMatch(name, regExp);
+
+    /// <summary>Copies the attributes that select picks into target, prefixed.</summary>
+    public static void CopyAttributes(IDictionary<string, object> source, IDictionary<string, object> target, Func<string, bool> select, bool overwrite, string prefix)
+    {
+        foreach (KeyValuePair<string, object> a in source.Where(a => select(a.Key)).ToList())
+            if (overwrite || !target.ContainsKey(prefix + a.Key)) target[prefix + a.Key] = a.Value;
+    }
+    public static Func<string, bool> Matching(string regExp) => name => Matches(name, regExp);
+    public void CopyAttributesFrom(IDictionary<string, object> source, Func<string, bool> select, bool overwrite, string prefix)
+    {
+        Dictionary<string, object> copy = new Dictionary<string, object>(Attributes);
+        CopyAttributes(source, copy, select, overwrite, prefix ?? "");
+        Attributes = copy;
+    }
+
+    /// <summary>The names of the measures on this geometry and its parts.</summary>
+    public virtual IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
+    public virtual void RemoveMeasure(string name) => VertexMeasures.Remove(name ?? "");
+    public virtual void ClearMeasures() => VertexMeasures.Clear();
+
+    /// <summary>The FMEOGeometry number as classic coordinates see this geometry.</summary>
+    public int ClassicType => this switch
+    {
+        PointModel or MultiPointModel => 1,
+        CurveModel or MultiCurveModel => 2,
+        DonutModel => 8,
+        AreaModel or MultiAreaModel => 4,
+        CollectionModel => 0x200,
+        _ => 0,
+    };
+
+    /// <summary>This geometry and every geometry nested in its public fields.</summary>
+    public IEnumerable<GeometryModel> Nested() => new[] { this }.Concat(GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+        .Select(f => f.GetValue(this)).SelectMany(v => v as IEnumerable<GeometryModel> ?? (v is GeometryModel g ? new[] { g } : new GeometryModel[0])).SelectMany(g => g.Nested()));
+
+    public void Force(bool is3D, double newZ)
+    {
+        if (is3D != Is3D) Map(c => new Coord(c.X, c.Y, is3D ? newZ : 0));
+        foreach (GeometryModel g in Nested()) g.Is3D = is3D;
+    }
+
+    public void Bounds(PointModel min, PointModel max)
+    {
+        List<Coord> all = Vertices().ToList();
+        if (all.Count == 0) throw new EngineException("The geometry has no coordinates");
+        min.P = new Coord(all.Min(c => c.X), all.Min(c => c.Y), all.Min(c => c.Z));
+        max.P = new Coord(all.Max(c => c.X), all.Max(c => c.Y), all.Max(c => c.Z));
+        min.Is3D = max.Is3D = Is3D;
+    }
+
+    public void Rotate2D(Coord center, double degrees)
+    {
+        double cos = Math.Cos(degrees * Math.PI / 180), sin = Math.Sin(degrees * Math.PI / 180);
+        Map(c => new Coord(center.X + (c.X - center.X) * cos - (c.Y - center.Y) * sin, center.Y + (c.X - center.X) * sin + (c.Y - center.Y) * cos, c.Z));
+    }
+
+    /// <summary>Applies the rows of a 3 x 4 affine matrix.</summary>
+    public void Transform(double[] m) => Map(c => new Coord(m[0] * c.X + m[1] * c.Y + m[2] * c.Z + m[3], m[4] * c.X + m[5] * c.Y + m[6] * c.Z + m[7], m[8] * c.X + m[9] * c.Y + m[10] * c.Z + m[11]));
+
+    /// <summary>Kinds with an order or repeated vertices override these.</summary>
+    public virtual void Reverse() => throw new EngineException("Reverse is not defined for geometry class " + GeometryClass);
+    public virtual void RemoveDuplicates(bool checkZ) => throw new EngineException("RemoveDuplicates is not defined for geometry class " + GeometryClass);
+
+    /// <summary>A simpler equal geometry: collections of one part give that part.</summary>
+    public virtual GeometryModel Refined(uint options) => this;
+
+    public int PartCount(bool recursive, bool splitDonuts, bool splitPaths) => this switch
+    {
+        CollectionModel c => recursive ? c.Parts.Sum(p => p.PartCount(true, splitDonuts, splitPaths)) : c.Parts.Count,
+        DonutModel d when splitDonuts => 1 + d.Inners.Count,
+        PathModel p when splitPaths => p.Segments.Count,
+        NullModel => 0,
+        _ => 1,
+    };
+
+    /// <summary>Both in an aggregate; else points and curves joined into one line.</summary>
+    public static GeometryModel Join(GeometryModel a, GeometryModel b, bool aggregatable)
+    {
+        if (aggregatable) return new AggregateModel { Parts = { a.Copy(), b.Copy() }, Is3D = a.Is3D || b.Is3D };
+        if (!(a is PointModel || a is CurveModel) || !(b is PointModel || b is CurveModel)) throw new EngineException("Only points and curves join without an aggregate");
+        return new LineModel { Points = a.Vertices().Concat(b.Vertices()).ToList(), Is3D = a.Is3D || b.Is3D };
+    }
+}
+
+/// <summary>A value in a named character encoding.</summary>
+public sealed class EncodedValue
+{
+    public byte[] Bytes;
+    public string Encoding;
 }
 
 public sealed partial class PointModel : GeometryModel
@@ -35,7 +151,7 @@ public sealed partial class PointModel : GeometryModel
     public Coord P;
     public PointModel(Coord p, bool is3D) { P = p; Is3D = is3D; }
     public override int GeometryClass => 11;
-    public override GeometryModel Copy() => (GeometryModel)MemberwiseClone();
+    public override GeometryModel Copy() => Clone<PointModel>();
     public override void Map(Func<Coord, Coord> f) => P = f(P);
     public override IEnumerable<Coord> Vertices() { yield return P; }
 }
@@ -43,7 +159,7 @@ public sealed partial class PointModel : GeometryModel
 public sealed partial class NullModel : GeometryModel
 {
     public override int GeometryClass => 0;
-    public override GeometryModel Copy() => (GeometryModel)MemberwiseClone();
+    public override GeometryModel Copy() => Clone<NullModel>();
     public override void Map(Func<Coord, Coord> f) { }
     public override IEnumerable<Coord> Vertices() { yield break; }
 }
@@ -54,7 +170,7 @@ public abstract partial class CollectionModel : GeometryModel
     public List<GeometryModel> Parts = new List<GeometryModel>();
     public override GeometryModel Copy()
     {
-        CollectionModel copy = (CollectionModel)MemberwiseClone();
+        CollectionModel copy = Clone<CollectionModel>();
         copy.Parts = Parts.ConvertAll(part => part.Copy());
         return copy;
     }
@@ -62,13 +178,105 @@ public abstract partial class CollectionModel : GeometryModel
     public override IEnumerable<Coord> Vertices() { foreach (GeometryModel part in Parts) foreach (Coord c in part.Vertices()) yield return c; }
     public override double Area() { double sum = 0; Parts.ForEach(part => sum += part.Area()); return sum; }
     public override double Length() { double sum = 0; Parts.ForEach(part => sum += part.Length()); return sum; }
+
+    public override IEnumerable<string> MeasureNames() => base.MeasureNames().Concat(Parts.SelectMany(p => p.MeasureNames())).Distinct();
+    public override void RemoveMeasure(string name) { base.RemoveMeasure(name); Parts.ForEach(p => p.RemoveMeasure(name)); }
+    public override void ClearMeasures() { base.ClearMeasures(); Parts.ForEach(p => p.ClearMeasures()); }
+    public override GeometryModel Refined(uint options)
+    {
+        Parts = Parts.ConvertAll(p => p.Refined(options));
+        return Parts.Count == 1 ? Parts[0] : this;
+    }
+
+    /// <summary>Whether the part is of the kind that this collection holds.</summary>
+    public virtual bool Accepts(GeometryModel part) => true;
+    public void Append(GeometryModel part)
+    {
+        if (!Accepts(part)) throw new EngineException("A geometry of class " + part.GeometryClass + " cannot be a part of geometry class " + GeometryClass);
+        Parts.Add(part);
+        Is3D |= part.Is3D;
+    }
+    public GeometryModel PartAt(uint index) => index < Parts.Count ? Parts[(int)index] : throw new EngineException("Part index " + index + " is out of range; the geometry has " + Parts.Count + " parts");
+    public GeometryModel RemoveLast()
+    {
+        GeometryModel last = Parts.LastOrDefault();
+        if (last != null) Parts.RemoveAt(Parts.Count - 1);
+        return last;
+    }
+
+    /// <summary>A new collection of geometry class kind holding copies of the parts.</summary>
+    public static CollectionModel Of(int kind, IEnumerable<GeometryModel> parts = null)
+    {
+        CollectionModel made = kind switch { 14 => new AggregateModel(), 15 => new MultiAreaModel(), 16 => new MultiCurveModel(), 17 => new MultiPointModel(), _ => new MultiTextModel() };
+        foreach (GeometryModel part in parts ?? new GeometryModel[0]) made.Append(part.Copy());
+        return made;
+    }
 }
 
-public sealed partial class AggregateModel : CollectionModel { public override int GeometryClass => 14; }
-public sealed partial class MultiAreaModel : CollectionModel { public override int GeometryClass => 15; }
-public sealed partial class MultiCurveModel : CollectionModel { public override int GeometryClass => 16; }
-public sealed partial class MultiPointModel : CollectionModel { public override int GeometryClass => 17; }
-public sealed partial class MultiTextModel : CollectionModel { public override int GeometryClass => 18; }
+public sealed partial class AggregateModel : CollectionModel
+{
+    public override int GeometryClass => 14;
+    public int DefinitionReference = -1;
+    public bool MultipleGeometry;
+    public Coord LocalOrigin;
+    /// <summary>The instance matrix by rows, MatrixColumns a row.</summary>
+    public double[] Matrix = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
+    public int MatrixColumns = 4;
+    public bool HasInstance(bool recursive) => DefinitionReference >= 0 || recursive && Parts.OfType<AggregateModel>().Any(a => a.HasInstance(true));
+    public bool IsSimple => !Parts.Any(p => p is CollectionModel);
+}
+
+public sealed partial class MultiAreaModel : CollectionModel
+{
+    public override int GeometryClass => 15;
+    public override bool Accepts(GeometryModel part) => part is AreaModel;
+
+    /// <summary>The unit normal of the parts' outer rings (Newell's method).</summary>
+    public Coord Normal()
+    {
+        Coord n = new Coord();
+        foreach (List<Coord> r in Parts.Select(p => ((AreaModel)p).OuterRing()))
+            for (int i = 0; i + 1 < r.Count; i++)
+                n = new Coord(n.X + (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z), n.Y + (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X), n.Z + (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y));
+        double length = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
+        return length == 0 ? new Coord(0, 0, 1) : new Coord(n.X / length, n.Y / length, n.Z / length);
+    }
+    private static double Dot(Coord n, Coord v) => n.X * v.X + n.Y * v.Y + n.Z * v.Z;
+    public double PlaneD(Coord n) => -Vertices().Select(v => Dot(n, v)).DefaultIfEmpty().Average();
+    public bool IsInPlane(double tolerance, Coord n, double d) => Vertices().All(v => Math.Abs(Dot(n, v) + d) <= tolerance);
+    public bool IsPlanar(double tolerance) { Coord n = Normal(); return IsInPlane(tolerance, n, PlaneD(n)); }
+}
+
+public sealed partial class MultiCurveModel : CollectionModel { public override int GeometryClass => 16; public override bool Accepts(GeometryModel part) => part is CurveModel; }
+public sealed partial class MultiPointModel : CollectionModel { public override int GeometryClass => 17; public override bool Accepts(GeometryModel part) => part is PointModel; }
+public sealed partial class MultiTextModel : CollectionModel { public override int GeometryClass => 18; public override bool Accepts(GeometryModel part) => part is TextModel; }
+
+/// <summary>Text at a location (any geometry), in its encoding.</summary>
+public sealed partial class TextModel : GeometryModel
+{
+    public GeometryModel Location;
+    public EncodedValue Text;
+    public double Size, Rotation;
+    public override int GeometryClass => 13;
+    public override GeometryModel Copy() { TextModel copy = Clone<TextModel>(); copy.Location = Location.Copy(); return copy; }
+    public override void Map(Func<Coord, Coord> f) => Location.Map(f);
+    public override IEnumerable<Coord> Vertices() => Location.Vertices();
+}
+
+/// <summary>Walks the parts of a collection; before the first Next it is on no part.</summary>
+public sealed class CollectionIteratorModel
+{
+    private readonly CollectionModel collection_;
+    private int index_ = -1;
+    public CollectionIteratorModel(CollectionModel collection) { collection_ = collection; }
+    public bool Next()
+    {
+        index_ = Math.Min(index_ + 1, collection_.Parts.Count);
+        return index_ < collection_.Parts.Count;
+    }
+    public void Reset() => index_ = -1;
+    public GeometryModel Part() => index_ >= 0 && index_ < collection_.Parts.Count ? collection_.Parts[index_] : null;
+}
 
 public sealed partial class GeometryToolsModel
 {
