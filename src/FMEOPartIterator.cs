@@ -67,5 +67,20 @@ namespace Safe.FMEObjects
             }
             fmePartIterator_ = null;
         }
+
+        public unsafe bool Next()
+        {
+            return fmePartIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmePartIterator_->reset();
+        }
+
+        public unsafe IFMEOGeometry GetPart()
+        {
+            return ((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmePartIterator_->getPart(), false);
+        }
     };
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Security;
 using System.Runtime.CompilerServices;
 namespace Safe.FMEObjects
@@ -217,6 +218,71 @@ namespace Safe.FMEObjects
             }
             fmeFeatureVector_ = null;
         }
+
+        public int Count
+        {
+            get { return fmeFeatureVector_->entries(); }
+        }
+
+        public void Append(IFMEOFeature feature)
+        {
+            Insert(Count, feature, "Append");
+        }
+
+        public void InsertAt(int index, IFMEOFeature feature)
+        {
+            Insert(index, feature, "InsertAt");
+        }
+
+        private unsafe void Insert(int index, IFMEOFeature feature, string memberName)
+        {
+            dotNetSession_.CheckStatus(fmeFeatureVector_->insertAt(index, FMEOFeature.NativeOf(feature, memberName)));
+            featureList_.Insert(index, feature);
+        }
+
+        public IFMEOFeature GetAt(int index)
+        {
+            return (IFMEOFeature)featureList_[index];
+        }
+
+        public IFMEOFeature RemoveLast()
+        {
+            dotNetSession_.CheckStatus(fmeFeatureVector_->removeLast());
+            IFMEOFeature last = (IFMEOFeature)featureList_[featureList_.Count - 1];
+            featureList_.RemoveAt(featureList_.Count - 1);
+            return last;
+        }
+
+        public bool Contains(IFMEOFeature feature)
+        {
+            return featureList_.Contains(feature);
+        }
+
+        public void Clear()
+        {
+            fmeFeatureVector_->clear();
+            featureList_.Clear();
+        }
+
+        public void ClearAndDispose()
+        {
+            foreach (IFMEOFeature feature in featureList_)
+            {
+                feature.Dispose();
+            }
+            Clear();
+        }
+
+        /// <summary>
+        /// Wraps the features that a native call appended; the new wrappers own them.
+        /// </summary>
+        internal unsafe void AdoptNative()
+        {
+            for (int i = featureList_.Count; i < Count; i++)
+            {
+                featureList_.Add(new FMEOFeature(dotNetSession_, fmeFeatureVector_->getAt(i), true));
+            }
+        }
     }
 
     internal sealed unsafe partial class FMEOFeatureVectorOnDisk : IFMEOFeatureVectorOnDisk
@@ -264,6 +330,51 @@ namespace Safe.FMEObjects
                 fmeFeatureVectorOnDisk_->destroy();
             }
             fmeFeatureVectorOnDisk_ = null;
+        }
+
+        private unsafe delegate int FeatureCall(IFMEFeature* feature);
+
+        public int Count
+        {
+            get { return fmeFeatureVectorOnDisk_->entries(); }
+        }
+
+        public void Append(IFMEOFeature feature)
+        {
+            Insert(Count, feature, "Append");
+        }
+
+        public void InsertAt(int index, IFMEOFeature feature)
+        {
+            Insert(index, feature, "InsertAt");
+        }
+
+        private unsafe void Insert(int index, IFMEOFeature feature, string memberName)
+        {
+            dotNetSession_.CheckStatus(fmeFeatureVectorOnDisk_->insertAt(index, FMEOFeature.NativeOf(feature, memberName)));
+        }
+
+        public IFMEOFeature GetAt(int index)
+        {
+            return Fetch(feature => fmeFeatureVectorOnDisk_->getAt(index, feature));
+        }
+
+        public IFMEOFeature Remove(int index)
+        {
+            return Fetch(feature => fmeFeatureVectorOnDisk_->remove(index, feature));
+        }
+
+        public void Clear()
+        {
+            fmeFeatureVectorOnDisk_->clear();
+        }
+
+        // Reads a stored feature into a new feature that the caller owns.
+        private unsafe IFMEOFeature Fetch(FeatureCall call)
+        {
+            IFMEOFeature feature = dotNetSession_.CreateFeature();
+            dotNetSession_.CheckStatus(call(((FMEOFeature)feature).NativeFMEFeature));
+            return feature;
         }
     }
 
@@ -330,6 +441,449 @@ namespace Safe.FMEObjects
                 fmeFeature_->destroy();
             }
             fmeFeature_ = null;
+        }
+
+        internal static T Required<T>(T argument, string memberName) where T : class
+        {
+            return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+        }
+
+        internal static IFMEFeature* NativeOf(IFMEOFeature feature, string memberName)
+        {
+            return ((FMEOFeature)Required(feature, memberName)).NativeFMEFeature;
+        }
+
+        internal unsafe delegate void CharPtrAction(sbyte* text);
+        internal unsafe delegate int TextCall(sbyte** text);
+        internal unsafe delegate int VectorCall(IFMEFeatureVector* vector);
+
+        private unsafe void UseString(string text, CharPtrAction action)
+        {
+            dotNetSession_.UseString(text, charPtr => { action(charPtr); return 0; });
+        }
+
+        // Runs a native call that hands out a string, checks its status and frees the string.
+        private unsafe string TakeText(TextCall call)
+        {
+            sbyte* text = null;
+            dotNetSession_.CheckStatus(call(&text));
+            return dotNetSession_.TakeString(text);
+        }
+
+        private unsafe T GetAttribute<T>(string attributeName) where T : unmanaged
+        {
+            T value = default(T);
+            T* result = &value;
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(attributeName, name => fmeFeature_->getAttribute(name, result)));
+            return value;
+        }
+
+        private unsafe void SetValue<T>(string attributeName, T attributeValue) where T : unmanaged
+        {
+            UseString(attributeName, name => fmeFeature_->setAttribute(name, attributeValue));
+        }
+
+        // Runs a native call on a feature vector and wraps the features it appended.
+        private unsafe void UseVector(IFMEOFeatureVector parts, string memberName, VectorCall call)
+        {
+            FMEOFeatureVector vector = (FMEOFeatureVector)Required(parts, memberName);
+            dotNetSession_.CheckStatus(call(vector.NativeFMEFeatureVector));
+            vector.AdoptNative();
+        }
+
+        private unsafe double[] GetCoordinate(int index)
+        {
+            double[] xyz = new double[3];
+            fixed (double* p = xyz) dotNetSession_.CheckStatus(fmeFeature_->getCoordinate(index, p));
+            return xyz;
+        }
+
+        // Applies a 3x4 affine matrix, given by rows, to every coordinate.
+        private unsafe void Transform(params double[] matrix)
+        {
+            fixed (double* m = matrix) fmeFeature_->transform(m);
+        }
+
+        private FMEOGeometryTools Tools
+        {
+            get { return (FMEOGeometryTools)dotNetSession_.GeometryTools(); }
+        }
+
+        public string FeatureType
+        {
+            get { return dotNetSession_.TakeString(fmeFeature_->getFeatureType()); }
+            set { UseString(value, type => fmeFeature_->setFeatureType(type)); }
+        }
+
+        public string CoordinateSystem
+        {
+            get { return dotNetSession_.TakeString(fmeFeature_->getCoordSys()); }
+            set { UseString(value, name => fmeFeature_->setCoordSys(name)); }
+        }
+
+        public FMEOGeometry GeometryType
+        {
+            get { return (FMEOGeometry)fmeFeature_->getGeometryType(); }
+            set { fmeFeature_->setGeometryType((int)value); }
+        }
+
+        public FMEODimension Dimension
+        {
+            get { return (FMEODimension)fmeFeature_->getDimension(); }
+            set { fmeFeature_->setDimension((int)value); }
+        }
+
+        public FMEOOrientationRule Orientation
+        {
+            get { int rule = 0; dotNetSession_.CheckStatus(fmeFeature_->getOrientation(&rule)); return (FMEOOrientationRule)rule; }
+            set { dotNetSession_.CheckStatus(fmeFeature_->setOrientation((int)value)); }
+        }
+
+        public int NumberCoordinates
+        {
+            get { return fmeFeature_->numCoordinates(); }
+        }
+
+        public int NumVertices
+        {
+            get { int count = 0; dotNetSession_.CheckStatus(fmeFeature_->numVertices(&count)); return count; }
+        }
+
+        public string GetStringAttribute(string attributeName)
+        {
+            return TakeText(text => dotNetSession_.UseString(attributeName, name => fmeFeature_->getStringAttribute(name, text)));
+        }
+
+        public int GetIntAttribute(string attributeName) { return GetAttribute<int>(attributeName); }
+        public short GetShortAttribute(string attributeName) { return GetAttribute<short>(attributeName); }
+        public double GetDoubleAttribute(string attributeName) { return GetAttribute<double>(attributeName); }
+        public float GetFloatAttribute(string attributeName) { return GetAttribute<float>(attributeName); }
+        public bool GetBooleanAttribute(string attributeName) { return GetAttribute<bool>(attributeName); }
+        public void SetIntAttribute(string attributeName, int attributeValue) { SetValue(attributeName, attributeValue); }
+        public void SetShortAttribute(string attributeName, short attributeValue) { SetValue(attributeName, attributeValue); }
+        public void SetDoubleAttribute(string attributeName, double attributeValue) { SetValue(attributeName, attributeValue); }
+        public void SetFloatAttribute(string attributeName, float attributeValue) { SetValue(attributeName, attributeValue); }
+        public void SetBooleanAttribute(string attributeName, bool attributeValue) { SetValue(attributeName, attributeValue); }
+
+        public void SetStringAttribute(string attributeName, string attributeValue)
+        {
+            UseString(attributeName, name => UseString(attributeValue, value => fmeFeature_->setStringAttribute(name, value)));
+        }
+
+        public void SetAttribute(string attributeName)
+        {
+            SetStringAttribute(attributeName, "");
+        }
+
+        public void SetSequencedAttribute(string attributeName, string attributeValue)
+        {
+            UseString(attributeName, name => UseString(attributeValue, value => fmeFeature_->setSequencedAttribute(name, value)));
+        }
+
+        public void GetSequencedAttributeList(StringCollection attributeNames)
+        {
+            dotNetSession_.TakeStringArray(fmeFeature_->sequencedAttributeNames(), Required(attributeNames, "GetSequencedAttributeList"));
+        }
+
+        public bool AttributeExists(string attributeName)
+        {
+            return dotNetSession_.UseString(attributeName, name => fmeFeature_->attributeExists(name));
+        }
+
+        public void RemoveAttribute(string attributeName)
+        {
+            UseString(attributeName, name => fmeFeature_->removeAttribute(name));
+        }
+
+        public void GetAllAttributeNames(StringCollection attributeNames)
+        {
+            dotNetSession_.TakeStringArray(fmeFeature_->allAttributeNames(), Required(attributeNames, "GetAllAttributeNames"));
+        }
+
+        public FMEOAttributeType GetAttributeType(string attributeName)
+        {
+            return (FMEOAttributeType)dotNetSession_.UseString(attributeName, name => fmeFeature_->attributeType(name));
+        }
+
+        public bool GetListAttribute(string attributeName, StringCollection attributeValues)
+        {
+            int before = Required(attributeValues, "GetListAttribute").Count;
+            dotNetSession_.TakeStringArray((IFMEStringArray*)dotNetSession_.UseString(attributeName, name => (IntPtr)fmeFeature_->getListAttribute(name)), attributeValues);
+            return attributeValues.Count > before;
+        }
+
+        public void SetListAttribute(string attributeName, StringCollection attributeValues)
+        {
+            dotNetSession_.UseStringArray(attributeValues, array => dotNetSession_.UseString(attributeName, name => { fmeFeature_->setListAttribute(name, array); return 0; }));
+        }
+
+        public void RemoveListAttribute(string attrName)
+        {
+            UseString(attrName, name => fmeFeature_->removeListAttribute(name));
+        }
+
+        public void SetEncodedAttribute(string attributeName, string attributeValue, string attributeValueEncoding)
+        {
+            byte[] bytes = dotNetSession_.ConvertToDotNetValueEncoding(attributeValueEncoding).GetBytes(attributeValue);
+            fixed (byte* p = bytes)
+            {
+                byte* value = p;
+                UseString(attributeName, name => UseString(attributeValueEncoding, encoding => fmeFeature_->setEncodedAttribute(name, value, bytes.Length, encoding)));
+            }
+        }
+
+        public string GetEncodedAttribute(string attributeName, string attributeValueEncoding)
+        {
+            byte* bytes = null;
+            int length = 0;
+            byte** result = &bytes;
+            int* size = &length;
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(attributeName, name => fmeFeature_->getEncodedAttribute(name, result, size)));
+            string value = dotNetSession_.ConvertToDotNetValueEncoding(attributeValueEncoding).GetString(bytes, length);
+            dotNetSession_.FreeCharPtr((sbyte*)bytes);
+            return value;
+        }
+
+        public string GetAttributeEncoding(string attrName)
+        {
+            return TakeText(text => dotNetSession_.UseString(attrName, name => fmeFeature_->getAttributeEncoding(name, text)));
+        }
+
+        public void Add2DCoordinate(double xCoordinate, double yCoordinate)
+        {
+            fmeFeature_->addCoordinates(1, &xCoordinate, &yCoordinate, null);
+        }
+
+        public void Add3DCoordinate(double xCoordinate, double yCoordinate, double zCoordinate)
+        {
+            fmeFeature_->addCoordinates(1, &xCoordinate, &yCoordinate, &zCoordinate);
+        }
+
+        public void Add2DCoordinates(int numCoords, double[] x, double[] y)
+        {
+            Add3DCoordinates(numCoords, x, y, null);
+        }
+
+        public void Add3DCoordinates(int numCoords, double[] x, double[] y, double[] z)
+        {
+            fixed (double* px = x, py = y, pz = z) fmeFeature_->addCoordinates(numCoords, px, py, pz);
+        }
+
+        public double[] Get2DCoordinate(int index) { return GetCoordinate(index)[..2]; }
+        public double[] Get3DCoordinate(int index) { return GetCoordinate(index); }
+        public double GetXCoordinate(int index) { return GetCoordinate(index)[0]; }
+        public double GetYCoordinate(int index) { return GetCoordinate(index)[1]; }
+        public double GetZCoordinate(int index) { return GetCoordinate(index)[2]; }
+
+        public void GetAll2DCoordinates(double[] x, double[] y)
+        {
+            GetAll3DCoordinates(x, y, null);
+        }
+
+        public void GetAll3DCoordinates(double[] x, double[] y, double[] z)
+        {
+            for (int i = 0; i < NumberCoordinates; i++)
+            {
+                double[] xyz = GetCoordinate(i);
+                x[i] = xyz[0];
+                y[i] = xyz[1];
+                if (z != null) z[i] = xyz[2];
+            }
+        }
+
+        public void ResetCoordinates()
+        {
+            fmeFeature_->resetCoordinates();
+        }
+
+        public void ResetFeature()
+        {
+            fmeFeature_->resetFeature();
+        }
+
+        public double[] BoundingCube()
+        {
+            double[] cube = new double[6];
+            fixed (double* p = cube) dotNetSession_.CheckStatus(fmeFeature_->boundingCube(p));
+            return cube;
+        }
+
+        public double[] BoundingBox()
+        {
+            double[] cube = BoundingCube();
+            return new double[] { cube[0], cube[1], cube[3], cube[4] };
+        }
+
+        public void Offset(double offsetX, double offsetY, double offsetZ)
+        {
+            Transform(1, 0, 0, offsetX, 0, 1, 0, offsetY, 0, 0, 1, offsetZ);
+        }
+
+        public void Scale(double scaleX, double scaleY, double scaleZ)
+        {
+            Transform(scaleX, 0, 0, 0, 0, scaleY, 0, 0, 0, 0, scaleZ, 0);
+        }
+
+        public void Rotate2D(double originX, double originY, double degreeAngle)
+        {
+            double c = Math.Cos(degreeAngle * Math.PI / 180), s = Math.Sin(degreeAngle * Math.PI / 180);
+            Transform(c, -s, 0, originX - c * originX + s * originY, s, c, 0, originY - s * originX - c * originY, 0, 0, 1, 0);
+        }
+
+        public void MatrixTransform(double m11, double m12, double m21, double m22)
+        {
+            Transform(m11, m12, 0, 0, m21, m22, 0, 0, 0, 0, 1, 0);
+        }
+
+        public void MatrixTransform3D(double m11, double m12, double m13, double m21, double m22, double m23, double m31, double m32, double m33)
+        {
+            Transform(m11, m12, m13, 0, m21, m22, m23, 0, m31, m32, m33, 0);
+        }
+
+        public void ConvertArcToPoints(double centerX, double centerY, double semiPrimaryAxis, double semiSecondaryAxis, int numberPoints, double startAngle, double endAngle, double rotation)
+        {
+            fmeFeature_->convertArcToPoints(centerX, centerY, semiPrimaryAxis, semiSecondaryAxis, numberPoints, startAngle, endAngle, rotation);
+        }
+
+        public void ConvertPointsToArc(string radiusAttributeName, string startAngleAttributeName, string sweepAngleAttributeName)
+        {
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(radiusAttributeName, radius => dotNetSession_.UseString(startAngleAttributeName,
+                start => dotNetSession_.UseString(sweepAngleAttributeName, sweep => fmeFeature_->convertPointsToArc(radius, start, sweep)))));
+        }
+
+        public void InterpolateSpline(int numberPointsPerSegment, bool calculatePhantomPoints)
+        {
+            dotNetSession_.CheckStatus(fmeFeature_->interpolateSpline(numberPointsPerSegment, calculatePhantomPoints));
+        }
+
+        public bool ChopUp(int vertexThreshold)
+        {
+            bool chopped = false;
+            dotNetSession_.CheckStatus(fmeFeature_->chopUp(vertexThreshold, &chopped));
+            return chopped;
+        }
+
+        public double[] GeneratePointInPolygon(bool centralize)
+        {
+            double[] xy = new double[2];
+            fixed (double* p = xy) dotNetSession_.CheckStatus(fmeFeature_->generatePointInPolygon(centralize, p));
+            return xy;
+        }
+
+        public void Buffer(double width, double sampleAngle)
+        {
+            dotNetSession_.CheckStatus(fmeFeature_->buffer(width, sampleAngle));
+        }
+
+        public void OuterShell()
+        {
+            dotNetSession_.CheckStatus(fmeFeature_->outerShell());
+        }
+
+        public void BuildAggregateFeature(IFMEOFeatureVector parts)
+        {
+            UseVector(parts, "BuildAggregateFeature", vector => fmeFeature_->buildAggregate(vector));
+        }
+
+        public void SplitAggregate(IFMEOFeatureVector parts, bool recurse)
+        {
+            UseVector(parts, "SplitAggregate", vector => fmeFeature_->splitAggregate(vector, recurse));
+        }
+
+        public void GetDonutParts(IFMEOFeatureVector parts)
+        {
+            UseVector(parts, "GetDonutParts", vector => fmeFeature_->getDonutParts(vector));
+        }
+
+        public void MakeDonuts(IFMEOFeatureVector parts, bool keepHoles)
+        {
+            UseVector(parts, "MakeDonuts", vector => fmeFeature_->makeDonuts(vector, keepHoles));
+        }
+
+        public string ExportGeometryToOGCWKT()
+        {
+            return TakeText(text => fmeFeature_->exportWkt(text));
+        }
+
+        public void ImportGeometryFromOGCWKT(string OGCWKT)
+        {
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(OGCWKT, text => fmeFeature_->importWkt(text)));
+        }
+
+        public string ExportGeometryToOGCWKB()
+        {
+            return TakeText(text => fmeFeature_->exportWkb(text));
+        }
+
+        public void ImportGeometryFromOGCWKB(string OGCWKB)
+        {
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(OGCWKB, text => fmeFeature_->importWkb(text)));
+        }
+
+        public int SerializeSize(StringCollection parameters)
+        {
+            return fmeFeature_->serializeSize();
+        }
+
+        public bool Serialize(byte[] buffer, int size, StringCollection parameters)
+        {
+            fixed (byte* p = Required(buffer, "Serialize")) return fmeFeature_->serialize(p, Math.Min(size, buffer.Length));
+        }
+
+        public bool Deserialize(byte[] buffer, int size, StringCollection parameters)
+        {
+            fixed (byte* p = Required(buffer, "Deserialize")) return fmeFeature_->deserialize(p, Math.Min(size, buffer.Length)) == 0;
+        }
+
+        public void Clone(IFMEOFeature destinationFeature)
+        {
+            fmeFeature_->copyTo(NativeOf(destinationFeature, "Clone"));
+        }
+
+        public void CloneAttributes(IFMEOFeature destinationFeature)
+        {
+            fmeFeature_->copyAttributesTo(NativeOf(destinationFeature, "CloneAttributes"), true);
+        }
+
+        public void MergeAttributes(IFMEOFeature destinationFeature)
+        {
+            fmeFeature_->copyAttributesTo(NativeOf(destinationFeature, "MergeAttributes"), false);
+        }
+
+        public string PerformFunction(string functionSpecification)
+        {
+            return TakeText(result => dotNetSession_.UseString(functionSpecification, function => fmeFeature_->performFunction(function, result)));
+        }
+
+        public IFMEOGeometry GetGeometry()
+        {
+            return Tools.CreateDotNetGeometry(fmeFeature_->getGeometry(), false);
+        }
+
+        public IFMEOGeometry RemoveGeometry()
+        {
+            return Tools.CreateDotNetGeometry(fmeFeature_->removeGeometry(), true);
+        }
+
+        public void SetGeometry(IFMEOGeometry newGeometry)
+        {
+            fmeFeature_->setGeometry(FMEOGeometryTools.ExtractNativeGeometry(Required(newGeometry, "SetGeometry")));
+            FMEOGeometryTools.ChangeGeometryOwnership(newGeometry, false);
+        }
+
+        public bool HasGeometry()
+        {
+            return fmeFeature_->hasGeometry();
+        }
+
+        public bool HasRichGeometry()
+        {
+            return fmeFeature_->hasRichGeometry();
+        }
+
+        public IFMEOPartIterator GetPartIterator(bool flatten, bool splitDonuts)
+        {
+            return new FMEOPartIterator(dotNetSession_, this, null, fmeFeature_->getPartIterator(flatten, splitDonuts));
         }
     }
 
