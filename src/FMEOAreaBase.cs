@@ -10,11 +10,30 @@ namespace Safe.FMEObjects
 	{
 		internal IFMEArea* NativeArea { get { return (IFMEArea*)NativeGeometry; } }
 
-		public double CalculateD(double tolerance, FMEOCoord3D normalVector) { throw new NotImplementedException(); }
-		public bool IsConvex() { throw new NotImplementedException(); }
-		public bool IsInPlane(double tolerance, FMEOCoord3D normalVector, double valD) { throw new NotImplementedException(); }
-		public bool IsOriented(FMEOOrientationRule rule) { throw new NotImplementedException(); }
-		public bool IsPlanar(double tolerance) { throw new NotImplementedException(); }
-		public void Orient(FMEOOrientationRule newRule) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
+		/// </summary>
+		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
+		{
+			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
+		}
+
+		public double CalculateD(double tolerance, FMEOCoord3D normalVector)
+		{
+			FMEOGeometryTools.Need(normalVector, "CalculateD");
+			return NativeArea->calculateD(tolerance, normalVector.X, normalVector.Y, normalVector.Z);
+		}
+
+		public bool IsConvex() { return NativeArea->isConvex(); }
+
+		public bool IsInPlane(double tolerance, FMEOCoord3D normalVector, double valD)
+		{
+			FMEOGeometryTools.Need(normalVector, "IsInPlane");
+			return NativeArea->isInPlane(tolerance, normalVector.X, normalVector.Y, normalVector.Z, valD);
+		}
+
+		public bool IsOriented(FMEOOrientationRule rule) { return NativeArea->isOriented((int)rule); }
+		public bool IsPlanar(double tolerance) { return NativeArea->isPlanar(tolerance); }
+		public void Orient(FMEOOrientationRule newRule) { NativeArea->orient((int)newRule); }
 	}
 }

@@ -10,13 +10,26 @@ namespace Safe.FMEObjects
 	{
 		internal IFMECurve* NativeCurve { get { return (IFMECurve*)NativeGeometry; } }
 
-		public void DeleteDefaultMeasure() { throw new NotImplementedException(); }
-		public IFMEOLine GetAsLine() { throw new NotImplementedException(); }
-		public void GetEndPoint(IFMEOPoint point) { throw new NotImplementedException(); }
-		public void GetStartPoint(IFMEOPoint point) { throw new NotImplementedException(); }
-		public bool IsClosed2D() { throw new NotImplementedException(); }
-		public void RemoveNamedMeasure(string measureName) { throw new NotImplementedException(); }
-		public void Snip(FMEOSnipMeasureType snipMeasureType, bool measure3D, double startLocation, double endLocation) { throw new NotImplementedException(); }
-		public void SnipByPoints(IFMEOPoint startPoint, IFMEOPoint endPoint) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
+		/// </summary>
+		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
+		{
+			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
+		}
+
+		public void DeleteDefaultMeasure() { NativeCurve->removeMeasure(null); }
+		public IFMEOLine GetAsLine() { return Made<IFMEOLine>(r => NativeCurve->getAsLine(r)); }
+		public void GetEndPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getEndPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetEndPoint"))); }
+		public void GetStartPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getStartPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetStartPoint"))); }
+		public bool IsClosed2D() { return NativeCurve->isClosed2D(); }
+		public void RemoveNamedMeasure(string measureName) { Session.UseString(measureName, n => { NativeCurve->removeMeasure(n); return 0; }); }
+		public void Snip(FMEOSnipMeasureType snipMeasureType, bool measure3D, double startLocation, double endLocation) { Session.CheckStatus(NativeCurve->snip((int)snipMeasureType, measure3D, startLocation, endLocation)); }
+
+		public void SnipByPoints(IFMEOPoint startPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* start = (IFMEPoint*)FMEOGeometryTools.NativeArg(startPoint, "SnipByPoints");
+			Session.CheckStatus(NativeCurve->snipByPoints(start, (IFMEPoint*)FMEOGeometryTools.NativeArg(endPoint, "SnipByPoints")));
+		}
 	}
 }

@@ -1204,6 +1204,227 @@ namespace Safe.FMEObjects
 
 		#region Curves and areas
 
+		internal unsafe delegate int GeometryCall(IFMEGeometry** result);
+
+		/// <summary>
+		/// Runs a native call that hands out a geometry, checks its status and wraps the result.
+		/// </summary>
+		internal unsafe T Made<T>(GeometryCall call, [MarshalAs(UnmanagedType.U1)] bool ownsNative = true)
+		{
+			IFMEGeometry* made = null;
+			dotNetSession_.CheckStatus(call(&made));
+			return (T)CreateDotNetGeometry(made, ownsNative);
+		}
+
+		/// <summary>
+		/// The native object of a geometry argument that member needs.
+		/// </summary>
+		internal static unsafe IFMEGeometry* NativeArg(IFMEOGeometry geometry, string member)
+		{
+			return ExtractNativeGeometry(Need(geometry, member));
+		}
+
+		/// <summary>
+		/// An object argument that member needs; null throws missingRequiredParameter.
+		/// </summary>
+		internal static T Need<T>(T argument, string member) where T : class
+		{
+			return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
+		}
+
+		/// <summary>
+		/// As NativeArg, for a geometry that the native object it is given to owns from then on.
+		/// </summary>
+		internal static unsafe IFMEGeometry* GivenArg(IFMEOGeometry geometry, string member)
+		{
+			IFMEGeometry* native = NativeArg(geometry, member);
+			ChangeGeometryOwnership(geometry, false);
+			return native;
+		}
+
+		private unsafe T Copy<T>(IFMEOGeometry geometry, string member)
+		{
+			IFMEGeometry* native = NativeArg(geometry, member);
+			return Made<T>(r => fmeGeometryTools_->createCurveOrAreaCopy(native, r));
+		}
+
+		private unsafe T MadeFromCurve<T>(IFMEOCurve curve, string member, CurveCall call)
+		{
+			IFMECurve* native = (IFMECurve*)NativeArg(curve, member);
+			return Made<T>(r => call(native, r));
+		}
+
+		private unsafe delegate int CurveCall(IFMECurve* curve, IFMEGeometry** result);
+
+		public unsafe IFMEOCurve AppendCurve(IFMEOCurve startCurve, IFMEOCurve endCurve)
+		{
+			IFMECurve* end = (IFMECurve*)NativeArg(endCurve, "AppendCurve");
+			return MadeFromCurve<IFMEOCurve>(startCurve, "AppendCurve", (c, r) => fmeGeometryTools_->appendCurve(c, end, r));
+		}
+
+		public unsafe IFMEOArc CloseArcAsEllipse(IFMEOArc arc)
+		{
+			IFMEArc* native = (IFMEArc*)NativeArg(arc, "CloseArcAsEllipse");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->closeArcAsEllipse(native, r));
+		}
+
+		public unsafe IFMEOCurve CloseCurve(IFMEOCurve curve)
+		{
+			return MadeFromCurve<IFMEOCurve>(curve, "CloseCurve", (c, r) => fmeGeometryTools_->closeCurve(c, r));
+		}
+
+		public unsafe IFMEOCurve CloseCurve3D(IFMEOCurve curve, FMEOCloseCurve3D mode)
+		{
+			return MadeFromCurve<IFMEOCurve>(curve, "CloseCurve3D", (c, r) => fmeGeometryTools_->closeCurve3D(c, (int)mode, r));
+		}
+
+		public unsafe IFMEOLine ConvertToLine(IFMEOCurve curve)
+		{
+			return MadeFromCurve<IFMEOLine>(curve, "ConvertToLine", (c, r) => fmeGeometryTools_->convertToLine(c, r));
+		}
+
+		public unsafe IFMEOArc CreateArcBy3Points(IFMEOPoint startPoint, IFMEOPoint midPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* s = (IFMEPoint*)NativeArg(startPoint, "CreateArcBy3Points"), m = (IFMEPoint*)NativeArg(midPoint, "CreateArcBy3Points"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcBy3Points");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcBy3Points(s, m, e, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double bulgeAngle)
+		{
+			IFMEPoint* s = (IFMEPoint*)NativeArg(startPoint, "CreateArcByBulge"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcByBulge");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByBulge(s, e, bulgeAngle, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByCenterPoint(IFMEOPoint centerPoint, double rotation, double primaryRadius, double secondaryRadius, double startAngle, double sweepAngle)
+		{
+			IFMEPoint* c = (IFMEPoint*)NativeArg(centerPoint, "CreateArcByCenterPoint");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByCenterPoint(c, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle, null, null, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByCenterPointSE(IFMEOPoint centerPoint, double rotation, double primaryRadius, double secondaryRadius, double startAngle, double sweepAngle, IFMEOPoint startPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* c = (IFMEPoint*)NativeArg(centerPoint, "CreateArcByCenterPointSE"), s = (IFMEPoint*)NativeArg(startPoint, "CreateArcByCenterPointSE"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcByCenterPointSE");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByCenterPoint(c, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle, s, e, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByRadius(IFMEOPoint startPoint, IFMEOPoint endPoint, double radius, Boolean counterClockwise)
+		{
+			IFMEPoint* s = (IFMEPoint*)NativeArg(startPoint, "CreateArcByRadius"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcByRadius");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByRadius(s, e, radius, counterClockwise, r));
+		}
+
+		public IFMEOArc CreateArcCopy(IFMEOArc arc) { return Copy<IFMEOArc>(arc, "CreateArcCopy"); }
+		public IFMEOArea CreateAreaCopy(IFMEOArea area) { return Copy<IFMEOArea>(area, "CreateAreaCopy"); }
+		public IFMEOCurve CreateCurveCopy(IFMEOCurve curve) { return Copy<IFMEOCurve>(curve, "CreateCurveCopy"); }
+		public IFMEODonut CreateDonutCopy(IFMEODonut donut) { return Copy<IFMEODonut>(donut, "CreateDonutCopy"); }
+		public IFMEOEllipse CreateEllipseCopy(IFMEOEllipse ellipse) { return Copy<IFMEOEllipse>(ellipse, "CreateEllipseCopy"); }
+		public IFMEOLine CreateLineCopy(IFMEOLine line) { return Copy<IFMEOLine>(line, "CreateLineCopy"); }
+		public IFMEOPath CreatePathCopy(IFMEOPath path) { return Copy<IFMEOPath>(path, "CreatePathCopy"); }
+		public IFMEOPolygon CreatePolygonCopy(IFMEOPolygon polygon) { return Copy<IFMEOPolygon>(polygon, "CreatePolygonCopy"); }
+		public IFMEOSegment CreateSegmentCopy(IFMEOSegment segment) { return Copy<IFMEOSegment>(segment, "CreateSegmentCopy"); }
+		public IFMEOSimpleArea CreateSimpleAreaCopy(IFMEOSimpleArea simpleArea) { return Copy<IFMEOSimpleArea>(simpleArea, "CreateSimpleAreaCopy"); }
+
+		/// <summary>
+		/// The donut takes the outer boundary it is made from.
+		/// </summary>
+		public unsafe IFMEODonut CreateDonutByCurve(IFMEOCurve outerBoundary)
+		{
+			IFMEGeometry* outer = GivenArg(outerBoundary, "CreateDonutByCurve");
+			return Made<IFMEODonut>(r => fmeGeometryTools_->createDonut(outer, r));
+		}
+
+		public unsafe IFMEODonut CreateDonutBySimpleArea(IFMEOSimpleArea outerBoundary)
+		{
+			IFMEGeometry* outer = GivenArg(outerBoundary, "CreateDonutBySimpleArea");
+			return Made<IFMEODonut>(r => fmeGeometryTools_->createDonut(outer, r));
+		}
+
+		/// <summary>
+		/// The ellipse is made from a copy of the arc, swept round the whole ellipse.
+		/// </summary>
+		public unsafe IFMEOEllipse CreateEllipseByArc(IFMEOArc boundary)
+		{
+			IFMEArc* arc = (IFMEArc*)NativeArg(boundary, "CreateEllipseByArc");
+			return Made<IFMEOEllipse>(r => fmeGeometryTools_->createEllipseByArc(arc, r));
+		}
+
+		public unsafe IFMEOEllipse CreateEllipseByCenterPoint(IFMEOPoint centerPoint, double primaryRadius, double secondaryRadius, double rotation, FMEOOrientationRule orientation)
+		{
+			IFMEPoint* c = (IFMEPoint*)NativeArg(centerPoint, "CreateEllipseByCenterPoint");
+			return Made<IFMEOEllipse>(r => fmeGeometryTools_->createEllipseByCenterPoint(c, primaryRadius, secondaryRadius, rotation, (int)orientation, r));
+		}
+
+		public IFMEOLine CreateLine() { return CreateLineWithDimension(false); }
+
+		public unsafe IFMEOLine CreateLineWithDimension(Boolean is3D)
+		{
+			return Made<IFMEOLine>(r => fmeGeometryTools_->createLine(is3D, r));
+		}
+
+		public IFMEOLine CreateLineXY(uint noOfPoints, double[] xCoords, double[] yCoords)
+		{
+			IFMEOLine line = CreateLine();
+			line.AppendPointsXY(noOfPoints, xCoords, yCoords);
+			return line;
+		}
+
+		public IFMEOLine CreateLineXYZ(uint noOfPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		{
+			IFMEOLine line = CreateLineWithDimension(true);
+			line.AppendPointsXYZ(noOfPoints, xCoords, yCoords, zCoords);
+			return line;
+		}
+
+		public unsafe IFMEOPath CreatePath() { return Made<IFMEOPath>(r => fmeGeometryTools_->createPath(r)); }
+
+		/// <summary>
+		/// The polygon takes the boundary it is made from.
+		/// </summary>
+		public unsafe IFMEOPolygon CreatePolygonByCurve(IFMEOCurve boundary)
+		{
+			IFMECurve* curve = (IFMECurve*)GivenArg(boundary, "CreatePolygonByCurve");
+			return Made<IFMEOPolygon>(r => fmeGeometryTools_->createPolygonByCurve(curve, r));
+		}
+
+		public IFMEOSimpleArea CreateSimpleAreaByCurve(IFMEOCurve boundary) { return CreatePolygonByCurve(boundary); }
+
+		public unsafe IFMEOCurve ExtendToCurve(IFMEOCurve startCurve, IFMEOCurve endCurve)
+		{
+			IFMECurve* end = (IFMECurve*)NativeArg(endCurve, "ExtendToCurve");
+			return MadeFromCurve<IFMEOCurve>(startCurve, "ExtendToCurve", (c, r) => fmeGeometryTools_->extendToCurve(c, end, r));
+		}
+
+		public IFMEOCurve ExtendToPoint(IFMEOCurve curve, IFMEOPoint point)
+		{
+			return ExtendToPointXYZ(curve, Need(point, "ExtendToPoint").X, point.Y, point.Z);
+		}
+
+		public IFMEOCurve ExtendToPointXY(IFMEOCurve curve, double x, double y) { return ExtendToPointXYZ(curve, x, y, 0); }
+
+		public unsafe IFMEOCurve ExtendToPointXYZ(IFMEOCurve curve, double x, double y, double z)
+		{
+			return MadeFromCurve<IFMEOCurve>(curve, "ExtendToPoint", (c, r) => fmeGeometryTools_->extendToPoint(c, x, y, z, r));
+		}
+
+		public unsafe IFMEOArea RefineArea(IFMEOArea sourceArea, uint refinementOptions)
+		{
+			IFMEArea* area = (IFMEArea*)NativeArg(sourceArea, "RefineArea");
+			return Made<IFMEOArea>(r => fmeGeometryTools_->refineArea(area, refinementOptions, r));
+		}
+
+		public unsafe IFMEOCurve RefineCurve(IFMEOCurve sourceCurve, uint refinementOptions)
+		{
+			return MadeFromCurve<IFMEOCurve>(sourceCurve, "RefineCurve", (c, r) => fmeGeometryTools_->refineCurve(c, refinementOptions, r));
+		}
+
+		/// <summary>
+		/// The SetArc* tools change the arc given and return it.
+		/// </summary>
+		public IFMEOArc SetArcPrimaryRadius(IFMEOArc arc, double primaryRadius) { Need(arc, "SetArcPrimaryRadius").SetPrimaryRadius(primaryRadius); return arc; }
+		public IFMEOArc SetArcRotation(IFMEOArc arc, double rotation) { Need(arc, "SetArcRotation").SetRotation(rotation); return arc; }
+		public IFMEOArc SetArcSecondaryRadius(IFMEOArc arc, double secondaryRadius) { Need(arc, "SetArcSecondaryRadius").SetSecondaryRadius(secondaryRadius); return arc; }
+		public IFMEOArc SetArcSweepAngle(IFMEOArc arc, double sweepAngle) { Need(arc, "SetArcSweepAngle").SetSweepAngle(sweepAngle); return arc; }
+
 		#endregion
 
 		#region Surfaces, meshes, appearances and textures

@@ -592,6 +592,40 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmeDonut_ = null;
         }
+
+        /// <summary>
+        /// The donut takes each boundary it is given; the boundaries it hands out by Get stay its
+        /// own, those it hands out by RemoveLast are the caller's.
+        /// </summary>
+        public unsafe void AddInnerBoundaryAsCurve(IFMEOCurve innerBoundary)
+        {
+            fmeDonut_->addInnerBoundary(FMEOGeometryTools.GivenArg(innerBoundary, "AddInnerBoundaryAsCurve"));
+        }
+
+        public unsafe void AddInnerBoundaryAsSimpleArea(IFMEOSimpleArea innerBoundary)
+        {
+            fmeDonut_->addInnerBoundary(FMEOGeometryTools.GivenArg(innerBoundary, "AddInnerBoundaryAsSimpleArea"));
+        }
+
+        public unsafe IFMEOCurve GetInnerBoundaryAsCurveAt(uint index) { return Made<IFMEOCurve>(r => fmeDonut_->getInnerBoundaryAt(index, true, r), false); }
+        public unsafe IFMEOSimpleArea GetInnerBoundaryAsSimpleAreaAt(uint index) { return Made<IFMEOSimpleArea>(r => fmeDonut_->getInnerBoundaryAt(index, false, r), false); }
+        public unsafe IFMEOSimpleAreaIterator GetIterator() { return new FMEOSimpleAreaIterator(dotNetSession_, this, fmeDonut_->getIterator()); }
+        public unsafe int NoOfInnerBoundaries { get { return fmeDonut_->numInnerBoundaries(); } }
+
+        public unsafe IFMEOCurve OuterBoundaryAsCurve
+        {
+            get { return Made<IFMEOCurve>(r => fmeDonut_->getOuterBoundary(true, r), false); }
+            set { fmeDonut_->setOuterBoundary(FMEOGeometryTools.GivenArg(value, "OuterBoundaryAsCurve")); }
+        }
+
+        public unsafe IFMEOSimpleArea OuterBoundaryAsSimpleArea
+        {
+            get { return Made<IFMEOSimpleArea>(r => fmeDonut_->getOuterBoundary(false, r), false); }
+            set { fmeDonut_->setOuterBoundary(FMEOGeometryTools.GivenArg(value, "OuterBoundaryAsSimpleArea")); }
+        }
+
+        public unsafe IFMEOCurve RemoveLastInnerBoundaryAsCurve() { return Made<IFMEOCurve>(r => fmeDonut_->removeLastInnerBoundary(true, r)); }
+        public unsafe IFMEOSimpleArea RemoveLastInnerBoundaryAsSimpleArea() { return Made<IFMEOSimpleArea>(r => fmeDonut_->removeLastInnerBoundary(false, r)); }
     }
 
     internal sealed partial class FMEODonut : FMEOAreaBase
@@ -689,6 +723,17 @@ namespace Safe.FMEObjects
             }
             fmeSimpleAreaIterator_ = null;
         }
+
+        /// <summary>
+        /// The simple area stays the donut's.
+        /// </summary>
+        public unsafe IFMEOSimpleArea GetPart()
+        {
+            return (IFMEOSimpleArea)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleAreaIterator_->getPart(), false);
+        }
+
+        public unsafe bool Next() { return fmeSimpleAreaIterator_->next(); }
+        public unsafe void Reset() { fmeSimpleAreaIterator_->reset(); }
     }
 
 
@@ -858,6 +903,35 @@ namespace Safe.FMEObjects
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveEllipseReference(this);
             DestroyNative(ownsNative_);
             fmeEllipse_ = null;
+        }
+
+        public unsafe IFMEOLine GetAsLine() { return Made<IFMEOLine>(r => fmeEllipse_->getAsLine(r)); }
+        public unsafe IFMEOArc GetBoundaryAsArc() { return Made<IFMEOArc>(r => fmeEllipse_->getBoundaryAsArc(r)); }
+
+        /// <summary>
+        /// The ellipse takes the arc's centre, radii and rotation; the caller keeps the arc.
+        /// </summary>
+        public unsafe void SetBoundary(IFMEOArc boundary)
+        {
+            fmeEllipse_->setBoundary((IFMEArc*)FMEOGeometryTools.NativeArg(boundary, "SetBoundary"));
+        }
+
+        public unsafe double PrimaryRadius
+        {
+            get { return fmeEllipse_->getPrimaryRadius(); }
+            set { fmeEllipse_->setPrimaryRadius(value); }
+        }
+
+        public unsafe double Rotation
+        {
+            get { return fmeEllipse_->getRotation(); }
+            set { fmeEllipse_->setRotation(value); }
+        }
+
+        public unsafe double SecondaryRadius
+        {
+            get { return fmeEllipse_->getSecondaryRadius(); }
+            set { fmeEllipse_->setSecondaryRadius(value); }
         }
     }
 

@@ -152,6 +152,15 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmePolygon_ = null;
         }
+
+        /// <summary>
+        /// The getter's curve stays the polygon's; the polygon takes the curve it is set to.
+        /// </summary>
+        public unsafe IFMEOCurve BoundaryAsCurve
+        {
+            get { return Made<IFMEOCurve>(r => fmePolygon_->getBoundary(r), false); }
+            set { fmePolygon_->setBoundary((IFMECurve*)FMEOGeometryTools.GivenArg(value, "BoundaryAsCurve")); }
+        }
     }
 
     internal sealed partial class FMEOPolygon : FMEOAreaBase

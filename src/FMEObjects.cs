@@ -593,6 +593,17 @@ namespace Safe.FMEObjects
 			}
 			fmeSegmentIterator_ = null;
 		}
+
+		/// <summary>
+		/// The segment stays the path's.
+		/// </summary>
+		public unsafe IFMEOSegment GetPart()
+		{
+			return (IFMEOSegment)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSegmentIterator_->getPart(), false);
+		}
+
+		public unsafe bool Next() { return fmeSegmentIterator_->next(); }
+		public unsafe void Reset() { fmeSegmentIterator_->reset(); }
 	}
 
 	internal sealed partial class FMEOTransformer: IFMEOTransformer

@@ -978,6 +978,100 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmeArc_ = null;
 		}
+
+		public unsafe IFMEOPath BisectArc() { return Made<IFMEOPath>(r => fmeArc_->bisect(r)); }
+		public unsafe double Bulge { get { return fmeArc_->getBulge(); } }
+
+		/// <summary>
+		/// The getter hands out a new point; the setter moves the centre and keeps radii and angles.
+		/// </summary>
+		public unsafe IFMEOPoint CenterPoint
+		{
+			get { return Made<IFMEOPoint>(r => fmeArc_->centerPoint(r)); }
+			set { fmeArc_->setCenterPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(value, "CenterPoint")); }
+		}
+
+		/// <summary>
+		/// Setting the mid point makes the arc the circular one through start, mid and end points.
+		/// </summary>
+		public unsafe IFMEOPoint MidPoint
+		{
+			get { return Made<IFMEOPoint>(r => fmeArc_->midPoint(r)); }
+			set { dotNetSession_.CheckStatus(fmeArc_->setMidPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(value, "MidPoint"))); }
+		}
+
+		public unsafe void ConvertToArcBy3Points() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcBy3Points)); }
+		public unsafe void ConvertToArcByBulge() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcByBulge)); }
+		public unsafe void ConvertToArcByCenterPoint() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcByCenterPoint)); }
+		public unsafe void GetDefaultMeasureValues(double* startPointValue, double* endPointValue) { GetNamedMeasureValuesAs3Points(null, startPointValue, null, endPointValue); }
+		public unsafe void GetDefaultMeasureValuesAs3Points(double* startPointValue, double* midPointValue, double* endPointValue) { GetNamedMeasureValuesAs3Points(null, startPointValue, midPointValue, endPointValue); }
+		public unsafe void GetNamedMeasureValues(string measureName, double* startPointValue, double* endPointValue) { GetNamedMeasureValuesAs3Points(measureName, startPointValue, null, endPointValue); }
+
+		public unsafe void GetNamedMeasureValuesAs3Points(string measureName, double* startPointValue, double* midPointValue, double* endPointValue)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(measureName, n => fmeArc_->getMeasure(n, startPointValue, midPointValue, endPointValue)));
+		}
+
+		public unsafe void GetPropertiesAs3Points(IFMEOPoint startPoint, IFMEOPoint midPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* start = (IFMEPoint*)FMEOGeometryTools.NativeArg(startPoint, "GetPropertiesAs3Points"), mid = (IFMEPoint*)FMEOGeometryTools.NativeArg(midPoint, "GetPropertiesAs3Points");
+			fmeArc_->getPropertiesAs3Points(start, mid, (IFMEPoint*)FMEOGeometryTools.NativeArg(endPoint, "GetPropertiesAs3Points"));
+		}
+
+		public unsafe void GetPropertiesAsBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double* bulge)
+		{
+			GetStartPoint(startPoint);
+			GetEndPoint(endPoint);
+			*bulge = Bulge;
+		}
+
+		public unsafe void GetPropertiesAsCentered(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle)
+		{
+			fmeArc_->getPropertiesAsCentered((IFMEPoint*)FMEOGeometryTools.NativeArg(centerPoint, "GetPropertiesAsCentered"), rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
+		}
+
+		public unsafe void GetPropertiesAsCenteredWithEnds(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle, IFMEOPoint startPoint, IFMEOPoint endPoint)
+		{
+			GetPropertiesAsCentered(centerPoint, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
+			GetStartPoint(startPoint);
+			GetEndPoint(endPoint);
+		}
+
+		public unsafe bool HasExplicitEndpoints() { return fmeArc_->hasExplicitEndpoints(); }
+		public unsafe bool IsCW() { return fmeArc_->isCW(); }
+		public unsafe bool IsCircular() { return fmeArc_->isCircular(); }
+		public unsafe FMEOArcType OptimalArcTypeRetrieval { get { return (FMEOArcType)fmeArc_->getOptimalArcType(); } }
+		public unsafe double PrimaryRadius { get { return fmeArc_->getPrimaryRadius(); } }
+		public unsafe double Rotation { get { return fmeArc_->getRotation(); } }
+		public unsafe double SecondaryRadius { get { return fmeArc_->getSecondaryRadius(); } }
+		public void SetDefaultMeasure(double startPointValue, double endPointValue) { SetNamedMeasure(null, startPointValue, endPointValue); }
+		public void SetDefaultMeasureAs3Points(double startPointValue, double midPointValue, double endPointValue) { SetNamedMeasureAs3Points(null, startPointValue, midPointValue, endPointValue); }
+
+		/// <summary>
+		/// The mid point takes the mean of the two values.
+		/// </summary>
+		public void SetNamedMeasure(string measureName, double startPointValue, double endPointValue)
+		{
+			SetNamedMeasureAs3Points(measureName, startPointValue, (startPointValue + endPointValue) / 2, endPointValue);
+		}
+
+		public unsafe void SetNamedMeasureAs3Points(string measureName, double startPointValue, double midPointValue, double endPointValue)
+		{
+			dotNetSession_.UseString(measureName, n => { fmeArc_->setMeasure(n, startPointValue, midPointValue, endPointValue); return 0; });
+		}
+
+		public unsafe void SetPrimaryRadius(double primaryRadius) { fmeArc_->setPrimaryRadius(primaryRadius); }
+		public unsafe void SetRotation(double rotation) { fmeArc_->setRotation(rotation); }
+		public unsafe void SetSecondaryRadius(double secondaryRadius) { fmeArc_->setSecondaryRadius(secondaryRadius); }
+		public unsafe void SetSweepAngle(double sweepAngle) { fmeArc_->setSweepAngle(sweepAngle); }
+
+		public unsafe double StartAngle
+		{
+			get { return fmeArc_->getStartAngle(); }
+			set { fmeArc_->setStartAngle(value); }
+		}
+
+		public unsafe double SweepAngle { get { return fmeArc_->getSweepAngle(); } }
 	}
 
 	internal sealed partial class FMEOArc : FMEOCurveBase
@@ -1106,6 +1200,111 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmeLine_ = null;
 		}
+
+		public unsafe int NoOfPoints { get { return (int)fmeLine_->numPoints(); } }
+
+		public unsafe void AppendLine(IFMEOLine line)
+		{
+			fmeLine_->appendLine((IFMELine*)FMEOGeometryTools.NativeArg(line, "AppendLine"));
+		}
+
+		public unsafe void AppendPoint(IFMEOPoint point)
+		{
+			fmeLine_->appendPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "AppendPoint"));
+		}
+
+		public void AppendPoint2D(FMEOCoord2D pointCoords) { AppendPointXY(FMEOGeometryTools.Need(pointCoords, "AppendPoint2D").X, pointCoords.Y); }
+		public void AppendPoint3D(FMEOCoord3D pointCoords) { AppendPointXYZ(FMEOGeometryTools.Need(pointCoords, "AppendPoint3D").X, pointCoords.Y, pointCoords.Z); }
+		public unsafe void AppendPointXY(double x, double y) { fmeLine_->appendPoints(1, &x, &y, null); }
+		public unsafe void AppendPointXYZ(double x, double y, double z) { fmeLine_->appendPoints(1, &x, &y, &z); }
+
+		public void AppendPoints2D(uint numOfPoints, FMEOCoord2D[] points)
+		{
+			for (uint i = 0; i < numOfPoints; i++) AppendPoint2D(points[i]);
+		}
+
+		public void AppendPoints3D(uint numOfPoints, FMEOCoord3D[] points)
+		{
+			for (uint i = 0; i < numOfPoints; i++) AppendPoint3D(points[i]);
+		}
+
+		public unsafe void AppendPointsXY(uint numOfPoints, double[] x, double[] y)
+		{
+			fixed (double* px = x, py = y) fmeLine_->appendPoints(numOfPoints, px, py, null);
+		}
+
+		public unsafe void AppendPointsXYZ(uint numOfPoints, double[] x, double[] y, double[] z)
+		{
+			fixed (double* px = x, py = y, pz = z) fmeLine_->appendPoints(numOfPoints, px, py, pz);
+		}
+
+		/// <summary>
+		/// measureValues takes one value for each point.
+		/// </summary>
+		public unsafe void GetNamedMeasureValues(string measureName, double[] measureValues)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(measureName, n => { fixed (double* values = measureValues) return fmeLine_->getMeasure(n, values); }));
+		}
+
+		public unsafe void SetNamedMeasure(string measureName, double[] measureValues)
+		{
+			dotNetSession_.UseString(measureName, n => { fixed (double* values = measureValues) fmeLine_->setMeasure(n, (uint)measureValues.Length, values); return 0; });
+		}
+
+		public void GetDefaultMeasureValues(double[] measureValues) { GetNamedMeasureValues(null, measureValues); }
+		public void SetDefaultMeasure(double[] measureValues) { SetNamedMeasure(null, measureValues); }
+
+		public unsafe void GetPointAt(uint index, IFMEOPoint point)
+		{
+			dotNetSession_.CheckStatus(fmeLine_->getPoint(index, (IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetPointAt")));
+		}
+
+		public unsafe void SetPointAt(uint index, IFMEOPoint point)
+		{
+			dotNetSession_.CheckStatus(fmeLine_->setPoint(index, (IFMEPoint*)FMEOGeometryTools.NativeArg(point, "SetPointAt")));
+		}
+
+		public unsafe void GetPointAt2D(uint index, FMEOCoord2D coords)
+		{
+			double x, y;
+			GetPointAtXY(index, &x, &y);
+			(FMEOGeometryTools.Need(coords, "GetPointAt2D").X, coords.Y) = (x, y);
+		}
+
+		public unsafe void GetPointAt3D(uint index, FMEOCoord3D coords)
+		{
+			double x, y, z;
+			GetPointAtXYZ(index, &x, &y, &z);
+			(FMEOGeometryTools.Need(coords, "GetPointAt3D").X, coords.Y, coords.Z) = (x, y, z);
+		}
+
+		public void SetPointAt2D(uint index, FMEOCoord2D coords) { SetPointAtXY(index, FMEOGeometryTools.Need(coords, "SetPointAt2D").X, coords.Y); }
+		public void SetPointAt3D(uint index, FMEOCoord3D coords) { SetPointAtXYZ(index, FMEOGeometryTools.Need(coords, "SetPointAt3D").X, coords.Y, coords.Z); }
+		public unsafe void GetPointAtXY(uint index, double* x, double* y) { dotNetSession_.CheckStatus(fmeLine_->getPointAt(index, x, y, null)); }
+		public unsafe void GetPointAtXYZ(uint index, double* x, double* y, double* z) { dotNetSession_.CheckStatus(fmeLine_->getPointAt(index, x, y, z)); }
+		public unsafe void SetPointAtXY(uint index, double x, double y) { dotNetSession_.CheckStatus(fmeLine_->setPointAt(index, x, y, 0, false)); }
+		public unsafe void SetPointAtXYZ(uint index, double x, double y, double z) { dotNetSession_.CheckStatus(fmeLine_->setPointAt(index, x, y, z, true)); }
+		public unsafe IFMEOPoint RemovePointAt(uint index) { return Made<IFMEOPoint>(r => fmeLine_->removePointAt(index, r)); }
+
+		public unsafe void GetPointsXY(double[] x, double[] y)
+		{
+			fixed (double* px = x, py = y) fmeLine_->getPoints(px, py, null);
+		}
+
+		public unsafe void GetPointsXYZ(double[] x, double[] y, double[] z)
+		{
+			fixed (double* px = x, py = y, pz = z) fmeLine_->getPoints(px, py, pz);
+		}
+
+		public unsafe void Reset() { fmeLine_->reset(); }
+
+		/// <summary>
+		/// The line takes the dimension given; a 2D line ignores z.
+		/// </summary>
+		public unsafe void ResetXYZ(uint numOfPoints, double[] x, double[] y, double[] z, bool is3D)
+		{
+			fixed (double* px = x, py = y, pz = z) fmeLine_->resetPoints(numOfPoints, px, py, is3D ? pz : null);
+		}
 	}
 
 	internal sealed partial class FMEOLine : FMEOCurveBase
@@ -1217,6 +1416,22 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmePath_ = null;
 		}
+
+		/// <summary>
+		/// The path takes the segment: it belongs to the path from then on.
+		/// </summary>
+		public unsafe void AppendSegment(IFMEOSegment segment)
+		{
+			fmePath_->appendSegment((IFMESegment*)FMEOGeometryTools.GivenArg(segment, "AppendSegment"));
+		}
+
+		public unsafe IFMEOSegmentIterator GetIterator() { return new FMEOSegmentIterator(dotNetSession_, this, fmePath_->getIterator()); }
+
+		/// <summary>
+		/// The segment stays the path's.
+		/// </summary>
+		public unsafe IFMEOSegment GetSegmentAt(uint index) { return Made<IFMEOSegment>(r => fmePath_->getSegmentAt(index, r), false); }
+		public unsafe uint NumSegments() { return fmePath_->numSegments(); }
 	}
 
 	internal sealed partial class FMEOPath : FMEOCurveBase

@@ -1,8 +1,10 @@
 // Stand-in for the native feature engine, which is not to be had here: curves (lines, arcs,
-// paths) and areas (polygons, ellipses, donuts).
+// paths) and areas (polygons, ellipses, donuts). Angles are in degrees, counter-clockwise.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.Operation.Distance;
 
 public abstract partial class CurveModel : GeometryModel
 {
@@ -15,10 +17,111 @@ public abstract partial class CurveModel : GeometryModel
         double length = 0;
         for (int i = 1; i < points.Count; i++)
         {
-            double dx = points[i].X - points[i - 1].X, dy = points[i].Y - points[i - 1].Y, dz = points[i].Z - points[i - 1].Z;
-            length += Math.Sqrt(dx * dx + dy * dy + dz * dz);
+            length += Distance(points[i - 1], points[i], true);
         }
         return length;
+    }
+
+    /// <summary>Measures by name ("" is the default): a line's per vertex, an arc's at start, mid and end.</summary>
+    public Dictionary<string, List<double>> VertexMeasures = new Dictionary<string, List<double>>();
+
+    protected T WithOwnMeasures<T>(T copy) where T : CurveModel
+    {
+        copy.VertexMeasures = VertexMeasures.ToDictionary(m => m.Key, m => new List<double>(m.Value));
+        return copy;
+    }
+    public virtual void RemoveMeasure(string name) => VertexMeasures.Remove(name ?? "");
+    public void SetMeasure(string name, IEnumerable<double> values) => VertexMeasures[name ?? ""] = values.ToList();
+    public List<double> GetMeasure(string name) => VertexMeasures.TryGetValue(name ?? "", out List<double> values) ? values : throw new EngineException("No measure '" + name + "' on the curve");
+    public virtual void ReverseCurve() => VertexMeasures.Values.ToList().ForEach(m => m.Reverse());
+
+    public Coord StartPoint() => EndOf(true);
+    public Coord EndPoint() => EndOf(false);
+    private Coord EndOf(bool start) { List<Coord> p = Stroke(); return p.Count == 0 ? throw new EngineException("The curve has no points") : start ? p[0] : p[^1]; }
+    public bool IsClosed2D() { List<Coord> p = Stroke(); return p.Count > 2 && p[0].X == p[^1].X && p[0].Y == p[^1].Y; }
+    public LineModel AsLine() => new LineModel { Points = Stroke(), Is3D = Is3D };
+
+    public static double Distance(Coord a, Coord b, bool in3D) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y) + (in3D ? (a.Z - b.Z) * (a.Z - b.Z) : 0));
+    public static LineModel Line(bool is3D, params Coord[] points) => new LineModel { Points = points.ToList(), Is3D = is3D };
+
+    /// <summary>The part of the curve between two locations (0 distance, 1 percentage, 2 and 3 vertex).</summary>
+    public virtual void Snip(int type, bool in3D, double start, double end)
+    {
+        List<Coord> points = Stroke();
+        double[] run = new double[points.Count];
+        for (int i = 1; i < points.Count; i++) run[i] = run[i - 1] + Distance(points[i - 1], points[i], in3D);
+        Func<double, double> along = x => type == 0 ? x : type == 1 ? x / 100 * run[^1] : run[(int)x];
+        ReplacePoints(Cut(points, run, along(start), along(end)));
+    }
+    public void SnipByPoints(Coord start, Coord end)
+    {
+        List<Coord> points = Stroke();
+        Func<Coord, int> nearest = p => Enumerable.Range(0, points.Count).MinBy(i => Distance(points[i], p, false));
+        Snip(2, false, nearest(start), nearest(end));
+    }
+    protected virtual void ReplacePoints(List<Coord> points) => throw new EngineException("The curve cannot be snipped");
+    private static List<Coord> Cut(List<Coord> points, double[] run, double from, double to)
+    {
+        List<Coord> result = new List<Coord>();
+        for (int i = 1; i < points.Count && run[i - 1] <= to; i++)
+        {
+            if (run[i] < from) continue;
+            if (result.Count == 0) result.Add(Lerp(points[i - 1], points[i], (from - run[i - 1]) / (run[i] - run[i - 1])));
+            result.Add(run[i] <= to ? points[i] : Lerp(points[i - 1], points[i], (to - run[i - 1]) / (run[i] - run[i - 1])));
+        }
+        return result;
+    }
+    private static Coord Lerp(Coord a, Coord b, double f) => f > 0 ? new Coord(a.X + (b.X - a.X) * f, a.Y + (b.Y - a.Y) * f, a.Z + (b.Z - a.Z) * f) : a;
+
+    /// <summary>A new curve: a then b (one line when both are lines, else a path of their segments).</summary>
+    public static CurveModel Join(CurveModel a, CurveModel b)
+    {
+        if (a is LineModel first && b is LineModel second)
+        {
+            LineModel line = (LineModel)first.Copy();
+            line.Points.AddRange(second.Points.Skip(line.Points.Count > 0 && second.Points.Count > 0 && line.Points[^1].Equals(second.Points[0]) ? 1 : 0));
+            line.Is3D |= second.Is3D;
+            return line;
+        }
+        PathModel path = new PathModel { Is3D = a.Is3D || b.Is3D };
+        foreach (CurveModel c in new[] { a, b }) path.Segments.AddRange(c is PathModel p ? p.Segments.Select(s => s.Copy()) : new[] { c.Copy() });
+        return path;
+    }
+    public static CurveModel Extend(CurveModel c, Coord p) => Join(c, Line(c.Is3D, c.EndPoint(), p));
+    public static CurveModel Close(CurveModel c) => c.IsClosed2D() ? (CurveModel)c.Copy() : Extend(c, c.StartPoint());
+
+    /// <summary>Closes in 3D: mode 1 extends to the start, 0 averages start and end, 2 averages Z when closed in 2D, else extends.</summary>
+    public static CurveModel Close3D(CurveModel c, int mode)
+    {
+        Coord s = c.StartPoint(), e = c.EndPoint();
+        if (mode == 1 || mode == 2 && !c.IsClosed2D()) return s.Equals(e) ? (CurveModel)c.Copy() : Extend(c, s);
+        LineModel line = c.AsLine();
+        line.Points[0] = line.Points[^1] = new Coord((s.X + e.X) / 2, (s.Y + e.Y) / 2, (s.Z + e.Z) / 2);
+        return line;
+    }
+
+    /// <summary>Extends the curve to the point of the other curve nearest its end.</summary>
+    public static CurveModel ExtendTo(CurveModel c, CurveModel other)
+    {
+        GeometryFactory factory = new GeometryFactory();
+        Coord end = c.EndPoint();
+        Coordinate[] nearest = DistanceOp.NearestPoints(factory.CreatePoint(new Coordinate(end.X, end.Y)), factory.CreateLineString(other.Stroke().Select(p => new Coordinate(p.X, p.Y)).ToArray()));
+        return Extend(c, new Coord(nearest[1].X, nearest[1].Y, end.Z));
+    }
+
+    /// <summary>Refines by FMEORefineGeometry flags: 1 joins lines of a path, 2 and 4 take out a lone line or arc, 16 strokes arcs.</summary>
+    public static CurveModel Refine(CurveModel c, uint options)
+    {
+        if (c is ArcModel) return (options & 16) != 0 ? c.AsLine() : c;
+        if (c is not PathModel path) return c;
+        List<GeometryModel> segments = new List<GeometryModel>();
+        foreach (CurveModel s in path.Segments.Select(s => Refine((CurveModel)s, options)))
+        {
+            if ((options & 1) != 0 && s is LineModel && segments.Count > 0 && segments[^1] is LineModel last) segments[^1] = Join(last, s);
+            else segments.Add(s);
+        }
+        path.Segments = segments;
+        return segments.Count == 1 && (options & (segments[0] is LineModel ? 2 : 4)) != 0 ? (CurveModel)segments[0] : path;
     }
 }
 
@@ -26,9 +129,136 @@ public sealed partial class LineModel : CurveModel
 {
     public List<Coord> Points = new List<Coord>();
     public override int GeometryClass => 10;
-    public override GeometryModel Copy() { LineModel copy = (LineModel)MemberwiseClone(); copy.Points = new List<Coord>(Points); return copy; }
+    public override GeometryModel Copy() { LineModel copy = WithOwnMeasures((LineModel)MemberwiseClone()); copy.Points = new List<Coord>(Points); return copy; }
     public override void Map(Func<Coord, Coord> f) => Points = Points.ConvertAll(c => f(c));
     public override List<Coord> Stroke() => new List<Coord>(Points);
+
+    public void Append(IEnumerable<Coord> points, bool is3D) { Points.AddRange(points); Is3D |= is3D; }
+    public Coord At(uint index) => index < Points.Count ? Points[(int)index] : throw new EngineException("Point index " + index + " is out of range");
+    public void SetAt(uint index, Coord c, bool is3D) { At(index); Points[(int)index] = c; Is3D |= is3D; }
+    public Coord RemoveAt(uint index)
+    {
+        Coord removed = At(index);
+        Points.RemoveAt((int)index);
+        VertexMeasures.Values.Where(m => index < m.Count).ToList().ForEach(m => m.RemoveAt((int)index));
+        return removed;
+    }
+    public override void ReverseCurve() { base.ReverseCurve(); Points.Reverse(); }
+    protected override void ReplacePoints(List<Coord> points) { Points = points; VertexMeasures.Clear(); }
+}
+
+public sealed partial class ArcModel : CurveModel
+{
+    public Coord Center;
+    public double Rotation, PrimaryRadius, SecondaryRadius, StartAngle, SweepAngle;
+    /// <summary>Start and end points given explicitly, or null.</summary>
+    public Coord[] Ends;
+    /// <summary>The FMEOArcType the arc is best read as.</summary>
+    public int Type;
+    public override int GeometryClass => 9;
+    public override GeometryModel Copy() { ArcModel copy = WithOwnMeasures((ArcModel)MemberwiseClone()); copy.Ends = (Coord[])Ends?.Clone(); return copy; }
+
+    /// <summary>Moves the centre and the ends of both axes, then reads the radii and rotation back.</summary>
+    public override void Map(Func<Coord, Coord> f)
+    {
+        Coord c = f(Center), a = f(Axis(Rotation, PrimaryRadius)), b = f(Axis(Rotation + 90, SecondaryRadius));
+        Center = c;
+        Rotation = Math.Atan2(a.Y - c.Y, a.X - c.X) * 180 / Math.PI;
+        PrimaryRadius = Distance(c, a, false);
+        SecondaryRadius = Distance(c, b, false);
+        Ends = Ends == null ? null : Array.ConvertAll(Ends, e => f(e));
+    }
+    private Coord Axis(double angle, double radius) => new Coord(Center.X + radius * Math.Cos(angle * Math.PI / 180), Center.Y + radius * Math.Sin(angle * Math.PI / 180), Center.Z);
+
+    public Coord At(double angle)
+    {
+        double t = angle * Math.PI / 180, r = Rotation * Math.PI / 180, x = PrimaryRadius * Math.Cos(t), y = SecondaryRadius * Math.Sin(t);
+        return new Coord(Center.X + x * Math.Cos(r) - y * Math.Sin(r), Center.Y + x * Math.Sin(r) + y * Math.Cos(r), Center.Z);
+    }
+    public Coord Start => Ends?[0] ?? At(StartAngle);
+    public Coord Mid => At(StartAngle + SweepAngle / 2);
+    public Coord End => Ends?[1] ?? At(StartAngle + SweepAngle);
+    public double Bulge => Math.Tan(SweepAngle * Math.PI / 720);
+
+    /// <summary>One point a degree of sweep.</summary>
+    public override List<Coord> Stroke()
+    {
+        int n = Math.Max(1, (int)Math.Ceiling(Math.Abs(SweepAngle)));
+        List<Coord> points = Enumerable.Range(0, n + 1).Select(i => At(StartAngle + SweepAngle * i / n)).ToList();
+        points[0] = Start;
+        points[^1] = End;
+        return points;
+    }
+    public override void ReverseCurve()
+    {
+        base.ReverseCurve();
+        StartAngle += SweepAngle;
+        SweepAngle = -SweepAngle;
+        if (Ends != null) Array.Reverse(Ends);
+    }
+    protected override void ReplacePoints(List<Coord> points) { }
+    public override void Snip(int type, bool in3D, double start, double end)
+    {
+        double length = Length(), f0 = type == 1 ? start / 100 : start / length, f1 = type == 1 ? end / 100 : end / length;
+        StartAngle += SweepAngle * f0;
+        SweepAngle *= f1 - f0;
+        Ends = null;
+    }
+
+    public static ArcModel ByCenter(Coord c, double rotation, double primary, double secondary, double start, double sweep, bool is3D)
+        => new ArcModel { Center = c, Rotation = rotation, PrimaryRadius = primary, SecondaryRadius = secondary, StartAngle = start, SweepAngle = sweep, Is3D = is3D };
+
+    /// <summary>The circular arc through three points; its centre's Z is the mean of the ends'.</summary>
+    public static ArcModel By3Points(Coord s, Coord m, Coord e, bool is3D)
+    {
+        double d = 2 * (s.X * (m.Y - e.Y) + m.X * (e.Y - s.Y) + e.X * (s.Y - m.Y));
+        if (Math.Abs(d) < 1e-12) throw new EngineException("The three points of the arc are collinear");
+        double s2 = s.X * s.X + s.Y * s.Y, m2 = m.X * m.X + m.Y * m.Y, e2 = e.X * e.X + e.Y * e.Y;
+        Coord c = new Coord((s2 * (m.Y - e.Y) + m2 * (e.Y - s.Y) + e2 * (s.Y - m.Y)) / d, (s2 * (e.X - m.X) + m2 * (s.X - e.X) + e2 * (m.X - s.X)) / d, (s.Z + e.Z) / 2);
+        Func<Coord, double> angle = p => Math.Atan2(p.Y - c.Y, p.X - c.X) * 180 / Math.PI;
+        Func<Coord, double> ccw = p => ((angle(p) - angle(s)) % 360 + 360) % 360;
+        double radius = Distance(c, s, false);
+        return new ArcModel { Center = c, PrimaryRadius = radius, SecondaryRadius = radius, StartAngle = angle(s), SweepAngle = ccw(m) < ccw(e) ? ccw(e) : ccw(e) - 360, Type = 3, Is3D = is3D };
+    }
+
+    /// <summary>Bulge is tan(sweep / 4), positive counter-clockwise; the arc's top lies bulge * half the chord off it.</summary>
+    public static ArcModel ByBulge(Coord s, Coord e, double bulge, bool is3D)
+    {
+        Coord mid = new Coord((s.X + e.X) / 2 + (e.Y - s.Y) * bulge / 2, (s.Y + e.Y) / 2 - (e.X - s.X) * bulge / 2, (s.Z + e.Z) / 2);
+        ArcModel arc = By3Points(s, mid, e, is3D);
+        arc.Type = 2;
+        return arc;
+    }
+    public static ArcModel ByRadius(Coord s, Coord e, double radius, bool counterClockwise, bool is3D)
+    {
+        double half = Distance(s, e, false) / 2;
+        if (radius < half) throw new EngineException("The radius is shorter than half the chord");
+        return ByBulge(s, e, (radius - Math.Sqrt(radius * radius - half * half)) / half * (counterClockwise ? 1 : -1), is3D);
+    }
+
+    public void Become(ArcModel other) { (Center, Rotation, PrimaryRadius, SecondaryRadius, StartAngle, SweepAngle, Ends, Type) = (other.Center, other.Rotation, other.PrimaryRadius, other.SecondaryRadius, other.StartAngle, other.SweepAngle, other.Ends, other.Type); }
+    public void ConvertTo(int type)
+    {
+        if (type >= 2 && PrimaryRadius != SecondaryRadius) throw new EngineException("Only a circular arc can be held by bulge or three points");
+        Type = type;
+        Ends = type == 0 ? null : Ends;
+    }
+    /// <summary>A copy swept round the whole ellipse, in the same direction.</summary>
+    public ArcModel Closed()
+    {
+        ArcModel copy = (ArcModel)Copy();
+        copy.SweepAngle = SweepAngle < 0 ? -360 : 360;
+        copy.Ends = null;
+        return copy;
+    }
+    public PathModel Bisect()
+    {
+        ArcModel first = (ArcModel)Copy(), second = (ArcModel)Copy();
+        first.Ends = second.Ends = null;
+        first.SweepAngle = second.SweepAngle = SweepAngle / 2;
+        second.StartAngle += SweepAngle / 2;
+        return new PathModel { Segments = { first, second }, Is3D = Is3D };
+    }
 }
 
 public sealed partial class PathModel : CurveModel
@@ -47,6 +277,11 @@ public sealed partial class PathModel : CurveModel
         }
         return points;
     }
+
+    public CurveModel SegmentAt(uint index) => index < Segments.Count ? (CurveModel)Segments[(int)index] : throw new EngineException("Segment index " + index + " is out of range");
+    public override void RemoveMeasure(string name) => Segments.ForEach(s => ((CurveModel)s).RemoveMeasure(name));
+    public override void ReverseCurve() { Segments.Reverse(); Segments.ForEach(s => ((CurveModel)s).ReverseCurve()); }
+    protected override void ReplacePoints(List<Coord> points) => Segments = new List<GeometryModel> { Line(Is3D, points.ToArray()) };
 }
 
 public abstract partial class AreaModel : GeometryModel
@@ -55,14 +290,50 @@ public abstract partial class AreaModel : GeometryModel
     public abstract List<Coord> OuterRing();
 
     /// <summary>The plan area of a closed ring (shoelace formula).</summary>
-    public static double RingArea(List<Coord> ring)
+    public static double RingArea(List<Coord> ring) => Math.Abs(SignedRingArea(ring));
+    public static double SignedRingArea(List<Coord> ring)
     {
         double sum = 0;
         for (int i = 0; i + 1 < ring.Count; i++) sum += ring[i].X * ring[i + 1].Y - ring[i + 1].X * ring[i].Y;
-        return Math.Abs(sum) / 2;
+        return sum / 2;
     }
     public override double Area() => RingArea(OuterRing());
     public override double Length() => new LineModel { Points = OuterRing() }.Length();
+
+    /// <summary>The outer boundary as a curve (the area's own, not a copy).</summary>
+    public abstract CurveModel BoundaryCurve();
+    /// <summary>The area itself, or a polygon that a curve bounds.</summary>
+    public static AreaModel Of(GeometryModel g) => g as AreaModel ?? new PolygonModel { Boundary = (CurveModel)g, Is3D = g.Is3D };
+    public virtual AreaModel Refine(uint options) => this;
+
+    /// <summary>Rule 0 (right hand) is a counter-clockwise outer boundary, rule 1 clockwise.</summary>
+    public virtual bool IsOriented(int rule) => SignedRingArea(OuterRing()) >= 0 == (rule == 0);
+    public virtual void Orient(int rule) { if (!IsOriented(rule)) BoundaryCurve().ReverseCurve(); }
+    public virtual bool IsConvex()
+    {
+        List<Coord> r = OuterRing();
+        IEnumerable<double> turns = Enumerable.Range(1, Math.Max(0, r.Count - 2)).Select(i => (r[i].X - r[i - 1].X) * (r[i + 1].Y - r[i].Y) - (r[i].Y - r[i - 1].Y) * (r[i + 1].X - r[i].X));
+        return turns.All(t => t >= 0) || turns.All(t => t <= 0);
+    }
+
+    /// <summary>Newell's normal of the outer ring, of unit length.</summary>
+    public Coord Normal()
+    {
+        List<Coord> r = OuterRing();
+        double x = 0, y = 0, z = 0;
+        for (int i = 0; i + 1 < r.Count; i++)
+        {
+            x += (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z);
+            y += (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X);
+            z += (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y);
+        }
+        double n = Math.Sqrt(x * x + y * y + z * z);
+        return n == 0 ? new Coord(0, 0, 1) : new Coord(x / n, y / n, z / n);
+    }
+    /// <summary>d of the plane ax + by + cz = d through the vertices' mean.</summary>
+    public double PlaneD(Coord n) => Vertices().Average(p => n.X * p.X + n.Y * p.Y + n.Z * p.Z);
+    public bool IsInPlane(double tolerance, Coord n, double d) => Vertices().All(p => Math.Abs(n.X * p.X + n.Y * p.Y + n.Z * p.Z - d) <= tolerance);
+    public bool IsPlanar(double tolerance) => IsInPlane(tolerance, Normal(), PlaneD(Normal()));
 }
 
 public sealed partial class PolygonModel : AreaModel
@@ -78,6 +349,22 @@ public sealed partial class PolygonModel : AreaModel
         if (ring.Count > 0 && !ring[0].Equals(ring[^1])) ring.Add(ring[0]);
         return ring;
     }
+    public override CurveModel BoundaryCurve() => Boundary;
+    public override AreaModel Refine(uint options) { Boundary = CurveModel.Refine(Boundary, options); return this; }
+}
+
+/// <summary>An ellipse: its boundary is an arc of full sweep.</summary>
+public sealed partial class EllipseModel : AreaModel
+{
+    public ArcModel Boundary;
+    public EllipseModel(ArcModel boundary) { Boundary = boundary.Closed(); Is3D = boundary.Is3D; }
+    public override int GeometryClass => 4;
+    public override GeometryModel Copy() { EllipseModel copy = (EllipseModel)MemberwiseClone(); copy.Boundary = (ArcModel)Boundary.Copy(); return copy; }
+    public override void Map(Func<Coord, Coord> f) => Boundary.Map(f);
+    public override IEnumerable<Coord> Vertices() => Boundary.Vertices();
+    public override List<Coord> OuterRing() => Boundary.Stroke();
+    public override double Area() => Math.PI * Boundary.PrimaryRadius * Boundary.SecondaryRadius;
+    public override CurveModel BoundaryCurve() => Boundary;
 }
 
 public sealed partial class DonutModel : AreaModel
@@ -91,4 +378,34 @@ public sealed partial class DonutModel : AreaModel
     public override List<Coord> OuterRing() => Outer.OuterRing();
     public override double Area() => Outer.Area() - Inners.Sum(a => a.Area());
     public override double Length() => Outer.Length() + Inners.Sum(a => a.Length());
+
+    public override CurveModel BoundaryCurve() => Outer.BoundaryCurve();
+    public AreaModel InnerAt(uint index) => index < Inners.Count ? Inners[(int)index] : throw new EngineException("Inner boundary index " + index + " is out of range");
+    public AreaModel RemoveLastInner()
+    {
+        AreaModel last = InnerAt((uint)Inners.Count - 1);
+        Inners.RemoveAt(Inners.Count - 1);
+        return last;
+    }
+    public override AreaModel Refine(uint options)
+    {
+        Outer = Outer.Refine(options);
+        Inners = Inners.ConvertAll(a => a.Refine(options));
+        return (options & 32) != 0 && Inners.Count == 0 ? Outer : this;
+    }
+    /// <summary>Inner boundaries turn the other way from the outer one.</summary>
+    public override bool IsOriented(int rule) => Outer.IsOriented(rule) && Inners.All(a => a.IsOriented(1 - rule));
+    public override void Orient(int rule) { Outer.Orient(rule); Inners.ForEach(a => a.Orient(1 - rule)); }
+    public override bool IsConvex() => Inners.Count == 0 && Outer.IsConvex();
+}
+
+/// <summary>Walks a path's segments or a donut's inner boundaries.</summary>
+public sealed class SubPartIteratorModel
+{
+    private readonly Func<IReadOnlyList<GeometryModel>> parts_;
+    private int index_ = -1;
+    public SubPartIteratorModel(Func<IReadOnlyList<GeometryModel>> parts) { parts_ = parts; }
+    public bool Next() => ++index_ < parts_().Count;
+    public void Reset() => index_ = -1;
+    public GeometryModel Part() => index_ >= 0 && index_ < parts_().Count ? parts_()[index_] : null;
 }
