@@ -63,9 +63,9 @@ public abstract partial class CurveModel : GeometryModel
     private static List<Coord> Cut(List<Coord> points, double[] run, double from, double to)
     {
         List<Coord> result = new List<Coord>();
-        for (int i = 1; i < points.Count && run[i - 1] <= to; i++)
+        for (int i = 1; i < points.Count && run[i - 1] < to; i++)
         {
-            if (run[i] < from) continue;
+            if (run[i] <= from) continue;
             if (result.Count == 0) result.Add(Lerp(points[i - 1], points[i], (from - run[i - 1]) / (run[i] - run[i - 1])));
             result.Add(run[i] <= to ? points[i] : Lerp(points[i - 1], points[i], (to - run[i - 1]) / (run[i] - run[i - 1])));
         }
