@@ -400,6 +400,25 @@ namespace Safe.FMEObjects
         unsafe IFMESurfaceIterator* fmeSurfaceIterator_;
 
 
+        public unsafe bool Next()
+        {
+            return fmeSurfaceIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmeSurfaceIterator_->reset();
+        }
+
+        /// <summary>
+        /// The part stays in the parent geometry.
+        /// </summary>
+        public unsafe IFMEOSurface GetPart()
+        {
+            return (IFMEOSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSurfaceIterator_->getPart(), false);
+        }
+
+
         private unsafe void fmeSurfaceIteratorDelete()
         {
             if (fmeSurfaceIterator_ != null)
@@ -782,6 +801,51 @@ namespace Safe.FMEObjects
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
 
+        public unsafe IFMEOSimpleSurfaceIterator SimpleSurfaceIterator
+        {
+            get { return new FMEOSimpleSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getSimpleSurfaceIterator()); }
+        }
+
+        /// <summary>
+        /// The composite surface owns the part from then on.
+        /// </summary>
+        public unsafe void AppendPart(IFMEOSurface surface)
+        {
+            fmeCompositeSurface_->appendPart((IFMESurface*)TakeOver(surface, "AppendPart"));
+        }
+
+        public unsafe IFMEOSurfaceIterator GetIterator()
+        {
+            return new FMEOSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getIterator());
+        }
+
+        /// <summary>
+        /// The part stays in the composite surface; null when the index is past the end.
+        /// </summary>
+        public unsafe IFMEOSurface GetPartAt(uint index)
+        {
+            return (IFMEOSurface)Wrap(fmeCompositeSurface_->getPartAt(index), false);
+        }
+
+        public unsafe uint NumParts()
+        {
+            return fmeCompositeSurface_->numParts();
+        }
+
+        /// <summary>
+        /// The caller owns the removed part; null when there is none.
+        /// </summary>
+        public unsafe IFMEOSurface RemoveEndPart()
+        {
+            return (IFMEOSurface)Wrap(fmeCompositeSurface_->removeEndPart(), true);
+        }
+
+        public unsafe void ResolvePartDefaults()
+        {
+            fmeCompositeSurface_->resolvePartDefaults();
+        }
+
+
         private unsafe void fmeCompositeSurfaceDelete()
         {
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveCompositeSurfaceReference(this);
@@ -790,7 +854,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCompositeSurface : FMEOGeometryBase
+    internal sealed partial class FMEOCompositeSurface : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSurface_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -875,6 +939,22 @@ namespace Safe.FMEObjects
         IFMEOSurface parentSurface_;
         
         unsafe IFMEFaceIterator* fmeFaceIterator_;
+
+
+        public unsafe bool Next()
+        {
+            return fmeFaceIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmeFaceIterator_->reset();
+        }
+
+        public unsafe IFMEOFace GetPart()
+        {
+            return (IFMEOFace)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeFaceIterator_->getPart(), false);
+        }
 
 
         private unsafe void fmeFaceIteratorDelete()
@@ -966,6 +1046,25 @@ namespace Safe.FMEObjects
         FMEOCompositeSurface parentCompositeSurface_;
         
         unsafe IFMESimpleSurfaceIterator* fmeSimpleSurfaceIterator_;
+
+
+        public unsafe bool Next()
+        {
+            return fmeSimpleSurfaceIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmeSimpleSurfaceIterator_->reset();
+        }
+
+        /// <summary>
+        /// Walks the simple surfaces of the composite surface and of the composite surfaces in it.
+        /// </summary>
+        public unsafe IFMEOSimpleSurface GetPart()
+        {
+            return (IFMEOSimpleSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSurfaceIterator_->getPart(), false);
+        }
 
 
         private unsafe void fmeSimpleSurfaceIteratorDelete()

@@ -159,6 +159,73 @@ namespace Safe.FMEObjects
         private Hashtable iterators_;
         
 
+        public unsafe IFMEOArea AsArea
+        {
+            get { return (IFMEOArea)Wrap(fmeFace_->getArea(false), true); }
+        }
+
+        public unsafe IFMEOArea AsAreaInLocalCoordinates
+        {
+            get { return (IFMEOArea)Wrap(fmeFace_->getArea(true), true); }
+        }
+
+        /// <summary>
+        /// The unit normal of the outer boundary, in world coordinates.
+        /// </summary>
+        public unsafe FMEOCoord3D Normal
+        {
+            get
+            {
+                double* normal = stackalloc double[3];
+                fmeFace_->getNormal(normal);
+                return new FMEOCoord3D(normal[0], normal[1], normal[2]);
+            }
+        }
+
+        public double[,] TransformationMatrix
+        {
+            get { return GetMatrix(); }
+            set { SetMatrix(value); }
+        }
+
+        public bool HasTransformationMatrix()
+        {
+            return HasMatrix();
+        }
+
+        public unsafe bool IsConvex()
+        {
+            return fmeFace_->isConvex();
+        }
+
+        /// <summary>
+        /// The face keeps a copy of the area.
+        /// </summary>
+        public unsafe void SetArea(IFMEOArea area, FMEOCloseCurve3D closeMode)
+        {
+            IFMEGeometry* native = FMEOGeometryTools.ExtractRequiredGeometry(area, "SetArea");
+            dotNetSession_.CheckStatus(fmeFace_->setArea((IFMEArea*)native, (int)closeMode));
+        }
+
+        public void AddInnerBoundaryCurve(IFMEOCurve innerBoundary, FMEOCloseCurve3D closeMode)
+        {
+            AddInnerBoundary(innerBoundary, closeMode, "AddInnerBoundaryCurve");
+        }
+
+        public void AddInnerBoundarySimpleArea(IFMEOSimpleArea innerBoundary, FMEOCloseCurve3D closeMode)
+        {
+            AddInnerBoundary(innerBoundary, closeMode, "AddInnerBoundarySimpleArea");
+        }
+
+        /// <summary>
+        /// The face keeps a copy of the boundary; a curve is closed as closeMode says.
+        /// </summary>
+        private unsafe void AddInnerBoundary(IFMEOGeometry innerBoundary, FMEOCloseCurve3D closeMode, string memberName)
+        {
+            IFMEGeometry* native = FMEOGeometryTools.ExtractRequiredGeometry(innerBoundary, memberName);
+            dotNetSession_.CheckStatus(fmeFace_->addInnerBoundary(native, (int)closeMode));
+        }
+
         private unsafe void ReleaseNative()
         {
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveFaceReference(this);
@@ -167,7 +234,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOFace : FMEOGeometryBase
+    internal sealed partial class FMEOFace : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeFace_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -1004,8 +1004,8 @@ namespace Safe.FMEObjects
 		internal static unsafe IFMESurface* ExtractNativeSurface(IFMEOSurface dotNetSurface)
 		{
 			// Simple surfaces (face, rectangle face, triangle fan, triangle strip) are resolved by
-			// ExtractNativeSimpleSurface. FMEOCompositeSurface is read directly, and other kinds
-			// give null.
+			// ExtractNativeSimpleSurface. FMEOCompositeSurface and FMEOMesh are read directly, and
+			// other kinds give null.
 			if (dotNetSurface == null)
 			{
 				return null;
@@ -1022,6 +1022,12 @@ namespace Safe.FMEObjects
 			if (dotNetCompositeSurface != null)
 			{
 				return (IFMESurface*)dotNetCompositeSurface.NativeFMECompositeSurface;
+			}
+
+			FMEOMesh dotNetMesh = dotNetSurface as FMEOMesh;
+			if (dotNetMesh != null)
+			{
+				return (IFMESurface*)dotNetMesh.NativeFMEMesh;
 			}
 
 			return null;
@@ -1044,6 +1050,11 @@ namespace Safe.FMEObjects
 					if (dotNetCompositeSurface != null)
 					{
 						dotNetCompositeSurface.OwnsNative = ownsNative;
+					}
+					FMEOMesh dotNetMesh = dotNetSurface as FMEOMesh;
+					if (dotNetMesh != null)
+					{
+						dotNetMesh.OwnsNative = ownsNative;
 					}
 				}
 			}
@@ -1207,6 +1218,165 @@ namespace Safe.FMEObjects
 		#endregion
 
 		#region Surfaces, meshes, appearances and textures
+
+		/// <summary>
+		/// The native object of a geometry that a member needs: null throws.
+		/// </summary>
+		internal static unsafe IFMEGeometry* ExtractRequiredGeometry(IFMEOGeometry dotNetGeometry, string memberName)
+		{
+			if (dotNetGeometry == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+			}
+			return ExtractNativeGeometry(dotNetGeometry);
+		}
+
+		private unsafe delegate int GeometryCall(IFMEGeometry** result);
+
+		/// <summary>
+		/// Wraps the new geometry of a native call that can fail, or throws its error.
+		/// </summary>
+		private unsafe IFMEOGeometry MakeGeometry(GeometryCall call)
+		{
+			IFMEGeometry* result = null;
+			dotNetSession_.CheckStatus(call(&result));
+			return CreateDotNetGeometry(result, true);
+		}
+
+		private unsafe IFMEOGeometry Wrap(void* geometry)
+		{
+			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
+		}
+
+		/// <summary>
+		/// A face on a copy of the boundary (an area, or a line closed as mode says).
+		/// </summary>
+		private unsafe IFMEOFace CreateFace(IFMEOGeometry boundary, FMEOCloseCurve3D mode, double[,] m, string memberName)
+		{
+			IFMEGeometry* native = ExtractRequiredGeometry(boundary, memberName);
+			return (IFMEOFace)MakeGeometry(result => { fixed (double* pm = m) return fmeGeometryTools_->createFace(native, (int)mode, pm, (IFMEFace**)result); });
+		}
+
+		public IFMEOFace CreateFaceByArea(IFMEOArea boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByArea"); }
+		public IFMEOFace CreateFaceByAreaWithTransformationMatrix(IFMEOArea boundary, FMEOCloseCurve3D mode, double[,] m) { return CreateFace(boundary, mode, m, "CreateFaceByAreaWithTransformationMatrix"); }
+		public IFMEOFace CreateFaceByLine(IFMEOLine boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByLine"); }
+		public IFMEOFace CreateFaceByLineWithTransformationMatrix(IFMEOLine boundary, FMEOCloseCurve3D mode, double[,] m) { return CreateFace(boundary, mode, m, "CreateFaceByLineWithTransformationMatrix"); }
+		public IFMEOFace CreateFaceXYZ(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode) { return CreateFaceXYZWithTransformationMatrix(numPoints, xCoords, yCoords, zCoords, mode, null); }
+
+		/// <summary>
+		/// Fewer than 3 distinct points is an error; a null zCoords puts the face at z = 0.
+		/// </summary>
+		public unsafe IFMEOFace CreateFaceXYZWithTransformationMatrix(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode, double[,] m)
+		{
+			RequireCoordinates(xCoords, yCoords, "CreateFaceXYZWithTransformationMatrix");
+			return (IFMEOFace)MakeGeometry(result =>
+			{
+				fixed (double* x = xCoords, y = yCoords, z = zCoords, pm = m) return fmeGeometryTools_->createFaceXYZ(numPoints, x, y, z, (int)mode, pm, (IFMEFace**)result);
+			});
+		}
+
+		private static void RequireCoordinates(double[] xCoords, double[] yCoords, string memberName)
+		{
+			if (xCoords == null || yCoords == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+			}
+		}
+
+		/// <summary>
+		/// The rectangle's corners are (firstX, firstY, firstZ), (secondX, firstY, firstZ),
+		/// (secondX, secondY, secondZ) and (firstX, secondY, secondZ).
+		/// </summary>
+		public unsafe IFMEORectangleFace CreateRectangleFaceXYZWithTransformationMatrix(double firstX, double firstY, double firstZ, double secondX, double secondY, double secondZ, double[,] transformationMatrix)
+		{
+			fixed (double* m = transformationMatrix)
+			{
+				return (IFMEORectangleFace)Wrap(fmeGeometryTools_->createRectangleFaceXYZ(firstX, firstY, firstZ, secondX, secondY, secondZ, m));
+			}
+		}
+
+		public IFMEORectangleFace CreateRectangleFaceXYZ(double firstX, double firstY, double firstZ, double secondX, double secondY, double secondZ) { return CreateRectangleFaceXYZWithTransformationMatrix(firstX, firstY, firstZ, secondX, secondY, secondZ, null); }
+		public IFMEORectangleFace CreateRectangleFace() { return CreateRectangleFaceXYZ(0, 0, 0, 0, 0, 0); }
+
+		public unsafe IFMEOTriangleStrip CreateTriangleStripXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		{
+			RequireCoordinates(xCoords, yCoords, "CreateTriangleStripXYZ");
+			fixed (double* x = xCoords, y = yCoords, z = zCoords)
+			{
+				return (IFMEOTriangleStrip)Wrap(fmeGeometryTools_->createTriangleStripXYZ(numPoints, x, y, z));
+			}
+		}
+
+		public unsafe IFMEOTriangleFan CreateTriangleFanXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		{
+			RequireCoordinates(xCoords, yCoords, "CreateTriangleFanXYZ");
+			fixed (double* x = xCoords, y = yCoords, z = zCoords)
+			{
+				return (IFMEOTriangleFan)Wrap(fmeGeometryTools_->createTriangleFanXYZ(numPoints, x, y, z));
+			}
+		}
+
+		public IFMEOTriangleStrip CreateTriangleStrip() { return CreateTriangleStripXYZ(0, new double[0], new double[0], null); }
+		public IFMEOTriangleFan CreateTriangleFan() { return CreateTriangleFanXYZ(0, new double[0], new double[0], null); }
+		public unsafe IFMEOCompositeSurface CreateCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeGeometryTools_->createCompositeSurface()); }
+		public unsafe IFMEOMultiSurface CreateMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeGeometryTools_->createMultiSurface()); }
+		public unsafe IFMEOMesh CreateMesh() { return (IFMEOMesh)Wrap(fmeGeometryTools_->createMesh()); }
+		public unsafe IFMEOAppearance CreateAppearance() { return new FMEOAppearance(dotNetSession_, fmeGeometryTools_->createAppearance(), true); }
+		public unsafe IFMEOTexture CreateTexture() { return new FMEOTexture(dotNetSession_, fmeGeometryTools_->createTexture(), true); }
+
+		private unsafe IFMEOGeometry CopySurface(IFMEOGeometry surface, string memberName)
+		{
+			return Wrap(fmeGeometryTools_->copySurface(ExtractRequiredGeometry(surface, memberName)));
+		}
+
+		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return (IFMEOFace)CopySurface(face, "CreateFaceCopy"); }
+		public IFMEORectangleFace CreateRectangleFaceCopy(IFMEORectangleFace rectangle) { return (IFMEORectangleFace)CopySurface(rectangle, "CreateRectangleFaceCopy"); }
+		public IFMEOTriangleStrip CreateTriangleStripCopy(IFMEOTriangleStrip triangleStrip) { return (IFMEOTriangleStrip)CopySurface(triangleStrip, "CreateTriangleStripCopy"); }
+		public IFMEOTriangleFan CreateTriangleFanCopy(IFMEOTriangleFan triangleFan) { return (IFMEOTriangleFan)CopySurface(triangleFan, "CreateTriangleFanCopy"); }
+		public IFMEOCompositeSurface CreateCompositeSurfaceCopy(IFMEOCompositeSurface compositeSurface) { return (IFMEOCompositeSurface)CopySurface(compositeSurface, "CreateCompositeSurfaceCopy"); }
+		public IFMEOMultiSurface CreateMultiSurfaceCopy(IFMEOMultiSurface multiSurface) { return (IFMEOMultiSurface)CopySurface(multiSurface, "CreateMultiSurfaceCopy"); }
+		public IFMEOMesh CreateMeshCopy(IFMEOMesh fmeMesh) { return (IFMEOMesh)CopySurface(fmeMesh, "CreateMeshCopy"); }
+		public IFMEOSimpleSurface CreateSimpleSurfaceCopy(IFMEOSimpleSurface simpleSurface) { return (IFMEOSimpleSurface)CopySurface(simpleSurface, "CreateSimpleSurfaceCopy"); }
+		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return (IFMEOSurface)CopySurface(surface, "CreateSurfaceCopy"); }
+
+		/// <summary>
+		/// A mesh of triangles fanned from each polygon of the geometry's surfaces and areas; a
+		/// geometry without any is an error.
+		/// </summary>
+		public IFMEOMesh CreateTriangulatedMeshFromGeometry(IFMEOGeometry geometry) { return (IFMEOMesh)Triangulate(geometry, false, "CreateTriangulatedMeshFromGeometry"); }
+
+		/// <summary>
+		/// As CreateTriangulatedMeshFromGeometry, as a composite surface of triangular faces.
+		/// </summary>
+		public IFMEOGeometry TriangulateToSurface(IFMEOGeometry geometry) { return Triangulate(geometry, true, "TriangulateToSurface"); }
+
+		private unsafe IFMEOGeometry Triangulate(IFMEOGeometry geometry, bool asSurface, string memberName)
+		{
+			IFMEGeometry* native = ExtractRequiredGeometry(geometry, memberName);
+			return MakeGeometry(result => fmeGeometryTools_->createTriangulatedMesh(native, asSurface, result));
+		}
+
+		/// <summary>
+		/// A copy of the surface with its transformation matrix applied to its coordinates (when
+		/// applyOnlyIfShearExists, only a matrix with shear).
+		/// </summary>
+		public unsafe IFMEOSurface ApplyTransformationToTextureCoordinates(IFMEOSurface surface, Boolean applyOnlyIfShearExists)
+		{
+			IFMESurface* native = (IFMESurface*)ExtractRequiredGeometry(surface, "ApplyTransformationToTextureCoordinates");
+			return (IFMEOSurface)Wrap(fmeGeometryTools_->applyTransformationToTextureCoordinates(native, applyOnlyIfShearExists));
+		}
+
+		/// <summary>
+		/// frontSide and backSide are composite surfaces: the front gets a copy of the surface, the
+		/// back a face for each of its polygons, turned over.
+		/// </summary>
+		public unsafe void SplitDoubleSidedSurface(IFMEOSurface doubleSidedSurface, IFMEOSurface frontSide, IFMEOSurface backSide)
+		{
+			IFMEGeometry* native = ExtractRequiredGeometry(doubleSidedSurface, "SplitDoubleSidedSurface");
+			IFMEGeometry* front = ExtractRequiredGeometry(frontSide, "SplitDoubleSidedSurface");
+			IFMEGeometry* back = ExtractRequiredGeometry(backSide, "SplitDoubleSidedSurface");
+			dotNetSession_.CheckStatus(fmeGeometryTools_->splitDoubleSidedSurface((IFMESurface*)native, (IFMESurface*)front, (IFMESurface*)back));
+		}
 
 		#endregion
 

@@ -90,25 +90,94 @@ namespace Safe.FMEObjects
 			GC.SuppressFinalize(this);
 		}
 
+		/// <summary>
+		/// The library keeps a copy; the reference names it from then on.
+		/// </summary>
+		public unsafe uint AddAppearance(IFMEOAppearance appearance) { return fmeLibrary_->addEntry(NativeEntry(appearance, "AddAppearance")); }
+		public unsafe uint AddTexture(IFMEOTexture texture) { return fmeLibrary_->addEntry(NativeEntry(texture, "AddTexture")); }
+		public unsafe uint AddGeometryDefinition(IFMEOGeometry geometryDefinition) { return fmeLibrary_->addEntry(NativeEntry(geometryDefinition, "AddGeometryDefinition")); }
+
+		public unsafe IFMEOAppearance GetAppearanceCopy(uint appearanceReference)
+		{
+			return new FMEOAppearance(dotNetSession_, (IFMEAppearance*)GetCopy(appearanceReference, FMEOLibraryObjectType.FMEOLibAppearance), true);
+		}
+
+		public unsafe IFMEOTexture GetTextureCopy(uint textureReference)
+		{
+			return new FMEOTexture(dotNetSession_, (IFMETexture*)GetCopy(textureReference, FMEOLibraryObjectType.FMEOLibTexture), true);
+		}
+
+		public unsafe IFMEOGeometry GetGeometryDefinitionCopy(uint geometryDefinitionReference)
+		{
+			IFMEGeometry* copy = (IFMEGeometry*)GetCopy(geometryDefinitionReference, FMEOLibraryObjectType.FMEOLibGeometryDefinition);
+			return ((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(copy, true);
+		}
+
+		public void ReplaceAppearance(uint appearanceReference, IFMEOAppearance newAppearance) { Replace(appearanceReference, FMEOLibraryObjectType.FMEOLibAppearance, newAppearance, "ReplaceAppearance"); }
+		public void ReplaceTexture(uint textureReference, IFMEOTexture newTexture) { Replace(textureReference, FMEOLibraryObjectType.FMEOLibTexture, newTexture, "ReplaceTexture"); }
+		public void ReplaceGeometryDefinition(uint geometryDefinitionReference, IFMEOGeometry newGeometryDefinition) { Replace(geometryDefinitionReference, FMEOLibraryObjectType.FMEOLibGeometryDefinition, newGeometryDefinition, "ReplaceGeometryDefinition"); }
+		public void DeleteAppearance(uint appearanceReference) { Delete(appearanceReference, FMEOLibraryObjectType.FMEOLibAppearance); }
+		public void DeleteTexture(uint textureReference) { Delete(textureReference, FMEOLibraryObjectType.FMEOLibTexture); }
+		public void DeleteGeometryDefinition(uint geometryDefinitionReference) { Delete(geometryDefinitionReference, FMEOLibraryObjectType.FMEOLibGeometryDefinition); }
+		public unsafe Boolean HasEntry(uint referenceToCheck) { return fmeLibrary_->hasEntry(referenceToCheck, -1); }
+
+		public unsafe Boolean HasType(uint referenceToCheck, Enum objectType)
+		{
+			if (objectType == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "HasType");
+			}
+			return fmeLibrary_->hasEntry(referenceToCheck, Convert.ToInt32(objectType));
+		}
+
+		public unsafe IFMEOLibraryIterator GetIterator() { return new FMEOLibraryIterator(dotNetSession_, this, fmeLibrary_->getIterator()); }
+
+		public void DestroyIterator(IFMEOLibraryIterator iterator)
+		{
+			if (iterator == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "DestroyIterator");
+			}
+			iterator.Dispose();
+		}
+
+		/// <summary>
+		/// A copy of the entry of that type; a reference to no such entry is an error.
+		/// </summary>
+		private unsafe void* GetCopy(uint reference, FMEOLibraryObjectType type)
+		{
+			void* copy = null;
+			dotNetSession_.CheckStatus(fmeLibrary_->getEntryCopy(reference, (int)type, &copy));
+			return copy;
+		}
+
+		private unsafe void Replace(uint reference, FMEOLibraryObjectType type, object entry, string memberName)
+		{
+			dotNetSession_.CheckStatus(fmeLibrary_->replaceEntry(reference, (int)type, NativeEntry(entry, memberName)));
+		}
+
+		private unsafe void Delete(uint reference, FMEOLibraryObjectType type)
+		{
+			dotNetSession_.CheckStatus(fmeLibrary_->deleteEntry(reference, (int)type));
+		}
+
+		/// <summary>
+		/// The native object of an appearance, texture or geometry.
+		/// </summary>
+		private static unsafe void* NativeEntry(object entry, string memberName)
+		{
+			FMEOAppearance appearance = entry as FMEOAppearance;
+			FMEOTexture texture = entry as FMEOTexture;
+			if (entry == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+			}
+			return appearance != null ? (void*)appearance.NativeFMEAppearance
+				: texture != null ? (void*)texture.NativeFMETexture : FMEOGeometryTools.ExtractNativeGeometry((IFMEOGeometry)entry);
+		}
+
 		#endregion Public Methods
 
 		#endregion Methods
-
-		public uint AddAppearance(IFMEOAppearance appearance) { throw new NotImplementedException(); }
-		public uint AddGeometryDefinition(IFMEOGeometry geometryDefinition) { throw new NotImplementedException(); }
-		public uint AddTexture(IFMEOTexture texture) { throw new NotImplementedException(); }
-		public void DeleteAppearance(uint appearanceReference) { throw new NotImplementedException(); }
-		public void DeleteGeometryDefinition(uint geometryDefinitionReference) { throw new NotImplementedException(); }
-		public void DeleteTexture(uint textureReference) { throw new NotImplementedException(); }
-		public void DestroyIterator(IFMEOLibraryIterator iterator) { throw new NotImplementedException(); }
-		public IFMEOAppearance GetAppearanceCopy(uint appearanceReference) { throw new NotImplementedException(); }
-		public IFMEOGeometry GetGeometryDefinitionCopy(uint geometryDefinitionReference) { throw new NotImplementedException(); }
-		public IFMEOLibraryIterator GetIterator() { throw new NotImplementedException(); }
-		public IFMEOTexture GetTextureCopy(uint textureReference) { throw new NotImplementedException(); }
-		public Boolean HasEntry(uint referenceToCheck) { throw new NotImplementedException(); }
-		public Boolean HasType(uint referenceToCheck, Enum objectType) { throw new NotImplementedException(); }
-		public void ReplaceAppearance(uint appearanceReference, IFMEOAppearance newAppearance) { throw new NotImplementedException(); }
-		public void ReplaceGeometryDefinition(uint geometryDefinitionReference, IFMEOGeometry newGeometryDefinition) { throw new NotImplementedException(); }
-		public void ReplaceTexture(uint textureReference, IFMEOTexture newTexture) { throw new NotImplementedException(); }
 	}
 }

@@ -88,6 +88,53 @@ namespace Safe.FMEObjects
         private Hashtable iterators_;
         
 
+        public unsafe IFMEOMultiCurve AsWireframe
+        {
+            get { return (IFMEOMultiCurve)Wrap(fmeMultiSurface_->getAsWireframe(), true); }
+        }
+
+        /// <summary>
+        /// The multi-surface owns the part from then on.
+        /// </summary>
+        public unsafe void AppendPart(IFMEOSurface surface)
+        {
+            fmeMultiSurface_->appendPart((IFMESurface*)TakeOver(surface, "AppendPart"));
+        }
+
+        /// <summary>
+        /// Appends copies of the other multi-surface's parts.
+        /// </summary>
+        public unsafe void AppendParts(IFMEOMultiSurface multiSurface)
+        {
+            fmeMultiSurface_->appendParts((IFMEMultiSurface*)FMEOGeometryTools.ExtractRequiredGeometry(multiSurface, "AppendParts"));
+        }
+
+        public unsafe IFMEOSurfaceIterator GetIterator()
+        {
+            return new FMEOSurfaceIterator(dotNetSession_, this, fmeMultiSurface_->getIterator());
+        }
+
+        /// <summary>
+        /// The part stays in the multi-surface; null when the index is past the end.
+        /// </summary>
+        public unsafe IFMEOSurface GetPartAt(uint index)
+        {
+            return (IFMEOSurface)Wrap(fmeMultiSurface_->getPartAt(index), false);
+        }
+
+        public unsafe uint NumParts()
+        {
+            return fmeMultiSurface_->numParts();
+        }
+
+        /// <summary>
+        /// The caller owns the removed part; null when there is none.
+        /// </summary>
+        public unsafe IFMEOSurface RemoveLastPart()
+        {
+            return (IFMEOSurface)Wrap(fmeMultiSurface_->removeLastPart(), true);
+        }
+
         private unsafe void ReleaseNative()
         {
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMultiSurfaceReference(this);
@@ -96,7 +143,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOMultiSurface : FMEOGeometryBase
+    internal sealed partial class FMEOMultiSurface : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiSurface_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -160,7 +160,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEORectangleFace : FMEOGeometryBase
+    internal sealed partial class FMEORectangleFace : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeRectangleFace_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -53,6 +53,12 @@ namespace Safe.FMEObjects
         private bool ownsNative_;
         
 
+        public unsafe FMEOTextureWrap TextureWrap
+        {
+            get { return (FMEOTextureWrap)fmeTexture_->getTextureWrap(); }
+            set { fmeTexture_->setTextureWrap((int)value); }
+        }
+
         private unsafe void ReleaseNative()
         {
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveTextureReference(this);

@@ -158,7 +158,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOTriangleFan : FMEOGeometryBase
+    internal sealed partial class FMEOTriangleFan : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeTriangleFan_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

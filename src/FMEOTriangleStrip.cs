@@ -159,7 +159,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOTriangleStrip : FMEOGeometryBase
+    internal sealed partial class FMEOTriangleStrip : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeTriangleStrip_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

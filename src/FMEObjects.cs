@@ -138,6 +138,122 @@ namespace Safe.FMEObjects
 		private Hashtable faceIterators_;
 		private Boolean ownsNative_;
 
+		// The mesh's pools, as the native mesh numbers them.
+		private const int vertexPool_ = 0, normalPool_ = 1, texturePool_ = 2;
+
+		public unsafe int MaxEdgeNumber() { return fmeMesh_->maxEdgeNumber(); }
+		public unsafe int NumVertices() { return fmeMesh_->poolSize(vertexPool_); }
+		public unsafe int NumVertexNormals() { return fmeMesh_->poolSize(normalPool_); }
+		public unsafe int NumTextureCoordinates() { return fmeMesh_->poolSize(texturePool_); }
+		public unsafe int NumParts() { return fmeMesh_->numParts(); }
+
+		/// <summary>
+		/// Keeps only the vertices that the parts use, each once.
+		/// </summary>
+		public unsafe void optimizeVertexPool() { fmeMesh_->optimizeVertexPool(); }
+
+		public FMEOCoord3D GetVertexAt(int index) { return GetCoord(vertexPool_, index); }
+		public FMEOCoord3D GetVertexNormalAt(int index) { return GetCoord(normalPool_, index); }
+
+		/// <summary>
+		/// u, v, w and q; a component the mesh has none of is 0.
+		/// </summary>
+		public double[] GetTextureCoordinateAt(int index) { return GetEntry(texturePool_, index); }
+
+		private FMEOCoord3D GetCoord(int pool, int index)
+		{
+			double[] entry = GetEntry(pool, index);
+			return new FMEOCoord3D(entry[0], entry[1], entry[2]);
+		}
+
+		private unsafe double[] GetEntry(int pool, int index)
+		{
+			double[] entry = new double[4];
+			fixed (double* values = entry)
+			{
+				dotNetSession_.CheckStatus(fmeMesh_->getEntry(pool, index, values));
+			}
+			return entry;
+		}
+
+		public void GetVertices(double[] x, double[] y, double[] z) { GetEntries(vertexPool_, x, y, z, null); }
+		public void GetVertexNormals(double[] x, double[] y, double[] z) { GetEntries(normalPool_, x, y, z, null); }
+		public void GetTextureCoordinates(double[] u, double[] v, double[] w, double[] q) { GetEntries(texturePool_, u, v, w, q); }
+
+		private unsafe void GetEntries(int pool, double[] a, double[] b, double[] c, double[] d)
+		{
+			fixed (double* pa = a, pb = b, pc = c, pd = d)
+			{
+				fmeMesh_->getEntries(pool, pa, pb, pc, pd);
+			}
+		}
+
+		public void AppendVertex(double x, double y, double z) { AppendVertices(1, new[] { x }, new[] { y }, new[] { z }); }
+		public void AppendVertexNormal(double x, double y, double z) { AppendVertexNormals(1, new[] { x }, new[] { y }, new[] { z }); }
+		public void AppendVertices(int numPoints, double[] x, double[] y, double[] z) { AppendEntries(vertexPool_, numPoints, x, y, z, null); }
+		public void AppendVertexNormals(int numPoints, double[] x, double[] y, double[] z) { AppendEntries(normalPool_, numPoints, x, y, z, null); }
+
+		/// <summary>
+		/// A null array leaves that component out: HasTextureCoordinates* tell which the mesh has.
+		/// </summary>
+		public void AppendTextureCoordinates(int numPoints, double[] u, double[] v, double[] w, double[] q) { AppendEntries(texturePool_, numPoints, u, v, w, q); }
+
+		private unsafe void AppendEntries(int pool, int count, double[] a, double[] b, double[] c, double[] d)
+		{
+			fixed (double* pa = a, pb = b, pc = c, pd = d)
+			{
+				fmeMesh_->appendEntries(pool, count, pa, pb, pc, pd);
+			}
+		}
+
+		public unsafe Boolean HasTextureCoordinatesU() { return fmeMesh_->hasTextureCoordinates(0); }
+		public unsafe Boolean HasTextureCoordinatesV() { return fmeMesh_->hasTextureCoordinates(1); }
+		public unsafe Boolean HasTextureCoordinatesW() { return fmeMesh_->hasTextureCoordinates(2); }
+		public unsafe Boolean HasTextureCoordinatesQ() { return fmeMesh_->hasTextureCoordinates(3); }
+
+		/// <summary>
+		/// Null normal or texture coordinate indices leave the part without them. An index that
+		/// names no pool entry is an error.
+		/// </summary>
+		public unsafe void AddMeshPart(int numVertices, int[] vertexIndices, int[] vertexNormalIndices, int[] textureCoordinateIndices, int appearanceReference)
+		{
+			if (vertexIndices == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddMeshPart");
+			}
+			fixed (int* vertices = vertexIndices, normals = vertexNormalIndices, texCoords = textureCoordinateIndices)
+			{
+				dotNetSession_.CheckStatus(fmeMesh_->addMeshPart(numVertices, vertices, normals, texCoords, appearanceReference));
+			}
+		}
+
+		/// <summary>
+		/// This mesh owns otherMesh from then on.
+		/// </summary>
+		public unsafe void AppendMesh(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)TakeOver(otherMesh, "AppendMesh")); }
+		public unsafe void AppendMeshCopy(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.ExtractRequiredGeometry(otherMesh, "AppendMeshCopy")); }
+
+		public unsafe IFMEOMeshPartIterator GetPartIterator() { return new FMEOMeshPartIterator(dotNetSession_, this, fmeMesh_->getPartIterator()); }
+
+		/// <summary>
+		/// A new geometry with a face for each mesh part.
+		/// </summary>
+		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeMesh_->getAsCompositeSurface(), true); }
+		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeMesh_->getAsMultiSurface(), true); }
+
+		public unsafe Boolean RemoveDegenerateTriangleMeshParts() { return fmeMesh_->removeDegenerateTriangleMeshParts(); }
+
+		/// <summary>
+		/// A part without normals or texture coordinates takes the mesh's per-vertex ones, when
+		/// the mesh has one for each vertex.
+		/// </summary>
+		public unsafe void ResolvePartDefaults() { fmeMesh_->resolvePartDefaults(); }
+
+		public Boolean HasTransformationMatrix() { return HasMatrix(); }
+		public double[,] GetTransformationMatrix() { return GetMatrix(); }
+		public void SetTransformationMatrix(double[,] transformationMatrix) { SetMatrix(transformationMatrix); }
+		public void RemoveTransformationMatrix() { SetMatrix(null); }
+
 		private unsafe void ReleaseNative()
 		{
 			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveMeshReference(this);
@@ -146,7 +262,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOMesh : FMEOGeometryBase
+	internal sealed partial class FMEOMesh : FMEOSurfaceBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMesh_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -204,6 +320,12 @@ namespace Safe.FMEObjects
 		private FMEOLibrary					parentLibrary_;
 		private unsafe IFMELibraryIterator *		fmeLibraryIterator_;
 		private Boolean ownsNative_;
+
+		public IFMEOAppearance GetAsAppearanceCopy() { return parentLibrary_.GetAppearanceCopy(GetReference()); }
+		public IFMEOTexture GetAsTextureCopy() { return parentLibrary_.GetTextureCopy(GetReference()); }
+		public unsafe uint GetReference() { return fmeLibraryIterator_->getReference(); }
+		public unsafe Boolean Next() { return fmeLibraryIterator_->next(); }
+		public unsafe FMEOLibraryObjectType Type() { return (FMEOLibraryObjectType)fmeLibraryIterator_->type(); }
 
 		private unsafe void ReleaseNative()
 		{
@@ -268,6 +390,32 @@ namespace Safe.FMEObjects
 		private FMEOSession				dotNetSession_;
 		private IFMEOGeometry							parentGeometry_;
 		private unsafe IFMEMeshPartIterator *	fmeMeshPartIterator_;
+
+		// The part's index arrays, as the native iterator numbers them.
+		private const int vertices_ = 0, normals_ = 1, texCoords_ = 2;
+
+		public unsafe Boolean Next() { return fmeMeshPartIterator_->next(); }
+		public unsafe void Reset() { fmeMeshPartIterator_->reset(); }
+		public unsafe Boolean Seek(int index) { return fmeMeshPartIterator_->seek(index); }
+		public unsafe int NumVertices() { return fmeMeshPartIterator_->numVertices(); }
+		public unsafe int GetAppearanceReference() { return fmeMeshPartIterator_->getAppearanceReference(); }
+		public unsafe Boolean HasVertexNormals() { return fmeMeshPartIterator_->hasIndices(normals_); }
+		public unsafe Boolean HasTextureCoords() { return fmeMeshPartIterator_->hasIndices(texCoords_); }
+		public void GetVertexIndices(int[] vertexIndices) { GetIndices(vertices_, vertexIndices, "GetVertexIndices"); }
+		public void GetVertexNormalIndices(int[] vertexNormalIndices) { GetIndices(normals_, vertexNormalIndices, "GetVertexNormalIndices"); }
+		public void GetTextureCoordinateIndices(int[] texCoordIndices) { GetIndices(texCoords_, texCoordIndices, "GetTextureCoordinateIndices"); }
+
+		private unsafe void GetIndices(int which, int[] indices, string memberName)
+		{
+			if (indices == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+			}
+			fixed (int* into = indices)
+			{
+				fmeMeshPartIterator_->getIndices(which, into);
+			}
+		}
 
 		private unsafe void ReleaseNative()
 		{

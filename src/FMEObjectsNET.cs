@@ -843,6 +843,72 @@ namespace Safe.FMEObjects
 			System.GC.SuppressFinalize(this);
 		}
 
+		/// <summary>
+		/// The appearance's values as the native appearance numbers them; the mapper references
+		/// follow Mapper, one for each FMEOMapperType.
+		/// </summary>
+		private enum Field { Alpha, Shininess, TextureReference, ColorAmbient, ColorDiffuse, ColorEmissive, ColorSpecular, Mapper = 16 }
+
+		public bool HasAlpha() { return Has(Field.Alpha); }
+		public double GetAlpha() { return Get(Field.Alpha, 1)[0]; }
+		public void SetAlpha(double newAlpha) { Set(Field.Alpha, newAlpha); }
+		public bool HasShininess() { return Has(Field.Shininess); }
+		public double GetShininess() { return Get(Field.Shininess, 1)[0]; }
+		public void SetShininess(double newShininess) { Set(Field.Shininess, newShininess); }
+		public bool HasTextureReference() { return Has(Field.TextureReference); }
+		public uint GetTextureReference() { return (uint)Get(Field.TextureReference, 1)[0]; }
+		public void SetTextureReference(uint newTextureReference) { Set(Field.TextureReference, newTextureReference); }
+		public unsafe void RemoveTextureReference() { fmeAppearance_->removeValue((int)Field.TextureReference); }
+		public bool HasColorAmbient() { return Has(Field.ColorAmbient); }
+		public bool HasColorDiffuse() { return Has(Field.ColorDiffuse); }
+		public bool HasColorEmissive() { return Has(Field.ColorEmissive); }
+		public bool HasColorSpecular() { return Has(Field.ColorSpecular); }
+		public double[] GetColorAmbient() { return Get(Field.ColorAmbient, 3); }
+		public double[] GetColorDiffuse() { return Get(Field.ColorDiffuse, 3); }
+		public double[] GetColorEmissive() { return Get(Field.ColorEmissive, 3); }
+		public double[] GetColorSpecular() { return Get(Field.ColorSpecular, 3); }
+		public void SetColorAmbient(double red, double green, double blue) { Set(Field.ColorAmbient, red, green, blue); }
+		public void SetColorDiffuse(double red, double green, double blue) { Set(Field.ColorDiffuse, red, green, blue); }
+		public void SetColorEmissive(double red, double green, double blue) { Set(Field.ColorEmissive, red, green, blue); }
+		public void SetColorSpecular(double red, double green, double blue) { Set(Field.ColorSpecular, red, green, blue); }
+		public bool HasMapperReference(FMEOMapperType mapperType) { return Has(Field.Mapper + (int)mapperType); }
+		public uint GetMapperReference(FMEOMapperType mapperType) { return (uint)Get(Field.Mapper + (int)mapperType, 1)[0]; }
+		public void SetMapperReference(FMEOMapperType mapperType, uint newMapperReference) { Set(Field.Mapper + (int)mapperType, newMapperReference); }
+		public unsafe void RemoveMapperReference(FMEOMapperType mapperType) { fmeAppearance_->removeValue((int)(Field.Mapper + (int)mapperType)); }
+		public unsafe bool HasName() { return fmeAppearance_->hasName(); }
+
+		/// <summary>
+		/// The stand-in keeps the name as a string, so the encoding does not change it.
+		/// </summary>
+		public unsafe string GetName(string encoding) { return dotNetSession_.TakeString(fmeAppearance_->getName()); }
+		public unsafe void SetName(string newName, string encoding) { dotNetSession_.UseString(newName, name => { fmeAppearance_->setName(name); return 0; }); }
+
+		private unsafe bool Has(Field field)
+		{
+			return fmeAppearance_->hasValue((int)field);
+		}
+
+		/// <summary>
+		/// A value that is not set reads as zeros.
+		/// </summary>
+		private unsafe double[] Get(Field field, int count)
+		{
+			double[] values = new double[count];
+			fixed (double* into = values)
+			{
+				fmeAppearance_->getValue((int)field, into, count);
+			}
+			return values;
+		}
+
+		private unsafe void Set(Field field, params double[] values)
+		{
+			fixed (double* from = values)
+			{
+				fmeAppearance_->setValue((int)field, from, values.Length);
+			}
+		}
+
 		private unsafe void DisposeNative()
 		{
 			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveAppearanceReference(this);

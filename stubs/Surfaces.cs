@@ -1,0 +1,432 @@
+// Stand-in for the native feature engine, which is not to be had here: surfaces (faces, rectangle
+// faces, triangle strips and fans, composite and multi-surfaces), meshes and their iterators.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// A surface made of planar polygons in local coordinates, placed in the world by an optional
+/// 4x4 row-major transformation matrix.
+/// </summary>
+public abstract partial class SurfaceModel : GeometryModel
+{
+    public double[] Matrix;
+    protected SurfaceModel() { Is3D = true; }
+
+    /// <summary>The planar polygons (rings, open or closed) in local coordinates.</summary>
+    public abstract IEnumerable<List<Coord>> LocalPolygons();
+    protected abstract void MapLocal(Func<Coord, Coord> f);
+
+    public static Coord Apply(double[] m, Coord c) => m == null ? c : new Coord(Row(m, 0, c), Row(m, 1, c), Row(m, 2, c));
+    private static double Row(double[] m, int r, Coord c) => m[4 * r] * c.X + m[4 * r + 1] * c.Y + m[4 * r + 2] * c.Z + m[4 * r + 3];
+    public IEnumerable<List<Coord>> Polygons() => LocalPolygons().Select(p => p.ConvertAll(c => Apply(Matrix, c)));
+    public override IEnumerable<Coord> Vertices() => Polygons().SelectMany(p => p);
+    public override double Area() => Polygons().Sum(p => Size(Newell(p)) / 2);
+    /// <summary>Maps the world coordinates: the matrix is applied to the coordinates and dropped.</summary>
+    public override void Map(Func<Coord, Coord> f) { double[] m = Matrix; Matrix = null; MapLocal(c => f(Apply(m, c))); }
+
+    public static Coord Minus(Coord a, Coord b) => new Coord(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+    public static Coord Cross(Coord a, Coord b) => new Coord(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
+    public static double Size(Coord a) => Math.Sqrt(a.X * a.X + a.Y * a.Y + a.Z * a.Z);
+    /// <summary>Twice the vector area of a ring (Newell's method); its direction is the normal.</summary>
+    public static Coord Newell(List<Coord> ring)
+    {
+        Coord n = new Coord();
+        for (int i = 0; i < ring.Count; i++)
+        {
+            Coord c = Cross(ring[i], ring[(i + 1) % ring.Count]);
+            n = new Coord(n.X + c.X, n.Y + c.Y, n.Z + c.Z);
+        }
+        return n;
+    }
+    public static List<Coord> Open(List<Coord> ring) => ring.Count > 1 && ring[0].Equals(ring[^1]) ? ring.GetRange(0, ring.Count - 1) : ring;
+    public static PolygonModel PolygonOf(List<Coord> ring) => new PolygonModel { Boundary = new LineModel { Points = ring, Is3D = true }, Is3D = true };
+
+    /// <summary>Closes a ring as FMEOCloseCurve3D says: ends that differ only in z are averaged
+    /// (modes 0 and 2) or joined by a segment (mode 1); other open ends are joined.</summary>
+    public static List<Coord> Close(List<Coord> points, int mode)
+    {
+        if (points.Count < 2 || points[0].Equals(points[^1])) return points;
+        Coord a = points[0], b = points[^1];
+        if (a.X == b.X && a.Y == b.Y && mode != 1) points[0] = points[^1] = new Coord(a.X, a.Y, (a.Z + b.Z) / 2);
+        else points.Add(a);
+        return points;
+    }
+
+    /// <summary>The planar polygons of any geometry that has some: surfaces, areas and their collections.</summary>
+    public static IEnumerable<List<Coord>> PolygonsOf(GeometryModel g) => g switch
+    {
+        SurfaceModel s => s.Polygons(),
+        AreaModel a => new[] { a.OuterRing() },
+        CollectionModel c => c.Parts.SelectMany(PolygonsOf),
+        _ => throw new EngineException("A geometry of class " + g.GeometryClass + " has no surface"),
+    };
+
+    /// <summary>A mesh of triangles fanned from each polygon (exact for convex polygons).</summary>
+    public static MeshModel Triangulate(GeometryModel g)
+    {
+        MeshModel mesh = new MeshModel();
+        foreach (List<Coord> ring in PolygonsOf(g).Select(Open).ToList())
+        {
+            int first = mesh.Pools[0].Count;
+            mesh.Pools[0].AddRange(ring.Select(c => new[] { c.X, c.Y, c.Z }));
+            for (int i = 1; i + 1 < ring.Count; i++) mesh.Parts.Add(new MeshPart(new[] { first, first + i, first + i + 1 }, null, null, 0));
+        }
+        return mesh;
+    }
+
+    /// <summary>A copy whose matrix is applied to its coordinates; with onlyIfShear, only a matrix
+    /// whose axes are not at right angles is applied.</summary>
+    public static GeometryModel ApplyTransformation(GeometryModel surface, bool onlyIfShear)
+    {
+        GeometryModel copy = surface.Copy();
+        double[] m = (copy as SurfaceModel)?.Matrix;
+        bool shear = m != null && (m[0] * m[1] + m[4] * m[5] + m[8] * m[9] != 0 || m[0] * m[2] + m[4] * m[6] + m[8] * m[10] != 0 || m[1] * m[2] + m[5] * m[6] + m[9] * m[10] != 0);
+        if (m != null && (shear || !onlyIfShear)) copy.Map(c => c);
+        return copy;
+    }
+
+    /// <summary>Appends the surface to front and its polygons, turned over, as faces to back.</summary>
+    public static void SplitDoubleSided(GeometryModel surface, GeometryModel front, GeometryModel back)
+    {
+        if (!(front is CollectionModel frontParts) || !(back is CollectionModel backParts)) throw new EngineException("The front and back sides must be composite or multi-surfaces");
+        backParts.Parts.AddRange(PolygonsOf(surface).Select(p => new FaceModel(PolygonOf(Enumerable.Reverse(p).ToList()), null)));
+        frontParts.Parts.Add(surface.Copy());
+    }
+
+    public static GeometryModel PartAt(List<GeometryModel> parts, uint index) => index < parts.Count ? parts[(int)index] : null;
+    public static GeometryModel RemoveLast(List<GeometryModel> parts) { GeometryModel last = parts.LastOrDefault(); parts.Remove(last); return last; }
+
+    /// <summary>Hands a made object out through result; a failure leaves the error on the session.</summary>
+    public static unsafe int Make<T>(T** result, Func<object> make) where T : unmanaged
+    {
+        T* made = null;
+        int status = SessionModel.Run(() => made = NativeHandle.Of<T>(make()));
+        *result = made;
+        return status;
+    }
+}
+
+public sealed partial class FaceModel : SurfaceModel
+{
+    public AreaModel Boundary;
+    public FaceModel(AreaModel boundary, double[] matrix) { SetBoundary(boundary); Matrix = matrix; }
+    public override int GeometryClass => 19;
+    public void SetBoundary(AreaModel boundary)
+    {
+        if (boundary.OuterRing().Distinct().Count() < 3) throw new EngineException("A face needs at least 3 points");
+        Boundary = boundary;
+    }
+    public override GeometryModel Copy() { FaceModel copy = (FaceModel)MemberwiseClone(); copy.Boundary = (AreaModel)Boundary.Copy(); return copy; }
+    protected override void MapLocal(Func<Coord, Coord> f) => Boundary.Map(f);
+    public override IEnumerable<List<Coord>> LocalPolygons() { yield return Boundary.OuterRing(); }
+    private IEnumerable<List<Coord>> Holes() => (Boundary as DonutModel)?.Inners.Select(a => a.OuterRing().ConvertAll(c => Apply(Matrix, c))) ?? Enumerable.Empty<List<Coord>>();
+    public override double Area() => base.Area() - Holes().Sum(h => Size(Newell(h)) / 2);
+    public Coord Normal() { Coord n = Newell(Polygons().First()); double size = Size(n); return new Coord(n.X / size, n.Y / size, n.Z / size); }
+    public AreaModel AreaCopy(bool local) { AreaModel area = (AreaModel)Boundary.Copy(); if (!local) area.Map(c => Apply(Matrix, c)); return area; }
+
+    public void AddInner(GeometryModel inner, int mode)
+    {
+        DonutModel donut = Boundary as DonutModel ?? new DonutModel { Outer = Boundary, Is3D = true };
+        donut.Inners.Add(inner is CurveModel curve ? PolygonOf(Close(curve.Stroke(), mode)) : (AreaModel)inner.Copy());
+        Boundary = donut;
+    }
+
+    /// <summary>True when every turn along the outer ring goes the way of the normal and there are no holes.</summary>
+    public bool IsConvex()
+    {
+        List<Coord> ring = Open(Polygons().First());
+        Coord n = Newell(ring);
+        for (int i = 0; i < ring.Count; i++)
+        {
+            Coord turn = Cross(Minus(ring[(i + 1) % ring.Count], ring[i]), Minus(ring[(i + 2) % ring.Count], ring[(i + 1) % ring.Count]));
+            if (turn.X * n.X + turn.Y * n.Y + turn.Z * n.Z < 0) return false;
+        }
+        return !Holes().Any();
+    }
+}
+
+/// <summary>Rectangle faces, strips and fans: a list of points.</summary>
+public abstract partial class PointSurfaceModel : SurfaceModel
+{
+    public List<Coord> Points = new List<Coord>();
+    public override GeometryModel Copy() { PointSurfaceModel copy = (PointSurfaceModel)MemberwiseClone(); copy.Points = new List<Coord>(Points); return copy; }
+    protected override void MapLocal(Func<Coord, Coord> f) => Points = Points.ConvertAll(c => f(c));
+    protected List<Coord> Triangle(int a, int b, int c) => new List<Coord> { Points[a], Points[b], Points[c] };
+}
+
+/// <summary>Corners (x1, y1, z1), (x2, y1, z1), (x2, y2, z2), (x1, y2, z2).</summary>
+public sealed partial class RectangleFaceModel : PointSurfaceModel
+{
+    public override int GeometryClass => 29;
+    public override IEnumerable<List<Coord>> LocalPolygons() { yield return Points; }
+}
+
+public sealed partial class TriangleStripModel : PointSurfaceModel
+{
+    public override int GeometryClass => 21;
+    public override IEnumerable<List<Coord>> LocalPolygons() => Enumerable.Range(0, Math.Max(0, Points.Count - 2)).Select(i => i % 2 == 0 ? Triangle(i, i + 1, i + 2) : Triangle(i + 1, i, i + 2));
+}
+
+public sealed partial class TriangleFanModel : PointSurfaceModel
+{
+    public override int GeometryClass => 22;
+    public override IEnumerable<List<Coord>> LocalPolygons() => Enumerable.Range(1, Math.Max(0, Points.Count - 2)).Select(i => Triangle(0, i, i + 1));
+}
+
+public sealed partial class CompositeSurfaceModel : CollectionModel
+{
+    public override int GeometryClass => 23;
+    public IEnumerable<GeometryModel> SimpleParts() => Parts.SelectMany(p => p is CompositeSurfaceModel c ? c.SimpleParts() : p is PointSurfaceModel || p is FaceModel ? new[] { p } : Enumerable.Empty<GeometryModel>());
+    public void ResolvePartDefaults() { foreach (GeometryModel part in Parts) { (part as MeshModel)?.ResolvePartDefaults(); (part as CompositeSurfaceModel)?.ResolvePartDefaults(); } }
+}
+
+public sealed partial class MultiSurfaceModel : CollectionModel
+{
+    public override int GeometryClass => 30;
+    public MultiCurveModel Wireframe() => new MultiCurveModel { Parts = SurfaceModel.PolygonsOf(this).Select(p => (GeometryModel)new LineModel { Points = SurfaceModel.Close(new List<Coord>(p), 1), Is3D = true }).ToList(), Is3D = true };
+}
+
+/// <summary>One mesh part: indices into the vertex, normal and texture coordinate pools (null when absent).</summary>
+public sealed record MeshPart(int[] Vertices, int[] Normals, int[] TexCoords, int Appearance)
+{
+    public int[] Indices(int pool) => pool == 0 ? Vertices : pool == 1 ? Normals : TexCoords;
+}
+
+/// <summary>Pools of vertices (x, y, z), vertex normals (x, y, z) and texture coordinates
+/// (u, v, w, q), and parts that index them.</summary>
+public sealed partial class MeshModel : SurfaceModel
+{
+    public List<double[]>[] Pools = { new List<double[]>(), new List<double[]>(), new List<double[]>() };
+    public bool[] TexHas = new bool[4];
+    public List<MeshPart> Parts = new List<MeshPart>();
+    public override int GeometryClass => 35;
+    public override GeometryModel Copy()
+    {
+        MeshModel copy = (MeshModel)MemberwiseClone();
+        copy.Pools = Array.ConvertAll(Pools, pool => new List<double[]>(pool));
+        copy.TexHas = (bool[])TexHas.Clone();
+        copy.Parts = new List<MeshPart>(Parts);
+        return copy;
+    }
+    private static Coord At(double[] v) => new Coord(v[0], v[1], v[2]);
+    protected override void MapLocal(Func<Coord, Coord> f) => Pools[0] = Pools[0].ConvertAll(v => { Coord c = f(At(v)); return new[] { c.X, c.Y, c.Z }; });
+    public override IEnumerable<List<Coord>> LocalPolygons() => Parts.Select(p => p.Vertices.Select(i => At(Pools[0][i])).ToList());
+
+    public unsafe void Append(int pool, int count, double*[] columns)
+    {
+        for (int i = 0; i < count; i++) Pools[pool].Add(Array.ConvertAll(Enumerable.Range(0, columns.Length).ToArray(), k => columns[k] == null ? 0 : columns[k][i]));
+        for (int k = 0; pool == 2 && k < columns.Length; k++) TexHas[k] |= columns[k] != null;
+    }
+    public unsafe void Get(int pool, double*[] columns)
+    {
+        for (int i = 0; i < Pools[pool].Count; i++)
+            for (int k = 0; k < Pools[pool][i].Length; k++) if (columns[k] != null) columns[k][i] = Pools[pool][i][k];
+    }
+
+    public void AddPart(MeshPart part)
+    {
+        for (int pool = 0; pool < 3; pool++)
+            foreach (int i in part.Indices(pool) ?? Array.Empty<int>())
+                if (i < 0 || i >= Pools[pool].Count) throw new EngineException("A mesh part names entry " + i + " of pool " + pool + ", which does not exist");
+        Parts.Add(part);
+    }
+
+    public void AppendMesh(MeshModel other)
+    {
+        int[] offsets = Array.ConvertAll(Pools, pool => pool.Count);
+        for (int pool = 0; pool < 3; pool++) Pools[pool].AddRange(other.Pools[pool]);
+        for (int k = 0; k < 4; k++) TexHas[k] |= other.TexHas[k];
+        Parts.AddRange(other.Parts.Select(p => new MeshPart(Shift(p.Vertices, offsets[0]), Shift(p.Normals, offsets[1]), Shift(p.TexCoords, offsets[2]), p.Appearance)));
+    }
+    private static int[] Shift(int[] indices, int by) => indices?.Select(i => i + by).ToArray();
+
+    /// <summary>Keeps only the vertices that parts use, each once.</summary>
+    public void OptimizeVertexPool()
+    {
+        List<double[]> kept = new List<double[]>();
+        Parts = Parts.ConvertAll(p => p with { Vertices = p.Vertices.Select(i => Keep(kept, Pools[0][i])).ToArray() });
+        Pools[0] = kept;
+    }
+    private static int Keep(List<double[]> kept, double[] v)
+    {
+        int at = kept.FindIndex(k => k.SequenceEqual(v));
+        if (at < 0) kept.Add(v);
+        return at < 0 ? kept.Count - 1 : at;
+    }
+
+    public bool RemoveDegenerateTriangles() => Parts.RemoveAll(p => p.Vertices.Length == 3 && Size(Newell(p.Vertices.Select(i => At(Pools[0][i])).ToList())) == 0) > 0;
+
+    /// <summary>A part without normals or texture coordinates takes the mesh's per-vertex ones.</summary>
+    public void ResolvePartDefaults() => Parts = Parts.ConvertAll(p => p with
+    {
+        Normals = p.Normals ?? (Pools[1].Count == Pools[0].Count ? p.Vertices : null),
+        TexCoords = p.TexCoords ?? (Pools[2].Count == Pools[0].Count ? p.Vertices : null),
+    });
+
+    public List<GeometryModel> Faces() => Polygons().Select(p => (GeometryModel)new FaceModel(PolygonOf(p), null)).ToList();
+}
+
+/// <summary>An iterator's position over a list of items.</summary>
+public partial class SurfaceCursor<T>
+{
+    public List<T> Items;
+    public int At = -1;
+    public SurfaceCursor(IEnumerable<T> items) { Items = items.ToList(); }
+    public bool Seek(int index) { At = Math.Min(index, Items.Count); return At >= 0 && At < Items.Count; }
+    public bool Next() => Seek(At + 1);
+    public void Reset() => At = -1;
+    public T Current => At >= 0 && At < Items.Count ? Items[At] : default;
+}
+
+public unsafe partial struct IFMESurface
+{
+    public bool hasTransformationMatrix() => As<SurfaceModel>().Matrix != null;
+    /// <summary>Gives the identity when the surface has no matrix.</summary>
+    public void getTransformationMatrix(double* m) => (As<SurfaceModel>().Matrix ?? new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }).CopyTo(new Span<double>(m, 16));
+    public void setTransformationMatrix(double* m) => As<SurfaceModel>().Matrix = m == null ? null : new Span<double>(m, 16).ToArray();
+}
+
+public unsafe partial struct IFMEFace
+{
+    private FaceModel Model => As<FaceModel>();
+    public IFMEArea* getArea(bool local) => NativeHandle.Of<IFMEArea>(Model.AreaCopy(local));
+    public void getNormal(double* xyz) { Coord n = Model.Normal(); xyz[0] = n.X; xyz[1] = n.Y; xyz[2] = n.Z; }
+    public bool isConvex() => Model.IsConvex();
+    public int setArea(IFMEArea* area, int mode) { AreaModel copy = (AreaModel)area->As<AreaModel>().Copy(); return SessionModel.Run(Model, m => m.SetBoundary(copy)); }
+    public int addInnerBoundary(IFMEGeometry* inner, int mode) { GeometryModel model = inner->As<GeometryModel>(); return SessionModel.Run(Model, m => m.AddInner(model, mode)); }
+}
+
+public unsafe partial struct IFMECompositeSurface
+{
+    private CompositeSurfaceModel Model => As<CompositeSurfaceModel>();
+    public void appendPart(IFMESurface* part) => Model.Parts.Add(part->As<GeometryModel>());
+    public IFMESurface* getPartAt(uint index) => NativeHandle.Of<IFMESurface>(SurfaceModel.PartAt(Model.Parts, index));
+    public uint numParts() => (uint)Model.Parts.Count;
+    public IFMESurface* removeEndPart() => NativeHandle.Of<IFMESurface>(SurfaceModel.RemoveLast(Model.Parts));
+    public void resolvePartDefaults() => Model.ResolvePartDefaults();
+    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
+    public IFMESimpleSurfaceIterator* getSimpleSurfaceIterator() => NativeHandle.Of<IFMESimpleSurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.SimpleParts()));
+}
+
+public unsafe partial struct IFMEMultiSurface
+{
+    private MultiSurfaceModel Model => As<MultiSurfaceModel>();
+    public void appendPart(IFMESurface* part) => Model.Parts.Add(part->As<GeometryModel>());
+    public void appendParts(IFMEMultiSurface* other) => Model.Parts.AddRange(other->Model.Parts.Select(p => p.Copy()));
+    public IFMEMultiCurve* getAsWireframe() => NativeHandle.Of<IFMEMultiCurve>(Model.Wireframe());
+    public IFMESurface* getPartAt(uint index) => NativeHandle.Of<IFMESurface>(SurfaceModel.PartAt(Model.Parts, index));
+    public uint numParts() => (uint)Model.Parts.Count;
+    public IFMESurface* removeLastPart() => NativeHandle.Of<IFMESurface>(SurfaceModel.RemoveLast(Model.Parts));
+    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
+}
+
+public unsafe partial struct IFMESurfaceIterator
+{
+    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
+    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
+    public IFMESurface* getPart() => NativeHandle.Of<IFMESurface>(As<SurfaceCursor<GeometryModel>>().Current);
+}
+
+public unsafe partial struct IFMESimpleSurfaceIterator
+{
+    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
+    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
+    public IFMESimpleSurface* getPart() => NativeHandle.Of<IFMESimpleSurface>(As<SurfaceCursor<GeometryModel>>().Current);
+}
+
+public unsafe partial struct IFMEFaceIterator
+{
+    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
+    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
+    public IFMEFace* getPart() => NativeHandle.Of<IFMEFace>(As<SurfaceCursor<GeometryModel>>().Current);
+}
+
+public unsafe partial struct IFMEMesh
+{
+    private MeshModel Model => As<MeshModel>();
+    public int poolSize(int pool) => Model.Pools[pool].Count;
+    public int numParts() => Model.Parts.Count;
+    public int maxEdgeNumber() => Model.Parts.Select(p => p.Vertices.Length).DefaultIfEmpty().Max();
+    public bool hasTextureCoordinates(int component) => Model.TexHas[component];
+    public int getEntry(int pool, int index, double* values)
+    {
+        double[] entry = null;
+        int status = SessionModel.Run(Model, m => entry = m.Pools[pool][index]);
+        for (int k = 0; entry != null && k < entry.Length; k++) values[k] = entry[k];
+        return status;
+    }
+    public void getEntries(int pool, double* a, double* b, double* c, double* d) => Model.Get(pool, new[] { a, b, c, d });
+    public void appendEntries(int pool, int count, double* a, double* b, double* c, double* d) => Model.Append(pool, count, pool == 2 ? new[] { a, b, c, d } : new[] { a, b, c });
+    public int addMeshPart(int count, int* vertices, int* normals, int* texCoords, int appearance)
+    {
+        MeshPart part = new MeshPart(Indices(count, vertices), Indices(count, normals), Indices(count, texCoords), appearance);
+        return SessionModel.Run(Model, m => m.AddPart(part));
+    }
+    private static int[] Indices(int count, int* indices) => indices == null ? null : new Span<int>(indices, count).ToArray();
+    public void appendMesh(IFMEMesh* other) => Model.AppendMesh(other->Model);
+    public void optimizeVertexPool() => Model.OptimizeVertexPool();
+    public bool removeDegenerateTriangleMeshParts() => Model.RemoveDegenerateTriangles();
+    public void resolvePartDefaults() => Model.ResolvePartDefaults();
+    public IFMEMeshPartIterator* getPartIterator() => NativeHandle.Of<IFMEMeshPartIterator>(new SurfaceCursor<MeshPart>(Model.Parts));
+    public IFMECompositeSurface* getAsCompositeSurface() => NativeHandle.Of<IFMECompositeSurface>(new CompositeSurfaceModel { Parts = Model.Faces(), Is3D = true });
+    public IFMEMultiSurface* getAsMultiSurface() => NativeHandle.Of<IFMEMultiSurface>(new MultiSurfaceModel { Parts = Model.Faces(), Is3D = true });
+}
+
+public unsafe partial struct IFMEMeshPartIterator
+{
+    private SurfaceCursor<MeshPart> Model => As<SurfaceCursor<MeshPart>>();
+    public bool next() => Model.Next();
+    public void reset() => Model.Reset();
+    public bool seek(int index) => Model.Seek(index);
+    public int numVertices() => Model.Current.Vertices.Length;
+    public int getAppearanceReference() => Model.Current.Appearance;
+    public bool hasIndices(int pool) => Model.Current.Indices(pool) != null;
+    public void getIndices(int pool, int* indices) => (Model.Current.Indices(pool) ?? Array.Empty<int>()).CopyTo(new Span<int>(indices, numVertices()));
+}
+
+public unsafe partial struct IFMEGeometryTools
+{
+    /// <summary>A face on a copy of an area, or of a line closed as mode says.</summary>
+    public int createFace(IFMEGeometry* area, int mode, double* matrix, IFMEFace** result)
+    {
+        GeometryModel boundary = area->As<GeometryModel>().Copy();
+        double[] m = Matrix(matrix);
+        return SurfaceModel.Make(result, () => new FaceModel(boundary is LineModel line ? SurfaceModel.PolygonOf(SurfaceModel.Close(line.Points, mode)) : (AreaModel)boundary, m));
+    }
+    public int createFaceXYZ(uint count, double* x, double* y, double* z, int mode, double* matrix, IFMEFace** result)
+    {
+        List<Coord> points = Points((int)count, x, y, z);
+        double[] m = Matrix(matrix);
+        return SurfaceModel.Make(result, () => new FaceModel(SurfaceModel.PolygonOf(SurfaceModel.Close(points, mode)), m));
+    }
+    public IFMERectangleFace* createRectangleFaceXYZ(double x1, double y1, double z1, double x2, double y2, double z2, double* matrix)
+        => NativeHandle.Of<IFMERectangleFace>(new RectangleFaceModel { Points = { new Coord(x1, y1, z1), new Coord(x2, y1, z1), new Coord(x2, y2, z2), new Coord(x1, y2, z2) }, Matrix = Matrix(matrix) });
+    public IFMETriangleStrip* createTriangleStripXYZ(int count, double* x, double* y, double* z) => NativeHandle.Of<IFMETriangleStrip>(new TriangleStripModel { Points = Points(count, x, y, z) });
+    public IFMETriangleFan* createTriangleFanXYZ(int count, double* x, double* y, double* z) => NativeHandle.Of<IFMETriangleFan>(new TriangleFanModel { Points = Points(count, x, y, z) });
+    public IFMECompositeSurface* createCompositeSurface() => NativeHandle.Of<IFMECompositeSurface>(new CompositeSurfaceModel { Is3D = true });
+    public IFMEMultiSurface* createMultiSurface() => NativeHandle.Of<IFMEMultiSurface>(new MultiSurfaceModel { Is3D = true });
+    public IFMEMesh* createMesh() => NativeHandle.Of<IFMEMesh>(new MeshModel());
+    public IFMEAppearance* createAppearance() => NativeHandle.Of<IFMEAppearance>(new AppearanceModel());
+    public IFMETexture* createTexture() => NativeHandle.Of<IFMETexture>(new TextureModel());
+    public IFMEGeometry* copySurface(IFMEGeometry* surface) => NativeHandle.Of<IFMEGeometry>(surface->As<GeometryModel>().Copy());
+    public int createTriangulatedMesh(IFMEGeometry* geometry, bool asSurface, IFMEGeometry** result)
+    {
+        GeometryModel model = geometry->As<GeometryModel>();
+        return SurfaceModel.Make(result, () => asSurface ? new CompositeSurfaceModel { Parts = SurfaceModel.Triangulate(model).Faces(), Is3D = true } : SurfaceModel.Triangulate(model));
+    }
+    public IFMESurface* applyTransformationToTextureCoordinates(IFMESurface* surface, bool onlyIfShear) => NativeHandle.Of<IFMESurface>(SurfaceModel.ApplyTransformation(surface->As<GeometryModel>(), onlyIfShear));
+    public int splitDoubleSidedSurface(IFMESurface* surface, IFMESurface* front, IFMESurface* back)
+    {
+        GeometryModel model = surface->As<GeometryModel>(), frontModel = front->As<GeometryModel>(), backModel = back->As<GeometryModel>();
+        return SessionModel.Run(() => SurfaceModel.SplitDoubleSided(model, frontModel, backModel));
+    }
+
+    private static double[] Matrix(double* m) => m == null ? null : new Span<double>(m, 16).ToArray();
+    private static List<Coord> Points(int count, double* x, double* y, double* z)
+    {
+        List<Coord> points = new List<Coord>();
+        for (int i = 0; i < count; i++) points.Add(new Coord(x[i], y[i], z == null ? 0 : z[i]));
+        return points;
+    }
+}
