@@ -34,8 +34,12 @@ namespace FMEObjectsDotNet.Tests
             FMEOCoord3D normal = face.Normal;
             Assert.Equal(new[] { 0.0, 0.0, 1.0 }, new[] { normal.X, normal.Y, normal.Z });
             Assert.True(face.IsConvex());
-            Assert.False(face.HasTransformationMatrix());
             Assert.IsAssignableFrom<IFMEOPolygon>(face.AsArea);
+            Assert.False(face.HasTransformationMatrix());
+            IFMEOFace hole = tools.CreateFaceXYZ(3, new[] { 0.2, 0.8, 0.8 }, new[] { 0.2, 0.2, 0.8 }, new double[] { 5, 5, 5 }, FMEOCloseCurve3D.Average_Mode);
+            face.AddInnerBoundarySimpleArea((IFMEOSimpleArea)hole.AsArea, FMEOCloseCurve3D.Average_Mode);
+            Assert.False(face.IsConvex());
+            Assert.IsAssignableFrom<IFMEODonut>(face.AsArea);
             IFMEOFace moved = tools.CreateFaceXYZWithTransformationMatrix(3, new double[] { 0, 1, 1 }, new double[] { 0, 0, 1 }, null, FMEOCloseCurve3D.Extend_Mode, Shift);
             Assert.True(moved.HasTransformationMatrix());
             Assert.Equal(10, moved.TransformationMatrix[0, 3]);
