@@ -73,6 +73,34 @@ namespace Safe.FMEObjects
             simpleSolidVisitor.VisitExtrusion(this);
         }
 
+
+        public unsafe IFMEOFace Base
+        {
+            set
+            {
+                if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "Base"); }
+                fmeExtrusion_->setBase((IFMEFace*)FMEOGeometryTools.ExtractNativeSimpleSurface(value));
+                FMEOGeometryTools.ChangeGeometryOwnership(value, false);
+            }
+        }
+
+        public unsafe IFMEOFace BaseAsFace { get { return (IFMEOFace)Wrap(fmeExtrusion_->getBase(), false); } }
+        public unsafe IFMEOFace BaseAsFaceCopy { get { return (IFMEOFace)Wrap(fmeExtrusion_->getBaseCopy(), true); } }
+        public unsafe IFMEOFace EndCapAsFaceCopy { get { return (IFMEOFace)Wrap(fmeExtrusion_->getEndCapCopy(), true); } }
+
+        /// <summary>
+        /// Setting a zero vector is an error.
+        /// </summary>
+        public unsafe FMEOCoord3D ExtrusionVectorXYZ
+        {
+            get { return ToCoord3D(fmeExtrusion_->getExtrusionVector()); }
+            set
+            {
+                if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "ExtrusionVectorXYZ"); }
+                dotNetSession_.CheckStatus(fmeExtrusion_->setExtrusionVector(value.X, value.Y, value.Z));
+            }
+        }
+
         
         /// <summary>
         /// The wrapper registers itself with the session's geometry tools as the constructor's last
@@ -175,7 +203,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOExtrusion : FMEOGeometryBase
+    internal sealed partial class FMEOExtrusion : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeExtrusion_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -444,6 +472,19 @@ namespace Safe.FMEObjects
             visitor.VisitCompositeSolid(this);
         }
 
+
+        public unsafe void AppendPart(IFMEOSimpleSolid solid)
+        {
+            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendPart"); }
+            fmeCompositeSolid_->appendPart(FMEOGeometryTools.ExtractNativeSimpleSolid(solid));
+            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
+        }
+
+        public unsafe IFMEOSimpleSolid GetPartAt(uint index) { IFMESimpleSolid* part; return (IFMEOSimpleSolid)TakePart(fmeCompositeSolid_->getPartAt(index, &part), part); }
+        public unsafe uint NumParts() { return fmeCompositeSolid_->numParts(); }
+        public unsafe IFMEOSimpleSolid RemoveEndPart() { return (IFMEOSimpleSolid)Wrap(fmeCompositeSolid_->removeEndPart(), true); }
+        public unsafe IFMEOSimpleSolidIterator GetIterator() { return new FMEOSimpleSolidIterator(dotNetSession_, this, fmeCompositeSolid_->getIterator()); }
+
         
         /// <summary>
         /// Creates the iterator table before registering with the geometry tools, so the registered
@@ -535,7 +576,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCompositeSolid : FMEOGeometryBase
+    internal sealed partial class FMEOCompositeSolid : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -584,6 +625,11 @@ namespace Safe.FMEObjects
                 return fmeSimpleSolidIterator_;
             }
         }
+
+
+        public unsafe bool Next() { return fmeSimpleSolidIterator_->next(); }
+        public unsafe void Reset() { fmeSimpleSolidIterator_->reset(); }
+        public unsafe IFMEOSimpleSolid GetPart() { return (IFMEOSimpleSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSolidIterator_->getPart(), false); }
 
 
 

@@ -1212,6 +1212,92 @@ namespace Safe.FMEObjects
 
 		#region Solids
 
+		/// <summary>
+		/// Checks a native call's status, then wraps the new geometry it gave out for the caller.
+		/// </summary>
+		internal unsafe IFMEOGeometry TakeGeometry(int status, void* geometry)
+		{
+			dotNetSession_.CheckStatus(status);
+			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
+		}
+
+		/// <summary>
+		/// Wraps a new solid that adopted the given geometry: from now on it belongs to the solid.
+		/// </summary>
+		private static IFMEOGeometry Adopting(IFMEOGeometry solid, IFMEOGeometry adopted)
+		{
+			ChangeGeometryOwnership(adopted, false);
+			return solid;
+		}
+
+		private unsafe IFMEOGeometry CopySolid(IFMEOGeometry solid, string memberName)
+		{
+			if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName); }
+			return CreateDotNetGeometry(fmeGeometryTools_->createSolidCopy(ExtractNativeGeometry(solid)), true);
+		}
+
+		/// <summary>
+		/// The unit box from (0,0,0) to (1,1,1).
+		/// </summary>
+		public IFMEOBox CreateBox() { return CreateBoxXYZ(0, 0, 0, 1, 1, 1); }
+
+		/// <summary>
+		/// A min point above the max point in any axis is an error.
+		/// </summary>
+		public unsafe IFMEOBox CreateBoxXYZ(double minX, double minY, double minZ, double maxX, double maxY, double maxZ)
+		{
+			IFMEBox* box;
+			return (IFMEOBox)TakeGeometry(fmeGeometryTools_->createBox(minX, minY, minZ, maxX, maxY, maxZ, &box), box);
+		}
+
+		public IFMEOBox CreateBoxXYZWithTransformationMatrix(double minX, double minY, double minZ, double maxX, double maxY, double maxZ, double[,] transformationMatrix)
+		{
+			if (transformationMatrix == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateBoxXYZWithTransformationMatrix"); }
+			IFMEOBox box = CreateBoxXYZ(minX, minY, minZ, maxX, maxY, maxZ);
+			box.TransformationMatrix = transformationMatrix;
+			return box;
+		}
+
+		public unsafe IFMEOExtrusion CreateExtrusionByFace(IFMEOFace face, double[] extrusionVector)
+		{
+			if (face == null || extrusionVector == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateExtrusionByFace"); }
+			IFMEExtrusion* extrusion;
+			int status = fmeGeometryTools_->createExtrusionByFace((IFMEFace*)ExtractNativeSimpleSurface(face), extrusionVector[0], extrusionVector[1], extrusionVector[2], &extrusion);
+			return (IFMEOExtrusion)Adopting(TakeGeometry(status, extrusion), face);
+		}
+
+		public unsafe IFMEOBRepSolid CreateBRepSolidBySurface(IFMEOSurface outerSurface)
+		{
+			if (outerSurface == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateBRepSolidBySurface"); }
+			return (IFMEOBRepSolid)Adopting(CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createBRepSolidBySurface(ExtractNativeSurface(outerSurface)), true), outerSurface);
+		}
+
+		public unsafe IFMEOCompositeSolid CreateCompositeSolid() { return (IFMEOCompositeSolid)CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createCompositeSolid(), true); }
+		public unsafe IFMEOMultiSolid CreateMultiSolid() { return (IFMEOMultiSolid)CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createMultiSolid(), true); }
+
+		public unsafe IFMEOCSGSolid CreateCSGSolid(IFMEOSolid solid)
+		{
+			if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateCSGSolid"); }
+			IFMECSGSolid* csgSolid = fmeGeometryTools_->createCSGSolid(ExtractNativeSolid(solid), (int)FMEOCSGBooleanOperator.None, null);
+			return (IFMEOCSGSolid)Adopting(CreateDotNetGeometry((IFMEGeometry*)csgSolid, true), solid);
+		}
+
+		public unsafe IFMEOCSGSolid CreateCSGSolidBySolidsAndOperator(IFMEOSolid solid1, FMEOCSGBooleanOperator op, IFMEOSolid solid2)
+		{
+			if (solid1 == null || solid2 == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateCSGSolidBySolidsAndOperator"); }
+			IFMECSGSolid* csgSolid = fmeGeometryTools_->createCSGSolid(ExtractNativeSolid(solid1), (int)op, ExtractNativeSolid(solid2));
+			return (IFMEOCSGSolid)Adopting(Adopting(CreateDotNetGeometry((IFMEGeometry*)csgSolid, true), solid1), solid2);
+		}
+
+		public IFMEOBox CreateBoxCopy(IFMEOBox box) { return (IFMEOBox)CopySolid(box, "CreateBoxCopy"); }
+		public IFMEOExtrusion CreateExtrusionCopy(IFMEOExtrusion extrusion) { return (IFMEOExtrusion)CopySolid(extrusion, "CreateExtrusionCopy"); }
+		public IFMEOBRepSolid CreateBRepSolidCopy(IFMEOBRepSolid bRepSolid) { return (IFMEOBRepSolid)CopySolid(bRepSolid, "CreateBRepSolidCopy"); }
+		public IFMEOCompositeSolid CreateCompositeSolidCopy(IFMEOCompositeSolid compositeSolid) { return (IFMEOCompositeSolid)CopySolid(compositeSolid, "CreateCompositeSolidCopy"); }
+		public IFMEOCSGSolid CreateCSGSolidCopy(IFMEOCSGSolid csgSolid) { return (IFMEOCSGSolid)CopySolid(csgSolid, "CreateCSGSolidCopy"); }
+		public IFMEOMultiSolid CreateMultiSolidCopy(IFMEOMultiSolid multiSolid) { return (IFMEOMultiSolid)CopySolid(multiSolid, "CreateMultiSolidCopy"); }
+		public IFMEOSimpleSolid CreateSimpleSolidCopy(IFMEOSimpleSolid simpleSolid) { return (IFMEOSimpleSolid)CopySolid(simpleSolid, "CreateSimpleSolidCopy"); }
+		public IFMEOSolid CreateSolidCopy(IFMEOSolid solid) { return (IFMEOSolid)CopySolid(solid, "CreateSolidCopy"); }
+
 		#endregion
 
 		#region Protected Methods

@@ -36,6 +36,22 @@ namespace Safe.FMEObjects
             visitor.VisitCSGSolid(this);
         }
 
+
+        public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid)
+        {
+            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddOperatorAndSolid"); }
+            fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.ExtractNativeSolid(solid));
+            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
+        }
+
+        /// <summary>
+        /// The stand-in evaluates plainly: a union gives a multi-solid of both operands, a
+        /// difference the left operand, an intersection the box where their bounds overlap.
+        /// </summary>
+        public unsafe IFMEOGeometry EvaluateCSG() { return Wrap(fmeCSGSolid_->evaluateCSG(), true); }
+        public unsafe IFMEOMultiSolid GetPrimitives() { return (IFMEOMultiSolid)Wrap(fmeCSGSolid_->getPrimitives(), true); }
+        public unsafe IFMEOCSGSolidIterator GetPreorderIterator() { return new FMEOCSGSolidIterator(dotNetSession_, this, fmeCSGSolid_->getPreorderIterator()); }
+
         
         /// <summary>
         /// Creates the CSG iterator table (capacity 5, load factor 1.0) and then registers with the
@@ -127,7 +143,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCSGSolid : FMEOGeometryBase
+    internal sealed partial class FMEOCSGSolid : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCSGSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -175,6 +191,15 @@ namespace Safe.FMEObjects
                 return fmeCSGSolidIterator_;
             }
         }
+
+
+        public unsafe bool Next() { return fmeCSGSolidIterator_->next(); }
+        public unsafe void Reset() { fmeCSGSolidIterator_->reset(); }
+        public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeCSGSolidIterator_->getPart(), false); }
+        public unsafe FMEOCSGBooleanOperator GetOperator() { return (FMEOCSGBooleanOperator)fmeCSGSolidIterator_->getOperator(); }
+        public unsafe bool IsBranch() { return fmeCSGSolidIterator_->isBranch(); }
+        public unsafe bool IsLeftLeaf() { return fmeCSGSolidIterator_->isLeftLeaf(); }
+        public unsafe bool IsRightLeaf() { return fmeCSGSolidIterator_->isRightLeaf(); }
 
 
 
@@ -256,6 +281,32 @@ namespace Safe.FMEObjects
             }
             visitor.VisitMultiSolid(this);
         }
+
+
+        public unsafe void AppendPart(IFMEOSolid solid)
+        {
+            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendPart"); }
+            fmeMultiSolid_->appendPart(FMEOGeometryTools.ExtractNativeSolid(solid));
+            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
+        }
+
+        /// <summary>
+        /// Appends copies: the parts of multiSolid stay its own.
+        /// </summary>
+        public unsafe void AppendParts(IFMEOMultiSolid multiSolid)
+        {
+            if (multiSolid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendParts"); }
+            fmeMultiSolid_->appendParts((IFMEMultiSolid*)FMEOGeometryTools.ExtractNativeGeometry(multiSolid));
+        }
+
+        /// <summary>
+        /// One closed line for each face of each solid.
+        /// </summary>
+        public unsafe IFMEOMultiCurve AsWireframe { get { return (IFMEOMultiCurve)Wrap(fmeMultiSolid_->getAsWireframe(), true); } }
+        public unsafe IFMEOSolid GetPartAt(uint index) { IFMESolid* part; return (IFMEOSolid)TakePart(fmeMultiSolid_->getPartAt(index, &part), part); }
+        public unsafe uint NumParts() { return fmeMultiSolid_->numParts(); }
+        public unsafe IFMEOSolid RemoveLastPart() { return (IFMEOSolid)Wrap(fmeMultiSolid_->removeLastPart(), true); }
+        public unsafe IFMEOSolidIterator GetIterator() { return new FMEOSolidIterator(dotNetSession_, this, fmeMultiSolid_->getIterator()); }
 
         
         /// <summary>
@@ -348,7 +399,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOMultiSolid : FMEOGeometryBase
+    internal sealed partial class FMEOMultiSolid : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -1431,6 +1431,45 @@ namespace Safe.FMEObjects
 			simpleSolidVisitor.VisitBox(this);
 		}
 
+		public unsafe FMEOCoord3D CenterPointXYZ { get { return ToCoord3D(fmeBox_->getCenterPoint()); } }
+		public unsafe bool HasTransformationMatrix() { return fmeBox_->hasTransformationMatrix(); }
+		public unsafe double LocalLength { get { return fmeBox_->getLocalSize().X; } }
+		public unsafe double LocalWidth { get { return fmeBox_->getLocalSize().Y; } }
+		public unsafe double LocalHeight { get { return fmeBox_->getLocalSize().Z; } }
+		public double[] LocalSize { get { return new double[] { LocalLength, LocalWidth, LocalHeight }; } }
+		public unsafe IFMEOPoint LocalMinPoint { get { return (IFMEOPoint)Wrap(fmeBox_->getLocalMinPoint(), true); } }
+		public unsafe IFMEOPoint LocalMaxPoint { get { return (IFMEOPoint)Wrap(fmeBox_->getLocalMaxPoint(), true); } }
+
+		public unsafe FMEOCoord3D LocalMinPointXYZ
+		{
+			get { return ToCoord3D(fmeBox_->getLocalMin()); }
+			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMin(value.X, value.Y, value.Z)); }
+		}
+
+		public unsafe FMEOCoord3D LocalMaxPointXYZ
+		{
+			get { return ToCoord3D(fmeBox_->getLocalMax()); }
+			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMax(value.X, value.Y, value.Z)); }
+		}
+
+		/// <summary>
+		/// Read as a 4x4 affine matrix (the identity when there is none); set from a 3x3, 3x4 or 4x4 one.
+		/// </summary>
+		public unsafe double[,] TransformationMatrix
+		{
+			get
+			{
+				double[,] matrix = new double[4, 4];
+				fixed (double* values = matrix) { fmeBox_->getTransformationMatrix(values); }
+				return matrix;
+			}
+			set
+			{
+				if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "TransformationMatrix"); }
+				fixed (double* values = value) { fmeBox_->setTransformationMatrix(values, value.GetLength(0), value.GetLength(1)); }
+			}
+		}
+
 		internal unsafe FMEOBox(FMEOSession session, IFMEBox *fmeBox, bool ownsNative)
 		{
 			dotNetSession_ = session;
@@ -1483,7 +1522,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOBox : FMEOGeometryBase
+	internal sealed partial class FMEOBox : FMEOSolidBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBox_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -1542,6 +1581,28 @@ namespace Safe.FMEObjects
 
 			visitor.VisitBRepSolid(this);
 		}
+
+		public unsafe IFMEOSurface OuterSurface
+		{
+			get { return (IFMEOSurface)Wrap(fmeBRepSolid_->getOuterSurface(), false); }
+			set
+			{
+				if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "OuterSurface"); }
+				fmeBRepSolid_->setOuterSurface(FMEOGeometryTools.ExtractNativeSurface(value));
+				FMEOGeometryTools.ChangeGeometryOwnership(value, false);
+			}
+		}
+
+		public unsafe void AddInnerSurface(IFMEOSurface innerSurface)
+		{
+			if (innerSurface == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddInnerSurface"); }
+			fmeBRepSolid_->addInnerSurface(FMEOGeometryTools.ExtractNativeSurface(innerSurface));
+			FMEOGeometryTools.ChangeGeometryOwnership(innerSurface, false);
+		}
+
+		public unsafe int NumInnerSurfaces() { return fmeBRepSolid_->numInnerSurfaces(); }
+		public unsafe IFMEOSurface GetInnerSurfaceAt(uint index) { IFMESurface* surface; return (IFMEOSurface)TakePart(fmeBRepSolid_->getInnerSurfaceAt(index, &surface), surface); }
+		public unsafe IFMEOSurface RemoveLastInnerSurface() { return (IFMEOSurface)Wrap(fmeBRepSolid_->removeLastInnerSurface(), true); }
 		
 		internal unsafe FMEOBRepSolid(FMEOSession session,
 									  IFMEBRepSolid *fmeBRepSolid, bool ownsNative)
@@ -1599,7 +1660,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOBRepSolid : FMEOGeometryBase
+	internal sealed partial class FMEOBRepSolid : FMEOSolidBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBRepSolid_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -1,0 +1,156 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Safe.FMEObjects;
+using Xunit;
+
+namespace FMEObjectsDotNet.Tests
+{
+    public class SolidTests
+    {
+        /// <summary>A visitor of any kind that records the Visit calls it gets.</summary>
+        public class RecordingVisitor : DispatchProxy
+        {
+            public List<string> Calls = new List<string>();
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (method.Name == "get_Version") return 1;
+                Calls.Add(method.Name);
+                return true;
+            }
+        }
+
+        [Fact]
+        public void BoxGivesItsLocalCornersSizeCentreAndMatrix()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOBox box = tools.CreateBoxXYZ(0, 0, 0, 2, 3, 4);
+            Assert.Equal(new double[] { 2, 3, 4 }, box.LocalSize);
+            Assert.Equal(2, box.CenterPointXYZ.Z);
+            Assert.False(box.HasTransformationMatrix());
+            box.LocalMaxPointXYZ = new FMEOCoord3D(4, 3, 4);
+            Assert.Equal(4, box.LocalLength);
+            IFMEOBox moved = tools.CreateBoxXYZWithTransformationMatrix(0, 0, 0, 2, 2, 2, new double[,] { { 1, 0, 0, 10 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 } });
+            Assert.Equal(11, moved.CenterPointXYZ.X);
+            Assert.Equal(10, moved.TransformationMatrix[0, 3]);
+            Assert.Equal(0, moved.LocalMinPointXYZ.X);
+            IFMEOBox copy = tools.CreateBoxCopy(moved);
+            Assert.NotSame(moved, copy);
+            Assert.True(copy.HasTransformationMatrix());
+            box.Dispose();
+            moved.Dispose();
+            copy.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void BoxWithMinAboveMaxIsRefused()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            Assert.Throws<FMEOException>(() => tools.CreateBoxXYZ(0, 5, 0, 1, 1, 1));
+            IFMEOBox box = tools.CreateBox();
+            Assert.Throws<FMEOException>(() => box.LocalMinPointXYZ = new FMEOCoord3D(2, 0, 0));
+            Assert.Equal(0, box.LocalMinPointXYZ.X);
+            box.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void CompositeSolidKeepsItsPartsInOrder()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOCompositeSolid composite = tools.CreateCompositeSolid();
+            composite.AppendPart(tools.CreateBox());
+            composite.AppendPart(tools.CreateBoxXYZ(0, 0, 0, 5, 5, 5));
+            Assert.Equal(2u, composite.NumParts());
+            Assert.Equal(5, ((IFMEOBox)composite.GetPartAt(1)).LocalHeight);
+            IFMEOSimpleSolidIterator iterator = composite.GetIterator();
+            int walked = 0;
+            while (iterator.Next()) { Assert.IsAssignableFrom<IFMEOBox>(iterator.GetPart()); walked++; }
+            Assert.Equal(2, walked);
+            iterator.Dispose();
+            IFMEOCompositeSolid copy = tools.CreateCompositeSolidCopy(composite);
+            composite.RemoveEndPart().Dispose();
+            Assert.Equal(1u, composite.NumParts());
+            Assert.Equal(2u, copy.NumParts());
+            Assert.Throws<FMEOException>(() => composite.GetPartAt(1));
+            composite.Dispose();
+            copy.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void CSGSolidWalksItsTermsInPreorderAndEvaluates()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOCSGSolid csg = tools.CreateCSGSolidBySolidsAndOperator(tools.CreateBox(), FMEOCSGBooleanOperator.Union, tools.CreateBoxXYZ(0, 0, 0, 2, 2, 2));
+            csg.AddOperatorAndSolid(FMEOCSGBooleanOperator.Intersection, tools.CreateBoxXYZ(1, 1, 1, 3, 3, 3));
+            IFMEOCSGSolidIterator iterator = csg.GetPreorderIterator();
+            var walk = new List<string>();
+            while (iterator.Next())
+            {
+                walk.Add(iterator.IsBranch() ? iterator.GetOperator().ToString() : iterator.IsLeftLeaf() ? "left" : iterator.IsRightLeaf() ? "right" : "?");
+            }
+            Assert.Equal(new[] { "Intersection", "Union", "left", "right", "right" }, walk);
+            iterator.Dispose();
+            IFMEOMultiSolid primitives = csg.GetPrimitives();
+            Assert.Equal(3u, primitives.NumParts());
+            IFMEOBox overlap = Assert.IsAssignableFrom<IFMEOBox>(csg.EvaluateCSG());
+            Assert.Equal(new double[] { 1, 1, 1 }, overlap.LocalSize);
+            IFMEOCSGSolid single = tools.CreateCSGSolid(tools.CreateBox());
+            Assert.IsAssignableFrom<IFMEOBox>(single.EvaluateCSG());
+            Assert.IsAssignableFrom<IFMEOCSGSolid>(tools.CreateSolidCopy(csg));
+            foreach (System.IDisposable d in new System.IDisposable[] { primitives, overlap, single, csg }) d.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void MultiSolidHoldsSolidsAndGivesTheirWireframe()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOMultiSolid multi = tools.CreateMultiSolid();
+            multi.AppendPart(tools.CreateBox());
+            multi.AppendPart(tools.CreateCompositeSolid());
+            IFMEOMultiSolid more = tools.CreateMultiSolidCopy(multi);
+            multi.AppendParts(more);
+            Assert.Equal(4u, multi.NumParts());
+            IFMEOSolidIterator iterator = multi.GetIterator();
+            Assert.True(iterator.Next());
+            Assert.IsAssignableFrom<IFMEOBox>(iterator.GetPart());
+            iterator.Reset();
+            int walked = 0;
+            while (iterator.Next()) walked++;
+            Assert.Equal(4, walked);
+            iterator.Dispose();
+            Assert.IsAssignableFrom<IFMEOMultiCurve>(multi.AsWireframe);
+            Assert.IsAssignableFrom<IFMEOCompositeSolid>(multi.RemoveLastPart());
+            Assert.Throws<FMEOException>(() => multi.GetPartAt(3));
+            multi.Dispose();
+            more.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void SolidsAcceptTheirVisitors()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOBox box = tools.CreateBox();
+            IFMEOSimpleSolidVisitor simple = DispatchProxy.Create<IFMEOSimpleSolidVisitor, RecordingVisitor>();
+            box.AcceptSimpleSolidVisitor(simple);
+            IFMEOGeometryVisitor visitor = DispatchProxy.Create<IFMEOGeometryVisitor, RecordingVisitor>();
+            box.AcceptGeometryVisitor(visitor);
+            tools.CreateMultiSolid().AcceptGeometryVisitor(visitor);
+            tools.CreateCSGSolid(tools.CreateBox()).AcceptGeometryVisitor(visitor);
+            tools.CreateCompositeSolid().AcceptGeometryVisitor(visitor);
+            Assert.Equal(new[] { "VisitBox" }, ((RecordingVisitor)(object)simple).Calls);
+            Assert.Equal(new[] { "VisitBox", "VisitMultiSolid", "VisitCSGSolid", "VisitCompositeSolid" }, ((RecordingVisitor)(object)visitor).Calls);
+            box.Dispose();
+            session.Dispose();
+        }
+    }
+}
