@@ -65,17 +65,71 @@ namespace Safe.FMEObjects
 		}
 		#endregion
 
-		public void GetCoordinateSystem(string coordinateSystemName, StringCollection coordinateSystemParameters) { throw new NotImplementedException(); }
-		public string GetCoordinateSystemAsOGCDefinition(string coordinateSystemName, string ogcDefinition) { throw new NotImplementedException(); }
-		public void GetDatum(string datumName, StringCollection datumParameters) { throw new NotImplementedException(); }
-		public void GetEllipsoid(string ellipsoidName, StringCollection ellipsoidParameters) { throw new NotImplementedException(); }
-		public void GetUnit(string unitName, StringCollection unitParameters) { throw new NotImplementedException(); }
-		public void ReadDefinitionsFromFile(string fileName) { throw new NotImplementedException(); }
-		public string ReprojectDirectory { get { throw new NotImplementedException(); } }
-		public string SetCoordinateSystem(string coordinateSystemName, StringCollection coordinateSystemParameters) { throw new NotImplementedException(); }
-		public string SetCoordinateSystemFromOGCDefinition(string coordinateSystemName, string ogcDefinition) { throw new NotImplementedException(); }
-		public void SetDatum(string datumName, StringCollection datumParameters) { throw new NotImplementedException(); }
-		public void SetEllipsoid(string ellipsoidName, StringCollection ellipsoidParameters) { throw new NotImplementedException(); }
-		public void SetUnit(string unitName, StringCollection unitParameters) { throw new NotImplementedException(); }
+		public string ReprojectDirectory
+		{
+			get { unsafe { return dotNetSession_.TakeString(fmeCoordSysManager_->getReprojectDirectory()); } }
+		}
+
+		public string SetCoordinateSystem(string coordinateSystemName, StringCollection coordinateSystemParameters)
+		{
+			SetDefinition("COORDSYS", coordinateSystemName, coordinateSystemParameters);
+			return coordinateSystemName;
+		}
+
+		public void GetCoordinateSystem(string coordinateSystemName, StringCollection coordinateSystemParameters)
+		{
+			GetDefinition("COORDSYS", coordinateSystemName, coordinateSystemParameters, "GetCoordinateSystem");
+		}
+
+		public unsafe string SetCoordinateSystemFromOGCDefinition(string coordinateSystemName, string ogcDefinition)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(coordinateSystemName, name =>
+				dotNetSession_.UseString(ogcDefinition, wkt => fmeCoordSysManager_->setCoordSysFromOGC(name, wkt))));
+			return coordinateSystemName;
+		}
+
+		/// <summary>
+		/// Returns the named system's OGC WKT; ogcDefinition is not read.
+		/// </summary>
+		public unsafe string GetCoordinateSystemAsOGCDefinition(string coordinateSystemName, string ogcDefinition)
+		{
+			sbyte *wkt = null;
+			sbyte **result = &wkt;
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(coordinateSystemName, name => fmeCoordSysManager_->getCoordSysAsOGC(name, result)));
+			return dotNetSession_.TakeString(wkt);
+		}
+
+		public void SetUnit(string unitName, StringCollection unitParameters) { SetDefinition("UNIT", unitName, unitParameters); }
+		public void GetUnit(string unitName, StringCollection unitParameters) { GetDefinition("UNIT", unitName, unitParameters, "GetUnit"); }
+		public void SetDatum(string datumName, StringCollection datumParameters) { SetDefinition("DATUM", datumName, datumParameters); }
+		public void GetDatum(string datumName, StringCollection datumParameters) { GetDefinition("DATUM", datumName, datumParameters, "GetDatum"); }
+		public void SetEllipsoid(string ellipsoidName, StringCollection ellipsoidParameters) { SetDefinition("ELLIPSOID", ellipsoidName, ellipsoidParameters); }
+		public void GetEllipsoid(string ellipsoidName, StringCollection ellipsoidParameters) { GetDefinition("ELLIPSOID", ellipsoidName, ellipsoidParameters, "GetEllipsoid"); }
+
+		public unsafe void ReadDefinitionsFromFile(string fileName)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(fileName, name => fmeCoordSysManager_->readDefinitionsFromFile(name)));
+		}
+
+		/// <summary>
+		/// Keeps a keyword, value list under its kind (COORDSYS, UNIT, DATUM or ELLIPSOID) and name.
+		/// </summary>
+		private unsafe void SetDefinition(string kind, string name, StringCollection parameters)
+		{
+			dotNetSession_.UseStringArray(parameters, array => dotNetSession_.UseString(kind, k =>
+				dotNetSession_.UseString(name, n => fmeCoordSysManager_->setDefinition(k, n, array))));
+		}
+
+		private unsafe void GetDefinition(string kind, string name, StringCollection parameters, string memberName)
+		{
+			if (parameters == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+			}
+			IFMEStringArray *array = dotNetSession_.CreateStringArray(null);
+			int status = dotNetSession_.UseString(kind, k => dotNetSession_.UseString(name, n => fmeCoordSysManager_->getDefinition(k, n, array)));
+			dotNetSession_.TakeStringArray(array, parameters);
+			dotNetSession_.CheckStatus(status);
+		}
 	}
 }

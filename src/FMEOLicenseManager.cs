@@ -60,23 +60,62 @@ namespace Safe.FMEObjects
 		#endregion
 		
 
-		public string Get3rdLicenseProperty(string licenseFileName, int vendorID, int vendorRegKey, string property) { throw new NotImplementedException(); }
-		public Boolean GetAllFactories(StringCollection factories) { throw new NotImplementedException(); }
-		public Boolean GetAllFormats(StringCollection formats) { throw new NotImplementedException(); }
-		public Boolean GetAllFunctions(StringCollection functions) { throw new NotImplementedException(); }
-		public string GetAppLicenseProperty(string appName, string property) { throw new NotImplementedException(); }
-		public string GetFactoryLicenseProperty(string factoryName, string property) { throw new NotImplementedException(); }
-		public string GetFunctionLicenseProperty(string functionName, string property) { throw new NotImplementedException(); }
-		public string GetLicenseProperty(string property) { throw new NotImplementedException(); }
-		public string GetLicenseType() { throw new NotImplementedException(); }
-		public string GetReaderLicenseProperty(string readerName, string property) { throw new NotImplementedException(); }
-		public string GetWriterLicenseProperty(string writerName, string property) { throw new NotImplementedException(); }
-		public Boolean HasBaseCapability(string capability) { throw new NotImplementedException(); }
-		public Boolean IsAppLicensed(string appName) { throw new NotImplementedException(); }
-		public Boolean IsFactoryLicensed(string factoryName) { throw new NotImplementedException(); }
-		public Boolean IsFunctionLicensed(string functionName) { throw new NotImplementedException(); }
-		public Boolean IsReaderLicensed(string readerName) { throw new NotImplementedException(); }
-		public Boolean IsWriterLicensed(string writerName) { throw new NotImplementedException(); }
-		public int ValidateLicenseFile(string licenseFilePath) { throw new NotImplementedException(); }
+		public Boolean IsReaderLicensed(string readerName) { return IsLicensed("READER", readerName); }
+		public string GetReaderLicenseProperty(string readerName, string property) { return Property("READER", readerName, property); }
+		public Boolean IsWriterLicensed(string writerName) { return IsLicensed("WRITER", writerName); }
+		public string GetWriterLicenseProperty(string writerName, string property) { return Property("WRITER", writerName, property); }
+		public Boolean IsFunctionLicensed(string functionName) { return IsLicensed("FUNCTION", functionName); }
+		public string GetFunctionLicenseProperty(string functionName, string property) { return Property("FUNCTION", functionName, property); }
+		public Boolean IsFactoryLicensed(string factoryName) { return IsLicensed("FACTORY", factoryName); }
+		public string GetFactoryLicenseProperty(string factoryName, string property) { return Property("FACTORY", factoryName, property); }
+		public Boolean IsAppLicensed(string appName) { return IsLicensed("APP", appName); }
+		public string GetAppLicenseProperty(string appName, string property) { return Property("APP", appName, property); }
+		public Boolean HasBaseCapability(string capability) { return IsLicensed("CAPABILITY", capability); }
+		public string GetLicenseProperty(string property) { return Property("LICENSE", "", property); }
+		public Boolean GetAllFormats(StringCollection formats) { return GetAll("FORMAT", formats, "GetAllFormats"); }
+		public Boolean GetAllFunctions(StringCollection functions) { return GetAll("FUNCTION", functions, "GetAllFunctions"); }
+		public Boolean GetAllFactories(StringCollection factories) { return GetAll("FACTORY", factories, "GetAllFactories"); }
+
+		public unsafe string Get3rdLicenseProperty(string licenseFileName, int vendorID, int vendorRegKey, string property)
+		{
+			return dotNetSession_.TakeString((sbyte*)dotNetSession_.UseString(licenseFileName, file =>
+				dotNetSession_.UseString(property, p => (IntPtr)fmeLicenseManager_->get3rdLicenseProperty(file, vendorID, vendorRegKey, p))));
+		}
+
+		public unsafe int ValidateLicenseFile(string licenseFilePath)
+		{
+			return dotNetSession_.UseString(licenseFilePath, path => fmeLicenseManager_->validateLicenseFile(path));
+		}
+
+		public unsafe string GetLicenseType()
+		{
+			return dotNetSession_.TakeString(fmeLicenseManager_->getLicenseType());
+		}
+
+		/// <summary>
+		/// Asks whether a reader, writer, function, factory, application or capability is licensed.
+		/// </summary>
+		private unsafe Boolean IsLicensed(string kind, string name)
+		{
+			return dotNetSession_.UseString(kind, k => dotNetSession_.UseString(name, n => fmeLicenseManager_->isLicensed(k, n)));
+		}
+
+		private unsafe string Property(string kind, string name, string property)
+		{
+			return dotNetSession_.TakeString((sbyte*)dotNetSession_.UseString(kind, k => dotNetSession_.UseString(name, n =>
+				dotNetSession_.UseString(property, p => (IntPtr)fmeLicenseManager_->getLicenseProperty(k, n, p)))));
+		}
+
+		private unsafe Boolean GetAll(string kind, StringCollection names, string memberName)
+		{
+			if (names == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
+			}
+			IFMEStringArray *array = dotNetSession_.CreateStringArray(null);
+			Boolean found = dotNetSession_.UseString(kind, k => fmeLicenseManager_->getAll(k, array));
+			dotNetSession_.TakeStringArray(array, names);
+			return found;
+		}
 	}
 }

@@ -88,16 +88,73 @@ namespace Safe.FMEObjects
 		}
 		#endregion
 
-		public void ActivityMessage(string message) { throw new NotImplementedException(); }
-		public string FileName { get { throw new NotImplementedException(); } }
-		public void GetHeldMessages(StringCollection messages) { throw new NotImplementedException(); }
-		public void HoldMessages(Boolean holdMessages) { throw new NotImplementedException(); }
-		public void LogFeature(IFMEOFeature feature, FMEOMessageLevel severity, int maxCoordinates) { throw new NotImplementedException(); }
-		public void LogMessage(int messageNumber, FMEOMessageLevel severity) { throw new NotImplementedException(); }
-		public void LogMessage(int messageNumber, StringCollection messageParameters, FMEOMessageLevel severity) { throw new NotImplementedException(); }
-		public void LogMessageString(string message, FMEOMessageLevel severity) { throw new NotImplementedException(); }
-		public void SetCallBack(FMEO_LogCallbackFunc func) { throw new NotImplementedException(); }
-		public void SetFileName(string fileName, Boolean append) { throw new NotImplementedException(); }
-		public void Silent(Boolean silent) { throw new NotImplementedException(); }
+		public string FileName
+		{
+			get { unsafe { return dotNetSession_.TakeString(fmeLogFile_->getFileName()); } }
+		}
+
+		public void LogMessage(int messageNumber, FMEOMessageLevel severity)
+		{
+			LogMessage(messageNumber, null, severity);
+		}
+
+		public unsafe void LogMessage(int messageNumber, StringCollection messageParameters, FMEOMessageLevel severity)
+		{
+			dotNetSession_.UseStringArray(messageParameters, array => { fmeLogFile_->logMessage(messageNumber, array, (FME_MsgLevel)severity); return 0; });
+		}
+
+		public unsafe void LogFeature(IFMEOFeature feature, FMEOMessageLevel severity, int maxCoordinates)
+		{
+			if (feature == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "LogFeature");
+			}
+			fmeLogFile_->logFeature(((FMEOFeature)feature).NativeFMEFeature, (FME_MsgLevel)severity, maxCoordinates);
+		}
+
+		public unsafe void LogMessageString(string message, FMEOMessageLevel severity)
+		{
+			dotNetSession_.UseString(message, text => { fmeLogFile_->logMessageString(text, (FME_MsgLevel)severity); return 0; });
+		}
+
+		public unsafe void ActivityMessage(string message)
+		{
+			dotNetSession_.UseString(message, text => { fmeLogFile_->activityMessage(text); return 0; });
+		}
+
+		public unsafe void SetFileName(string fileName, Boolean append)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(fileName, name => fmeLogFile_->setFileName(name, append)));
+		}
+
+		public unsafe void HoldMessages(Boolean holdMessages)
+		{
+			fmeLogFile_->holdMessages(holdMessages);
+		}
+
+		public unsafe void GetHeldMessages(StringCollection messages)
+		{
+			if (messages == null)
+			{
+				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "GetHeldMessages");
+			}
+			IFMEStringArray *array = dotNetSession_.CreateStringArray(null);
+			fmeLogFile_->getHeldMessages(array);
+			dotNetSession_.TakeStringArray(array, messages);
+		}
+
+		public unsafe void Silent(Boolean silent)
+		{
+			fmeLogFile_->silent(silent);
+		}
+
+		/// <summary>
+		/// The stand-in calls NativeLogBridge.ForwardLogMessage for each message, which hands it to func.
+		/// </summary>
+		public unsafe void SetCallBack(FMEO_LogCallbackFunc func)
+		{
+			dotNetCallBack_ = func;
+			fmeLogFile_->setCallBack(&NativeLogBridge.ForwardLogMessage);
+		}
 	}
 }

@@ -281,6 +281,11 @@ namespace Safe.FMEObjects
             iterators_ = new Hashtable( 5, 1.0f );
         }
 
+        public void Reproject(string coordinateSystem)
+        {
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(coordinateSystem, name => fmeFeature_->reproject(name)));
+        }
+
         internal IFMEFeature*NativeFMEFeature
         {
             get { return fmeFeature_; }
@@ -627,6 +632,7 @@ internal unsafe class NativeLogBridge
     /// <summary>
     /// Called for each engine log message; with no listener registered it does nothing.
     /// </summary>
+    [System.Runtime.InteropServices.UnmanagedCallersOnly]
     internal static void ForwardLogMessage(FME_MsgLevel severity,SByte* message)
     {
        // The delegate is copied to a local before the null check, so a listener removed on another
