@@ -62,6 +62,11 @@ namespace Safe.FMEObjects
 			System.GC.SuppressFinalize(this);
 		} 
 		#endregion
+		public unsafe string GetProperty(string propertyName)
+		{
+			return dotNetSession_.UseString(propertyName, name => dotNetSession_.TakeString(fmePersistentCache_->getProperty(name)));
+		}
+
 		FMEOSession dotNetSession_;
 		unsafe IFMEPersistentCache* fmePersistentCache_;
 

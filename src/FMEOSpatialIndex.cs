@@ -45,6 +45,34 @@ namespace Safe.FMEObjects
 			}
 		}
 
+		public unsafe void Open()
+		{
+			dotNetSession_.CheckStatus(fmeSpatialIndex_->open());
+		}
+
+		/// <summary>
+		/// In WRITE mode this stores the features into the index file.
+		/// </summary>
+		public unsafe void Close()
+		{
+			dotNetSession_.CheckStatus(fmeSpatialIndex_->close());
+		}
+
+		public unsafe void Store(IFMEOFeature feature)
+		{
+			fmeSpatialIndex_->store(FMEOFeature.Native(feature, "Store"));
+		}
+
+		public unsafe void QueryEnvelope(IFMEORectangle rectangle)
+		{
+			fmeSpatialIndex_->queryEnvelope(((FMEORectangle)FMEOFeature.Require(rectangle, "QueryEnvelope")).NativeFMERectangle);
+		}
+
+		public unsafe bool FetchNext(IFMEOFeature feature)
+		{
+			return fmeSpatialIndex_->fetchNext(FMEOFeature.Native(feature, "FetchNext"));
+		}
+
 		#region IDisposable Members
 
 		/// <summary>

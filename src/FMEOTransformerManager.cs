@@ -66,6 +66,12 @@ namespace Safe.FMEObjects
 		#endregion
 
 
-		public IFMEOTransformer CreateTransformer(string transformerName, StringCollection parameters, int version) { throw new NotImplementedException(); }
+		public unsafe IFMEOTransformer CreateTransformer(string transformerName, StringCollection parameters, int version)
+		{
+			IFMETransformer* transformer = null;
+			IFMETransformer** result = &transformer;
+			dotNetSession_.UseStringArray(parameters, array => dotNetSession_.UseString(transformerName, name => fmeTransformerManager_->createTransformer(name, array, version, result)));
+			return new FMEOTransformer(dotNetSession_, transformer);
+		}
 	}
 }

@@ -111,7 +111,74 @@ namespace Safe.FMEObjects
 			GC.SuppressFinalize(this);
 		}
 		
+
+		public bool PromptRun(string workspace)
+		{
+			return RunWithParameters(workspace, null);
+		}
+
+		public bool Run(string workspace)
+		{
+			return RunWithParameters(workspace, null);
+		}
+
+		/// <summary>
+		/// Runs with the given name, value pairs; a failed run gives false.
+		/// </summary>
+		public unsafe bool RunWithParameters(string workspace, System.Collections.Specialized.StringCollection parameters)
+		{
+			IFMEStringArray* array = dotNetSession_.CreateStringArray(parameters);
+			int status = dotNetSession_.UseString(workspace, file => fmeWorkspaceRunner_->run(file, array));
+			array->destroy();
+			return status == 0;
+		}
+
+		public unsafe void GetPublishedParamNames(string workspace, System.Collections.Specialized.StringCollection paramNames)
+		{
+			IFMEStringArray* array = dotNetSession_.CreateStringArray(null);
+			int status = dotNetSession_.UseString(workspace, file => fmeWorkspaceRunner_->getPublishedParamNames(file, array));
+			dotNetSession_.TakeStringArray(array, paramNames);
+			dotNetSession_.CheckStatus(status);
+		}
+
+		public bool GetParamOptional(string workspace, string paramName)
+		{
+			return ParamField(workspace, paramName, 3) == "YES";
+		}
+
+		public string GetParamType(string workspace, string paramName)
+		{
+			return ParamField(workspace, paramName, 2);
+		}
+
+		public string GetParamValues(string workspace, string paramName)
+		{
+			return ParamField(workspace, paramName, 0);
+		}
+
+		public string GetParamLabel(string workspace, string paramName)
+		{
+			return ParamField(workspace, paramName, 5);
+		}
+
+		public string GetParamDefaultValue(string workspace, string paramName)
+		{
+			return ParamField(workspace, paramName, 4);
+		}
+
 		#endregion Public Methods
+
+		/// <summary>
+		/// A field of the parameter's PARAMETER line (2 type, 3 optional, 4 default, 5 label) or,
+		/// for 0, its VALUES list.
+		/// </summary>
+		private unsafe string ParamField(string workspace, string paramName, int field)
+		{
+			sbyte* value = null;
+			sbyte** result = &value;
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(workspace, file => dotNetSession_.UseString(paramName, name => fmeWorkspaceRunner_->getParamField(file, name, field, result))));
+			return dotNetSession_.TakeString(value);
+		}
 
 		#endregion Methods
 

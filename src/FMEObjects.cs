@@ -627,6 +627,26 @@ namespace Safe.FMEObjects
 		}
 
 
+		/// <summary>
+		/// A failure is kept in LastErrorMsg and answered with false.
+		/// </summary>
+		public unsafe bool ProcessFeature(IFMEOFeature feature)
+		{
+			int status = fmeTransformer_->processFeature(FMEOFeature.Native(feature, "ProcessFeature"));
+			if (status != 0)
+			{
+				lastErrMsg_ = dotNetSession_.TakeString(dotNetSession_.NativeFMESession->getErrorMessage());
+			}
+			return status == 0;
+		}
+
+
+		public unsafe bool GetOutputFeature(IFMEOFeature feature)
+		{
+			return fmeTransformer_->getOutputFeature(FMEOFeature.Native(feature, "GetOutputFeature"));
+		}
+
+
 		protected void Dispose(Boolean m)
 		{
 			if (m)
@@ -677,6 +697,26 @@ namespace Safe.FMEObjects
 			{
 				return fmeTransporter_;
 			}
+		}
+
+
+		public unsafe void Send(IFMEOFeature feature)
+		{
+			dotNetSession_.CheckStatus(fmeTransporter_->send(FMEOFeature.Native(feature, "Send")));
+		}
+
+
+		public unsafe bool Receive(IFMEOFeature feature)
+		{
+			bool received = false;
+			dotNetSession_.CheckStatus(fmeTransporter_->receive(FMEOFeature.Native(feature, "Receive"), &received));
+			return received;
+		}
+
+
+		public unsafe void Close()
+		{
+			fmeTransporter_->close();
 		}
 
 		internal Boolean OwnsNative

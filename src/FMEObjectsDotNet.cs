@@ -281,6 +281,31 @@ namespace Safe.FMEObjects
             iterators_ = new Hashtable( 5, 1.0f );
         }
 
+        /// <summary>
+        /// Gives a needed argument through, or throws missingRequiredParameter naming the member.
+        /// </summary>
+        internal static T Require<T>(T argument, string member) where T : class
+        {
+            return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
+        }
+
+        internal static IFMEFeature* Native(IFMEOFeature feature, string member)
+        {
+            return ((FMEOFeature)Require(feature, member)).fmeFeature_;
+        }
+
+        public void ProcessFeatures(IFMEOFeatureVector features, System.Collections.Specialized.StringCollection parameters)
+        {
+            IFMEFeatureVector* vector = ((FMEOFeatureVector)Require(features, "ProcessFeatures")).NativeFMEFeatureVector;
+            dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeatures(vector, array));
+        }
+
+        public void ProcessFeaturesOnDisk(IFMEOFeatureVectorOnDisk featureArray, System.Collections.Specialized.StringCollection parameters)
+        {
+            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)Require(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
+            dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeaturesOnDisk(vector, array));
+        }
+
         internal IFMEFeature*NativeFMEFeature
         {
             get { return fmeFeature_; }
@@ -494,6 +519,26 @@ namespace Safe.FMEObjects
         {
              get { return fmePipeline_; }
         }
+
+        public void AddFactory(string factoryDefinition)
+        {
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(factoryDefinition, definition => fmePipeline_->addFactory(definition)));
+        }
+
+        public void ProcessFeature(IFMEOFeature feature)
+        {
+            fmePipeline_->processFeature(FMEOFeature.Native(feature, "ProcessFeature"));
+        }
+
+        public void AllDone()
+        {
+            fmePipeline_->allDone();
+        }
+
+        public bool GetOutputFeature(IFMEOFeature feature)
+        {
+            return fmePipeline_->getOutputFeature(FMEOFeature.Native(feature, "GetOutputFeature"));
+        }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
         { 
@@ -539,6 +584,30 @@ namespace Safe.FMEObjects
         internal IFMERectangle* NativeFMERectangle
         {
             get { return fmeRectangle_; }
+        }
+
+        public double MinX
+        {
+            get { return fmeRectangle_->getMinX(); }
+            set { fmeRectangle_->setMinX(value); }
+        }
+
+        public double MinY
+        {
+            get { return fmeRectangle_->getMinY(); }
+            set { fmeRectangle_->setMinY(value); }
+        }
+
+        public double MaxX
+        {
+            get { return fmeRectangle_->getMaxX(); }
+            set { fmeRectangle_->setMaxX(value); }
+        }
+
+        public double MaxY
+        {
+            get { return fmeRectangle_->getMaxY(); }
+            set { fmeRectangle_->setMaxY(value); }
         }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
@@ -587,6 +656,31 @@ namespace Safe.FMEObjects
         internal IFMERectangleVector* NativeFMERectangleVector
         {
             get { return fmeRectangleVector_; }
+        }
+
+        public int Count
+        {
+            get { return fmeRectangleVector_->entries(); }
+        }
+
+        public void Append(IFMEORectangle rectangle)
+        {
+            fmeRectangleVector_->append(((FMEORectangle)FMEOFeature.Require(rectangle, "Append")).NativeFMERectangle);
+            rectangleList_.Add(rectangle);
+        }
+
+        /// <summary>
+        /// Gives the appended .NET rectangle itself.
+        /// </summary>
+        public IFMEORectangle GetAt(int index)
+        {
+            return (IFMEORectangle)rectangleList_[index];
+        }
+
+        public void Clear()
+        {
+            fmeRectangleVector_->clear();
+            rectangleList_.Clear();
         }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)

@@ -39,7 +39,13 @@ namespace Safe.FMEObjects
 			System.GC.SuppressFinalize(this);
 		}
 
-		public IFMEOTransporter CreateTransporter(FMETransporterTransferMode mode, string connection) { throw new System.NotImplementedException(); }
+		public unsafe IFMEOTransporter CreateTransporter(FMETransporterTransferMode mode, string connection)
+		{
+			IFMETransporter *transporter = null;
+			IFMETransporter **result = &transporter;
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(connection, text => fmeTransporterManager_->createTransporter((int)mode, text, result)));
+			return new FMEOTransporter(dotNetSession_, transporter, true);
+		}
 	}
 	#endregion // FMEOTransporterManager.cs
 
