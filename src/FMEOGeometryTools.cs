@@ -1452,8 +1452,6 @@ namespace Safe.FMEObjects
 			return ExtractNativeGeometry(dotNetGeometry);
 		}
 
-		private unsafe delegate int GeometryCall(IFMEGeometry** result);
-
 		/// <summary>
 		/// Wraps the new geometry of a native call that can fail, or throws its error.
 		/// </summary>
