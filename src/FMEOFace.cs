@@ -203,7 +203,7 @@ namespace Safe.FMEObjects
         /// </summary>
         public unsafe void SetArea(IFMEOArea area, FMEOCloseCurve3D closeMode)
         {
-            IFMEGeometry* native = FMEOGeometryTools.ExtractRequiredGeometry(area, "SetArea");
+            IFMEGeometry* native = FMEOGeometryTools.NativeArg(area, "SetArea");
             dotNetSession_.CheckStatus(fmeFace_->setArea((IFMEArea*)native, (int)closeMode));
         }
 
@@ -222,7 +222,7 @@ namespace Safe.FMEObjects
         /// </summary>
         private unsafe void AddInnerBoundary(IFMEOGeometry innerBoundary, FMEOCloseCurve3D closeMode, string memberName)
         {
-            IFMEGeometry* native = FMEOGeometryTools.ExtractRequiredGeometry(innerBoundary, memberName);
+            IFMEGeometry* native = FMEOGeometryTools.NativeArg(innerBoundary, memberName);
             dotNetSession_.CheckStatus(fmeFace_->addInnerBoundary(native, (int)closeMode));
         }
 

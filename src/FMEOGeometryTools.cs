@@ -1440,30 +1440,6 @@ namespace Safe.FMEObjects
 
 		#region Surfaces, meshes, appearances and textures
 
-		/// <summary>
-		/// The native object of a geometry that a member needs: null throws.
-		/// </summary>
-		internal static unsafe IFMEGeometry* ExtractRequiredGeometry(IFMEOGeometry dotNetGeometry, string memberName)
-		{
-			if (dotNetGeometry == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
-			return ExtractNativeGeometry(dotNetGeometry);
-		}
-
-		private unsafe delegate int GeometryCall(IFMEGeometry** result);
-
-		/// <summary>
-		/// Wraps the new geometry of a native call that can fail, or throws its error.
-		/// </summary>
-		private unsafe IFMEOGeometry MakeGeometry(GeometryCall call)
-		{
-			IFMEGeometry* result = null;
-			dotNetSession_.CheckStatus(call(&result));
-			return CreateDotNetGeometry(result, true);
-		}
-
 		private unsafe IFMEOGeometry Wrap(void* geometry)
 		{
 			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
@@ -1474,8 +1450,8 @@ namespace Safe.FMEObjects
 		/// </summary>
 		private unsafe IFMEOFace CreateFace(IFMEOGeometry boundary, FMEOCloseCurve3D mode, double[,] m, string memberName)
 		{
-			IFMEGeometry* native = ExtractRequiredGeometry(boundary, memberName);
-			return (IFMEOFace)MakeGeometry(result => { fixed (double* pm = m) return fmeGeometryTools_->createFace(native, (int)mode, pm, (IFMEFace**)result); });
+			IFMEGeometry* native = NativeArg(boundary, memberName);
+			return Made<IFMEOFace>(result => { fixed (double* pm = m) return fmeGeometryTools_->createFace(native, (int)mode, pm, (IFMEFace**)result); });
 		}
 
 		public IFMEOFace CreateFaceByArea(IFMEOArea boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByArea"); }
@@ -1489,19 +1465,12 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe IFMEOFace CreateFaceXYZWithTransformationMatrix(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode, double[,] m)
 		{
-			RequireCoordinates(xCoords, yCoords, "CreateFaceXYZWithTransformationMatrix");
-			return (IFMEOFace)MakeGeometry(result =>
+			Need(xCoords, "CreateFaceXYZWithTransformationMatrix");
+			Need(yCoords, "CreateFaceXYZWithTransformationMatrix");
+			return Made<IFMEOFace>(result =>
 			{
 				fixed (double* x = xCoords, y = yCoords, z = zCoords, pm = m) return fmeGeometryTools_->createFaceXYZ(numPoints, x, y, z, (int)mode, pm, (IFMEFace**)result);
 			});
-		}
-
-		private static void RequireCoordinates(double[] xCoords, double[] yCoords, string memberName)
-		{
-			if (xCoords == null || yCoords == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
 		}
 
 		/// <summary>
@@ -1521,7 +1490,8 @@ namespace Safe.FMEObjects
 
 		public unsafe IFMEOTriangleStrip CreateTriangleStripXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
 		{
-			RequireCoordinates(xCoords, yCoords, "CreateTriangleStripXYZ");
+			Need(xCoords, "CreateTriangleStripXYZ");
+			Need(yCoords, "CreateTriangleStripXYZ");
 			fixed (double* x = xCoords, y = yCoords, z = zCoords)
 			{
 				return (IFMEOTriangleStrip)Wrap(fmeGeometryTools_->createTriangleStripXYZ(numPoints, x, y, z));
@@ -1530,7 +1500,8 @@ namespace Safe.FMEObjects
 
 		public unsafe IFMEOTriangleFan CreateTriangleFanXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
 		{
-			RequireCoordinates(xCoords, yCoords, "CreateTriangleFanXYZ");
+			Need(xCoords, "CreateTriangleFanXYZ");
+			Need(yCoords, "CreateTriangleFanXYZ");
 			fixed (double* x = xCoords, y = yCoords, z = zCoords)
 			{
 				return (IFMEOTriangleFan)Wrap(fmeGeometryTools_->createTriangleFanXYZ(numPoints, x, y, z));
@@ -1547,7 +1518,7 @@ namespace Safe.FMEObjects
 
 		private unsafe IFMEOGeometry CopySurface(IFMEOGeometry surface, string memberName)
 		{
-			return Wrap(fmeGeometryTools_->copySurface(ExtractRequiredGeometry(surface, memberName)));
+			return Wrap(fmeGeometryTools_->copySurface(NativeArg(surface, memberName)));
 		}
 
 		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return (IFMEOFace)CopySurface(face, "CreateFaceCopy"); }
@@ -1573,8 +1544,8 @@ namespace Safe.FMEObjects
 
 		private unsafe IFMEOGeometry Triangulate(IFMEOGeometry geometry, bool asSurface, string memberName)
 		{
-			IFMEGeometry* native = ExtractRequiredGeometry(geometry, memberName);
-			return MakeGeometry(result => fmeGeometryTools_->createTriangulatedMesh(native, asSurface, result));
+			IFMEGeometry* native = NativeArg(geometry, memberName);
+			return Made<IFMEOGeometry>(result => fmeGeometryTools_->createTriangulatedMesh(native, asSurface, result));
 		}
 
 		/// <summary>
@@ -1583,7 +1554,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe IFMEOSurface ApplyTransformationToTextureCoordinates(IFMEOSurface surface, Boolean applyOnlyIfShearExists)
 		{
-			IFMESurface* native = (IFMESurface*)ExtractRequiredGeometry(surface, "ApplyTransformationToTextureCoordinates");
+			IFMESurface* native = (IFMESurface*)NativeArg(surface, "ApplyTransformationToTextureCoordinates");
 			return (IFMEOSurface)Wrap(fmeGeometryTools_->applyTransformationToTextureCoordinates(native, applyOnlyIfShearExists));
 		}
 
@@ -1593,9 +1564,9 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe void SplitDoubleSidedSurface(IFMEOSurface doubleSidedSurface, IFMEOSurface frontSide, IFMEOSurface backSide)
 		{
-			IFMEGeometry* native = ExtractRequiredGeometry(doubleSidedSurface, "SplitDoubleSidedSurface");
-			IFMEGeometry* front = ExtractRequiredGeometry(frontSide, "SplitDoubleSidedSurface");
-			IFMEGeometry* back = ExtractRequiredGeometry(backSide, "SplitDoubleSidedSurface");
+			IFMEGeometry* native = NativeArg(doubleSidedSurface, "SplitDoubleSidedSurface");
+			IFMEGeometry* front = NativeArg(frontSide, "SplitDoubleSidedSurface");
+			IFMEGeometry* back = NativeArg(backSide, "SplitDoubleSidedSurface");
 			dotNetSession_.CheckStatus(fmeGeometryTools_->splitDoubleSidedSurface((IFMESurface*)native, (IFMESurface*)front, (IFMESurface*)back));
 		}
 

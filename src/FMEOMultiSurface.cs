@@ -106,7 +106,7 @@ namespace Safe.FMEObjects
         /// </summary>
         public unsafe void AppendParts(IFMEOMultiSurface multiSurface)
         {
-            fmeMultiSurface_->appendParts((IFMEMultiSurface*)FMEOGeometryTools.ExtractRequiredGeometry(multiSurface, "AppendParts"));
+            fmeMultiSurface_->appendParts((IFMEMultiSurface*)FMEOGeometryTools.NativeArg(multiSurface, "AppendParts"));
         }
 
         public unsafe IFMEOSurfaceIterator GetIterator()

@@ -22,7 +22,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		protected static IFMEGeometry* TakeOver(IFMEOGeometry part, string memberName)
 		{
-			IFMEGeometry* native = FMEOGeometryTools.ExtractRequiredGeometry(part, memberName);
+			IFMEGeometry* native = FMEOGeometryTools.NativeArg(part, memberName);
 			FMEOGeometryTools.ChangeGeometryOwnership(part, false);
 			return native;
 		}

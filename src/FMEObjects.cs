@@ -231,7 +231,7 @@ namespace Safe.FMEObjects
 		/// This mesh owns otherMesh from then on.
 		/// </summary>
 		public unsafe void AppendMesh(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)TakeOver(otherMesh, "AppendMesh")); }
-		public unsafe void AppendMeshCopy(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.ExtractRequiredGeometry(otherMesh, "AppendMeshCopy")); }
+		public unsafe void AppendMeshCopy(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.NativeArg(otherMesh, "AppendMeshCopy")); }
 
 		public unsafe IFMEOMeshPartIterator GetPartIterator() { return new FMEOMeshPartIterator(dotNetSession_, this, fmeMesh_->getPartIterator()); }
 

@@ -36,8 +36,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.True(face.IsConvex());
             Assert.IsAssignableFrom<IFMEOPolygon>(face.AsArea);
             Assert.False(face.HasTransformationMatrix());
-            IFMEOFace hole = tools.CreateFaceXYZ(3, new[] { 0.2, 0.8, 0.8 }, new[] { 0.2, 0.2, 0.8 }, new double[] { 5, 5, 5 }, FMEOCloseCurve3D.Average_Mode);
-            face.AddInnerBoundarySimpleArea((IFMEOSimpleArea)hole.AsArea, FMEOCloseCurve3D.Average_Mode);
+            IFMEOLine hole = tools.CreateLineXYZ(3, new[] { 0.2, 0.8, 0.8 }, new[] { 0.2, 0.2, 0.8 }, new double[] { 5, 5, 5 });
+            face.AddInnerBoundaryCurve(hole, FMEOCloseCurve3D.Average_Mode);
+            Assert.Equal(-1, tools.CreateFaceByLine(tools.CreateLineXYZ(3, new[] { 0.0, 0, 1 }, new[] { 0.0, 1, 0 }, new double[] { 0, 0, 0 }), FMEOCloseCurve3D.Extend_Mode).Normal.Z);
             Assert.False(face.IsConvex());
             Assert.IsAssignableFrom<IFMEODonut>(face.AsArea);
             IFMEOFace moved = tools.CreateFaceXYZWithTransformationMatrix(3, new double[] { 0, 1, 1 }, new double[] { 0, 0, 1 }, null, FMEOCloseCurve3D.Extend_Mode, Shift);
