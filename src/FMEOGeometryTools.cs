@@ -1516,20 +1516,15 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOAppearance CreateAppearance() { return new FMEOAppearance(dotNetSession_, fmeGeometryTools_->createAppearance(), true); }
 		public unsafe IFMEOTexture CreateTexture() { return new FMEOTexture(dotNetSession_, fmeGeometryTools_->createTexture(), true); }
 
-		private unsafe IFMEOGeometry CopySurface(IFMEOGeometry surface, string memberName)
-		{
-			return Wrap(fmeGeometryTools_->copySurface(NativeArg(surface, memberName)));
-		}
-
-		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return (IFMEOFace)CopySurface(face, "CreateFaceCopy"); }
-		public IFMEORectangleFace CreateRectangleFaceCopy(IFMEORectangleFace rectangle) { return (IFMEORectangleFace)CopySurface(rectangle, "CreateRectangleFaceCopy"); }
-		public IFMEOTriangleStrip CreateTriangleStripCopy(IFMEOTriangleStrip triangleStrip) { return (IFMEOTriangleStrip)CopySurface(triangleStrip, "CreateTriangleStripCopy"); }
-		public IFMEOTriangleFan CreateTriangleFanCopy(IFMEOTriangleFan triangleFan) { return (IFMEOTriangleFan)CopySurface(triangleFan, "CreateTriangleFanCopy"); }
-		public IFMEOCompositeSurface CreateCompositeSurfaceCopy(IFMEOCompositeSurface compositeSurface) { return (IFMEOCompositeSurface)CopySurface(compositeSurface, "CreateCompositeSurfaceCopy"); }
-		public IFMEOMultiSurface CreateMultiSurfaceCopy(IFMEOMultiSurface multiSurface) { return (IFMEOMultiSurface)CopySurface(multiSurface, "CreateMultiSurfaceCopy"); }
-		public IFMEOMesh CreateMeshCopy(IFMEOMesh fmeMesh) { return (IFMEOMesh)CopySurface(fmeMesh, "CreateMeshCopy"); }
-		public IFMEOSimpleSurface CreateSimpleSurfaceCopy(IFMEOSimpleSurface simpleSurface) { return (IFMEOSimpleSurface)CopySurface(simpleSurface, "CreateSimpleSurfaceCopy"); }
-		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return (IFMEOSurface)CopySurface(surface, "CreateSurfaceCopy"); }
+		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return Copy<IFMEOFace>(face, "CreateFaceCopy"); }
+		public IFMEORectangleFace CreateRectangleFaceCopy(IFMEORectangleFace rectangle) { return Copy<IFMEORectangleFace>(rectangle, "CreateRectangleFaceCopy"); }
+		public IFMEOTriangleStrip CreateTriangleStripCopy(IFMEOTriangleStrip triangleStrip) { return Copy<IFMEOTriangleStrip>(triangleStrip, "CreateTriangleStripCopy"); }
+		public IFMEOTriangleFan CreateTriangleFanCopy(IFMEOTriangleFan triangleFan) { return Copy<IFMEOTriangleFan>(triangleFan, "CreateTriangleFanCopy"); }
+		public IFMEOCompositeSurface CreateCompositeSurfaceCopy(IFMEOCompositeSurface compositeSurface) { return Copy<IFMEOCompositeSurface>(compositeSurface, "CreateCompositeSurfaceCopy"); }
+		public IFMEOMultiSurface CreateMultiSurfaceCopy(IFMEOMultiSurface multiSurface) { return Copy<IFMEOMultiSurface>(multiSurface, "CreateMultiSurfaceCopy"); }
+		public IFMEOMesh CreateMeshCopy(IFMEOMesh fmeMesh) { return Copy<IFMEOMesh>(fmeMesh, "CreateMeshCopy"); }
+		public IFMEOSimpleSurface CreateSimpleSurfaceCopy(IFMEOSimpleSurface simpleSurface) { return Copy<IFMEOSimpleSurface>(simpleSurface, "CreateSimpleSurfaceCopy"); }
+		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return Copy<IFMEOSurface>(surface, "CreateSurfaceCopy"); }
 
 		/// <summary>
 		/// A mesh of triangles fanned from each polygon of the geometry's surfaces and areas; a

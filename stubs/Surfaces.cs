@@ -409,7 +409,6 @@ public unsafe partial struct IFMEGeometryTools
     public IFMEMesh* createMesh() => NativeHandle.Of<IFMEMesh>(new MeshModel());
     public IFMEAppearance* createAppearance() => NativeHandle.Of<IFMEAppearance>(new AppearanceModel());
     public IFMETexture* createTexture() => NativeHandle.Of<IFMETexture>(new TextureModel());
-    public IFMEGeometry* copySurface(IFMEGeometry* surface) => NativeHandle.Of<IFMEGeometry>(surface->As<GeometryModel>().Copy());
     public int createTriangulatedMesh(IFMEGeometry* geometry, bool asSurface, IFMEGeometry** result)
     {
         GeometryModel model = geometry->As<GeometryModel>();
