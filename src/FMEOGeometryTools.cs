@@ -1440,28 +1440,6 @@ namespace Safe.FMEObjects
 
 		#region Surfaces, meshes, appearances and textures
 
-		/// <summary>
-		/// The native object of a geometry that a member needs: null throws.
-		/// </summary>
-		internal static unsafe IFMEGeometry* ExtractRequiredGeometry(IFMEOGeometry dotNetGeometry, string memberName)
-		{
-			if (dotNetGeometry == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
-			return ExtractNativeGeometry(dotNetGeometry);
-		}
-
-		/// <summary>
-		/// Wraps the new geometry of a native call that can fail, or throws its error.
-		/// </summary>
-		private unsafe IFMEOGeometry MakeGeometry(GeometryCall call)
-		{
-			IFMEGeometry* result = null;
-			dotNetSession_.CheckStatus(call(&result));
-			return CreateDotNetGeometry(result, true);
-		}
-
 		private unsafe IFMEOGeometry Wrap(void* geometry)
 		{
 			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
@@ -1472,8 +1450,8 @@ namespace Safe.FMEObjects
 		/// </summary>
 		private unsafe IFMEOFace CreateFace(IFMEOGeometry boundary, FMEOCloseCurve3D mode, double[,] m, string memberName)
 		{
-			IFMEGeometry* native = ExtractRequiredGeometry(boundary, memberName);
-			return (IFMEOFace)MakeGeometry(result => { fixed (double* pm = m) return fmeGeometryTools_->createFace(native, (int)mode, pm, (IFMEFace**)result); });
+			IFMEGeometry* native = NativeArg(boundary, memberName);
+			return Made<IFMEOFace>(result => { fixed (double* pm = m) return fmeGeometryTools_->createFace(native, (int)mode, pm, (IFMEFace**)result); });
 		}
 
 		public IFMEOFace CreateFaceByArea(IFMEOArea boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByArea"); }
@@ -1487,19 +1465,12 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe IFMEOFace CreateFaceXYZWithTransformationMatrix(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode, double[,] m)
 		{
-			RequireCoordinates(xCoords, yCoords, "CreateFaceXYZWithTransformationMatrix");
-			return (IFMEOFace)MakeGeometry(result =>
+			Need(xCoords, "CreateFaceXYZWithTransformationMatrix");
+			Need(yCoords, "CreateFaceXYZWithTransformationMatrix");
+			return Made<IFMEOFace>(result =>
 			{
 				fixed (double* x = xCoords, y = yCoords, z = zCoords, pm = m) return fmeGeometryTools_->createFaceXYZ(numPoints, x, y, z, (int)mode, pm, (IFMEFace**)result);
 			});
-		}
-
-		private static void RequireCoordinates(double[] xCoords, double[] yCoords, string memberName)
-		{
-			if (xCoords == null || yCoords == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
 		}
 
 		/// <summary>
@@ -1519,7 +1490,8 @@ namespace Safe.FMEObjects
 
 		public unsafe IFMEOTriangleStrip CreateTriangleStripXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
 		{
-			RequireCoordinates(xCoords, yCoords, "CreateTriangleStripXYZ");
+			Need(xCoords, "CreateTriangleStripXYZ");
+			Need(yCoords, "CreateTriangleStripXYZ");
 			fixed (double* x = xCoords, y = yCoords, z = zCoords)
 			{
 				return (IFMEOTriangleStrip)Wrap(fmeGeometryTools_->createTriangleStripXYZ(numPoints, x, y, z));
@@ -1528,7 +1500,8 @@ namespace Safe.FMEObjects
 
 		public unsafe IFMEOTriangleFan CreateTriangleFanXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
 		{
-			RequireCoordinates(xCoords, yCoords, "CreateTriangleFanXYZ");
+			Need(xCoords, "CreateTriangleFanXYZ");
+			Need(yCoords, "CreateTriangleFanXYZ");
 			fixed (double* x = xCoords, y = yCoords, z = zCoords)
 			{
 				return (IFMEOTriangleFan)Wrap(fmeGeometryTools_->createTriangleFanXYZ(numPoints, x, y, z));
@@ -1543,20 +1516,15 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOAppearance CreateAppearance() { return new FMEOAppearance(dotNetSession_, fmeGeometryTools_->createAppearance(), true); }
 		public unsafe IFMEOTexture CreateTexture() { return new FMEOTexture(dotNetSession_, fmeGeometryTools_->createTexture(), true); }
 
-		private unsafe IFMEOGeometry CopySurface(IFMEOGeometry surface, string memberName)
-		{
-			return Wrap(fmeGeometryTools_->copySurface(ExtractRequiredGeometry(surface, memberName)));
-		}
-
-		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return (IFMEOFace)CopySurface(face, "CreateFaceCopy"); }
-		public IFMEORectangleFace CreateRectangleFaceCopy(IFMEORectangleFace rectangle) { return (IFMEORectangleFace)CopySurface(rectangle, "CreateRectangleFaceCopy"); }
-		public IFMEOTriangleStrip CreateTriangleStripCopy(IFMEOTriangleStrip triangleStrip) { return (IFMEOTriangleStrip)CopySurface(triangleStrip, "CreateTriangleStripCopy"); }
-		public IFMEOTriangleFan CreateTriangleFanCopy(IFMEOTriangleFan triangleFan) { return (IFMEOTriangleFan)CopySurface(triangleFan, "CreateTriangleFanCopy"); }
-		public IFMEOCompositeSurface CreateCompositeSurfaceCopy(IFMEOCompositeSurface compositeSurface) { return (IFMEOCompositeSurface)CopySurface(compositeSurface, "CreateCompositeSurfaceCopy"); }
-		public IFMEOMultiSurface CreateMultiSurfaceCopy(IFMEOMultiSurface multiSurface) { return (IFMEOMultiSurface)CopySurface(multiSurface, "CreateMultiSurfaceCopy"); }
-		public IFMEOMesh CreateMeshCopy(IFMEOMesh fmeMesh) { return (IFMEOMesh)CopySurface(fmeMesh, "CreateMeshCopy"); }
-		public IFMEOSimpleSurface CreateSimpleSurfaceCopy(IFMEOSimpleSurface simpleSurface) { return (IFMEOSimpleSurface)CopySurface(simpleSurface, "CreateSimpleSurfaceCopy"); }
-		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return (IFMEOSurface)CopySurface(surface, "CreateSurfaceCopy"); }
+		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return Copy<IFMEOFace>(face, "CreateFaceCopy"); }
+		public IFMEORectangleFace CreateRectangleFaceCopy(IFMEORectangleFace rectangle) { return Copy<IFMEORectangleFace>(rectangle, "CreateRectangleFaceCopy"); }
+		public IFMEOTriangleStrip CreateTriangleStripCopy(IFMEOTriangleStrip triangleStrip) { return Copy<IFMEOTriangleStrip>(triangleStrip, "CreateTriangleStripCopy"); }
+		public IFMEOTriangleFan CreateTriangleFanCopy(IFMEOTriangleFan triangleFan) { return Copy<IFMEOTriangleFan>(triangleFan, "CreateTriangleFanCopy"); }
+		public IFMEOCompositeSurface CreateCompositeSurfaceCopy(IFMEOCompositeSurface compositeSurface) { return Copy<IFMEOCompositeSurface>(compositeSurface, "CreateCompositeSurfaceCopy"); }
+		public IFMEOMultiSurface CreateMultiSurfaceCopy(IFMEOMultiSurface multiSurface) { return Copy<IFMEOMultiSurface>(multiSurface, "CreateMultiSurfaceCopy"); }
+		public IFMEOMesh CreateMeshCopy(IFMEOMesh fmeMesh) { return Copy<IFMEOMesh>(fmeMesh, "CreateMeshCopy"); }
+		public IFMEOSimpleSurface CreateSimpleSurfaceCopy(IFMEOSimpleSurface simpleSurface) { return Copy<IFMEOSimpleSurface>(simpleSurface, "CreateSimpleSurfaceCopy"); }
+		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return Copy<IFMEOSurface>(surface, "CreateSurfaceCopy"); }
 
 		/// <summary>
 		/// A mesh of triangles fanned from each polygon of the geometry's surfaces and areas; a
@@ -1571,8 +1539,8 @@ namespace Safe.FMEObjects
 
 		private unsafe IFMEOGeometry Triangulate(IFMEOGeometry geometry, bool asSurface, string memberName)
 		{
-			IFMEGeometry* native = ExtractRequiredGeometry(geometry, memberName);
-			return MakeGeometry(result => fmeGeometryTools_->createTriangulatedMesh(native, asSurface, result));
+			IFMEGeometry* native = NativeArg(geometry, memberName);
+			return Made<IFMEOGeometry>(result => fmeGeometryTools_->createTriangulatedMesh(native, asSurface, result));
 		}
 
 		/// <summary>
@@ -1581,7 +1549,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe IFMEOSurface ApplyTransformationToTextureCoordinates(IFMEOSurface surface, Boolean applyOnlyIfShearExists)
 		{
-			IFMESurface* native = (IFMESurface*)ExtractRequiredGeometry(surface, "ApplyTransformationToTextureCoordinates");
+			IFMESurface* native = (IFMESurface*)NativeArg(surface, "ApplyTransformationToTextureCoordinates");
 			return (IFMEOSurface)Wrap(fmeGeometryTools_->applyTransformationToTextureCoordinates(native, applyOnlyIfShearExists));
 		}
 
@@ -1591,9 +1559,9 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe void SplitDoubleSidedSurface(IFMEOSurface doubleSidedSurface, IFMEOSurface frontSide, IFMEOSurface backSide)
 		{
-			IFMEGeometry* native = ExtractRequiredGeometry(doubleSidedSurface, "SplitDoubleSidedSurface");
-			IFMEGeometry* front = ExtractRequiredGeometry(frontSide, "SplitDoubleSidedSurface");
-			IFMEGeometry* back = ExtractRequiredGeometry(backSide, "SplitDoubleSidedSurface");
+			IFMEGeometry* native = NativeArg(doubleSidedSurface, "SplitDoubleSidedSurface");
+			IFMEGeometry* front = NativeArg(frontSide, "SplitDoubleSidedSurface");
+			IFMEGeometry* back = NativeArg(backSide, "SplitDoubleSidedSurface");
 			dotNetSession_.CheckStatus(fmeGeometryTools_->splitDoubleSidedSurface((IFMESurface*)native, (IFMESurface*)front, (IFMESurface*)back));
 		}
 
