@@ -35,6 +35,24 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
+        public void FeatureReprojectsBetweenOgcSystems()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOCoordinateSystemManager manager = session.CoordSysManager();
+            manager.SetCoordinateSystemFromOGCDefinition("LL84", Wgs84);
+            manager.SetCoordinateSystemFromOGCDefinition("MERCATOR", "PROJCS[\"World Mercator\"," + Wgs84 + ",PROJECTION[\"Mercator_1SP\"],PARAMETER[\"central_meridian\",0],PARAMETER[\"scale_factor\",1],PARAMETER[\"false_easting\",0],PARAMETER[\"false_northing\",0],UNIT[\"metre\",1]]");
+            IFMEOFeature feature = session.CreateFeature();
+            feature.Add2DCoordinate(10, 0);
+            feature.CoordinateSystem = "LL84";
+            feature.Reproject("MERCATOR");
+            Assert.Equal("MERCATOR", feature.CoordinateSystem);
+            Assert.Equal(1113195, feature.GetXCoordinate(0), 0);
+            Assert.Equal(0, feature.GetYCoordinate(0), 3);
+            feature.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
         public void CoordinateSystemErrorsAreReported()
         {
             IFMEOSession session = FMEObjects.CreateSession();
