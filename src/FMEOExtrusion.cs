@@ -73,6 +73,34 @@ namespace Safe.FMEObjects
             simpleSolidVisitor.VisitExtrusion(this);
         }
 
+
+        public unsafe IFMEOFace Base
+        {
+            set
+            {
+                if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "Base"); }
+                fmeExtrusion_->setBase((IFMEFace*)FMEOGeometryTools.ExtractNativeSimpleSurface(value));
+                FMEOGeometryTools.ChangeGeometryOwnership(value, false);
+            }
+        }
+
+        public unsafe IFMEOFace BaseAsFace { get { return (IFMEOFace)Wrap(fmeExtrusion_->getBase(), false); } }
+        public unsafe IFMEOFace BaseAsFaceCopy { get { return (IFMEOFace)Wrap(fmeExtrusion_->getBaseCopy(), true); } }
+        public unsafe IFMEOFace EndCapAsFaceCopy { get { return (IFMEOFace)Wrap(fmeExtrusion_->getEndCapCopy(), true); } }
+
+        /// <summary>
+        /// Setting a zero vector is an error.
+        /// </summary>
+        public unsafe FMEOCoord3D ExtrusionVectorXYZ
+        {
+            get { return ToCoord3D(fmeExtrusion_->getExtrusionVector()); }
+            set
+            {
+                if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "ExtrusionVectorXYZ"); }
+                dotNetSession_.CheckStatus(fmeExtrusion_->setExtrusionVector(value.X, value.Y, value.Z));
+            }
+        }
+
         
         /// <summary>
         /// The wrapper registers itself with the session's geometry tools as the constructor's last
@@ -175,7 +203,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOExtrusion : FMEOGeometryBase
+    internal sealed partial class FMEOExtrusion : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeExtrusion_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -407,6 +435,25 @@ namespace Safe.FMEObjects
         unsafe IFMESurfaceIterator* fmeSurfaceIterator_;
 
 
+        public unsafe bool Next()
+        {
+            return fmeSurfaceIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmeSurfaceIterator_->reset();
+        }
+
+        /// <summary>
+        /// The part stays in the parent geometry.
+        /// </summary>
+        public unsafe IFMEOSurface GetPart()
+        {
+            return (IFMEOSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSurfaceIterator_->getPart(), false);
+        }
+
+
         private unsafe void fmeSurfaceIteratorDelete()
         {
             if (fmeSurfaceIterator_ != null)
@@ -450,6 +497,19 @@ namespace Safe.FMEObjects
             }
             visitor.VisitCompositeSolid(this);
         }
+
+
+        public unsafe void AppendPart(IFMEOSimpleSolid solid)
+        {
+            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendPart"); }
+            fmeCompositeSolid_->appendPart(FMEOGeometryTools.ExtractNativeSimpleSolid(solid));
+            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
+        }
+
+        public unsafe IFMEOSimpleSolid GetPartAt(uint index) { IFMESimpleSolid* part; return (IFMEOSimpleSolid)TakePart(fmeCompositeSolid_->getPartAt(index, &part), part); }
+        public unsafe uint NumParts() { return fmeCompositeSolid_->numParts(); }
+        public unsafe IFMEOSimpleSolid RemoveEndPart() { return (IFMEOSimpleSolid)Wrap(fmeCompositeSolid_->removeEndPart(), true); }
+        public unsafe IFMEOSimpleSolidIterator GetIterator() { return new FMEOSimpleSolidIterator(dotNetSession_, this, fmeCompositeSolid_->getIterator()); }
 
         
         /// <summary>
@@ -542,7 +602,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCompositeSolid : FMEOGeometryBase
+    internal sealed partial class FMEOCompositeSolid : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -591,6 +651,11 @@ namespace Safe.FMEObjects
                 return fmeSimpleSolidIterator_;
             }
         }
+
+
+        public unsafe bool Next() { return fmeSimpleSolidIterator_->next(); }
+        public unsafe void Reset() { fmeSimpleSolidIterator_->reset(); }
+        public unsafe IFMEOSimpleSolid GetPart() { return (IFMEOSimpleSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSolidIterator_->getPart(), false); }
 
 
 
@@ -789,6 +854,51 @@ namespace Safe.FMEObjects
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsNative_;
 
 
+        public unsafe IFMEOSimpleSurfaceIterator SimpleSurfaceIterator
+        {
+            get { return new FMEOSimpleSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getSimpleSurfaceIterator()); }
+        }
+
+        /// <summary>
+        /// The composite surface owns the part from then on.
+        /// </summary>
+        public unsafe void AppendPart(IFMEOSurface surface)
+        {
+            fmeCompositeSurface_->appendPart((IFMESurface*)TakeOver(surface, "AppendPart"));
+        }
+
+        public unsafe IFMEOSurfaceIterator GetIterator()
+        {
+            return new FMEOSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getIterator());
+        }
+
+        /// <summary>
+        /// The part stays in the composite surface; null when the index is past the end.
+        /// </summary>
+        public unsafe IFMEOSurface GetPartAt(uint index)
+        {
+            return (IFMEOSurface)Wrap(fmeCompositeSurface_->getPartAt(index), false);
+        }
+
+        public unsafe uint NumParts()
+        {
+            return fmeCompositeSurface_->numParts();
+        }
+
+        /// <summary>
+        /// The caller owns the removed part; null when there is none.
+        /// </summary>
+        public unsafe IFMEOSurface RemoveEndPart()
+        {
+            return (IFMEOSurface)Wrap(fmeCompositeSurface_->removeEndPart(), true);
+        }
+
+        public unsafe void ResolvePartDefaults()
+        {
+            fmeCompositeSurface_->resolvePartDefaults();
+        }
+
+
         private unsafe void fmeCompositeSurfaceDelete()
         {
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveCompositeSurfaceReference(this);
@@ -797,7 +907,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCompositeSurface : FMEOGeometryBase
+    internal sealed partial class FMEOCompositeSurface : FMEOSurfaceBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSurface_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -882,6 +992,22 @@ namespace Safe.FMEObjects
         IFMEOSurface parentSurface_;
         
         unsafe IFMEFaceIterator* fmeFaceIterator_;
+
+
+        public unsafe bool Next()
+        {
+            return fmeFaceIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmeFaceIterator_->reset();
+        }
+
+        public unsafe IFMEOFace GetPart()
+        {
+            return (IFMEOFace)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeFaceIterator_->getPart(), false);
+        }
 
 
         private unsafe void fmeFaceIteratorDelete()
@@ -973,6 +1099,25 @@ namespace Safe.FMEObjects
         FMEOCompositeSurface parentCompositeSurface_;
         
         unsafe IFMESimpleSurfaceIterator* fmeSimpleSurfaceIterator_;
+
+
+        public unsafe bool Next()
+        {
+            return fmeSimpleSurfaceIterator_->next();
+        }
+
+        public unsafe void Reset()
+        {
+            fmeSimpleSurfaceIterator_->reset();
+        }
+
+        /// <summary>
+        /// Walks the simple surfaces of the composite surface and of the composite surfaces in it.
+        /// </summary>
+        public unsafe IFMEOSimpleSurface GetPart()
+        {
+            return (IFMEOSimpleSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSurfaceIterator_->getPart(), false);
+        }
 
 
         private unsafe void fmeSimpleSurfaceIteratorDelete()

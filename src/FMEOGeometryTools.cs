@@ -1004,8 +1004,8 @@ namespace Safe.FMEObjects
 		internal static unsafe IFMESurface* ExtractNativeSurface(IFMEOSurface dotNetSurface)
 		{
 			// Simple surfaces (face, rectangle face, triangle fan, triangle strip) are resolved by
-			// ExtractNativeSimpleSurface. FMEOCompositeSurface is read directly, and other kinds
-			// give null.
+			// ExtractNativeSimpleSurface. FMEOCompositeSurface and FMEOMesh are read directly, and
+			// other kinds give null.
 			if (dotNetSurface == null)
 			{
 				return null;
@@ -1022,6 +1022,12 @@ namespace Safe.FMEObjects
 			if (dotNetCompositeSurface != null)
 			{
 				return (IFMESurface*)dotNetCompositeSurface.NativeFMECompositeSurface;
+			}
+
+			FMEOMesh dotNetMesh = dotNetSurface as FMEOMesh;
+			if (dotNetMesh != null)
+			{
+				return (IFMESurface*)dotNetMesh.NativeFMEMesh;
 			}
 
 			return null;
@@ -1044,6 +1050,11 @@ namespace Safe.FMEObjects
 					if (dotNetCompositeSurface != null)
 					{
 						dotNetCompositeSurface.OwnsNative = ownsNative;
+					}
+					FMEOMesh dotNetMesh = dotNetSurface as FMEOMesh;
+					if (dotNetMesh != null)
+					{
+						dotNetMesh.OwnsNative = ownsNative;
 					}
 				}
 			}
@@ -1200,34 +1211,6 @@ namespace Safe.FMEObjects
 
 		#region Points, text, null, aggregates and multi-geometries
 
-		internal unsafe delegate int GeometryCall(IFMEGeometry** result);
-
-		/// <summary>
-		/// Runs a native call that hands out a geometry, checks its status and wraps the result.
-		/// </summary>
-		internal unsafe T Made<T>(GeometryCall call, [MarshalAs(UnmanagedType.U1)] bool ownsNative = true)
-		{
-			IFMEGeometry* made = null;
-			dotNetSession_.CheckStatus(call(&made));
-			return (T)CreateDotNetGeometry(made, ownsNative);
-		}
-
-		/// <summary>
-		/// The native object of a geometry argument that member needs.
-		/// </summary>
-		internal static unsafe IFMEGeometry* NativeArg(IFMEOGeometry geometry, string member)
-		{
-			return ExtractNativeGeometry(Need(geometry, member));
-		}
-
-		/// <summary>
-		/// An object argument that member needs; null throws missingRequiredParameter.
-		/// </summary>
-		internal static T Need<T>(T argument, string member) where T : class
-		{
-			return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
-		}
-
 		/// <summary>
 		/// Wraps a part that a collection or iterator hands out; the collection keeps owning it.
 		/// </summary>
@@ -1239,11 +1222,6 @@ namespace Safe.FMEObjects
 		private unsafe T Wrap<T>(IFMEGeometry* made)
 		{
 			return (T)CreateDotNetGeometry(made, true);
-		}
-
-		private unsafe T CopyOf<T>(IFMEOGeometry geometry, string member)
-		{
-			return Wrap<T>(fmeGeometryTools_->createGeometryCopy(NativeArg(geometry, member)));
 		}
 
 		private unsafe T Collection<T>(FMEOGeometryClass geometryClass)
@@ -1262,14 +1240,14 @@ namespace Safe.FMEObjects
 		/// </summary>
 		private IFMEOGeometry Transformed(IFMEOGeometry geometry, string member, Action<FMEOGeometryBase> change)
 		{
-			FMEOGeometryBase copy = CopyOf<FMEOGeometryBase>(geometry, member);
+			FMEOGeometryBase copy = Copy<FMEOGeometryBase>(geometry, member);
 			change(copy);
 			return (IFMEOGeometry)copy;
 		}
 
 		public IFMEOAggregate CreateAggregate() { return Collection<IFMEOAggregate>(FMEOGeometryClass.IFMEOAggregate); }
-		public IFMEOAggregate CreateAggregateCopy(IFMEOAggregate aggregate) { return CopyOf<IFMEOAggregate>(aggregate, "CreateAggregateCopy"); }
-		public IFMEOGeometry CreateGeometryCopy(IFMEOGeometry geometry) { return CopyOf<IFMEOGeometry>(geometry, "CreateGeometryCopy"); }
+		public IFMEOAggregate CreateAggregateCopy(IFMEOAggregate aggregate) { return Copy<IFMEOAggregate>(aggregate, "CreateAggregateCopy"); }
+		public IFMEOGeometry CreateGeometryCopy(IFMEOGeometry geometry) { return Copy<IFMEOGeometry>(geometry, "CreateGeometryCopy"); }
 
 		public unsafe IFMEOGeometry CreateGeometryFromXML(string geometryDef)
 		{
@@ -1277,21 +1255,21 @@ namespace Safe.FMEObjects
 		}
 
 		public IFMEOMultiArea CreateMultiArea() { return Collection<IFMEOMultiArea>(FMEOGeometryClass.IFMEOMultiArea); }
-		public IFMEOMultiArea CreateMultiAreaCopy(IFMEOMultiArea multiArea) { return CopyOf<IFMEOMultiArea>(multiArea, "CreateMultiAreaCopy"); }
+		public IFMEOMultiArea CreateMultiAreaCopy(IFMEOMultiArea multiArea) { return Copy<IFMEOMultiArea>(multiArea, "CreateMultiAreaCopy"); }
 		public IFMEOMultiArea CreateMultiAreaFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiArea>(FMEOGeometryClass.IFMEOMultiArea, aggregate, "CreateMultiAreaFromAggregate"); }
 		public IFMEOMultiCurve CreateMultiCurve() { return Collection<IFMEOMultiCurve>(FMEOGeometryClass.IFMEOMultiCurve); }
-		public IFMEOMultiCurve CreateMultiCurveCopy(IFMEOMultiCurve multiCurve) { return CopyOf<IFMEOMultiCurve>(multiCurve, "CreateMultiCurveCopy"); }
+		public IFMEOMultiCurve CreateMultiCurveCopy(IFMEOMultiCurve multiCurve) { return Copy<IFMEOMultiCurve>(multiCurve, "CreateMultiCurveCopy"); }
 		public IFMEOMultiCurve CreateMultiCurveFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiCurve>(FMEOGeometryClass.IFMEOMultiCurve, aggregate, "CreateMultiCurveFromAggregate"); }
 		public IFMEOMultiPoint CreateMultiPoint() { return Collection<IFMEOMultiPoint>(FMEOGeometryClass.IFMEOMultiPoint); }
-		public IFMEOMultiPoint CreateMultiPointCopy(IFMEOMultiPoint multiPoint) { return CopyOf<IFMEOMultiPoint>(multiPoint, "CreateMultiPointCopy"); }
+		public IFMEOMultiPoint CreateMultiPointCopy(IFMEOMultiPoint multiPoint) { return Copy<IFMEOMultiPoint>(multiPoint, "CreateMultiPointCopy"); }
 		public IFMEOMultiPoint CreateMultiPointFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiPoint>(FMEOGeometryClass.IFMEOMultiPoint, aggregate, "CreateMultiPointFromAggregate"); }
 		public IFMEOMultiText CreateMultiText() { return Collection<IFMEOMultiText>(FMEOGeometryClass.IFMEOMultiText); }
-		public IFMEOMultiText CreateMultiTextCopy(IFMEOMultiText multiText) { return CopyOf<IFMEOMultiText>(multiText, "CreateMultiTextCopy"); }
+		public IFMEOMultiText CreateMultiTextCopy(IFMEOMultiText multiText) { return Copy<IFMEOMultiText>(multiText, "CreateMultiTextCopy"); }
 		public IFMEOMultiText CreateMultiTextFromAggregate(IFMEOAggregate aggregate) { return FromAggregate<IFMEOMultiText>(FMEOGeometryClass.IFMEOMultiText, aggregate, "CreateMultiTextFromAggregate"); }
 		public unsafe IFMEONull CreateNull() { return Wrap<IFMEONull>(fmeGeometryTools_->createNull()); }
-		public IFMEONull CreateNullCopy(IFMEONull fmeNull) { return CopyOf<IFMEONull>(fmeNull, "CreateNullCopy"); }
+		public IFMEONull CreateNullCopy(IFMEONull fmeNull) { return Copy<IFMEONull>(fmeNull, "CreateNullCopy"); }
 		public unsafe IFMEOPoint CreatePoint() { return Wrap<IFMEOPoint>(fmeGeometryTools_->createPoint(0, 0, 0, false)); }
-		public IFMEOPoint CreatePointCopy(IFMEOPoint point) { return CopyOf<IFMEOPoint>(point, "CreatePointCopy"); }
+		public IFMEOPoint CreatePointCopy(IFMEOPoint point) { return Copy<IFMEOPoint>(point, "CreatePointCopy"); }
 		public unsafe IFMEOPoint CreatePointXY(double x, double y) { return Wrap<IFMEOPoint>(fmeGeometryTools_->createPoint(x, y, 0, false)); }
 		public unsafe IFMEOPoint CreatePointXYZ(double x, double y, double z) { return Wrap<IFMEOPoint>(fmeGeometryTools_->createPoint(x, y, z, true)); }
 
@@ -1308,7 +1286,7 @@ namespace Safe.FMEObjects
 			return text;
 		}
 
-		public IFMEOText CreateTextCopy(IFMEOText text) { return CopyOf<IFMEOText>(text, "CreateTextCopy"); }
+		public IFMEOText CreateTextCopy(IFMEOText text) { return Copy<IFMEOText>(text, "CreateTextCopy"); }
 		public unsafe string CreateXMLFromGeometry(IFMEOGeometry geometry) { return dotNetSession_.TakeString(fmeGeometryTools_->createXmlFromGeometry(NativeArg(geometry, "CreateXMLFromGeometry"))); }
 		public void DestroyGeometry(IFMEOGeometry geometry) { Need(geometry, "DestroyGeometry").Dispose(); }
 		public unsafe IFMEOGeometry ExtractTextLocation(IFMEOText text) { return Wrap<IFMEOGeometry>(((IFMEText*)NativeArg(text, "ExtractTextLocation"))->getLocation()); }
@@ -1357,13 +1335,445 @@ namespace Safe.FMEObjects
 
 		#region Curves and areas
 
+		internal unsafe delegate int GeometryCall(IFMEGeometry** result);
+
+		/// <summary>
+		/// Runs a native call that hands out a geometry, checks its status and wraps the result.
+		/// </summary>
+		internal unsafe T Made<T>(GeometryCall call, [MarshalAs(UnmanagedType.U1)] bool ownsNative = true)
+		{
+			IFMEGeometry* made = null;
+			dotNetSession_.CheckStatus(call(&made));
+			return (T)CreateDotNetGeometry(made, ownsNative);
+		}
+
+		/// <summary>
+		/// The native object of a geometry argument that member needs.
+		/// </summary>
+		internal static unsafe IFMEGeometry* NativeArg(IFMEOGeometry geometry, string member)
+		{
+			return ExtractNativeGeometry(Need(geometry, member));
+		}
+
+		/// <summary>
+		/// An object argument that member needs; null throws missingRequiredParameter.
+		/// </summary>
+		internal static T Need<T>(T argument, string member) where T : class
+		{
+			return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
+		}
+
+		/// <summary>
+		/// As NativeArg, for a geometry that the native object it is given to owns from then on.
+		/// </summary>
+		internal static unsafe IFMEGeometry* GivenArg(IFMEOGeometry geometry, string member)
+		{
+			IFMEGeometry* native = NativeArg(geometry, member);
+			ChangeGeometryOwnership(geometry, false);
+			return native;
+		}
+
+		private unsafe T Copy<T>(IFMEOGeometry geometry, string member)
+		{
+			IFMEGeometry* native = NativeArg(geometry, member);
+			return Made<T>(r => fmeGeometryTools_->createCurveOrAreaCopy(native, r));
+		}
+
+		private unsafe T MadeFromCurve<T>(IFMEOCurve curve, string member, CurveCall call)
+		{
+			IFMECurve* native = (IFMECurve*)NativeArg(curve, member);
+			return Made<T>(r => call(native, r));
+		}
+
+		private unsafe delegate int CurveCall(IFMECurve* curve, IFMEGeometry** result);
+
+		public unsafe IFMEOCurve AppendCurve(IFMEOCurve startCurve, IFMEOCurve endCurve)
+		{
+			IFMECurve* end = (IFMECurve*)NativeArg(endCurve, "AppendCurve");
+			return MadeFromCurve<IFMEOCurve>(startCurve, "AppendCurve", (c, r) => fmeGeometryTools_->appendCurve(c, end, r));
+		}
+
+		public unsafe IFMEOArc CloseArcAsEllipse(IFMEOArc arc)
+		{
+			IFMEArc* native = (IFMEArc*)NativeArg(arc, "CloseArcAsEllipse");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->closeArcAsEllipse(native, r));
+		}
+
+		public unsafe IFMEOCurve CloseCurve(IFMEOCurve curve)
+		{
+			return MadeFromCurve<IFMEOCurve>(curve, "CloseCurve", (c, r) => fmeGeometryTools_->closeCurve(c, r));
+		}
+
+		public unsafe IFMEOCurve CloseCurve3D(IFMEOCurve curve, FMEOCloseCurve3D mode)
+		{
+			return MadeFromCurve<IFMEOCurve>(curve, "CloseCurve3D", (c, r) => fmeGeometryTools_->closeCurve3D(c, (int)mode, r));
+		}
+
+		public unsafe IFMEOLine ConvertToLine(IFMEOCurve curve)
+		{
+			return MadeFromCurve<IFMEOLine>(curve, "ConvertToLine", (c, r) => fmeGeometryTools_->convertToLine(c, r));
+		}
+
+		public unsafe IFMEOArc CreateArcBy3Points(IFMEOPoint startPoint, IFMEOPoint midPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* s = (IFMEPoint*)NativeArg(startPoint, "CreateArcBy3Points"), m = (IFMEPoint*)NativeArg(midPoint, "CreateArcBy3Points"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcBy3Points");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcBy3Points(s, m, e, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double bulgeAngle)
+		{
+			IFMEPoint* s = (IFMEPoint*)NativeArg(startPoint, "CreateArcByBulge"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcByBulge");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByBulge(s, e, bulgeAngle, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByCenterPoint(IFMEOPoint centerPoint, double rotation, double primaryRadius, double secondaryRadius, double startAngle, double sweepAngle)
+		{
+			IFMEPoint* c = (IFMEPoint*)NativeArg(centerPoint, "CreateArcByCenterPoint");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByCenterPoint(c, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle, null, null, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByCenterPointSE(IFMEOPoint centerPoint, double rotation, double primaryRadius, double secondaryRadius, double startAngle, double sweepAngle, IFMEOPoint startPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* c = (IFMEPoint*)NativeArg(centerPoint, "CreateArcByCenterPointSE"), s = (IFMEPoint*)NativeArg(startPoint, "CreateArcByCenterPointSE"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcByCenterPointSE");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByCenterPoint(c, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle, s, e, r));
+		}
+
+		public unsafe IFMEOArc CreateArcByRadius(IFMEOPoint startPoint, IFMEOPoint endPoint, double radius, Boolean counterClockwise)
+		{
+			IFMEPoint* s = (IFMEPoint*)NativeArg(startPoint, "CreateArcByRadius"), e = (IFMEPoint*)NativeArg(endPoint, "CreateArcByRadius");
+			return Made<IFMEOArc>(r => fmeGeometryTools_->createArcByRadius(s, e, radius, counterClockwise, r));
+		}
+
+		public IFMEOArc CreateArcCopy(IFMEOArc arc) { return Copy<IFMEOArc>(arc, "CreateArcCopy"); }
+		public IFMEOArea CreateAreaCopy(IFMEOArea area) { return Copy<IFMEOArea>(area, "CreateAreaCopy"); }
+		public IFMEOCurve CreateCurveCopy(IFMEOCurve curve) { return Copy<IFMEOCurve>(curve, "CreateCurveCopy"); }
+		public IFMEODonut CreateDonutCopy(IFMEODonut donut) { return Copy<IFMEODonut>(donut, "CreateDonutCopy"); }
+		public IFMEOEllipse CreateEllipseCopy(IFMEOEllipse ellipse) { return Copy<IFMEOEllipse>(ellipse, "CreateEllipseCopy"); }
+		public IFMEOLine CreateLineCopy(IFMEOLine line) { return Copy<IFMEOLine>(line, "CreateLineCopy"); }
+		public IFMEOPath CreatePathCopy(IFMEOPath path) { return Copy<IFMEOPath>(path, "CreatePathCopy"); }
+		public IFMEOPolygon CreatePolygonCopy(IFMEOPolygon polygon) { return Copy<IFMEOPolygon>(polygon, "CreatePolygonCopy"); }
+		public IFMEOSegment CreateSegmentCopy(IFMEOSegment segment) { return Copy<IFMEOSegment>(segment, "CreateSegmentCopy"); }
+		public IFMEOSimpleArea CreateSimpleAreaCopy(IFMEOSimpleArea simpleArea) { return Copy<IFMEOSimpleArea>(simpleArea, "CreateSimpleAreaCopy"); }
+
+		/// <summary>
+		/// The donut takes the outer boundary it is made from.
+		/// </summary>
+		public unsafe IFMEODonut CreateDonutByCurve(IFMEOCurve outerBoundary)
+		{
+			IFMEGeometry* outer = GivenArg(outerBoundary, "CreateDonutByCurve");
+			return Made<IFMEODonut>(r => fmeGeometryTools_->createDonut(outer, r));
+		}
+
+		public unsafe IFMEODonut CreateDonutBySimpleArea(IFMEOSimpleArea outerBoundary)
+		{
+			IFMEGeometry* outer = GivenArg(outerBoundary, "CreateDonutBySimpleArea");
+			return Made<IFMEODonut>(r => fmeGeometryTools_->createDonut(outer, r));
+		}
+
+		/// <summary>
+		/// The ellipse is made from a copy of the arc, swept round the whole ellipse.
+		/// </summary>
+		public unsafe IFMEOEllipse CreateEllipseByArc(IFMEOArc boundary)
+		{
+			IFMEArc* arc = (IFMEArc*)NativeArg(boundary, "CreateEllipseByArc");
+			return Made<IFMEOEllipse>(r => fmeGeometryTools_->createEllipseByArc(arc, r));
+		}
+
+		public unsafe IFMEOEllipse CreateEllipseByCenterPoint(IFMEOPoint centerPoint, double primaryRadius, double secondaryRadius, double rotation, FMEOOrientationRule orientation)
+		{
+			IFMEPoint* c = (IFMEPoint*)NativeArg(centerPoint, "CreateEllipseByCenterPoint");
+			return Made<IFMEOEllipse>(r => fmeGeometryTools_->createEllipseByCenterPoint(c, primaryRadius, secondaryRadius, rotation, (int)orientation, r));
+		}
+
+		public IFMEOLine CreateLine() { return CreateLineWithDimension(false); }
+
+		public unsafe IFMEOLine CreateLineWithDimension(Boolean is3D)
+		{
+			return Made<IFMEOLine>(r => fmeGeometryTools_->createLine(is3D, r));
+		}
+
+		public IFMEOLine CreateLineXY(uint noOfPoints, double[] xCoords, double[] yCoords)
+		{
+			IFMEOLine line = CreateLine();
+			line.AppendPointsXY(noOfPoints, xCoords, yCoords);
+			return line;
+		}
+
+		public IFMEOLine CreateLineXYZ(uint noOfPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		{
+			IFMEOLine line = CreateLineWithDimension(true);
+			line.AppendPointsXYZ(noOfPoints, xCoords, yCoords, zCoords);
+			return line;
+		}
+
+		public unsafe IFMEOPath CreatePath() { return Made<IFMEOPath>(r => fmeGeometryTools_->createPath(r)); }
+
+		/// <summary>
+		/// The polygon takes the boundary it is made from.
+		/// </summary>
+		public unsafe IFMEOPolygon CreatePolygonByCurve(IFMEOCurve boundary)
+		{
+			IFMECurve* curve = (IFMECurve*)GivenArg(boundary, "CreatePolygonByCurve");
+			return Made<IFMEOPolygon>(r => fmeGeometryTools_->createPolygonByCurve(curve, r));
+		}
+
+		public IFMEOSimpleArea CreateSimpleAreaByCurve(IFMEOCurve boundary) { return CreatePolygonByCurve(boundary); }
+
+		public unsafe IFMEOCurve ExtendToCurve(IFMEOCurve startCurve, IFMEOCurve endCurve)
+		{
+			IFMECurve* end = (IFMECurve*)NativeArg(endCurve, "ExtendToCurve");
+			return MadeFromCurve<IFMEOCurve>(startCurve, "ExtendToCurve", (c, r) => fmeGeometryTools_->extendToCurve(c, end, r));
+		}
+
+		public IFMEOCurve ExtendToPoint(IFMEOCurve curve, IFMEOPoint point)
+		{
+			return ExtendToPointXYZ(curve, Need(point, "ExtendToPoint").X, point.Y, point.Z);
+		}
+
+		public IFMEOCurve ExtendToPointXY(IFMEOCurve curve, double x, double y) { return ExtendToPointXYZ(curve, x, y, 0); }
+
+		public unsafe IFMEOCurve ExtendToPointXYZ(IFMEOCurve curve, double x, double y, double z)
+		{
+			return MadeFromCurve<IFMEOCurve>(curve, "ExtendToPoint", (c, r) => fmeGeometryTools_->extendToPoint(c, x, y, z, r));
+		}
+
+		public unsafe IFMEOArea RefineArea(IFMEOArea sourceArea, uint refinementOptions)
+		{
+			IFMEArea* area = (IFMEArea*)NativeArg(sourceArea, "RefineArea");
+			return Made<IFMEOArea>(r => fmeGeometryTools_->refineArea(area, refinementOptions, r));
+		}
+
+		public unsafe IFMEOCurve RefineCurve(IFMEOCurve sourceCurve, uint refinementOptions)
+		{
+			return MadeFromCurve<IFMEOCurve>(sourceCurve, "RefineCurve", (c, r) => fmeGeometryTools_->refineCurve(c, refinementOptions, r));
+		}
+
+		/// <summary>
+		/// The SetArc* tools change the arc given and return it.
+		/// </summary>
+		public IFMEOArc SetArcPrimaryRadius(IFMEOArc arc, double primaryRadius) { Need(arc, "SetArcPrimaryRadius").SetPrimaryRadius(primaryRadius); return arc; }
+		public IFMEOArc SetArcRotation(IFMEOArc arc, double rotation) { Need(arc, "SetArcRotation").SetRotation(rotation); return arc; }
+		public IFMEOArc SetArcSecondaryRadius(IFMEOArc arc, double secondaryRadius) { Need(arc, "SetArcSecondaryRadius").SetSecondaryRadius(secondaryRadius); return arc; }
+		public IFMEOArc SetArcSweepAngle(IFMEOArc arc, double sweepAngle) { Need(arc, "SetArcSweepAngle").SetSweepAngle(sweepAngle); return arc; }
+
 		#endregion
 
 		#region Surfaces, meshes, appearances and textures
 
+		private unsafe IFMEOGeometry Wrap(void* geometry)
+		{
+			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
+		}
+
+		/// <summary>
+		/// A face on a copy of the boundary (an area, or a line closed as mode says).
+		/// </summary>
+		private unsafe IFMEOFace CreateFace(IFMEOGeometry boundary, FMEOCloseCurve3D mode, double[,] m, string memberName)
+		{
+			IFMEGeometry* native = NativeArg(boundary, memberName);
+			return Made<IFMEOFace>(result => { fixed (double* pm = m) return fmeGeometryTools_->createFace(native, (int)mode, pm, (IFMEFace**)result); });
+		}
+
+		public IFMEOFace CreateFaceByArea(IFMEOArea boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByArea"); }
+		public IFMEOFace CreateFaceByAreaWithTransformationMatrix(IFMEOArea boundary, FMEOCloseCurve3D mode, double[,] m) { return CreateFace(boundary, mode, m, "CreateFaceByAreaWithTransformationMatrix"); }
+		public IFMEOFace CreateFaceByLine(IFMEOLine boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByLine"); }
+		public IFMEOFace CreateFaceByLineWithTransformationMatrix(IFMEOLine boundary, FMEOCloseCurve3D mode, double[,] m) { return CreateFace(boundary, mode, m, "CreateFaceByLineWithTransformationMatrix"); }
+		public IFMEOFace CreateFaceXYZ(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode) { return CreateFaceXYZWithTransformationMatrix(numPoints, xCoords, yCoords, zCoords, mode, null); }
+
+		/// <summary>
+		/// Fewer than 3 distinct points is an error; a null zCoords puts the face at z = 0.
+		/// </summary>
+		public unsafe IFMEOFace CreateFaceXYZWithTransformationMatrix(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode, double[,] m)
+		{
+			Need(xCoords, "CreateFaceXYZWithTransformationMatrix");
+			Need(yCoords, "CreateFaceXYZWithTransformationMatrix");
+			return Made<IFMEOFace>(result =>
+			{
+				fixed (double* x = xCoords, y = yCoords, z = zCoords, pm = m) return fmeGeometryTools_->createFaceXYZ(numPoints, x, y, z, (int)mode, pm, (IFMEFace**)result);
+			});
+		}
+
+		/// <summary>
+		/// The rectangle's corners are (firstX, firstY, firstZ), (secondX, firstY, firstZ),
+		/// (secondX, secondY, secondZ) and (firstX, secondY, secondZ).
+		/// </summary>
+		public unsafe IFMEORectangleFace CreateRectangleFaceXYZWithTransformationMatrix(double firstX, double firstY, double firstZ, double secondX, double secondY, double secondZ, double[,] transformationMatrix)
+		{
+			fixed (double* m = transformationMatrix)
+			{
+				return (IFMEORectangleFace)Wrap(fmeGeometryTools_->createRectangleFaceXYZ(firstX, firstY, firstZ, secondX, secondY, secondZ, m));
+			}
+		}
+
+		public IFMEORectangleFace CreateRectangleFaceXYZ(double firstX, double firstY, double firstZ, double secondX, double secondY, double secondZ) { return CreateRectangleFaceXYZWithTransformationMatrix(firstX, firstY, firstZ, secondX, secondY, secondZ, null); }
+		public IFMEORectangleFace CreateRectangleFace() { return CreateRectangleFaceXYZ(0, 0, 0, 0, 0, 0); }
+
+		public unsafe IFMEOTriangleStrip CreateTriangleStripXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		{
+			Need(xCoords, "CreateTriangleStripXYZ");
+			Need(yCoords, "CreateTriangleStripXYZ");
+			fixed (double* x = xCoords, y = yCoords, z = zCoords)
+			{
+				return (IFMEOTriangleStrip)Wrap(fmeGeometryTools_->createTriangleStripXYZ(numPoints, x, y, z));
+			}
+		}
+
+		public unsafe IFMEOTriangleFan CreateTriangleFanXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		{
+			Need(xCoords, "CreateTriangleFanXYZ");
+			Need(yCoords, "CreateTriangleFanXYZ");
+			fixed (double* x = xCoords, y = yCoords, z = zCoords)
+			{
+				return (IFMEOTriangleFan)Wrap(fmeGeometryTools_->createTriangleFanXYZ(numPoints, x, y, z));
+			}
+		}
+
+		public IFMEOTriangleStrip CreateTriangleStrip() { return CreateTriangleStripXYZ(0, new double[0], new double[0], null); }
+		public IFMEOTriangleFan CreateTriangleFan() { return CreateTriangleFanXYZ(0, new double[0], new double[0], null); }
+		public unsafe IFMEOCompositeSurface CreateCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeGeometryTools_->createCompositeSurface()); }
+		public unsafe IFMEOMultiSurface CreateMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeGeometryTools_->createMultiSurface()); }
+		public unsafe IFMEOMesh CreateMesh() { return (IFMEOMesh)Wrap(fmeGeometryTools_->createMesh()); }
+		public unsafe IFMEOAppearance CreateAppearance() { return new FMEOAppearance(dotNetSession_, fmeGeometryTools_->createAppearance(), true); }
+		public unsafe IFMEOTexture CreateTexture() { return new FMEOTexture(dotNetSession_, fmeGeometryTools_->createTexture(), true); }
+
+		public IFMEOFace CreateFaceCopy(IFMEOFace face) { return Copy<IFMEOFace>(face, "CreateFaceCopy"); }
+		public IFMEORectangleFace CreateRectangleFaceCopy(IFMEORectangleFace rectangle) { return Copy<IFMEORectangleFace>(rectangle, "CreateRectangleFaceCopy"); }
+		public IFMEOTriangleStrip CreateTriangleStripCopy(IFMEOTriangleStrip triangleStrip) { return Copy<IFMEOTriangleStrip>(triangleStrip, "CreateTriangleStripCopy"); }
+		public IFMEOTriangleFan CreateTriangleFanCopy(IFMEOTriangleFan triangleFan) { return Copy<IFMEOTriangleFan>(triangleFan, "CreateTriangleFanCopy"); }
+		public IFMEOCompositeSurface CreateCompositeSurfaceCopy(IFMEOCompositeSurface compositeSurface) { return Copy<IFMEOCompositeSurface>(compositeSurface, "CreateCompositeSurfaceCopy"); }
+		public IFMEOMultiSurface CreateMultiSurfaceCopy(IFMEOMultiSurface multiSurface) { return Copy<IFMEOMultiSurface>(multiSurface, "CreateMultiSurfaceCopy"); }
+		public IFMEOMesh CreateMeshCopy(IFMEOMesh fmeMesh) { return Copy<IFMEOMesh>(fmeMesh, "CreateMeshCopy"); }
+		public IFMEOSimpleSurface CreateSimpleSurfaceCopy(IFMEOSimpleSurface simpleSurface) { return Copy<IFMEOSimpleSurface>(simpleSurface, "CreateSimpleSurfaceCopy"); }
+		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return Copy<IFMEOSurface>(surface, "CreateSurfaceCopy"); }
+
+		/// <summary>
+		/// A mesh of triangles fanned from each polygon of the geometry's surfaces and areas; a
+		/// geometry without any is an error.
+		/// </summary>
+		public IFMEOMesh CreateTriangulatedMeshFromGeometry(IFMEOGeometry geometry) { return (IFMEOMesh)Triangulate(geometry, false, "CreateTriangulatedMeshFromGeometry"); }
+
+		/// <summary>
+		/// As CreateTriangulatedMeshFromGeometry, as a composite surface of triangular faces.
+		/// </summary>
+		public IFMEOGeometry TriangulateToSurface(IFMEOGeometry geometry) { return Triangulate(geometry, true, "TriangulateToSurface"); }
+
+		private unsafe IFMEOGeometry Triangulate(IFMEOGeometry geometry, bool asSurface, string memberName)
+		{
+			IFMEGeometry* native = NativeArg(geometry, memberName);
+			return Made<IFMEOGeometry>(result => fmeGeometryTools_->createTriangulatedMesh(native, asSurface, result));
+		}
+
+		/// <summary>
+		/// A copy of the surface with its transformation matrix applied to its coordinates (when
+		/// applyOnlyIfShearExists, only a matrix with shear).
+		/// </summary>
+		public unsafe IFMEOSurface ApplyTransformationToTextureCoordinates(IFMEOSurface surface, Boolean applyOnlyIfShearExists)
+		{
+			IFMESurface* native = (IFMESurface*)NativeArg(surface, "ApplyTransformationToTextureCoordinates");
+			return (IFMEOSurface)Wrap(fmeGeometryTools_->applyTransformationToTextureCoordinates(native, applyOnlyIfShearExists));
+		}
+
+		/// <summary>
+		/// frontSide and backSide are composite surfaces: the front gets a copy of the surface, the
+		/// back a face for each of its polygons, turned over.
+		/// </summary>
+		public unsafe void SplitDoubleSidedSurface(IFMEOSurface doubleSidedSurface, IFMEOSurface frontSide, IFMEOSurface backSide)
+		{
+			IFMEGeometry* native = NativeArg(doubleSidedSurface, "SplitDoubleSidedSurface");
+			IFMEGeometry* front = NativeArg(frontSide, "SplitDoubleSidedSurface");
+			IFMEGeometry* back = NativeArg(backSide, "SplitDoubleSidedSurface");
+			dotNetSession_.CheckStatus(fmeGeometryTools_->splitDoubleSidedSurface((IFMESurface*)native, (IFMESurface*)front, (IFMESurface*)back));
+		}
+
 		#endregion
 
 		#region Solids
+
+		/// <summary>
+		/// Checks a native call's status, then wraps the new geometry it gave out for the caller.
+		/// </summary>
+		internal unsafe IFMEOGeometry TakeGeometry(int status, void* geometry)
+		{
+			dotNetSession_.CheckStatus(status);
+			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
+		}
+
+		/// <summary>
+		/// Wraps a new solid that adopted the given geometry: from now on it belongs to the solid.
+		/// </summary>
+		private static IFMEOGeometry Adopting(IFMEOGeometry solid, IFMEOGeometry adopted)
+		{
+			ChangeGeometryOwnership(adopted, false);
+			return solid;
+		}
+
+		private unsafe IFMEOGeometry CopySolid(IFMEOGeometry solid, string memberName)
+		{
+			if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName); }
+			return CreateDotNetGeometry(fmeGeometryTools_->createSolidCopy(ExtractNativeGeometry(solid)), true);
+		}
+
+		/// <summary>
+		/// The unit box from (0,0,0) to (1,1,1).
+		/// </summary>
+		public IFMEOBox CreateBox() { return CreateBoxXYZ(0, 0, 0, 1, 1, 1); }
+
+		/// <summary>
+		/// A min point above the max point in any axis is an error.
+		/// </summary>
+		public unsafe IFMEOBox CreateBoxXYZ(double minX, double minY, double minZ, double maxX, double maxY, double maxZ)
+		{
+			IFMEBox* box;
+			return (IFMEOBox)TakeGeometry(fmeGeometryTools_->createBox(minX, minY, minZ, maxX, maxY, maxZ, &box), box);
+		}
+
+		public IFMEOBox CreateBoxXYZWithTransformationMatrix(double minX, double minY, double minZ, double maxX, double maxY, double maxZ, double[,] transformationMatrix)
+		{
+			if (transformationMatrix == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateBoxXYZWithTransformationMatrix"); }
+			IFMEOBox box = CreateBoxXYZ(minX, minY, minZ, maxX, maxY, maxZ);
+			box.TransformationMatrix = transformationMatrix;
+			return box;
+		}
+
+		public unsafe IFMEOExtrusion CreateExtrusionByFace(IFMEOFace face, double[] extrusionVector)
+		{
+			if (face == null || extrusionVector == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateExtrusionByFace"); }
+			IFMEExtrusion* extrusion;
+			int status = fmeGeometryTools_->createExtrusionByFace((IFMEFace*)ExtractNativeSimpleSurface(face), extrusionVector[0], extrusionVector[1], extrusionVector[2], &extrusion);
+			return (IFMEOExtrusion)Adopting(TakeGeometry(status, extrusion), face);
+		}
+
+		public unsafe IFMEOBRepSolid CreateBRepSolidBySurface(IFMEOSurface outerSurface)
+		{
+			if (outerSurface == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateBRepSolidBySurface"); }
+			return (IFMEOBRepSolid)Adopting(CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createBRepSolidBySurface(ExtractNativeSurface(outerSurface)), true), outerSurface);
+		}
+
+		public unsafe IFMEOCompositeSolid CreateCompositeSolid() { return (IFMEOCompositeSolid)CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createCompositeSolid(), true); }
+		public unsafe IFMEOMultiSolid CreateMultiSolid() { return (IFMEOMultiSolid)CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createMultiSolid(), true); }
+
+		public unsafe IFMEOCSGSolid CreateCSGSolid(IFMEOSolid solid)
+		{
+			if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateCSGSolid"); }
+			IFMECSGSolid* csgSolid = fmeGeometryTools_->createCSGSolid(ExtractNativeSolid(solid), (int)FMEOCSGBooleanOperator.None, null);
+			return (IFMEOCSGSolid)Adopting(CreateDotNetGeometry((IFMEGeometry*)csgSolid, true), solid);
+		}
+
+		public unsafe IFMEOCSGSolid CreateCSGSolidBySolidsAndOperator(IFMEOSolid solid1, FMEOCSGBooleanOperator op, IFMEOSolid solid2)
+		{
+			if (solid1 == null || solid2 == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateCSGSolidBySolidsAndOperator"); }
+			IFMECSGSolid* csgSolid = fmeGeometryTools_->createCSGSolid(ExtractNativeSolid(solid1), (int)op, ExtractNativeSolid(solid2));
+			return (IFMEOCSGSolid)Adopting(Adopting(CreateDotNetGeometry((IFMEGeometry*)csgSolid, true), solid1), solid2);
+		}
+
+		public IFMEOBox CreateBoxCopy(IFMEOBox box) { return (IFMEOBox)CopySolid(box, "CreateBoxCopy"); }
+		public IFMEOExtrusion CreateExtrusionCopy(IFMEOExtrusion extrusion) { return (IFMEOExtrusion)CopySolid(extrusion, "CreateExtrusionCopy"); }
+		public IFMEOBRepSolid CreateBRepSolidCopy(IFMEOBRepSolid bRepSolid) { return (IFMEOBRepSolid)CopySolid(bRepSolid, "CreateBRepSolidCopy"); }
+		public IFMEOCompositeSolid CreateCompositeSolidCopy(IFMEOCompositeSolid compositeSolid) { return (IFMEOCompositeSolid)CopySolid(compositeSolid, "CreateCompositeSolidCopy"); }
+		public IFMEOCSGSolid CreateCSGSolidCopy(IFMEOCSGSolid csgSolid) { return (IFMEOCSGSolid)CopySolid(csgSolid, "CreateCSGSolidCopy"); }
+		public IFMEOMultiSolid CreateMultiSolidCopy(IFMEOMultiSolid multiSolid) { return (IFMEOMultiSolid)CopySolid(multiSolid, "CreateMultiSolidCopy"); }
+		public IFMEOSimpleSolid CreateSimpleSolidCopy(IFMEOSimpleSolid simpleSolid) { return (IFMEOSimpleSolid)CopySolid(simpleSolid, "CreateSimpleSolidCopy"); }
+		public IFMEOSolid CreateSolidCopy(IFMEOSolid solid) { return (IFMEOSolid)CopySolid(solid, "CreateSolidCopy"); }
 
 		#endregion
 

@@ -36,6 +36,22 @@ namespace Safe.FMEObjects
             visitor.VisitCSGSolid(this);
         }
 
+
+        public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid)
+        {
+            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddOperatorAndSolid"); }
+            fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.ExtractNativeSolid(solid));
+            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
+        }
+
+        /// <summary>
+        /// The stand-in evaluates plainly: a union gives a multi-solid of both operands, a
+        /// difference the left operand, an intersection the box where their bounds overlap.
+        /// </summary>
+        public unsafe IFMEOGeometry EvaluateCSG() { return Wrap(fmeCSGSolid_->evaluateCSG(), true); }
+        public unsafe IFMEOMultiSolid GetPrimitives() { return (IFMEOMultiSolid)Wrap(fmeCSGSolid_->getPrimitives(), true); }
+        public unsafe IFMEOCSGSolidIterator GetPreorderIterator() { return new FMEOCSGSolidIterator(dotNetSession_, this, fmeCSGSolid_->getPreorderIterator()); }
+
         
         /// <summary>
         /// Creates the CSG iterator table (capacity 5, load factor 1.0) and then registers with the
@@ -127,7 +143,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCSGSolid : FMEOGeometryBase
+    internal sealed partial class FMEOCSGSolid : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCSGSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -175,6 +191,15 @@ namespace Safe.FMEObjects
                 return fmeCSGSolidIterator_;
             }
         }
+
+
+        public unsafe bool Next() { return fmeCSGSolidIterator_->next(); }
+        public unsafe void Reset() { fmeCSGSolidIterator_->reset(); }
+        public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeCSGSolidIterator_->getPart(), false); }
+        public unsafe FMEOCSGBooleanOperator GetOperator() { return (FMEOCSGBooleanOperator)fmeCSGSolidIterator_->getOperator(); }
+        public unsafe bool IsBranch() { return fmeCSGSolidIterator_->isBranch(); }
+        public unsafe bool IsLeftLeaf() { return fmeCSGSolidIterator_->isLeftLeaf(); }
+        public unsafe bool IsRightLeaf() { return fmeCSGSolidIterator_->isRightLeaf(); }
 
 
 
@@ -256,6 +281,32 @@ namespace Safe.FMEObjects
             }
             visitor.VisitMultiSolid(this);
         }
+
+
+        public unsafe void AppendPart(IFMEOSolid solid)
+        {
+            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendPart"); }
+            fmeMultiSolid_->appendPart(FMEOGeometryTools.ExtractNativeSolid(solid));
+            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
+        }
+
+        /// <summary>
+        /// Appends copies: the parts of multiSolid stay its own.
+        /// </summary>
+        public unsafe void AppendParts(IFMEOMultiSolid multiSolid)
+        {
+            if (multiSolid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendParts"); }
+            fmeMultiSolid_->appendParts((IFMEMultiSolid*)FMEOGeometryTools.ExtractNativeGeometry(multiSolid));
+        }
+
+        /// <summary>
+        /// One closed line for each face of each solid.
+        /// </summary>
+        public unsafe IFMEOMultiCurve AsWireframe { get { return (IFMEOMultiCurve)Wrap(fmeMultiSolid_->getAsWireframe(), true); } }
+        public unsafe IFMEOSolid GetPartAt(uint index) { IFMESolid* part; return (IFMEOSolid)TakePart(fmeMultiSolid_->getPartAt(index, &part), part); }
+        public unsafe uint NumParts() { return fmeMultiSolid_->numParts(); }
+        public unsafe IFMEOSolid RemoveLastPart() { return (IFMEOSolid)Wrap(fmeMultiSolid_->removeLastPart(), true); }
+        public unsafe IFMEOSolidIterator GetIterator() { return new FMEOSolidIterator(dotNetSession_, this, fmeMultiSolid_->getIterator()); }
 
         
         /// <summary>
@@ -348,7 +399,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOMultiSolid : FMEOGeometryBase
+    internal sealed partial class FMEOMultiSolid : FMEOSolidBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -597,6 +648,40 @@ namespace Safe.FMEObjects
             DestroyNative(ownsNative_);
             fmeDonut_ = null;
         }
+
+        /// <summary>
+        /// The donut takes each boundary it is given; the boundaries it hands out by Get stay its
+        /// own, those it hands out by RemoveLast are the caller's.
+        /// </summary>
+        public unsafe void AddInnerBoundaryAsCurve(IFMEOCurve innerBoundary)
+        {
+            fmeDonut_->addInnerBoundary(FMEOGeometryTools.GivenArg(innerBoundary, "AddInnerBoundaryAsCurve"));
+        }
+
+        public unsafe void AddInnerBoundaryAsSimpleArea(IFMEOSimpleArea innerBoundary)
+        {
+            fmeDonut_->addInnerBoundary(FMEOGeometryTools.GivenArg(innerBoundary, "AddInnerBoundaryAsSimpleArea"));
+        }
+
+        public unsafe IFMEOCurve GetInnerBoundaryAsCurveAt(uint index) { return Made<IFMEOCurve>(r => fmeDonut_->getInnerBoundaryAt(index, true, r), false); }
+        public unsafe IFMEOSimpleArea GetInnerBoundaryAsSimpleAreaAt(uint index) { return Made<IFMEOSimpleArea>(r => fmeDonut_->getInnerBoundaryAt(index, false, r), false); }
+        public unsafe IFMEOSimpleAreaIterator GetIterator() { return new FMEOSimpleAreaIterator(dotNetSession_, this, fmeDonut_->getIterator()); }
+        public unsafe int NoOfInnerBoundaries { get { return fmeDonut_->numInnerBoundaries(); } }
+
+        public unsafe IFMEOCurve OuterBoundaryAsCurve
+        {
+            get { return Made<IFMEOCurve>(r => fmeDonut_->getOuterBoundary(true, r), false); }
+            set { fmeDonut_->setOuterBoundary(FMEOGeometryTools.GivenArg(value, "OuterBoundaryAsCurve")); }
+        }
+
+        public unsafe IFMEOSimpleArea OuterBoundaryAsSimpleArea
+        {
+            get { return Made<IFMEOSimpleArea>(r => fmeDonut_->getOuterBoundary(false, r), false); }
+            set { fmeDonut_->setOuterBoundary(FMEOGeometryTools.GivenArg(value, "OuterBoundaryAsSimpleArea")); }
+        }
+
+        public unsafe IFMEOCurve RemoveLastInnerBoundaryAsCurve() { return Made<IFMEOCurve>(r => fmeDonut_->removeLastInnerBoundary(true, r)); }
+        public unsafe IFMEOSimpleArea RemoveLastInnerBoundaryAsSimpleArea() { return Made<IFMEOSimpleArea>(r => fmeDonut_->removeLastInnerBoundary(false, r)); }
     }
 
     internal sealed partial class FMEODonut : FMEOAreaBase
@@ -694,6 +779,17 @@ namespace Safe.FMEObjects
             }
             fmeSimpleAreaIterator_ = null;
         }
+
+        /// <summary>
+        /// The simple area stays the donut's.
+        /// </summary>
+        public unsafe IFMEOSimpleArea GetPart()
+        {
+            return (IFMEOSimpleArea)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleAreaIterator_->getPart(), false);
+        }
+
+        public unsafe bool Next() { return fmeSimpleAreaIterator_->next(); }
+        public unsafe void Reset() { fmeSimpleAreaIterator_->reset(); }
     }
 
 
@@ -863,6 +959,35 @@ namespace Safe.FMEObjects
             ((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveEllipseReference(this);
             DestroyNative(ownsNative_);
             fmeEllipse_ = null;
+        }
+
+        public unsafe IFMEOLine GetAsLine() { return Made<IFMEOLine>(r => fmeEllipse_->getAsLine(r)); }
+        public unsafe IFMEOArc GetBoundaryAsArc() { return Made<IFMEOArc>(r => fmeEllipse_->getBoundaryAsArc(r)); }
+
+        /// <summary>
+        /// The ellipse takes the arc's centre, radii and rotation; the caller keeps the arc.
+        /// </summary>
+        public unsafe void SetBoundary(IFMEOArc boundary)
+        {
+            fmeEllipse_->setBoundary((IFMEArc*)FMEOGeometryTools.NativeArg(boundary, "SetBoundary"));
+        }
+
+        public unsafe double PrimaryRadius
+        {
+            get { return fmeEllipse_->getPrimaryRadius(); }
+            set { fmeEllipse_->setPrimaryRadius(value); }
+        }
+
+        public unsafe double Rotation
+        {
+            get { return fmeEllipse_->getRotation(); }
+            set { fmeEllipse_->setRotation(value); }
+        }
+
+        public unsafe double SecondaryRadius
+        {
+            get { return fmeEllipse_->getSecondaryRadius(); }
+            set { fmeEllipse_->setSecondaryRadius(value); }
         }
     }
 

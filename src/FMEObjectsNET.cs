@@ -39,7 +39,13 @@ namespace Safe.FMEObjects
 			System.GC.SuppressFinalize(this);
 		}
 
-		public IFMEOTransporter CreateTransporter(FMETransporterTransferMode mode, string connection) { throw new System.NotImplementedException(); }
+		public unsafe IFMEOTransporter CreateTransporter(FMETransporterTransferMode mode, string connection)
+		{
+			IFMETransporter *transporter = null;
+			IFMETransporter **result = &transporter;
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(connection, text => fmeTransporterManager_->createTransporter((int)mode, text, result)));
+			return new FMEOTransporter(dotNetSession_, transporter, true);
+		}
 	}
 	#endregion // FMEOTransporterManager.cs
 
@@ -887,6 +893,72 @@ namespace Safe.FMEObjects
 			System.GC.SuppressFinalize(this);
 		}
 
+		/// <summary>
+		/// The appearance's values as the native appearance numbers them; the mapper references
+		/// follow Mapper, one for each FMEOMapperType.
+		/// </summary>
+		private enum Field { Alpha, Shininess, TextureReference, ColorAmbient, ColorDiffuse, ColorEmissive, ColorSpecular, Mapper = 16 }
+
+		public bool HasAlpha() { return Has(Field.Alpha); }
+		public double GetAlpha() { return Get(Field.Alpha, 1)[0]; }
+		public void SetAlpha(double newAlpha) { Set(Field.Alpha, newAlpha); }
+		public bool HasShininess() { return Has(Field.Shininess); }
+		public double GetShininess() { return Get(Field.Shininess, 1)[0]; }
+		public void SetShininess(double newShininess) { Set(Field.Shininess, newShininess); }
+		public bool HasTextureReference() { return Has(Field.TextureReference); }
+		public uint GetTextureReference() { return (uint)Get(Field.TextureReference, 1)[0]; }
+		public void SetTextureReference(uint newTextureReference) { Set(Field.TextureReference, newTextureReference); }
+		public unsafe void RemoveTextureReference() { fmeAppearance_->removeValue((int)Field.TextureReference); }
+		public bool HasColorAmbient() { return Has(Field.ColorAmbient); }
+		public bool HasColorDiffuse() { return Has(Field.ColorDiffuse); }
+		public bool HasColorEmissive() { return Has(Field.ColorEmissive); }
+		public bool HasColorSpecular() { return Has(Field.ColorSpecular); }
+		public double[] GetColorAmbient() { return Get(Field.ColorAmbient, 3); }
+		public double[] GetColorDiffuse() { return Get(Field.ColorDiffuse, 3); }
+		public double[] GetColorEmissive() { return Get(Field.ColorEmissive, 3); }
+		public double[] GetColorSpecular() { return Get(Field.ColorSpecular, 3); }
+		public void SetColorAmbient(double red, double green, double blue) { Set(Field.ColorAmbient, red, green, blue); }
+		public void SetColorDiffuse(double red, double green, double blue) { Set(Field.ColorDiffuse, red, green, blue); }
+		public void SetColorEmissive(double red, double green, double blue) { Set(Field.ColorEmissive, red, green, blue); }
+		public void SetColorSpecular(double red, double green, double blue) { Set(Field.ColorSpecular, red, green, blue); }
+		public bool HasMapperReference(FMEOMapperType mapperType) { return Has(Field.Mapper + (int)mapperType); }
+		public uint GetMapperReference(FMEOMapperType mapperType) { return (uint)Get(Field.Mapper + (int)mapperType, 1)[0]; }
+		public void SetMapperReference(FMEOMapperType mapperType, uint newMapperReference) { Set(Field.Mapper + (int)mapperType, newMapperReference); }
+		public unsafe void RemoveMapperReference(FMEOMapperType mapperType) { fmeAppearance_->removeValue((int)(Field.Mapper + (int)mapperType)); }
+		public unsafe bool HasName() { return fmeAppearance_->hasName(); }
+
+		/// <summary>
+		/// The stand-in keeps the name as a string, so the encoding does not change it.
+		/// </summary>
+		public unsafe string GetName(string encoding) { return dotNetSession_.TakeString(fmeAppearance_->getName()); }
+		public unsafe void SetName(string newName, string encoding) { dotNetSession_.UseString(newName, name => { fmeAppearance_->setName(name); return 0; }); }
+
+		private unsafe bool Has(Field field)
+		{
+			return fmeAppearance_->hasValue((int)field);
+		}
+
+		/// <summary>
+		/// A value that is not set reads as zeros.
+		/// </summary>
+		private unsafe double[] Get(Field field, int count)
+		{
+			double[] values = new double[count];
+			fixed (double* into = values)
+			{
+				fmeAppearance_->getValue((int)field, into, count);
+			}
+			return values;
+		}
+
+		private unsafe void Set(Field field, params double[] values)
+		{
+			fixed (double* from = values)
+			{
+				fmeAppearance_->setValue((int)field, from, values.Length);
+			}
+		}
+
 		private unsafe void DisposeNative()
 		{
 			((FMEOGeometryTools)dotNetSession_.GeometryTools()).RemoveAppearanceReference(this);
@@ -1022,6 +1094,100 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmeArc_ = null;
 		}
+
+		public unsafe IFMEOPath BisectArc() { return Made<IFMEOPath>(r => fmeArc_->bisect(r)); }
+		public unsafe double Bulge { get { return fmeArc_->getBulge(); } }
+
+		/// <summary>
+		/// The getter hands out a new point; the setter moves the centre and keeps radii and angles.
+		/// </summary>
+		public unsafe IFMEOPoint CenterPoint
+		{
+			get { return Made<IFMEOPoint>(r => fmeArc_->centerPoint(r)); }
+			set { fmeArc_->setCenterPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(value, "CenterPoint")); }
+		}
+
+		/// <summary>
+		/// Setting the mid point makes the arc the circular one through start, mid and end points.
+		/// </summary>
+		public unsafe IFMEOPoint MidPoint
+		{
+			get { return Made<IFMEOPoint>(r => fmeArc_->midPoint(r)); }
+			set { dotNetSession_.CheckStatus(fmeArc_->setMidPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(value, "MidPoint"))); }
+		}
+
+		public unsafe void ConvertToArcBy3Points() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcBy3Points)); }
+		public unsafe void ConvertToArcByBulge() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcByBulge)); }
+		public unsafe void ConvertToArcByCenterPoint() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcByCenterPoint)); }
+		public unsafe void GetDefaultMeasureValues(double* startPointValue, double* endPointValue) { GetNamedMeasureValuesAs3Points(null, startPointValue, null, endPointValue); }
+		public unsafe void GetDefaultMeasureValuesAs3Points(double* startPointValue, double* midPointValue, double* endPointValue) { GetNamedMeasureValuesAs3Points(null, startPointValue, midPointValue, endPointValue); }
+		public unsafe void GetNamedMeasureValues(string measureName, double* startPointValue, double* endPointValue) { GetNamedMeasureValuesAs3Points(measureName, startPointValue, null, endPointValue); }
+
+		public unsafe void GetNamedMeasureValuesAs3Points(string measureName, double* startPointValue, double* midPointValue, double* endPointValue)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(measureName, n => fmeArc_->getMeasure(n, startPointValue, midPointValue, endPointValue)));
+		}
+
+		public unsafe void GetPropertiesAs3Points(IFMEOPoint startPoint, IFMEOPoint midPoint, IFMEOPoint endPoint)
+		{
+			IFMEPoint* start = (IFMEPoint*)FMEOGeometryTools.NativeArg(startPoint, "GetPropertiesAs3Points"), mid = (IFMEPoint*)FMEOGeometryTools.NativeArg(midPoint, "GetPropertiesAs3Points");
+			fmeArc_->getPropertiesAs3Points(start, mid, (IFMEPoint*)FMEOGeometryTools.NativeArg(endPoint, "GetPropertiesAs3Points"));
+		}
+
+		public unsafe void GetPropertiesAsBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double* bulge)
+		{
+			GetStartPoint(startPoint);
+			GetEndPoint(endPoint);
+			*bulge = Bulge;
+		}
+
+		public unsafe void GetPropertiesAsCentered(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle)
+		{
+			fmeArc_->getPropertiesAsCentered((IFMEPoint*)FMEOGeometryTools.NativeArg(centerPoint, "GetPropertiesAsCentered"), rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
+		}
+
+		public unsafe void GetPropertiesAsCenteredWithEnds(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle, IFMEOPoint startPoint, IFMEOPoint endPoint)
+		{
+			GetPropertiesAsCentered(centerPoint, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
+			GetStartPoint(startPoint);
+			GetEndPoint(endPoint);
+		}
+
+		public unsafe bool HasExplicitEndpoints() { return fmeArc_->hasExplicitEndpoints(); }
+		public unsafe bool IsCW() { return fmeArc_->isCW(); }
+		public unsafe bool IsCircular() { return fmeArc_->isCircular(); }
+		public unsafe FMEOArcType OptimalArcTypeRetrieval { get { return (FMEOArcType)fmeArc_->getOptimalArcType(); } }
+		public unsafe double PrimaryRadius { get { return fmeArc_->getPrimaryRadius(); } }
+		public unsafe double Rotation { get { return fmeArc_->getRotation(); } }
+		public unsafe double SecondaryRadius { get { return fmeArc_->getSecondaryRadius(); } }
+		public void SetDefaultMeasure(double startPointValue, double endPointValue) { SetNamedMeasure(null, startPointValue, endPointValue); }
+		public void SetDefaultMeasureAs3Points(double startPointValue, double midPointValue, double endPointValue) { SetNamedMeasureAs3Points(null, startPointValue, midPointValue, endPointValue); }
+
+		/// <summary>
+		/// The mid point takes the mean of the two values.
+		/// </summary>
+		public void SetNamedMeasure(string measureName, double startPointValue, double endPointValue)
+		{
+			SetNamedMeasureAs3Points(measureName, startPointValue, (startPointValue + endPointValue) / 2, endPointValue);
+		}
+
+		public unsafe void SetNamedMeasureAs3Points(string measureName, double startPointValue, double midPointValue, double endPointValue)
+		{
+			dotNetSession_.UseString(measureName, n => { fmeArc_->setMeasure(n, startPointValue, midPointValue, endPointValue); return 0; });
+		}
+
+		public unsafe void SetPrimaryRadius(double primaryRadius) { fmeArc_->setPrimaryRadius(primaryRadius); }
+		public unsafe void SetRotation(double rotation) { fmeArc_->setRotation(rotation); }
+		public unsafe void SetSecondaryRadius(double secondaryRadius) { fmeArc_->setSecondaryRadius(secondaryRadius); }
+		public unsafe void SetSweepAngle(double sweepAngle) { fmeArc_->setSweepAngle(sweepAngle); }
+
+		public unsafe double StartAngle
+		{
+			get { return fmeArc_->getStartAngle(); }
+			set { fmeArc_->setStartAngle(value); }
+		}
+
+		public unsafe double SweepAngle { get { return fmeArc_->getSweepAngle(); } }
 	}
 
 	internal sealed partial class FMEOArc : FMEOCurveBase
@@ -1150,6 +1316,111 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmeLine_ = null;
 		}
+
+		public unsafe int NoOfPoints { get { return (int)fmeLine_->numPoints(); } }
+
+		public unsafe void AppendLine(IFMEOLine line)
+		{
+			fmeLine_->appendLine((IFMELine*)FMEOGeometryTools.NativeArg(line, "AppendLine"));
+		}
+
+		public unsafe void AppendPoint(IFMEOPoint point)
+		{
+			fmeLine_->appendPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "AppendPoint"));
+		}
+
+		public void AppendPoint2D(FMEOCoord2D pointCoords) { AppendPointXY(FMEOGeometryTools.Need(pointCoords, "AppendPoint2D").X, pointCoords.Y); }
+		public void AppendPoint3D(FMEOCoord3D pointCoords) { AppendPointXYZ(FMEOGeometryTools.Need(pointCoords, "AppendPoint3D").X, pointCoords.Y, pointCoords.Z); }
+		public unsafe void AppendPointXY(double x, double y) { fmeLine_->appendPoints(1, &x, &y, null); }
+		public unsafe void AppendPointXYZ(double x, double y, double z) { fmeLine_->appendPoints(1, &x, &y, &z); }
+
+		public void AppendPoints2D(uint numOfPoints, FMEOCoord2D[] points)
+		{
+			for (uint i = 0; i < numOfPoints; i++) AppendPoint2D(points[i]);
+		}
+
+		public void AppendPoints3D(uint numOfPoints, FMEOCoord3D[] points)
+		{
+			for (uint i = 0; i < numOfPoints; i++) AppendPoint3D(points[i]);
+		}
+
+		public unsafe void AppendPointsXY(uint numOfPoints, double[] x, double[] y)
+		{
+			fixed (double* px = x, py = y) fmeLine_->appendPoints(numOfPoints, px, py, null);
+		}
+
+		public unsafe void AppendPointsXYZ(uint numOfPoints, double[] x, double[] y, double[] z)
+		{
+			fixed (double* px = x, py = y, pz = z) fmeLine_->appendPoints(numOfPoints, px, py, pz);
+		}
+
+		/// <summary>
+		/// measureValues takes one value for each point.
+		/// </summary>
+		public unsafe void GetNamedMeasureValues(string measureName, double[] measureValues)
+		{
+			dotNetSession_.CheckStatus(dotNetSession_.UseString(measureName, n => { fixed (double* values = measureValues) return fmeLine_->getMeasure(n, values); }));
+		}
+
+		public unsafe void SetNamedMeasure(string measureName, double[] measureValues)
+		{
+			dotNetSession_.UseString(measureName, n => { fixed (double* values = measureValues) fmeLine_->setMeasure(n, (uint)measureValues.Length, values); return 0; });
+		}
+
+		public void GetDefaultMeasureValues(double[] measureValues) { GetNamedMeasureValues(null, measureValues); }
+		public void SetDefaultMeasure(double[] measureValues) { SetNamedMeasure(null, measureValues); }
+
+		public unsafe void GetPointAt(uint index, IFMEOPoint point)
+		{
+			dotNetSession_.CheckStatus(fmeLine_->getPoint(index, (IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetPointAt")));
+		}
+
+		public unsafe void SetPointAt(uint index, IFMEOPoint point)
+		{
+			dotNetSession_.CheckStatus(fmeLine_->setPoint(index, (IFMEPoint*)FMEOGeometryTools.NativeArg(point, "SetPointAt")));
+		}
+
+		public unsafe void GetPointAt2D(uint index, FMEOCoord2D coords)
+		{
+			double x, y;
+			GetPointAtXY(index, &x, &y);
+			(FMEOGeometryTools.Need(coords, "GetPointAt2D").X, coords.Y) = (x, y);
+		}
+
+		public unsafe void GetPointAt3D(uint index, FMEOCoord3D coords)
+		{
+			double x, y, z;
+			GetPointAtXYZ(index, &x, &y, &z);
+			(FMEOGeometryTools.Need(coords, "GetPointAt3D").X, coords.Y, coords.Z) = (x, y, z);
+		}
+
+		public void SetPointAt2D(uint index, FMEOCoord2D coords) { SetPointAtXY(index, FMEOGeometryTools.Need(coords, "SetPointAt2D").X, coords.Y); }
+		public void SetPointAt3D(uint index, FMEOCoord3D coords) { SetPointAtXYZ(index, FMEOGeometryTools.Need(coords, "SetPointAt3D").X, coords.Y, coords.Z); }
+		public unsafe void GetPointAtXY(uint index, double* x, double* y) { dotNetSession_.CheckStatus(fmeLine_->getPointAt(index, x, y, null)); }
+		public unsafe void GetPointAtXYZ(uint index, double* x, double* y, double* z) { dotNetSession_.CheckStatus(fmeLine_->getPointAt(index, x, y, z)); }
+		public unsafe void SetPointAtXY(uint index, double x, double y) { dotNetSession_.CheckStatus(fmeLine_->setPointAt(index, x, y, 0, false)); }
+		public unsafe void SetPointAtXYZ(uint index, double x, double y, double z) { dotNetSession_.CheckStatus(fmeLine_->setPointAt(index, x, y, z, true)); }
+		public unsafe IFMEOPoint RemovePointAt(uint index) { return Made<IFMEOPoint>(r => fmeLine_->removePointAt(index, r)); }
+
+		public unsafe void GetPointsXY(double[] x, double[] y)
+		{
+			fixed (double* px = x, py = y) fmeLine_->getPoints(px, py, null);
+		}
+
+		public unsafe void GetPointsXYZ(double[] x, double[] y, double[] z)
+		{
+			fixed (double* px = x, py = y, pz = z) fmeLine_->getPoints(px, py, pz);
+		}
+
+		public unsafe void Reset() { fmeLine_->reset(); }
+
+		/// <summary>
+		/// The line takes the dimension given; a 2D line ignores z.
+		/// </summary>
+		public unsafe void ResetXYZ(uint numOfPoints, double[] x, double[] y, double[] z, bool is3D)
+		{
+			fixed (double* px = x, py = y, pz = z) fmeLine_->resetPoints(numOfPoints, px, py, is3D ? pz : null);
+		}
 	}
 
 	internal sealed partial class FMEOLine : FMEOCurveBase
@@ -1261,6 +1532,22 @@ namespace Safe.FMEObjects
 			DestroyNative(ownsNative_);
 			fmePath_ = null;
 		}
+
+		/// <summary>
+		/// The path takes the segment: it belongs to the path from then on.
+		/// </summary>
+		public unsafe void AppendSegment(IFMEOSegment segment)
+		{
+			fmePath_->appendSegment((IFMESegment*)FMEOGeometryTools.GivenArg(segment, "AppendSegment"));
+		}
+
+		public unsafe IFMEOSegmentIterator GetIterator() { return new FMEOSegmentIterator(dotNetSession_, this, fmePath_->getIterator()); }
+
+		/// <summary>
+		/// The segment stays the path's.
+		/// </summary>
+		public unsafe IFMEOSegment GetSegmentAt(uint index) { return Made<IFMEOSegment>(r => fmePath_->getSegmentAt(index, r), false); }
+		public unsafe uint NumSegments() { return fmePath_->numSegments(); }
 	}
 
 	internal sealed partial class FMEOPath : FMEOCurveBase
@@ -1500,6 +1787,45 @@ namespace Safe.FMEObjects
 			simpleSolidVisitor.VisitBox(this);
 		}
 
+		public unsafe FMEOCoord3D CenterPointXYZ { get { return ToCoord3D(fmeBox_->getCenterPoint()); } }
+		public unsafe bool HasTransformationMatrix() { return fmeBox_->hasTransformationMatrix(); }
+		public unsafe double LocalLength { get { return fmeBox_->getLocalSize().X; } }
+		public unsafe double LocalWidth { get { return fmeBox_->getLocalSize().Y; } }
+		public unsafe double LocalHeight { get { return fmeBox_->getLocalSize().Z; } }
+		public double[] LocalSize { get { return new double[] { LocalLength, LocalWidth, LocalHeight }; } }
+		public unsafe IFMEOPoint LocalMinPoint { get { return (IFMEOPoint)Wrap(fmeBox_->getLocalMinPoint(), true); } }
+		public unsafe IFMEOPoint LocalMaxPoint { get { return (IFMEOPoint)Wrap(fmeBox_->getLocalMaxPoint(), true); } }
+
+		public unsafe FMEOCoord3D LocalMinPointXYZ
+		{
+			get { return ToCoord3D(fmeBox_->getLocalMin()); }
+			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMin(value.X, value.Y, value.Z)); }
+		}
+
+		public unsafe FMEOCoord3D LocalMaxPointXYZ
+		{
+			get { return ToCoord3D(fmeBox_->getLocalMax()); }
+			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMax(value.X, value.Y, value.Z)); }
+		}
+
+		/// <summary>
+		/// Read as a 4x4 affine matrix (the identity when there is none); set from a 3x3, 3x4 or 4x4 one.
+		/// </summary>
+		public unsafe double[,] TransformationMatrix
+		{
+			get
+			{
+				double[,] matrix = new double[4, 4];
+				fixed (double* values = matrix) { fmeBox_->getTransformationMatrix(values); }
+				return matrix;
+			}
+			set
+			{
+				if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "TransformationMatrix"); }
+				fixed (double* values = value) { fmeBox_->setTransformationMatrix(values, value.GetLength(0), value.GetLength(1)); }
+			}
+		}
+
 		internal unsafe FMEOBox(FMEOSession session, IFMEBox *fmeBox, bool ownsNative)
 		{
 			dotNetSession_ = session;
@@ -1552,7 +1878,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOBox : FMEOGeometryBase
+	internal sealed partial class FMEOBox : FMEOSolidBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBox_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -1611,6 +1937,28 @@ namespace Safe.FMEObjects
 
 			visitor.VisitBRepSolid(this);
 		}
+
+		public unsafe IFMEOSurface OuterSurface
+		{
+			get { return (IFMEOSurface)Wrap(fmeBRepSolid_->getOuterSurface(), false); }
+			set
+			{
+				if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "OuterSurface"); }
+				fmeBRepSolid_->setOuterSurface(FMEOGeometryTools.ExtractNativeSurface(value));
+				FMEOGeometryTools.ChangeGeometryOwnership(value, false);
+			}
+		}
+
+		public unsafe void AddInnerSurface(IFMEOSurface innerSurface)
+		{
+			if (innerSurface == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddInnerSurface"); }
+			fmeBRepSolid_->addInnerSurface(FMEOGeometryTools.ExtractNativeSurface(innerSurface));
+			FMEOGeometryTools.ChangeGeometryOwnership(innerSurface, false);
+		}
+
+		public unsafe int NumInnerSurfaces() { return fmeBRepSolid_->numInnerSurfaces(); }
+		public unsafe IFMEOSurface GetInnerSurfaceAt(uint index) { IFMESurface* surface; return (IFMEOSurface)TakePart(fmeBRepSolid_->getInnerSurfaceAt(index, &surface), surface); }
+		public unsafe IFMEOSurface RemoveLastInnerSurface() { return (IFMEOSurface)Wrap(fmeBRepSolid_->removeLastInnerSurface(), true); }
 		
 		internal unsafe FMEOBRepSolid(FMEOSession session,
 									  IFMEBRepSolid *fmeBRepSolid, bool ownsNative)
@@ -1668,7 +2016,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOBRepSolid : FMEOGeometryBase
+	internal sealed partial class FMEOBRepSolid : FMEOSolidBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBRepSolid_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -37,16 +37,6 @@ public abstract partial class GeometryModel
     public Dictionary<string, object> Attributes = new Dictionary<string, object>();
     /// <summary>The geometry's name in its encoding; null when it has none.</summary>
     public EncodedValue Name;
-    /// <summary>Measures by name ("" is the default): one value a vertex.</summary>
-    public Dictionary<string, List<double>> VertexMeasures = new Dictionary<string, List<double>>();
-
-    /// <summary>Copies a clone's own attributes, measures and nested state; Copy's common part.</summary>
-    protected T Clone<T>() where T : GeometryModel
-    {
-        T copy = (T)MemberwiseClone();
-        copy.VertexMeasures = VertexMeasures.ToDictionary(m => m.Key, m => new List<double>(m.Value));
-        return copy;
-    }
 
     public void SetAttribute(string name, object value) => Attributes = new Dictionary<string, object>(Attributes) { [name] = value };
     public object Attribute(string name) => Attributes.TryGetValue(name, out object value) ? value : throw new EngineException("Geometry attribute '" + name + "' does not exist");
@@ -70,10 +60,11 @@ public abstract partial class GeometryModel
         Attributes = copy;
     }
 
-    /// <summary>The names of the measures on this geometry and its parts.</summary>
-    public virtual IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
-    public virtual void RemoveMeasure(string name) => VertexMeasures.Remove(name ?? "");
-    public virtual void ClearMeasures() => VertexMeasures.Clear();
+    /// <summary>The names of the measures on this geometry and its parts ("" is the default);
+    /// the kinds that keep measures override these.</summary>
+    public virtual IEnumerable<string> MeasureNames() => Enumerable.Empty<string>();
+    public virtual void DropMeasure(string name) { }
+    public virtual void ClearMeasures() { }
 
     /// <summary>The FMEOGeometry number as classic coordinates see this geometry.</summary>
     public int ClassicType => this switch
@@ -139,19 +130,12 @@ public abstract partial class GeometryModel
     }
 }
 
-/// <summary>A value in a named character encoding.</summary>
-public sealed class EncodedValue
-{
-    public byte[] Bytes;
-    public string Encoding;
-}
-
 public sealed partial class PointModel : GeometryModel
 {
     public Coord P;
     public PointModel(Coord p, bool is3D) { P = p; Is3D = is3D; }
     public override int GeometryClass => 11;
-    public override GeometryModel Copy() => Clone<PointModel>();
+    public override GeometryModel Copy() => (GeometryModel)MemberwiseClone();
     public override void Map(Func<Coord, Coord> f) => P = f(P);
     public override IEnumerable<Coord> Vertices() { yield return P; }
 }
@@ -159,7 +143,7 @@ public sealed partial class PointModel : GeometryModel
 public sealed partial class NullModel : GeometryModel
 {
     public override int GeometryClass => 0;
-    public override GeometryModel Copy() => Clone<NullModel>();
+    public override GeometryModel Copy() => (GeometryModel)MemberwiseClone();
     public override void Map(Func<Coord, Coord> f) { }
     public override IEnumerable<Coord> Vertices() { yield break; }
 }
@@ -170,7 +154,7 @@ public abstract partial class CollectionModel : GeometryModel
     public List<GeometryModel> Parts = new List<GeometryModel>();
     public override GeometryModel Copy()
     {
-        CollectionModel copy = Clone<CollectionModel>();
+        CollectionModel copy = (CollectionModel)MemberwiseClone();
         copy.Parts = Parts.ConvertAll(part => part.Copy());
         return copy;
     }
@@ -179,9 +163,9 @@ public abstract partial class CollectionModel : GeometryModel
     public override double Area() { double sum = 0; Parts.ForEach(part => sum += part.Area()); return sum; }
     public override double Length() { double sum = 0; Parts.ForEach(part => sum += part.Length()); return sum; }
 
-    public override IEnumerable<string> MeasureNames() => base.MeasureNames().Concat(Parts.SelectMany(p => p.MeasureNames())).Distinct();
-    public override void RemoveMeasure(string name) { base.RemoveMeasure(name); Parts.ForEach(p => p.RemoveMeasure(name)); }
-    public override void ClearMeasures() { base.ClearMeasures(); Parts.ForEach(p => p.ClearMeasures()); }
+    public override IEnumerable<string> MeasureNames() => Parts.SelectMany(p => p.MeasureNames()).Distinct();
+    public override void DropMeasure(string name) => Parts.ForEach(p => p.DropMeasure(name));
+    public override void ClearMeasures() => Parts.ForEach(p => p.ClearMeasures());
     public override GeometryModel Refined(uint options)
     {
         Parts = Parts.ConvertAll(p => p.Refined(options));
@@ -258,9 +242,46 @@ public sealed partial class TextModel : GeometryModel
     public EncodedValue Text;
     public double Size, Rotation;
     public override int GeometryClass => 13;
-    public override GeometryModel Copy() { TextModel copy = Clone<TextModel>(); copy.Location = Location.Copy(); return copy; }
+    public override GeometryModel Copy() { TextModel copy = (TextModel)MemberwiseClone(); copy.Location = Location.Copy(); return copy; }
     public override void Map(Func<Coord, Coord> f) => Location.Map(f);
     public override IEnumerable<Coord> Vertices() => Location.Vertices();
+}
+
+// The members every geometry shares, for the curves and areas: measures a vertex each, order
+// and repeated vertices.
+public abstract partial class CurveModel
+{
+    public override IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
+    public override void DropMeasure(string name) => RemoveMeasure(name);
+    public override void ClearMeasures() => VertexMeasures.Clear();
+    public override void Reverse() => ReverseCurve();
+    public override void RemoveDuplicates(bool checkZ)
+    {
+        List<Coord> points = Stroke();
+        List<Coord> kept = points.Where((c, i) => i == 0 || c.X != points[i - 1].X || c.Y != points[i - 1].Y || checkZ && c.Z != points[i - 1].Z).ToList();
+        if (kept.Count < points.Count) ReplacePoints(kept);
+    }
+}
+
+public sealed partial class PathModel
+{
+    public override IEnumerable<string> MeasureNames() => Segments.SelectMany(s => s.MeasureNames()).Distinct();
+    public override void ClearMeasures() => Segments.ForEach(s => s.ClearMeasures());
+}
+
+public abstract partial class AreaModel
+{
+    public override IEnumerable<string> MeasureNames() => BoundaryCurve().MeasureNames();
+    public override void DropMeasure(string name) => BoundaryCurve().DropMeasure(name);
+    public override void ClearMeasures() => BoundaryCurve().ClearMeasures();
+    public override void Reverse() => BoundaryCurve().Reverse();
+    public override void RemoveDuplicates(bool checkZ) => BoundaryCurve().RemoveDuplicates(checkZ);
+}
+
+public sealed partial class DonutModel
+{
+    public override void Reverse() { base.Reverse(); Inners.ForEach(a => a.Reverse()); }
+    public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
 }
 
 /// <summary>Walks the parts of a collection; before the first Next it is on no part.</summary>

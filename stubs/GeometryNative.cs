@@ -8,14 +8,6 @@ using System.Runtime.InteropServices;
 
 internal static unsafe class GeometryNative
 {
-    /// <summary>Runs a maker; the geometry made, or null on failure, goes out through result.</summary>
-    public static int Make(IFMEGeometry** result, Func<GeometryModel> make)
-    {
-        IFMEGeometry* made = null;
-        int status = SessionModel.Run(() => made = NativeHandle.Of<IFMEGeometry>(make()));
-        *result = made;
-        return status;
-    }
     public static IFMEGeometry* Of(GeometryModel g) => NativeHandle.Of<IFMEGeometry>(g);
     public static EncodedValue Encoded(byte* bytes, int length, sbyte* encoding) => new EncodedValue { Bytes = new Span<byte>(bytes, length).ToArray(), Encoding = NativeString.In(encoding) };
 
@@ -45,7 +37,7 @@ public unsafe partial struct IFMEGeometry
     public IFMEStringArray* measureNames() => GeometryNative.Strings(Model.MeasureNames().Where(n => n != ""));
     public bool measureExists(sbyte* name) => Model.MeasureNames().Contains(S(name) ?? "");
     public bool hasMeasures() => Model.MeasureNames().Any();
-    public void removeMeasure(sbyte* name) => Model.RemoveMeasure(S(name));
+    public void removeMeasure(sbyte* name) => Model.DropMeasure(S(name));
     public void clearMeasures() => Model.ClearMeasures();
 
     public IFMEStringArray* attributeNames() => GeometryNative.Strings(Model.Attributes.Keys);
@@ -84,7 +76,7 @@ public unsafe partial struct IFMEGeometry
     private CollectionModel Collection => As<CollectionModel>();
     public int numParts() => Collection.Parts.Count;
     public int appendPart(IFMEGeometry* part) { GeometryModel p = part->Model; return SessionModel.Run(Collection, c => c.Append(p)); }
-    public int getPartAt(uint index, IFMEGeometry** result) { CollectionModel c = Collection; return GeometryNative.Make(result, () => c.PartAt(index)); }
+    public int getPartAt(uint index, IFMEGeometry** result) { CollectionModel c = Collection; return CurveNative.Make(result, () => c.PartAt(index)); }
     public IFMEGeometry* removeLastPart() => GeometryNative.Of(Collection.RemoveLast());
     public IFMEGeometryIterator* getIterator() => NativeHandle.Of<IFMEGeometryIterator>(new CollectionIteratorModel(Collection));
 }
@@ -180,17 +172,16 @@ public unsafe partial struct IFMEGeometryTools
     public IFMEGeometry* createNull() => GeometryNative.Of(new NullModel());
     public IFMEGeometry* createCollection(int geometryClass) => GeometryNative.Of(CollectionModel.Of(geometryClass));
     public int createCollectionFromAggregate(int geometryClass, IFMEGeometry* aggregate, IFMEGeometry** result)
-        => GeometryNative.Make(result, () => CollectionModel.Of(geometryClass, aggregate->As<AggregateModel>().Parts));
+        => CurveNative.Make(result, () => CollectionModel.Of(geometryClass, aggregate->As<AggregateModel>().Parts));
     /// <summary>Empty text in the encoding, at a copy of the location.</summary>
     public int createText(IFMEGeometry* location, sbyte* encoding, double size, double rotation, IFMEGeometry** result)
     {
         GeometryModel at = location->As<GeometryModel>().Copy();
-        return GeometryNative.Make(result, () => new TextModel { Location = at, Text = GeometryNative.Encoded(null, 0, encoding), Size = size, Rotation = rotation, Is3D = at.Is3D });
+        return CurveNative.Make(result, () => new TextModel { Location = at, Text = GeometryNative.Encoded(null, 0, encoding), Size = size, Rotation = rotation, Is3D = at.Is3D });
     }
-    public IFMEGeometry* createGeometryCopy(IFMEGeometry* g) => GeometryNative.Of(g->As<GeometryModel>().Copy());
     public IFMEGeometry* refineGeometry(IFMEGeometry* g, uint options) => GeometryNative.Of(g->As<GeometryModel>().Copy().Refined(options));
     public int join(IFMEGeometry* a, IFMEGeometry* b, bool aggregatable, IFMEGeometry** result)
-        => GeometryNative.Make(result, () => GeometryModel.Join(a->As<GeometryModel>(), b->As<GeometryModel>(), aggregatable));
+        => CurveNative.Make(result, () => GeometryModel.Join(a->As<GeometryModel>(), b->As<GeometryModel>(), aggregatable));
     public sbyte* createXmlFromGeometry(IFMEGeometry* g) => NativeString.Out(GeometryXml.Write(g->As<GeometryModel>()));
-    public int createGeometryFromXml(sbyte* xml, IFMEGeometry** result) { string text = NativeString.In(xml); return GeometryNative.Make(result, () => GeometryXml.Read(text)); }
+    public int createGeometryFromXml(sbyte* xml, IFMEGeometry** result) { string text = NativeString.In(xml); return CurveNative.Make(result, () => GeometryXml.Read(text)); }
 }
