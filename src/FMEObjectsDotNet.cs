@@ -236,7 +236,7 @@ namespace Safe.FMEObjects
 
         private unsafe void Insert(int index, IFMEOFeature feature, string memberName)
         {
-            dotNetSession_.CheckStatus(fmeFeatureVector_->insertAt(index, FMEOFeature.NativeOf(feature, memberName)));
+            dotNetSession_.CheckStatus(fmeFeatureVector_->insertAt(index, FMEOFeature.Native(feature, memberName)));
             featureList_.Insert(index, feature);
         }
 
@@ -351,7 +351,7 @@ namespace Safe.FMEObjects
 
         private unsafe void Insert(int index, IFMEOFeature feature, string memberName)
         {
-            dotNetSession_.CheckStatus(fmeFeatureVectorOnDisk_->insertAt(index, FMEOFeature.NativeOf(feature, memberName)));
+            dotNetSession_.CheckStatus(fmeFeatureVectorOnDisk_->insertAt(index, FMEOFeature.Native(feature, memberName)));
         }
 
         public IFMEOFeature GetAt(int index)
@@ -473,16 +473,6 @@ namespace Safe.FMEObjects
             fmeFeature_ = null;
         }
 
-        internal static T Required<T>(T argument, string memberName) where T : class
-        {
-            return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-        }
-
-        internal static IFMEFeature* NativeOf(IFMEOFeature feature, string memberName)
-        {
-            return ((FMEOFeature)Required(feature, memberName)).NativeFMEFeature;
-        }
-
         internal unsafe delegate void CharPtrAction(sbyte* text);
         internal unsafe delegate int TextCall(sbyte** text);
         internal unsafe delegate int VectorCall(IFMEFeatureVector* vector);
@@ -516,7 +506,7 @@ namespace Safe.FMEObjects
         // Runs a native call on a feature vector and wraps the features it appended.
         private unsafe void UseVector(IFMEOFeatureVector parts, string memberName, VectorCall call)
         {
-            FMEOFeatureVector vector = (FMEOFeatureVector)Required(parts, memberName);
+            FMEOFeatureVector vector = (FMEOFeatureVector)Require(parts, memberName);
             dotNetSession_.CheckStatus(call(vector.NativeFMEFeatureVector));
             vector.AdoptNative();
         }
@@ -565,8 +555,8 @@ namespace Safe.FMEObjects
 
         public FMEOOrientationRule Orientation
         {
-            get { int rule = 0; dotNetSession_.CheckStatus(fmeFeature_->getOrientation(&rule)); return (FMEOOrientationRule)rule; }
-            set { dotNetSession_.CheckStatus(fmeFeature_->setOrientation((int)value)); }
+            get { return (FMEOOrientationRule)fmeFeature_->getOrientation(); }
+            set { fmeFeature_->setOrientation((int)value); }
         }
 
         public int NumberCoordinates
@@ -612,7 +602,7 @@ namespace Safe.FMEObjects
 
         public void GetSequencedAttributeList(StringCollection attributeNames)
         {
-            dotNetSession_.TakeStringArray(fmeFeature_->sequencedAttributeNames(), Required(attributeNames, "GetSequencedAttributeList"));
+            dotNetSession_.TakeStringArray(fmeFeature_->sequencedAttributeNames(), Require(attributeNames, "GetSequencedAttributeList"));
         }
 
         public bool AttributeExists(string attributeName)
@@ -627,7 +617,7 @@ namespace Safe.FMEObjects
 
         public void GetAllAttributeNames(StringCollection attributeNames)
         {
-            dotNetSession_.TakeStringArray(fmeFeature_->allAttributeNames(), Required(attributeNames, "GetAllAttributeNames"));
+            dotNetSession_.TakeStringArray(fmeFeature_->allAttributeNames(), Require(attributeNames, "GetAllAttributeNames"));
         }
 
         public FMEOAttributeType GetAttributeType(string attributeName)
@@ -637,7 +627,7 @@ namespace Safe.FMEObjects
 
         public bool GetListAttribute(string attributeName, StringCollection attributeValues)
         {
-            int before = Required(attributeValues, "GetListAttribute").Count;
+            int before = Require(attributeValues, "GetListAttribute").Count;
             dotNetSession_.TakeStringArray((IFMEStringArray*)dotNetSession_.UseString(attributeName, name => (IntPtr)fmeFeature_->getListAttribute(name)), attributeValues);
             return attributeValues.Count > before;
         }
@@ -857,27 +847,27 @@ namespace Safe.FMEObjects
 
         public bool Serialize(byte[] buffer, int size, StringCollection parameters)
         {
-            fixed (byte* p = Required(buffer, "Serialize")) return fmeFeature_->serialize(p, Math.Min(size, buffer.Length));
+            fixed (byte* p = Require(buffer, "Serialize")) return fmeFeature_->serialize(p, Math.Min(size, buffer.Length));
         }
 
         public bool Deserialize(byte[] buffer, int size, StringCollection parameters)
         {
-            fixed (byte* p = Required(buffer, "Deserialize")) return fmeFeature_->deserialize(p, Math.Min(size, buffer.Length)) == 0;
+            fixed (byte* p = Require(buffer, "Deserialize")) return fmeFeature_->deserialize(p, Math.Min(size, buffer.Length)) == 0;
         }
 
         public void Clone(IFMEOFeature destinationFeature)
         {
-            fmeFeature_->copyTo(NativeOf(destinationFeature, "Clone"));
+            fmeFeature_->copyTo(Native(destinationFeature, "Clone"));
         }
 
         public void CloneAttributes(IFMEOFeature destinationFeature)
         {
-            fmeFeature_->copyAttributesTo(NativeOf(destinationFeature, "CloneAttributes"), true);
+            fmeFeature_->copyAttributesTo(Native(destinationFeature, "CloneAttributes"), true);
         }
 
         public void MergeAttributes(IFMEOFeature destinationFeature)
         {
-            fmeFeature_->copyAttributesTo(NativeOf(destinationFeature, "MergeAttributes"), false);
+            fmeFeature_->copyAttributesTo(Native(destinationFeature, "MergeAttributes"), false);
         }
 
         public string PerformFunction(string functionSpecification)
@@ -897,7 +887,7 @@ namespace Safe.FMEObjects
 
         public void SetGeometry(IFMEOGeometry newGeometry)
         {
-            fmeFeature_->setGeometry(FMEOGeometryTools.ExtractNativeGeometry(Required(newGeometry, "SetGeometry")));
+            fmeFeature_->setGeometry(FMEOGeometryTools.ExtractNativeGeometry(Require(newGeometry, "SetGeometry")));
             FMEOGeometryTools.ChangeGeometryOwnership(newGeometry, false);
         }
 

@@ -149,29 +149,20 @@ public sealed partial class FeatureModel
 
     public void ArcToPoints(double cx, double cy, double a, double b, int n, double start, double end, double rotation)
     {
-        double r = rotation * Math.PI / 180;
-        Geometry = new LineModel { Points = Enumerable.Range(0, n).Select(i =>
-        {
-            double t = (start + (end - start) * i / (n - 1)) * Math.PI / 180, x = a * Math.Cos(t), y = b * Math.Sin(t);
-            return new Coord(cx + x * Math.Cos(r) - y * Math.Sin(r), cy + x * Math.Sin(r) + y * Math.Cos(r));
-        }).ToList() };
+        ArcModel arc = ArcModel.ByCenter(new Coord(cx, cy), rotation, a, b, start, end - start, false);
+        Geometry = new LineModel { Points = Enumerable.Range(0, n).Select(i => arc.At(start + (end - start) * i / (n - 1))).ToList() };
     }
 
-    /// <summary>Replaces the points by the centre of the circle through the first, middle and last
+    /// <summary>Replaces the points by the centre of the arc through the first, middle and last
     /// one, and stores the arc's radius, start angle and sweep angle (degrees) in attributes.</summary>
     public void PointsToArc(string radiusName, string startName, string sweepName)
     {
         List<Coord> c = Coords();
-        Coord p = c[0], q = c[c.Count / 2], s = c[^1];
-        double pp = p.X * p.X + p.Y * p.Y, qq = q.X * q.X + q.Y * q.Y, ss = s.X * s.X + s.Y * s.Y;
-        double d = 2 * (p.X * (q.Y - s.Y) + q.X * (s.Y - p.Y) + s.X * (p.Y - q.Y));
-        Coord u = new Coord((pp * (q.Y - s.Y) + qq * (s.Y - p.Y) + ss * (p.Y - q.Y)) / d, (pp * (s.X - q.X) + qq * (p.X - s.X) + ss * (q.X - p.X)) / d);
-        double Angle(Coord x) => Math.Atan2(x.Y - u.Y, x.X - u.X) * 180 / Math.PI;
-        double Turn(Coord x) => ((Angle(x) - Angle(p)) % 360 + 360) % 360;
-        Attributes[radiusName] = Math.Sqrt((p.X - u.X) * (p.X - u.X) + (p.Y - u.Y) * (p.Y - u.Y));
-        Attributes[startName] = Angle(p);
-        Attributes[sweepName] = Turn(q) <= Turn(s) ? Turn(s) : Turn(s) - 360;
-        Geometry = new PointModel(u, false);
+        ArcModel arc = ArcModel.By3Points(c[0], c[c.Count / 2], c[^1], false);
+        Attributes[radiusName] = arc.PrimaryRadius;
+        Attributes[startName] = arc.StartAngle;
+        Attributes[sweepName] = arc.SweepAngle;
+        Geometry = new PointModel(arc.Center, false);
     }
 
     /// <summary>A Catmull-Rom spline through the coordinates; phantom end points are extrapolated.</summary>
@@ -246,19 +237,10 @@ public sealed partial class FeatureModel
         _ => new[] { g },
     };
 
-    /// <summary>RightHandRule (0) when the first outer boundary runs counterclockwise.</summary>
-    public int Orientation => PolygonExtracter.GetPolygons(Nts()).Cast<Polygon>().Select(p => p.Shell.IsCCW ? 0 : 1).FirstOrDefault();
-    public void SetOrientation(int rule)
-    {
-        if (Geometry != null) SetNts(Orient(Nts(), rule == 0));
-    }
-    private static Geometry Orient(Geometry g, bool ccw) => g switch
-    {
-        Polygon p => Factory.CreatePolygon(Ring(p.Shell, ccw), p.Holes.Select(h => Ring(h, !ccw)).ToArray()),
-        GeometryCollection c => Factory.BuildGeometry(c.Geometries.Select(part => Orient(part, ccw)).ToList()),
-        _ => g,
-    };
-    private static LinearRing Ring(LinearRing ring, bool ccw) => ring.IsCCW == ccw ? ring : (LinearRing)ring.Reverse();
+    /// <summary>RightHandRule (0) when the first area's outer boundary runs counterclockwise.</summary>
+    public int Orientation => Areas().Select(a => a.IsOriented(0) ? 0 : 1).FirstOrDefault();
+    public void SetOrientation(int rule) => Areas().ForEach(a => a.Orient(rule));
+    private List<AreaModel> Areas() => Parts(Geometry, true, false).OfType<AreaModel>().ToList();
 
     public string ExportWkt() => new WKTWriter(Geometry?.Is3D == true ? 3 : 2).Write(Nts());
     public void ImportWkt(string wkt) => SetNts(new WKTReader().Read(wkt));
@@ -374,8 +356,8 @@ public unsafe partial struct IFMEFeature
     public void setGeometryType(int type) => Model.SetGeometryType(type);
     public int getDimension() => Model.Geometry?.Is3D == true ? 3 : 2;
     public void setDimension(int dimension) => Model.SetDimension(dimension);
-    public int getOrientation(int* rule) => SessionModel.Run(Model, m => *rule = m.Orientation);
-    public int setOrientation(int rule) => SessionModel.Run(Model, m => m.SetOrientation(rule));
+    public int getOrientation() => Model.Orientation;
+    public void setOrientation(int rule) => Model.SetOrientation(rule);
 
     public void addCoordinates(int count, double* x, double* y, double* z) => Model.AddCoords(Enumerable.Range(0, count).Select(i => new Coord(x[i], y[i], z == null ? 0 : z[i])).ToList(), z != null);
     public int getCoordinate(int index, double* xyz) => SessionModel.Run(Model, m => { Coord c = m.Coords()[index]; xyz[0] = c.X; xyz[1] = c.Y; xyz[2] = c.Z; });

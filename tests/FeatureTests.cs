@@ -127,6 +127,15 @@ namespace FMEObjectsDotNet.Tests
             Assert.False(square.HasGeometry());
             Assert.Equal("4", other.PerformFunction("@Area()"));
             Assert.Throws<FMEOException>(() => other.SetGeometry(null));
+            IFMEOLine line = session.GeometryTools().CreateLine();
+            line.AppendPointsXY(3, new double[] { 0, 3, 3 }, new double[] { 0, 0, 4 });
+            square.SetGeometry(line);
+            Assert.Equal(FMEOGeometry.Line, square.GeometryType);
+            double[] x = new double[3], y = new double[3];
+            Assert.IsAssignableFrom<IFMEOLine>(square.GetGeometry()).GetPointsXY(x, y);
+            Assert.Equal(new double[] { 0, 0, 4 }, y);
+            square.RemoveGeometry().Dispose();
+            Assert.Equal(0, square.NumberCoordinates);
 
             other.ImportGeometryFromOGCWKT("GEOMETRYCOLLECTION (POINT (1 2), MULTIPOINT ((3 4), (5 6)))");
             Assert.True(other.HasRichGeometry());
