@@ -62,6 +62,116 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
+        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        public void ArcsByCentreThreePointsBulgeAndRadius()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOArc quarter = tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 10, 10, 0, 90);
+            IFMEOPoint end = Point(tools, 0, 0);
+            quarter.GetEndPoint(end);
+            Assert.Equal(0, end.X, 9);
+            Assert.Equal(10, end.Y, 9);
+            Assert.Equal(Math.PI * 5, Length(tools, quarter), 3);
+            Assert.Equal(Math.Tan(Math.PI / 8), quarter.Bulge, 9);
+            IFMEOArc half = tools.CreateArcBy3Points(Point(tools, 10, 0), Point(tools, 0, -10), Point(tools, -10, 0));
+            Assert.True(half.IsCW());
+            Assert.Equal((10.0, -180.0), (half.PrimaryRadius, half.SweepAngle));
+            Assert.Equal(FMEOArcType.ArcBy3Points, half.OptimalArcTypeRetrieval);
+            IFMEOArc bulge = tools.CreateArcByBulge(Point(tools, 10, 0), Point(tools, -10, 0), 1);
+            Assert.Equal(10, bulge.MidPoint.Y, 9);
+            IFMEOArc byRadius = tools.CreateArcByRadius(Point(tools, 10, 0), Point(tools, -10, 0), 10, true);
+            Assert.Equal(180, byRadius.SweepAngle, 9);
+            IFMEOPath halves = byRadius.BisectArc();
+            Assert.Equal(2u, halves.NumSegments());
+            tools.SetArcSweepAngle(byRadius, 90);
+            Assert.Equal(90, byRadius.SweepAngle);
+            FMEOException error = Assert.Throws<FMEOException>(() => tools.CreateArcBy3Points(Point(tools, 0, 0), Point(tools, 1, 1), Point(tools, 2, 2)));
+            Assert.Contains("collinear", error.FmeErrorMessage);
+            session.Dispose();
+        }
+
+        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        public void PathsOfLinesAndArcs()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOPath path = tools.CreatePath();
+            path.AppendSegment(tools.CreateLineXY(2, new double[] { 20, 10 }, new double[] { 0, 0 }));
+            path.AppendSegment(tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 10, 10, 0, 90));
+            Assert.Equal(2u, path.NumSegments());
+            Assert.IsAssignableFrom<IFMEOArc>(path.GetSegmentAt(1));
+            IFMEOSegmentIterator iterator = path.GetIterator();
+            int segments = 0;
+            while (iterator.Next()) { Assert.NotNull(iterator.GetPart()); segments++; }
+            Assert.Equal(2, segments);
+            IFMEOPoint end = Point(tools, 0, 0);
+            path.GetEndPoint(end);
+            Assert.Equal(10, end.Y, 9);
+            Assert.Equal(10 + Math.PI * 5, Length(tools, path.GetAsLine()), 3);
+            iterator.Dispose();
+            path.Dispose();
+            session.Dispose();
+        }
+
+        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        public void PolygonsEllipsesAndDonuts()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOPolygon polygon = tools.CreatePolygonByCurve(Square(tools, 0, 4));
+            Assert.Equal(16, polygon.GetArea());
+            Assert.True(polygon.IsConvex() && polygon.IsPlanar(0) && polygon.IsOriented(FMEOOrientationRule.RightHandRule));
+            polygon.Orient(FMEOOrientationRule.LeftHandRule);
+            Assert.False(polygon.IsOriented(FMEOOrientationRule.RightHandRule));
+            Assert.Equal(0, polygon.CalculateD(0, new FMEOCoord3D(0, 0, 1)));
+            IFMEODonut donut = tools.CreateDonutBySimpleArea(polygon);
+            donut.AddInnerBoundaryAsCurve(Square(tools, 1, 2));
+            Assert.Equal(12, donut.GetArea());
+            Assert.Equal(1, donut.NoOfInnerBoundaries);
+            Assert.IsAssignableFrom<IFMEOPolygon>(donut.GetInnerBoundaryAsSimpleAreaAt(0));
+            IFMEOSimpleAreaIterator inners = donut.GetIterator();
+            Assert.True(inners.Next());
+            Assert.False(inners.Next());
+            Assert.Throws<FMEOException>(() => donut.GetInnerBoundaryAsCurveAt(1));
+            IFMEOCurve hole = donut.RemoveLastInnerBoundaryAsCurve();
+            Assert.Equal(4, ((IFMEOLine)hole).NoOfPoints);
+            IFMEOEllipse ellipse = tools.CreateEllipseByCenterPoint(Point(tools, 0, 0), 3, 2, 0, FMEOOrientationRule.RightHandRule);
+            Assert.Equal(Math.PI * 6, ellipse.GetArea(), 9);
+            ellipse.SecondaryRadius = 3;
+            Assert.Equal(360, ellipse.GetBoundaryAsArc().SweepAngle);
+            Assert.Equal(Math.PI * 6, Length(tools, ellipse.GetAsLine()), 2);
+            inners.Dispose();
+            donut.Dispose();
+            session.Dispose();
+        }
+
+        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        public void ToolsCopyCloseExtendAndRefine()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOLine open = tools.CreateLineXY(3, new double[] { 0, 4, 4 }, new double[] { 0, 0, 4 });
+            IFMEOCurve closed = tools.CloseCurve(open);
+            Assert.True(closed.IsClosed2D() && !open.IsClosed2D());
+            Assert.Equal(3, ((IFMEOLine)tools.CreateCurveCopy(open)).NoOfPoints);
+            Assert.Equal(9, Length(tools, tools.ExtendToPointXY(open, 4, 5)));
+            IFMEOLine far = tools.CreateLineXY(2, new double[] { 10, 10 }, new double[] { 0, 10 });
+            Assert.Equal(14, Length(tools, tools.ExtendToCurve(open, far)), 9);
+            IFMEOPath path = tools.CreatePath();
+            path.AppendSegment(tools.CreateLineXY(2, new double[] { 0, 1 }, new double[] { 0, 0 }));
+            path.AppendSegment(tools.CreateLineXY(2, new double[] { 1, 2 }, new double[] { 0, 0 }));
+            IFMEOCurve refined = tools.RefineCurve(path, (uint)(FMEORefineGeometry.Path_ConcatLines | FMEORefineGeometry.Path_ExtractSingleLines));
+            Assert.Equal(3, ((IFMEOLine)refined).NoOfPoints);
+            IFMEOLine lifted = tools.CreateLineXYZ(3, new double[] { 0, 4, 0 }, new double[] { 0, 0, 0 }, new double[] { 0, 0, 2 });
+            Assert.Equal(4, ((IFMEOLine)tools.CloseCurve3D(lifted, FMEOCloseCurve3D.Extend_Mode)).NoOfPoints);
+            IFMEOEllipse ellipse = tools.CreateEllipseByArc(tools.CloseArcAsEllipse(tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 1, 1, 0, 90)));
+            Assert.Equal(Math.PI, tools.CreateAreaCopy(ellipse).GetArea(), 9);
+            IFMEODonut donut = tools.CreateDonutByCurve(Square(tools, 0, 4));
+            Assert.IsAssignableFrom<IFMEOPolygon>(tools.RefineArea(donut, (uint)FMEORefineGeometry.Area_Standardize));
+            session.Dispose();
+        }
+
         private sealed class Visitor : IFMEOCurveVisitor, IFMEOSegmentVisitor, IFMEOAreaVisitor, IFMEOSimpleAreaVisitor
         {
             public readonly List<string> Seen = new List<string>();
