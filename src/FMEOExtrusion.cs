@@ -74,19 +74,11 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe IFMEOFace Base
-        {
-            set
-            {
-                if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "Base"); }
-                fmeExtrusion_->setBase((IFMEFace*)FMEOGeometryTools.ExtractNativeSimpleSurface(value));
-                FMEOGeometryTools.ChangeGeometryOwnership(value, false);
-            }
-        }
-
-        public unsafe IFMEOFace BaseAsFace { get { return (IFMEOFace)Wrap(fmeExtrusion_->getBase(), false); } }
-        public unsafe IFMEOFace BaseAsFaceCopy { get { return (IFMEOFace)Wrap(fmeExtrusion_->getBaseCopy(), true); } }
-        public unsafe IFMEOFace EndCapAsFaceCopy { get { return (IFMEOFace)Wrap(fmeExtrusion_->getEndCapCopy(), true); } }
+        public unsafe IFMEOFace Base { set { fmeExtrusion_->setBase(FMEOGeometryTools.GivenArg(value, "Base")); } }
+        public unsafe IFMEOFace BaseAsFace { get { return Made<IFMEOFace>(r => fmeExtrusion_->getBase(r), false); } }
+        public unsafe IFMEOFace BaseAsFaceCopy { get { return Made<IFMEOFace>(r => fmeExtrusion_->getBaseCopy(r)); } }
+        public unsafe IFMEOFace EndCapAsFaceCopy { get { return Made<IFMEOFace>(r => fmeExtrusion_->getEndCapCopy(r)); } }
+        public unsafe IFMEOBRepSolid AsBRepSolidCopy { get { return Made<IFMEOBRepSolid>(r => fmeExtrusion_->getAsBRepSolidCopy(r)); } }
 
         /// <summary>
         /// Setting a zero vector is an error.
@@ -96,7 +88,7 @@ namespace Safe.FMEObjects
             get { return ToCoord3D(fmeExtrusion_->getExtrusionVector()); }
             set
             {
-                if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "ExtrusionVectorXYZ"); }
+                FMEOGeometryTools.Need(value, "ExtrusionVectorXYZ");
                 dotNetSession_.CheckStatus(fmeExtrusion_->setExtrusionVector(value.X, value.Y, value.Z));
             }
         }
@@ -492,16 +484,10 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe void AppendPart(IFMEOSimpleSolid solid)
-        {
-            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendPart"); }
-            fmeCompositeSolid_->appendPart(FMEOGeometryTools.ExtractNativeSimpleSolid(solid));
-            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
-        }
-
-        public unsafe IFMEOSimpleSolid GetPartAt(uint index) { IFMESimpleSolid* part; return (IFMEOSimpleSolid)TakePart(fmeCompositeSolid_->getPartAt(index, &part), part); }
+        public unsafe void AppendPart(IFMEOSimpleSolid solid) { fmeCompositeSolid_->appendPart(FMEOGeometryTools.GivenArg(solid, "AppendPart")); }
+        public unsafe IFMEOSimpleSolid GetPartAt(uint index) { return Made<IFMEOSimpleSolid>(r => fmeCompositeSolid_->getPartAt(index, r), false); }
         public unsafe uint NumParts() { return fmeCompositeSolid_->numParts(); }
-        public unsafe IFMEOSimpleSolid RemoveEndPart() { return (IFMEOSimpleSolid)Wrap(fmeCompositeSolid_->removeEndPart(), true); }
+        public unsafe IFMEOSimpleSolid RemoveEndPart() { return Made<IFMEOSimpleSolid>(r => fmeCompositeSolid_->removeEndPart(r)); }
         public unsafe IFMEOSimpleSolidIterator GetIterator() { return new FMEOSimpleSolidIterator(dotNetSession_, this, fmeCompositeSolid_->getIterator()); }
 
         
@@ -648,7 +634,7 @@ namespace Safe.FMEObjects
 
         public unsafe bool Next() { return fmeSimpleSolidIterator_->next(); }
         public unsafe void Reset() { fmeSimpleSolidIterator_->reset(); }
-        public unsafe IFMEOSimpleSolid GetPart() { return (IFMEOSimpleSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSolidIterator_->getPart(), false); }
+        public unsafe IFMEOSimpleSolid GetPart() { return (IFMEOSimpleSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmeSimpleSolidIterator_->getPart(), false); }
 
 
 

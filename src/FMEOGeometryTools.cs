@@ -1570,30 +1570,6 @@ namespace Safe.FMEObjects
 		#region Solids
 
 		/// <summary>
-		/// Checks a native call's status, then wraps the new geometry it gave out for the caller.
-		/// </summary>
-		internal unsafe IFMEOGeometry TakeGeometry(int status, void* geometry)
-		{
-			dotNetSession_.CheckStatus(status);
-			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
-		}
-
-		/// <summary>
-		/// Wraps a new solid that adopted the given geometry: from now on it belongs to the solid.
-		/// </summary>
-		private static IFMEOGeometry Adopting(IFMEOGeometry solid, IFMEOGeometry adopted)
-		{
-			ChangeGeometryOwnership(adopted, false);
-			return solid;
-		}
-
-		private unsafe IFMEOGeometry CopySolid(IFMEOGeometry solid, string memberName)
-		{
-			if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName); }
-			return CreateDotNetGeometry(fmeGeometryTools_->createSolidCopy(ExtractNativeGeometry(solid)), true);
-		}
-
-		/// <summary>
 		/// The unit box from (0,0,0) to (1,1,1).
 		/// </summary>
 		public IFMEOBox CreateBox() { return CreateBoxXYZ(0, 0, 0, 1, 1, 1); }
@@ -1603,57 +1579,59 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe IFMEOBox CreateBoxXYZ(double minX, double minY, double minZ, double maxX, double maxY, double maxZ)
 		{
-			IFMEBox* box;
-			return (IFMEOBox)TakeGeometry(fmeGeometryTools_->createBox(minX, minY, minZ, maxX, maxY, maxZ, &box), box);
+			return Made<IFMEOBox>(r => fmeGeometryTools_->createBox(minX, minY, minZ, maxX, maxY, maxZ, r));
 		}
 
 		public IFMEOBox CreateBoxXYZWithTransformationMatrix(double minX, double minY, double minZ, double maxX, double maxY, double maxZ, double[,] transformationMatrix)
 		{
-			if (transformationMatrix == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateBoxXYZWithTransformationMatrix"); }
+			Need(transformationMatrix, "CreateBoxXYZWithTransformationMatrix");
 			IFMEOBox box = CreateBoxXYZ(minX, minY, minZ, maxX, maxY, maxZ);
 			box.TransformationMatrix = transformationMatrix;
 			return box;
 		}
 
+		/// <summary>
+		/// A zero vector is an error; the extrusion owns the face from then on.
+		/// </summary>
 		public unsafe IFMEOExtrusion CreateExtrusionByFace(IFMEOFace face, double[] extrusionVector)
 		{
-			if (face == null || extrusionVector == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateExtrusionByFace"); }
-			IFMEExtrusion* extrusion;
-			int status = fmeGeometryTools_->createExtrusionByFace((IFMEFace*)ExtractNativeSimpleSurface(face), extrusionVector[0], extrusionVector[1], extrusionVector[2], &extrusion);
-			return (IFMEOExtrusion)Adopting(TakeGeometry(status, extrusion), face);
+			IFMEGeometry* native = NativeArg(face, "CreateExtrusionByFace");
+			double[] v = Need(extrusionVector, "CreateExtrusionByFace");
+			IFMEOExtrusion extrusion = Made<IFMEOExtrusion>(r => fmeGeometryTools_->createExtrusionByFace(native, v[0], v[1], v[2], r));
+			ChangeGeometryOwnership(face, false);
+			return extrusion;
 		}
 
 		public unsafe IFMEOBRepSolid CreateBRepSolidBySurface(IFMEOSurface outerSurface)
 		{
-			if (outerSurface == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateBRepSolidBySurface"); }
-			return (IFMEOBRepSolid)Adopting(CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createBRepSolidBySurface(ExtractNativeSurface(outerSurface)), true), outerSurface);
+			IFMEGeometry* native = GivenArg(outerSurface, "CreateBRepSolidBySurface");
+			return Made<IFMEOBRepSolid>(r => fmeGeometryTools_->createBRepSolidBySurface(native, r));
 		}
 
-		public unsafe IFMEOCompositeSolid CreateCompositeSolid() { return (IFMEOCompositeSolid)CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createCompositeSolid(), true); }
-		public unsafe IFMEOMultiSolid CreateMultiSolid() { return (IFMEOMultiSolid)CreateDotNetGeometry((IFMEGeometry*)fmeGeometryTools_->createMultiSolid(), true); }
+		public unsafe IFMEOCompositeSolid CreateCompositeSolid() { return Made<IFMEOCompositeSolid>(r => fmeGeometryTools_->createCompositeSolid(r)); }
+		public unsafe IFMEOMultiSolid CreateMultiSolid() { return Made<IFMEOMultiSolid>(r => fmeGeometryTools_->createMultiSolid(r)); }
 
 		public unsafe IFMEOCSGSolid CreateCSGSolid(IFMEOSolid solid)
 		{
-			if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateCSGSolid"); }
-			IFMECSGSolid* csgSolid = fmeGeometryTools_->createCSGSolid(ExtractNativeSolid(solid), (int)FMEOCSGBooleanOperator.None, null);
-			return (IFMEOCSGSolid)Adopting(CreateDotNetGeometry((IFMEGeometry*)csgSolid, true), solid);
+			IFMEGeometry* native = GivenArg(solid, "CreateCSGSolid");
+			return Made<IFMEOCSGSolid>(r => fmeGeometryTools_->createCSGSolid(native, (int)FMEOCSGBooleanOperator.None, null, r));
 		}
 
 		public unsafe IFMEOCSGSolid CreateCSGSolidBySolidsAndOperator(IFMEOSolid solid1, FMEOCSGBooleanOperator op, IFMEOSolid solid2)
 		{
-			if (solid1 == null || solid2 == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "CreateCSGSolidBySolidsAndOperator"); }
-			IFMECSGSolid* csgSolid = fmeGeometryTools_->createCSGSolid(ExtractNativeSolid(solid1), (int)op, ExtractNativeSolid(solid2));
-			return (IFMEOCSGSolid)Adopting(Adopting(CreateDotNetGeometry((IFMEGeometry*)csgSolid, true), solid1), solid2);
+			IFMEGeometry* left = NativeArg(solid1, "CreateCSGSolidBySolidsAndOperator"), right = GivenArg(solid2, "CreateCSGSolidBySolidsAndOperator");
+			ChangeGeometryOwnership(solid1, false);
+			return Made<IFMEOCSGSolid>(r => fmeGeometryTools_->createCSGSolid(left, (int)op, right, r));
 		}
 
-		public IFMEOBox CreateBoxCopy(IFMEOBox box) { return (IFMEOBox)CopySolid(box, "CreateBoxCopy"); }
-		public IFMEOExtrusion CreateExtrusionCopy(IFMEOExtrusion extrusion) { return (IFMEOExtrusion)CopySolid(extrusion, "CreateExtrusionCopy"); }
-		public IFMEOBRepSolid CreateBRepSolidCopy(IFMEOBRepSolid bRepSolid) { return (IFMEOBRepSolid)CopySolid(bRepSolid, "CreateBRepSolidCopy"); }
-		public IFMEOCompositeSolid CreateCompositeSolidCopy(IFMEOCompositeSolid compositeSolid) { return (IFMEOCompositeSolid)CopySolid(compositeSolid, "CreateCompositeSolidCopy"); }
-		public IFMEOCSGSolid CreateCSGSolidCopy(IFMEOCSGSolid csgSolid) { return (IFMEOCSGSolid)CopySolid(csgSolid, "CreateCSGSolidCopy"); }
-		public IFMEOMultiSolid CreateMultiSolidCopy(IFMEOMultiSolid multiSolid) { return (IFMEOMultiSolid)CopySolid(multiSolid, "CreateMultiSolidCopy"); }
-		public IFMEOSimpleSolid CreateSimpleSolidCopy(IFMEOSimpleSolid simpleSolid) { return (IFMEOSimpleSolid)CopySolid(simpleSolid, "CreateSimpleSolidCopy"); }
-		public IFMEOSolid CreateSolidCopy(IFMEOSolid solid) { return (IFMEOSolid)CopySolid(solid, "CreateSolidCopy"); }
+		public IFMEOBox CreateBoxCopy(IFMEOBox box) { return Copy<IFMEOBox>(box, "CreateBoxCopy"); }
+		public IFMEOExtrusion CreateExtrusionCopy(IFMEOExtrusion extrusion) { return Copy<IFMEOExtrusion>(extrusion, "CreateExtrusionCopy"); }
+		public IFMEOBRepSolid CreateBRepSolidCopy(IFMEOBRepSolid bRepSolid) { return Copy<IFMEOBRepSolid>(bRepSolid, "CreateBRepSolidCopy"); }
+		public IFMEOCompositeSolid CreateCompositeSolidCopy(IFMEOCompositeSolid compositeSolid) { return Copy<IFMEOCompositeSolid>(compositeSolid, "CreateCompositeSolidCopy"); }
+		public IFMEOCSGSolid CreateCSGSolidCopy(IFMEOCSGSolid csgSolid) { return Copy<IFMEOCSGSolid>(csgSolid, "CreateCSGSolidCopy"); }
+		public IFMEOMultiSolid CreateMultiSolidCopy(IFMEOMultiSolid multiSolid) { return Copy<IFMEOMultiSolid>(multiSolid, "CreateMultiSolidCopy"); }
+		public IFMEOSimpleSolid CreateSimpleSolidCopy(IFMEOSimpleSolid simpleSolid) { return Copy<IFMEOSimpleSolid>(simpleSolid, "CreateSimpleSolidCopy"); }
+		public IFMEOSolid CreateSolidCopy(IFMEOSolid solid) { return Copy<IFMEOSolid>(solid, "CreateSolidCopy"); }
 
 		#endregion
 

@@ -37,19 +37,14 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid)
-        {
-            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddOperatorAndSolid"); }
-            fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.ExtractNativeSolid(solid));
-            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
-        }
+        public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid) { fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.GivenArg(solid, "AddOperatorAndSolid")); }
 
         /// <summary>
         /// The stand-in evaluates plainly: a union gives a multi-solid of both operands, a
         /// difference the left operand, an intersection the box where their bounds overlap.
         /// </summary>
-        public unsafe IFMEOGeometry EvaluateCSG() { return Wrap(fmeCSGSolid_->evaluateCSG(), true); }
-        public unsafe IFMEOMultiSolid GetPrimitives() { return (IFMEOMultiSolid)Wrap(fmeCSGSolid_->getPrimitives(), true); }
+        public unsafe IFMEOGeometry EvaluateCSG() { return Made<IFMEOGeometry>(r => fmeCSGSolid_->evaluateCSG(r)); }
+        public unsafe IFMEOMultiSolid GetPrimitives() { return Made<IFMEOMultiSolid>(r => fmeCSGSolid_->getPrimitives(r)); }
         public unsafe IFMEOCSGSolidIterator GetPreorderIterator() { return new FMEOCSGSolidIterator(dotNetSession_, this, fmeCSGSolid_->getPreorderIterator()); }
 
         
@@ -195,7 +190,7 @@ namespace Safe.FMEObjects
 
         public unsafe bool Next() { return fmeCSGSolidIterator_->next(); }
         public unsafe void Reset() { fmeCSGSolidIterator_->reset(); }
-        public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeCSGSolidIterator_->getPart(), false); }
+        public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmeCSGSolidIterator_->getPart(), false); }
         public unsafe FMEOCSGBooleanOperator GetOperator() { return (FMEOCSGBooleanOperator)fmeCSGSolidIterator_->getOperator(); }
         public unsafe bool IsBranch() { return fmeCSGSolidIterator_->isBranch(); }
         public unsafe bool IsLeftLeaf() { return fmeCSGSolidIterator_->isLeftLeaf(); }
@@ -283,29 +278,20 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe void AppendPart(IFMEOSolid solid)
-        {
-            if (solid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendPart"); }
-            fmeMultiSolid_->appendPart(FMEOGeometryTools.ExtractNativeSolid(solid));
-            FMEOGeometryTools.ChangeGeometryOwnership(solid, false);
-        }
+        public unsafe void AppendPart(IFMEOSolid solid) { fmeMultiSolid_->appendPart(FMEOGeometryTools.GivenArg(solid, "AppendPart")); }
 
         /// <summary>
         /// Appends copies: the parts of multiSolid stay its own.
         /// </summary>
-        public unsafe void AppendParts(IFMEOMultiSolid multiSolid)
-        {
-            if (multiSolid == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AppendParts"); }
-            fmeMultiSolid_->appendParts((IFMEMultiSolid*)FMEOGeometryTools.ExtractNativeGeometry(multiSolid));
-        }
+        public unsafe void AppendParts(IFMEOMultiSolid multiSolid) { fmeMultiSolid_->appendParts(FMEOGeometryTools.NativeArg(multiSolid, "AppendParts")); }
 
         /// <summary>
         /// One closed line for each face of each solid.
         /// </summary>
-        public unsafe IFMEOMultiCurve AsWireframe { get { return (IFMEOMultiCurve)Wrap(fmeMultiSolid_->getAsWireframe(), true); } }
-        public unsafe IFMEOSolid GetPartAt(uint index) { IFMESolid* part; return (IFMEOSolid)TakePart(fmeMultiSolid_->getPartAt(index, &part), part); }
+        public unsafe IFMEOMultiCurve AsWireframe { get { return Made<IFMEOMultiCurve>(r => fmeMultiSolid_->getAsWireframe(r)); } }
+        public unsafe IFMEOSolid GetPartAt(uint index) { return Made<IFMEOSolid>(r => fmeMultiSolid_->getPartAt(index, r), false); }
         public unsafe uint NumParts() { return fmeMultiSolid_->numParts(); }
-        public unsafe IFMEOSolid RemoveLastPart() { return (IFMEOSolid)Wrap(fmeMultiSolid_->removeLastPart(), true); }
+        public unsafe IFMEOSolid RemoveLastPart() { return Made<IFMEOSolid>(r => fmeMultiSolid_->removeLastPart(r)); }
         public unsafe IFMEOSolidIterator GetIterator() { return new FMEOSolidIterator(dotNetSession_, this, fmeMultiSolid_->getIterator()); }
 
         

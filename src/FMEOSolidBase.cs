@@ -3,27 +3,16 @@ using System;
 namespace Safe.FMEObjects
 {
 	/// <summary>
-	/// What the solid classes share: the geometry tools and turning native results into wrappers.
+	/// What the solid classes share: wrapping the geometry that native calls hand out.
 	/// </summary>
 	internal abstract unsafe class FMEOSolidBase : FMEOGeometryBase
 	{
-		protected FMEOGeometryTools Tools { get { return (FMEOGeometryTools)Session.GeometryTools(); } }
-
 		/// <summary>
-		/// Wraps a native geometry that the caller owns (a copy) or only borrows (a part).
+		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
 		/// </summary>
-		protected IFMEOGeometry Wrap(void* geometry, bool ownsNative)
+		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
 		{
-			return Tools.CreateDotNetGeometry((IFMEGeometry*)geometry, ownsNative);
-		}
-
-		/// <summary>
-		/// Checks a native call's status, then wraps the borrowed part it gave out.
-		/// </summary>
-		protected IFMEOGeometry TakePart(int status, void* part)
-		{
-			Session.CheckStatus(status);
-			return Wrap(part, false);
+			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
 		}
 
 		protected static FMEOCoord3D ToCoord3D(Coord c)

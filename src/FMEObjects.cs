@@ -522,7 +522,7 @@ namespace Safe.FMEObjects
 
 		public unsafe bool Next() { return fmeSolidIterator_->next(); }
 		public unsafe void Reset() { fmeSolidIterator_->reset(); }
-		public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSolidIterator_->getPart(), false); }
+		public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmeSolidIterator_->getPart(), false); }
 
 
 		protected void Dispose(Boolean m)

@@ -1724,8 +1724,14 @@ namespace Safe.FMEObjects
 		public unsafe double LocalWidth { get { return fmeBox_->getLocalSize().Y; } }
 		public unsafe double LocalHeight { get { return fmeBox_->getLocalSize().Z; } }
 		public double[] LocalSize { get { return new double[] { LocalLength, LocalWidth, LocalHeight }; } }
-		public unsafe IFMEOPoint LocalMinPoint { get { return (IFMEOPoint)Wrap(fmeBox_->getLocalMinPoint(), true); } }
-		public unsafe IFMEOPoint LocalMaxPoint { get { return (IFMEOPoint)Wrap(fmeBox_->getLocalMaxPoint(), true); } }
+		public unsafe IFMEOPoint LocalMinPoint { get { return Made<IFMEOPoint>(r => fmeBox_->getLocalMinPoint(r)); } }
+		public unsafe IFMEOPoint LocalMaxPoint { get { return Made<IFMEOPoint>(r => fmeBox_->getLocalMaxPoint(r)); } }
+		public unsafe IFMEOBRepSolid AsBrepSolidCopy { get { return Made<IFMEOBRepSolid>(r => fmeBox_->getAsBRepSolidCopy(r)); } }
+
+		/// <summary>
+		/// A copy: the bottom face extruded to the top; a flat box has no extrusion.
+		/// </summary>
+		public unsafe IFMEOExtrusion AsExtrusion { get { return Made<IFMEOExtrusion>(r => fmeBox_->getAsExtrusion(r)); } }
 
 		public unsafe FMEOCoord3D LocalMinPointXYZ
 		{
@@ -1752,8 +1758,7 @@ namespace Safe.FMEObjects
 			}
 			set
 			{
-				if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "TransformationMatrix"); }
-				fixed (double* values = value) { fmeBox_->setTransformationMatrix(values, value.GetLength(0), value.GetLength(1)); }
+				fixed (double* values = FMEOGeometryTools.Need(value, "TransformationMatrix")) { fmeBox_->setTransformationMatrix(values, value.GetLength(0), value.GetLength(1)); }
 			}
 		}
 
@@ -1871,25 +1876,19 @@ namespace Safe.FMEObjects
 
 		public unsafe IFMEOSurface OuterSurface
 		{
-			get { return (IFMEOSurface)Wrap(fmeBRepSolid_->getOuterSurface(), false); }
-			set
-			{
-				if (value == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "OuterSurface"); }
-				fmeBRepSolid_->setOuterSurface(FMEOGeometryTools.ExtractNativeSurface(value));
-				FMEOGeometryTools.ChangeGeometryOwnership(value, false);
-			}
+			get { return Made<IFMEOSurface>(r => fmeBRepSolid_->getOuterSurface(r), false); }
+			set { fmeBRepSolid_->setOuterSurface(FMEOGeometryTools.GivenArg(value, "OuterSurface")); }
 		}
 
-		public unsafe void AddInnerSurface(IFMEOSurface innerSurface)
-		{
-			if (innerSurface == null) { throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddInnerSurface"); }
-			fmeBRepSolid_->addInnerSurface(FMEOGeometryTools.ExtractNativeSurface(innerSurface));
-			FMEOGeometryTools.ChangeGeometryOwnership(innerSurface, false);
-		}
-
+		public unsafe void AddInnerSurface(IFMEOSurface innerSurface) { fmeBRepSolid_->addInnerSurface(FMEOGeometryTools.GivenArg(innerSurface, "AddInnerSurface")); }
 		public unsafe int NumInnerSurfaces() { return fmeBRepSolid_->numInnerSurfaces(); }
-		public unsafe IFMEOSurface GetInnerSurfaceAt(uint index) { IFMESurface* surface; return (IFMEOSurface)TakePart(fmeBRepSolid_->getInnerSurfaceAt(index, &surface), surface); }
-		public unsafe IFMEOSurface RemoveLastInnerSurface() { return (IFMEOSurface)Wrap(fmeBRepSolid_->removeLastInnerSurface(), true); }
+		public unsafe IFMEOSurface GetInnerSurfaceAt(uint index) { return Made<IFMEOSurface>(r => fmeBRepSolid_->getInnerSurfaceAt(index, r), false); }
+		public unsafe IFMEOSurface RemoveLastInnerSurface() { return Made<IFMEOSurface>(r => fmeBRepSolid_->removeLastInnerSurface(r)); }
+
+		/// <summary>
+		/// Walks the outer surface, then the inner ones.
+		/// </summary>
+		public unsafe IFMEOSurfaceIterator GetIterator() { return new FMEOSurfaceIterator(dotNetSession_, this, fmeBRepSolid_->getIterator()); }
 		
 		internal unsafe FMEOBRepSolid(FMEOSession session,
 									  IFMEBRepSolid *fmeBRepSolid, bool ownsNative)

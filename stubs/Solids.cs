@@ -1,42 +1,35 @@
 // Stand-in for the native feature engine, which is not to be had here: solids (boxes, extrusions,
 // B-rep, composite and CSG solids, multi-solids), their iterators and the geometry tools for them.
+// Matrices are 4x4 row major, as the surfaces' are.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-/// <summary>Shared solid arithmetic: faces as closed rings, 4x4 affine matrices, bounds.</summary>
+/// <summary>What the solids share: faces as closed rings, affine matrices, parts.</summary>
 public static class SolidMath
 {
-    public static double[,] Identity() => new double[,] { { 1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
-
-    public static Coord Apply(double[,] m, Coord c)
-    {
-        double[] r = new double[3];
-        for (int i = 0; i < 3; i++) r[i] = m[i, 0] * c.X + m[i, 1] * c.Y + m[i, 2] * c.Z + m[i, 3];
-        return new Coord(r[0], r[1], r[2]);
-    }
+    public static double[] Identity() => new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
 
     /// <summary>The affine matrix of f, read off the images of the origin and the unit vectors.</summary>
-    public static double[,] Affine(Func<Coord, Coord> f)
+    public static double[] Affine(Func<Coord, Coord> f)
     {
         Coord o = f(new Coord(0, 0, 0));
-        Coord[] columns = { Minus(f(new Coord(1, 0, 0)), o), Minus(f(new Coord(0, 1, 0)), o), Minus(f(new Coord(0, 0, 1)), o), o };
-        double[,] m = Identity();
-        for (int j = 0; j < 4; j++) { m[0, j] = columns[j].X; m[1, j] = columns[j].Y; m[2, j] = columns[j].Z; }
+        Coord[] columns = { SurfaceModel.Minus(f(new Coord(1, 0, 0)), o), SurfaceModel.Minus(f(new Coord(0, 1, 0)), o), SurfaceModel.Minus(f(new Coord(0, 0, 1)), o), o };
+        double[] m = Identity();
+        for (int j = 0; j < 4; j++) { m[j] = columns[j].X; m[4 + j] = columns[j].Y; m[8 + j] = columns[j].Z; }
         return m;
     }
 
-    public static double[,] Multiply(double[,] a, double[,] b)
+    public static double[] Multiply(double[] a, double[] b)
     {
-        double[,] m = new double[4, 4];
-        for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) for (int k = 0; k < 4; k++) m[i, j] += a[i, k] * b[k, j];
+        double[] m = new double[16];
+        for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) for (int k = 0; k < 4; k++) m[4 * i + j] += a[4 * i + k] * b[4 * k + j];
         return m;
     }
 
     public static Coord Plus(Coord a, Coord b) => new Coord(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-    public static Coord Minus(Coord a, Coord b) => new Coord(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
 
-    /// <summary>Every face of a solid (or the outline of a surface) as a closed ring.</summary>
+    /// <summary>Every face of a solid (or polygon of a surface) as a closed ring, in world coordinates.</summary>
     public static IEnumerable<List<Coord>> Rings(GeometryModel g) => g switch
     {
         BoxModel box => box.Rings(),
@@ -44,22 +37,23 @@ public static class SolidMath
         BRepSolidModel bRep => bRep.Surfaces().SelectMany(Rings),
         CSGSolidModel csg => csg.Operands().SelectMany(Rings),
         CollectionModel collection => collection.Parts.SelectMany(Rings),
-        _ => new[] { Closed(g.Vertices().ToList()) },
+        _ => SurfaceModel.PolygonsOf(g).Select(p => SurfaceModel.Close(new List<Coord>(p), 1)),
     };
 
-    public static List<Coord> Closed(List<Coord> ring)
-    {
-        if (ring.Count > 0 && !ring[0].Equals(ring[^1])) ring.Add(ring[0]);
-        return ring;
-    }
+    /// <summary>A B-rep solid whose outer surface is a composite surface of one face for each ring.</summary>
+    public static BRepSolidModel BRep(GeometryModel solid)
+        => new BRepSolidModel(new CompositeSurfaceModel { Parts = Rings(solid).Select(r => (GeometryModel)new FaceModel(SurfaceModel.PolygonOf(r), null)).ToList(), Is3D = true });
 
     /// <summary>The box that bounds the vertices, or null geometry when there are none.</summary>
     public static GeometryModel Bounds(IEnumerable<Coord> vertices)
     {
         List<Coord> all = vertices.ToList();
         if (all.Count == 0) return new NullModel();
-        return new BoxModel(new Coord(all.Min(c => c.X), all.Min(c => c.Y), all.Min(c => c.Z)), new Coord(all.Max(c => c.X), all.Max(c => c.Y), all.Max(c => c.Z)), null);
+        return new BoxModel(new Coord(all.Min(c => c.X), all.Min(c => c.Y), all.Min(c => c.Z)), new Coord(all.Max(c => c.X), all.Max(c => c.Y), all.Max(c => c.Z)));
     }
+
+    public static GeometryModel At(List<GeometryModel> parts, uint index)
+        => index < parts.Count ? parts[(int)index] : throw new EngineException($"Part index {index} is out of range (0 to {parts.Count - 1})");
 }
 
 /// <summary>An axis-aligned local box, placed in the world by an optional affine matrix.</summary>
@@ -67,15 +61,14 @@ public sealed partial class BoxModel : GeometryModel
 {
     private static readonly int[][] faces_ = { new[] { 0, 2, 3, 1 }, new[] { 4, 5, 7, 6 }, new[] { 0, 1, 5, 4 }, new[] { 2, 6, 7, 3 }, new[] { 0, 4, 6, 2 }, new[] { 1, 3, 7, 5 } };
     public Coord Min, Max;
-    public double[,] Matrix;
-    public BoxModel(Coord min, Coord max, double[,] matrix) { SetCorners(min, max); Matrix = matrix; Is3D = true; }
+    public double[] Matrix;
+    public BoxModel(Coord min, Coord max) { SetCorners(min, max); Is3D = true; }
     public override int GeometryClass => 25;
-    public override GeometryModel Copy() { BoxModel copy = (BoxModel)MemberwiseClone(); copy.Matrix = (double[,])Matrix?.Clone(); return copy; }
+    public override GeometryModel Copy() { BoxModel copy = (BoxModel)MemberwiseClone(); copy.Matrix = (double[])Matrix?.Clone(); return copy; }
     public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f), Matrix ?? SolidMath.Identity());
     public override IEnumerable<Coord> Vertices() => Enumerable.Range(0, 8).Select(Corner);
-    public Coord Size => new Coord(Max.X - Min.X, Max.Y - Min.Y, Max.Z - Min.Z);
-
-    public Coord Center => World(new Coord((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2));
+    public Coord Size => SurfaceModel.Minus(Max, Min);
+    public Coord Center => SurfaceModel.Apply(Matrix, new Coord((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2));
 
     public void SetCorners(Coord min, Coord max)
     {
@@ -84,15 +77,17 @@ public sealed partial class BoxModel : GeometryModel
         Max = max;
     }
 
-    private Coord World(Coord local) => Matrix == null ? local : SolidMath.Apply(Matrix, local);
-    private Coord Corner(int i) => World(new Coord((i & 1) == 0 ? Min.X : Max.X, (i & 2) == 0 ? Min.Y : Max.Y, (i & 4) == 0 ? Min.Z : Max.Z));
+    private Coord Corner(int i) => SurfaceModel.Apply(Matrix, new Coord((i & 1) == 0 ? Min.X : Max.X, (i & 2) == 0 ? Min.Y : Max.Y, (i & 4) == 0 ? Min.Z : Max.Z));
+    public IEnumerable<List<Coord>> Rings() => faces_.Select(face => SurfaceModel.Close(face.Select(Corner).ToList(), 1));
 
-    public IEnumerable<List<Coord>> Rings() => faces_.Select(face => SolidMath.Closed(face.Select(Corner).ToList()));
+    /// <summary>The bottom face extruded up to the top; a flat box cannot be one.</summary>
+    public ExtrusionModel AsExtrusion() => new ExtrusionModel(new FaceModel(SurfaceModel.PolygonOf(Rings().First()), null), SurfaceModel.Minus(Corner(4), Corner(0)));
 
+    /// <summary>Takes a 3x3, 3x4 or 4x4 row-major matrix; what it leaves out is the identity's.</summary>
     public unsafe void SetMatrix(double* values, int rows, int columns)
     {
         Matrix = SolidMath.Identity();
-        for (int i = 0; i < Math.Min(rows, 3); i++) for (int j = 0; j < Math.Min(columns, 4); j++) Matrix[i, j] = values[i * columns + j];
+        for (int i = 0; i < Math.Min(rows, 3); i++) for (int j = 0; j < Math.Min(columns, 4); j++) Matrix[4 * i + j] = values[i * columns + j];
     }
 }
 
@@ -107,7 +102,7 @@ public sealed partial class ExtrusionModel : GeometryModel
 
     public override void Map(Func<Coord, Coord> f)
     {
-        Vector = SolidMath.Minus(f(Vector), f(new Coord(0, 0, 0)));
+        Vector = SurfaceModel.Minus(f(Vector), f(new Coord(0, 0, 0)));
         Base.Map(f);
     }
 
@@ -152,12 +147,7 @@ public sealed partial class MultiSolidModel : CollectionModel
 {
     public MultiSolidModel() { Is3D = true; }
     public override int GeometryClass => 31;
-    public MultiCurveModel Wireframe()
-    {
-        MultiCurveModel wireframe = new MultiCurveModel { Is3D = true };
-        wireframe.Parts.AddRange(SolidMath.Rings(this).Select(ring => new LineModel { Points = ring, Is3D = true }));
-        return wireframe;
-    }
+    public MultiCurveModel Wireframe() => new MultiCurveModel { Parts = SolidMath.Rings(this).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
 }
 
 /// <summary>A CSG term: Left alone (operator None, no Right) or Left operator Right.</summary>
@@ -212,44 +202,7 @@ public sealed partial class CSGSolidModel : GeometryModel
         if (SolidMath.Bounds(a.Vertices()) is not BoxModel p || SolidMath.Bounds(b.Vertices()) is not BoxModel q) return new NullModel();
         Coord min = new Coord(Math.Max(p.Min.X, q.Min.X), Math.Max(p.Min.Y, q.Min.Y), Math.Max(p.Min.Z, q.Min.Z));
         Coord max = new Coord(Math.Min(p.Max.X, q.Max.X), Math.Min(p.Max.Y, q.Max.Y), Math.Min(p.Max.Z, q.Max.Z));
-        return min.X > max.X || min.Y > max.Y || min.Z > max.Z ? new NullModel() : new BoxModel(min, max, null);
-    }
-}
-
-/// <summary>Walks a list of parts; for CSG terms, Kinds says whole (0), left (1) or right (2) operand.</summary>
-public sealed class SolidIteratorModel
-{
-    public List<GeometryModel> Parts;
-    public List<int> Kinds;
-    public int Position = -1;
-    public SolidIteratorModel(IEnumerable<GeometryModel> parts, IEnumerable<int> kinds = null) { Parts = parts.ToList(); Kinds = kinds?.ToList(); }
-    public bool Next() { if (Position < Parts.Count) Position++; return Position < Parts.Count; }
-    public GeometryModel Part => Position >= 0 && Position < Parts.Count ? Parts[Position] : null;
-    public int Kind => Kinds == null || Part == null ? -1 : Kinds[Position];
-
-    public static unsafe T* Of<T>(IEnumerable<GeometryModel> parts) where T : unmanaged => NativeHandle.Of<T>(new SolidIteratorModel(parts));
-}
-
-public static unsafe class SolidCalls
-{
-    /// <summary>Runs get; its geometry goes out through result, a failure leaves the error on the session.</summary>
-    public static int Out<T>(T** result, Func<GeometryModel> get) where T : unmanaged
-    {
-        GeometryModel made = null;
-        int status = SessionModel.Run(() => made = get());
-        *result = NativeHandle.Of<T>(made);
-        return status;
-    }
-
-    public static T* Of<T>(GeometryModel g) where T : unmanaged => NativeHandle.Of<T>(g);
-    public static GeometryModel At(List<GeometryModel> parts, uint index)
-        => index < parts.Count ? parts[(int)index] : throw new EngineException($"Part index {index} is out of range (0 to {parts.Count - 1})");
-    public static GeometryModel RemoveLast(List<GeometryModel> parts)
-    {
-        if (parts.Count == 0) return null;
-        GeometryModel last = parts[^1];
-        parts.RemoveAt(parts.Count - 1);
-        return last;
+        return min.X > max.X || min.Y > max.Y || min.Z > max.Z ? new NullModel() : new BoxModel(min, max);
     }
 }
 
@@ -260,22 +213,25 @@ public unsafe partial struct IFMEBox
     public Coord getLocalMax() => Model.Max;
     public Coord getLocalSize() => Model.Size;
     public Coord getCenterPoint() => Model.Center;
-    public IFMEPoint* getLocalMinPoint() => NativeHandle.Of<IFMEPoint>(new PointModel(Model.Min, true));
-    public IFMEPoint* getLocalMaxPoint() => NativeHandle.Of<IFMEPoint>(new PointModel(Model.Max, true));
+    public int getLocalMinPoint(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => new PointModel(box.Min, true)); }
+    public int getLocalMaxPoint(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => new PointModel(box.Max, true)); }
     public int setLocalMin(double x, double y, double z) { Coord c = new Coord(x, y, z); return SessionModel.Run(Model, m => m.SetCorners(c, m.Max)); }
     public int setLocalMax(double x, double y, double z) { Coord c = new Coord(x, y, z); return SessionModel.Run(Model, m => m.SetCorners(m.Min, c)); }
     public bool hasTransformationMatrix() => Model.Matrix != null;
-    public void getTransformationMatrix(double* values) { double[,] m = Model.Matrix ?? SolidMath.Identity(); for (int i = 0; i < 16; i++) values[i] = m[i / 4, i % 4]; }
+    public void getTransformationMatrix(double* m) => (Model.Matrix ?? SolidMath.Identity()).CopyTo(new Span<double>(m, 16));
     public void setTransformationMatrix(double* values, int rows, int columns) => Model.SetMatrix(values, rows, columns);
+    public int getAsBRepSolidCopy(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => SolidMath.BRep(box)); }
+    public int getAsExtrusion(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => box.AsExtrusion()); }
 }
 
 public unsafe partial struct IFMEExtrusion
 {
     private ExtrusionModel Model => As<ExtrusionModel>();
-    public IFMEFace* getBase() => NativeHandle.Of<IFMEFace>(Model.Base);
-    public void setBase(IFMEFace* face) => Model.Base = face->As<GeometryModel>();
-    public IFMEFace* getBaseCopy() => NativeHandle.Of<IFMEFace>(Model.Base.Copy());
-    public IFMEFace* getEndCapCopy() => NativeHandle.Of<IFMEFace>(Model.EndCap());
+    public int getBase(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => e.Base); }
+    public void setBase(IFMEGeometry* face) => Model.Base = face->As<GeometryModel>();
+    public int getBaseCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => e.Base.Copy()); }
+    public int getEndCapCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => e.EndCap()); }
+    public int getAsBRepSolidCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => SolidMath.BRep(e)); }
     public Coord getExtrusionVector() => Model.Vector;
     public int setExtrusionVector(double x, double y, double z) { Coord v = new Coord(x, y, z); return SessionModel.Run(Model, m => m.SetVector(v)); }
 }
@@ -283,88 +239,87 @@ public unsafe partial struct IFMEExtrusion
 public unsafe partial struct IFMEBRepSolid
 {
     private BRepSolidModel Model => As<BRepSolidModel>();
-    public IFMESurface* getOuterSurface() => NativeHandle.Of<IFMESurface>(Model.Outer);
-    public void setOuterSurface(IFMESurface* surface) => Model.Outer = surface->As<GeometryModel>();
+    public int getOuterSurface(IFMEGeometry** result) { BRepSolidModel b = Model; return CurveNative.Make(result, () => b.Outer); }
+    public void setOuterSurface(IFMEGeometry* surface) => Model.Outer = surface->As<GeometryModel>();
     public int numInnerSurfaces() => Model.Inners.Count;
-    public void addInnerSurface(IFMESurface* surface) => Model.Inners.Add(surface->As<GeometryModel>());
-    public int getInnerSurfaceAt(uint index, IFMESurface** result) { List<GeometryModel> inners = Model.Inners; return SolidCalls.Out(result, () => SolidCalls.At(inners, index)); }
-    public IFMESurface* removeLastInnerSurface() => SolidCalls.Of<IFMESurface>(SolidCalls.RemoveLast(Model.Inners));
+    public void addInnerSurface(IFMEGeometry* surface) => Model.Inners.Add(surface->As<GeometryModel>());
+    public int getInnerSurfaceAt(uint index, IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SolidMath.At(inners, index)); }
+    public int removeLastInnerSurface(IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(inners)); }
+    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Surfaces()));
 }
 
 public unsafe partial struct IFMECompositeSolid
 {
     private CompositeSolidModel Model => As<CompositeSolidModel>();
-    public void appendPart(IFMESimpleSolid* solid) => Model.Parts.Add(solid->As<GeometryModel>());
+    public void appendPart(IFMEGeometry* solid) => Model.Parts.Add(solid->As<GeometryModel>());
     public uint numParts() => (uint)Model.Parts.Count;
-    public int getPartAt(uint index, IFMESimpleSolid** result) { List<GeometryModel> parts = Model.Parts; return SolidCalls.Out(result, () => SolidCalls.At(parts, index)); }
-    public IFMESimpleSolid* removeEndPart() => SolidCalls.Of<IFMESimpleSolid>(SolidCalls.RemoveLast(Model.Parts));
-    public IFMESimpleSolidIterator* getIterator() => SolidIteratorModel.Of<IFMESimpleSolidIterator>(Model.Parts);
+    public int getPartAt(uint index, IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SolidMath.At(parts, index)); }
+    public int removeEndPart(IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(parts)); }
+    public IFMESimpleSolidIterator* getIterator() => NativeHandle.Of<IFMESimpleSolidIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
 }
 
 public unsafe partial struct IFMEMultiSolid
 {
     private MultiSolidModel Model => As<MultiSolidModel>();
-    public void appendPart(IFMESolid* solid) => Model.Parts.Add(solid->As<GeometryModel>());
-    public void appendParts(IFMEMultiSolid* other) => Model.Parts.AddRange(other->As<MultiSolidModel>().Parts.ConvertAll(part => part.Copy()));
+    public void appendPart(IFMEGeometry* solid) => Model.Parts.Add(solid->As<GeometryModel>());
+    public void appendParts(IFMEGeometry* other) => Model.Parts.AddRange(other->As<MultiSolidModel>().Parts.ConvertAll(part => part.Copy()));
     public uint numParts() => (uint)Model.Parts.Count;
-    public int getPartAt(uint index, IFMESolid** result) { List<GeometryModel> parts = Model.Parts; return SolidCalls.Out(result, () => SolidCalls.At(parts, index)); }
-    public IFMESolid* removeLastPart() => SolidCalls.Of<IFMESolid>(SolidCalls.RemoveLast(Model.Parts));
-    public IFMESolidIterator* getIterator() => SolidIteratorModel.Of<IFMESolidIterator>(Model.Parts);
-    public IFMEMultiCurve* getAsWireframe() => NativeHandle.Of<IFMEMultiCurve>(Model.Wireframe());
+    public int getPartAt(uint index, IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SolidMath.At(parts, index)); }
+    public int removeLastPart(IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(parts)); }
+    public IFMESolidIterator* getIterator() => NativeHandle.Of<IFMESolidIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
+    public int getAsWireframe(IFMEGeometry** result) { MultiSolidModel multi = Model; return CurveNative.Make(result, () => multi.Wireframe()); }
 }
 
 public unsafe partial struct IFMECSGSolid
 {
     private CSGSolidModel Model => As<CSGSolidModel>();
-    public void addOperatorAndSolid(int op, IFMESolid* solid) => Model.Add(op, solid->As<GeometryModel>());
-    public IFMEGeometry* evaluateCSG() => NativeHandle.Of<IFMEGeometry>(Model.Evaluate());
-    public IFMEMultiSolid* getPrimitives() { MultiSolidModel multi = new MultiSolidModel(); multi.Parts.AddRange(Model.Primitives()); return NativeHandle.Of<IFMEMultiSolid>(multi); }
-    public IFMECSGSolidIterator* getPreorderIterator()
-    {
-        List<(GeometryModel Part, int Kind)> items = Model.Preorder().ToList();
-        return NativeHandle.Of<IFMECSGSolidIterator>(new SolidIteratorModel(items.Select(i => i.Part), items.Select(i => i.Kind)));
-    }
+    public void addOperatorAndSolid(int op, IFMEGeometry* solid) => Model.Add(op, solid->As<GeometryModel>());
+    public int evaluateCSG(IFMEGeometry** result) { CSGSolidModel csg = Model; return CurveNative.Make(result, () => csg.Evaluate()); }
+    public int getPrimitives(IFMEGeometry** result) { CSGSolidModel csg = Model; return CurveNative.Make(result, () => new MultiSolidModel { Parts = csg.Primitives().ToList() }); }
+    public IFMECSGSolidIterator* getPreorderIterator() => NativeHandle.Of<IFMECSGSolidIterator>(new SurfaceCursor<(GeometryModel Part, int Kind)>(Model.Preorder()));
 }
 
 public unsafe partial struct IFMESolidIterator
 {
-    public bool next() => As<SolidIteratorModel>().Next();
-    public void reset() => As<SolidIteratorModel>().Position = -1;
-    public IFMESolid* getPart() => SolidCalls.Of<IFMESolid>(As<SolidIteratorModel>().Part);
+    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
+    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
+    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(As<SurfaceCursor<GeometryModel>>().Current);
 }
 
 public unsafe partial struct IFMESimpleSolidIterator
 {
-    public bool next() => As<SolidIteratorModel>().Next();
-    public void reset() => As<SolidIteratorModel>().Position = -1;
-    public IFMESimpleSolid* getPart() => SolidCalls.Of<IFMESimpleSolid>(As<SolidIteratorModel>().Part);
+    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
+    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
+    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(As<SurfaceCursor<GeometryModel>>().Current);
 }
 
 public unsafe partial struct IFMECSGSolidIterator
 {
-    private SolidIteratorModel Model => As<SolidIteratorModel>();
+    private SurfaceCursor<(GeometryModel Part, int Kind)> Model => As<SurfaceCursor<(GeometryModel Part, int Kind)>>();
     public bool next() => Model.Next();
-    public void reset() => Model.Position = -1;
-    public IFMESolid* getPart() => SolidCalls.Of<IFMESolid>(Model.Part);
-    public int getOperator() => Model.Part is CSGSolidModel csg ? csg.Operator : CSGSolidModel.None;
-    public bool isBranch() => Model.Part is CSGSolidModel;
-    public bool isLeftLeaf() => !isBranch() && Model.Kind == 1;
-    public bool isRightLeaf() => !isBranch() && Model.Kind == 2;
+    public void reset() => Model.Reset();
+    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(Model.Current.Part);
+    public int getOperator() => Model.Current.Part is CSGSolidModel csg ? csg.Operator : CSGSolidModel.None;
+    public bool isBranch() => Model.Current.Part is CSGSolidModel;
+    public bool isLeftLeaf() => !isBranch() && Model.Current.Kind == 1;
+    public bool isRightLeaf() => !isBranch() && Model.Current.Kind == 2;
 }
 
 public unsafe partial struct IFMEGeometryTools
 {
-    public int createBox(double minX, double minY, double minZ, double maxX, double maxY, double maxZ, IFMEBox** result)
-        => SolidCalls.Out(result, () => new BoxModel(new Coord(minX, minY, minZ), new Coord(maxX, maxY, maxZ), null));
-    public int createExtrusionByFace(IFMEFace* face, double x, double y, double z, IFMEExtrusion** result)
+    public int createBox(double minX, double minY, double minZ, double maxX, double maxY, double maxZ, IFMEGeometry** result)
+        => CurveNative.Make(result, () => new BoxModel(new Coord(minX, minY, minZ), new Coord(maxX, maxY, maxZ)));
+    public int createExtrusionByFace(IFMEGeometry* face, double x, double y, double z, IFMEGeometry** result)
     {
         GeometryModel model = face->As<GeometryModel>();
-        return SolidCalls.Out(result, () => new ExtrusionModel(model, new Coord(x, y, z)));
+        return CurveNative.Make(result, () => new ExtrusionModel(model, new Coord(x, y, z)));
     }
-    public IFMEBRepSolid* createBRepSolidBySurface(IFMESurface* surface) => NativeHandle.Of<IFMEBRepSolid>(new BRepSolidModel(surface->As<GeometryModel>()));
-    public IFMECompositeSolid* createCompositeSolid() => NativeHandle.Of<IFMECompositeSolid>(new CompositeSolidModel());
-    public IFMEMultiSolid* createMultiSolid() => NativeHandle.Of<IFMEMultiSolid>(new MultiSolidModel());
-    public IFMECSGSolid* createCSGSolid(IFMESolid* left, int op, IFMESolid* right)
-        => NativeHandle.Of<IFMECSGSolid>(new CSGSolidModel(left->As<GeometryModel>(), op, right == null ? null : right->As<GeometryModel>()));
-    public IFMEGeometry* createSolidCopy(IFMEGeometry* solid) => NativeHandle.Of<IFMEGeometry>(solid->As<GeometryModel>().Copy());
+    public int createBRepSolidBySurface(IFMEGeometry* surface, IFMEGeometry** result) { GeometryModel outer = surface->As<GeometryModel>(); return CurveNative.Make(result, () => new BRepSolidModel(outer)); }
+    public int createCompositeSolid(IFMEGeometry** result) => CurveNative.Make(result, () => new CompositeSolidModel());
+    public int createMultiSolid(IFMEGeometry** result) => CurveNative.Make(result, () => new MultiSolidModel());
+    public int createCSGSolid(IFMEGeometry* left, int op, IFMEGeometry* right, IFMEGeometry** result)
+    {
+        GeometryModel l = left->As<GeometryModel>(), r = right == null ? null : right->As<GeometryModel>();
+        return CurveNative.Make(result, () => new CSGSolidModel(l, op, r));
+    }
 }

@@ -56,6 +56,69 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
+        private static IFMEOFace Square(IFMEOGeometryTools tools)
+        {
+            return tools.CreateFaceXYZ(4, new double[] { 0, 1, 1, 0 }, new double[] { 0, 0, 1, 1 }, new double[] { 0, 0, 0, 0 }, FMEOCloseCurve3D.Extend_Mode);
+        }
+
+        [Fact]
+        public void ExtrusionOfAFaceGivesItsEndCapAndABRepSolid()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOExtrusion extrusion = tools.CreateExtrusionByFace(Square(tools), new double[] { 0, 0, 10 });
+            Assert.Equal(10, extrusion.ExtrusionVectorXYZ.Z);
+            FMEOCoord3D corner = new FMEOCoord3D();
+            ((IFMEOLine)((IFMEOPolygon)extrusion.EndCapAsFaceCopy.AsArea).BoundaryAsCurve).GetPointAt3D(2, corner);
+            Assert.Equal(new[] { 1.0, 1, 10 }, new[] { corner.X, corner.Y, corner.Z });
+            Assert.Equal(6u, ((IFMEOCompositeSurface)extrusion.AsBRepSolidCopy.OuterSurface).NumParts());
+            IFMEOExtrusion fromBox = tools.CreateBoxXYZ(0, 0, 0, 2, 3, 4).AsExtrusion;
+            Assert.Equal(4, fromBox.ExtrusionVectorXYZ.Z);
+            Assert.Equal(6u, ((IFMEOCompositeSurface)tools.CreateBox().AsBrepSolidCopy.OuterSurface).NumParts());
+            Assert.IsAssignableFrom<IFMEOExtrusion>(tools.CreateExtrusionCopy(extrusion));
+            extrusion.Dispose();
+            fromBox.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void ExtrusionByAZeroVectorIsRefused()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            Assert.Throws<FMEOException>(() => tools.CreateExtrusionByFace(Square(tools), new double[] { 0, 0, 0 }));
+            IFMEOExtrusion extrusion = tools.CreateExtrusionByFace(Square(tools), new double[] { 0, 0, 1 });
+            Assert.Throws<FMEOException>(() => extrusion.ExtrusionVectorXYZ = new FMEOCoord3D(0, 0, 0));
+            Assert.Equal(1, extrusion.ExtrusionVectorXYZ.Z);
+            extrusion.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void BRepSolidHoldsAnOuterAndInnerSurfaces()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOBRepSolid solid = tools.CreateBRepSolidBySurface(Square(tools));
+            Assert.IsAssignableFrom<IFMEOFace>(solid.OuterSurface);
+            solid.AddInnerSurface(Square(tools));
+            Assert.Equal(1, solid.NumInnerSurfaces());
+            Assert.IsAssignableFrom<IFMEOFace>(solid.GetInnerSurfaceAt(0));
+            Assert.Throws<FMEOException>(() => solid.GetInnerSurfaceAt(1));
+            IFMEOSurfaceIterator iterator = solid.GetIterator();
+            int walked = 0;
+            while (iterator.Next()) walked++;
+            Assert.Equal(2, walked);
+            iterator.Dispose();
+            IFMEOBRepSolid copy = tools.CreateBRepSolidCopy(solid);
+            solid.RemoveLastInnerSurface().Dispose();
+            Assert.Equal(0, solid.NumInnerSurfaces());
+            Assert.Equal(1, copy.NumInnerSurfaces());
+            solid.Dispose();
+            copy.Dispose();
+            session.Dispose();
+        }
+
         [Fact]
         public void CompositeSolidKeepsItsPartsInOrder()
         {
