@@ -796,7 +796,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe bool ProcessFeature(IFMEOFeature feature)
 		{
-			int status = fmeTransformer_->processFeature(FMEOFeature.Native(feature, "ProcessFeature"));
+			int status = fmeTransformer_->processFeature(FMEOFeature.NativeOf(feature, "ProcessFeature"));
 			if (status != 0)
 			{
 				lastErrMsg_ = dotNetSession_.TakeString(dotNetSession_.NativeFMESession->getErrorMessage());
@@ -807,7 +807,7 @@ namespace Safe.FMEObjects
 
 		public unsafe bool GetOutputFeature(IFMEOFeature feature)
 		{
-			return fmeTransformer_->getOutputFeature(FMEOFeature.Native(feature, "GetOutputFeature"));
+			return fmeTransformer_->getOutputFeature(FMEOFeature.NativeOf(feature, "GetOutputFeature"));
 		}
 
 
@@ -866,14 +866,14 @@ namespace Safe.FMEObjects
 
 		public unsafe void Send(IFMEOFeature feature)
 		{
-			dotNetSession_.CheckStatus(fmeTransporter_->send(FMEOFeature.Native(feature, "Send")));
+			dotNetSession_.CheckStatus(fmeTransporter_->send(FMEOFeature.NativeOf(feature, "Send")));
 		}
 
 
 		public unsafe bool Receive(IFMEOFeature feature)
 		{
 			bool received = false;
-			dotNetSession_.CheckStatus(fmeTransporter_->receive(FMEOFeature.Native(feature, "Receive"), &received));
+			dotNetSession_.CheckStatus(fmeTransporter_->receive(FMEOFeature.NativeOf(feature, "Receive"), &received));
 			return received;
 		}
 

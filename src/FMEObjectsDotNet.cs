@@ -397,28 +397,15 @@ namespace Safe.FMEObjects
             dotNetSession_.CheckStatus(dotNetSession_.UseString(coordinateSystem, name => fmeFeature_->reproject(name)));
         }
 
-        /// <summary>
-        /// Gives a needed argument through, or throws missingRequiredParameter naming the member.
-        /// </summary>
-        internal static T Require<T>(T argument, string member) where T : class
-        {
-            return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
-        }
-
-        internal static IFMEFeature* Native(IFMEOFeature feature, string member)
-        {
-            return ((FMEOFeature)Require(feature, member)).fmeFeature_;
-        }
-
         public void ProcessFeatures(IFMEOFeatureVector features, System.Collections.Specialized.StringCollection parameters)
         {
-            IFMEFeatureVector* vector = ((FMEOFeatureVector)Require(features, "ProcessFeatures")).NativeFMEFeatureVector;
+            IFMEFeatureVector* vector = ((FMEOFeatureVector)Required(features, "ProcessFeatures")).NativeFMEFeatureVector;
             dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeatures(vector, array));
         }
 
         public void ProcessFeaturesOnDisk(IFMEOFeatureVectorOnDisk featureArray, System.Collections.Specialized.StringCollection parameters)
         {
-            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)Require(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
+            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)Required(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
             dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeaturesOnDisk(vector, array));
         }
 
@@ -1086,7 +1073,7 @@ namespace Safe.FMEObjects
 
         public void ProcessFeature(IFMEOFeature feature)
         {
-            fmePipeline_->processFeature(FMEOFeature.Native(feature, "ProcessFeature"));
+            fmePipeline_->processFeature(FMEOFeature.NativeOf(feature, "ProcessFeature"));
         }
 
         public void AllDone()
@@ -1096,7 +1083,7 @@ namespace Safe.FMEObjects
 
         public bool GetOutputFeature(IFMEOFeature feature)
         {
-            return fmePipeline_->getOutputFeature(FMEOFeature.Native(feature, "GetOutputFeature"));
+            return fmePipeline_->getOutputFeature(FMEOFeature.NativeOf(feature, "GetOutputFeature"));
         }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
@@ -1224,7 +1211,7 @@ namespace Safe.FMEObjects
 
         public void Append(IFMEORectangle rectangle)
         {
-            fmeRectangleVector_->append(((FMEORectangle)FMEOFeature.Require(rectangle, "Append")).NativeFMERectangle);
+            fmeRectangleVector_->append(((FMEORectangle)FMEOFeature.Required(rectangle, "Append")).NativeFMERectangle);
             rectangleList_.Add(rectangle);
         }
 

@@ -27,17 +27,26 @@ public static class Operation
 
     public static string[] Words(string line) => line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 
-    /// <summary>Overwrites into with a copy of from.</summary>
-    public static FeatureModel CopyInto(FeatureModel from, FeatureModel into)
+    public static FeatureModel Copy(FeatureModel feature)
     {
-        (into.FeatureType, into.CoordinateSystem, into.Geometry) = (from.FeatureType, from.CoordinateSystem, from.Geometry?.Copy());
-        into.Attributes.Clear();
-        foreach (KeyValuePair<string, object> attribute in from.Attributes) into.Attributes[attribute.Key] = attribute.Value;
-        return into;
+        FeatureModel copy = new FeatureModel();
+        feature.CopyTo(copy);
+        return copy;
+    }
+
+    public static FeatureModel Applied(Action<FeatureModel> operation, FeatureModel feature)
+    {
+        operation(feature);
+        return feature;
     }
 
     /// <summary>Hands the next queued feature out into a given one; false when none is left.</summary>
-    public static bool Next(Queue<FeatureModel> queue, FeatureModel into) => queue.Count > 0 && CopyInto(queue.Dequeue(), into) != null;
+    public static bool Next(Queue<FeatureModel> queue, FeatureModel into)
+    {
+        if (queue.Count == 0) return false;
+        queue.Dequeue().CopyTo(into);
+        return true;
+    }
 }
 
 public sealed partial class TransformerManagerModel
@@ -51,12 +60,7 @@ public sealed partial class TransformerModel
     private readonly List<string> words_;
     public readonly Queue<FeatureModel> Output = new Queue<FeatureModel>();
     public TransformerModel(List<string> words) { words_ = words; }
-    public void Process(FeatureModel feature)
-    {
-        FeatureModel output = Operation.CopyInto(feature, new FeatureModel());
-        Operation.Parse(words_)(output);
-        Output.Enqueue(output);
-    }
+    public void Process(FeatureModel feature) => Output.Enqueue(Operation.Applied(Operation.Parse(words_), Operation.Copy(feature)));
 }
 
 public sealed partial class TransporterManagerModel
@@ -85,7 +89,7 @@ public sealed partial class TransporterModel
     public void Send(FeatureModel feature)
     {
         out_ ??= mode_ == 2 ? new FileStream(connection_, FileMode.Append, FileAccess.Write, FileShare.ReadWrite) : new TcpClient("127.0.0.1", int.Parse(connection_)).GetStream();
-        FeatureModel sent = Operation.CopyInto(feature, new FeatureModel());
+        FeatureModel sent = Operation.Copy(feature);
         if (mode_ == 1) sent.Geometry = null;
         FeatureRecords.Write(out_, sent);
     }
@@ -112,7 +116,7 @@ public sealed partial class PipelineModel
     public readonly Queue<FeatureModel> Output = new Queue<FeatureModel>();
     public PipelineModel(string pipelineName, List<string> directives) { }
     public void AddFactory(string definition) => factories_.Add(Operation.Parse(definition));
-    public void Process(FeatureModel feature) => input_.Add(Operation.CopyInto(feature, new FeatureModel()));
+    public void Process(FeatureModel feature) => input_.Add(Operation.Copy(feature));
     public void AllDone()
     {
         input_.ForEach(feature => { factories_.ForEach(op => op(feature)); Output.Enqueue(feature); });
@@ -143,7 +147,7 @@ public sealed partial class SpatialIndexModel
         stored_.ForEach(f => FeatureRecords.Write(stream, f));
     }
 
-    public void Store(FeatureModel feature) => stored_.Add(Operation.CopyInto(feature, new FeatureModel()));
+    public void Store(FeatureModel feature) => stored_.Add(Operation.Copy(feature));
 
     /// <summary>Selects the features whose bounding box meets the rectangle.</summary>
     public void Query(RectangleModel r)
@@ -171,8 +175,9 @@ public static class FeatureRecords
     /// <summary>Fills into with the next feature; false at the end of the stream.</summary>
     public static bool Read(Stream stream, FeatureModel into)
     {
-        try { return Operation.CopyInto(FeatureXml.Read(new BinaryReader(stream, Encoding.UTF8, true).ReadString()), into) != null; }
+        try { FeatureXml.Read(new BinaryReader(stream, Encoding.UTF8, true).ReadString()).CopyTo(into); }
         catch (EndOfStreamException) { return false; }
+        return true;
     }
 }
 
@@ -335,8 +340,21 @@ public unsafe partial struct IFMETransporter
 
 public unsafe partial struct IFMEFeature
 {
-    public int processFeatures(IFMEFeatureVector* features, IFMEStringArray* parameters) => throw new NotImplementedException();
-    public int processFeaturesOnDisk(IFMEFeatureVectorOnDisk* features, IFMEStringArray* parameters) => throw new NotImplementedException();
+    /// <summary>Applies the operation that the parameters give to every feature of the vector.</summary>
+    public int processFeatures(IFMEFeatureVector* features, IFMEStringArray* parameters)
+    {
+        (List<FeatureModel> vector, List<string> words) = (features->As<FeatureVectorModel>().Features, parameters->As<List<string>>());
+        return SessionModel.Run(() => vector.ForEach(Operation.Parse(words)));
+    }
+    public int processFeaturesOnDisk(IFMEFeatureVectorOnDisk* features, IFMEStringArray* parameters)
+    {
+        (FeatureVectorOnDiskModel vector, List<string> words) = (features->As<FeatureVectorOnDiskModel>(), parameters->As<List<string>>());
+        return SessionModel.Run(() =>
+        {
+            Action<FeatureModel> operation = Operation.Parse(words);
+            vector.Edit(list => { for (int i = 0; i < list.Count; i++) list[i] = FeatureXml.Element(Operation.Applied(operation, FeatureXml.From(list[i]))); });
+        });
+    }
 }
 
 public unsafe partial struct IFMEPersistentCache

@@ -21,7 +21,7 @@ namespace FMEObjectsDotNet.Tests
 
         private static string Temp(string name) => Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + name);
 
-        [Fact(Skip = "waits for features and geometry")]
+        [Fact]
         public void TransformerCalculatesAreasAndKeepsItsLastError()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -43,7 +43,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for features and geometry")]
+        [Fact]
         public void PipelineSetsAttributesWhenAllDone()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -61,7 +61,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for features and geometry")]
+        [Fact]
         public void ProcessFeaturesAppliesTheOperationToEveryFeature()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -78,7 +78,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for features and geometry")]
+        [Fact(Skip = "waits for GEOJSON readers and writers")]
         public void WorkspaceRunsWithItsPublishedParameter()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -110,7 +110,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for features and geometry")]
+        [Fact]
         public void SpatialIndexFindsTheFeaturesInARectangle()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -119,21 +119,21 @@ namespace FMEObjectsDotNet.Tests
             index.Open();
             for (int i = 0; i < 10; i++)
             {
-                IFMEOFeature point = session.CreateFeature();
-                point.SetGeometry(session.GeometryTools().CreatePointXY(i, i));
-                index.Store(point);
+                IFMEOFeature square = Square(session, i, 0.5);
+                square.SetIntAttribute("i", i);
+                index.Store(square);
             }
             index.Close();
             index = session.CreateSpatialIndex(file, "READ", null);
             index.Open();
             IFMEORectangle rectangle = session.CreateRectangle(0, 0, 1, 1);
-            (rectangle.MinX, rectangle.MinY, rectangle.MaxX, rectangle.MaxY) = (2.5, 2.5, 5.5, 5.5);
+            (rectangle.MinX, rectangle.MinY, rectangle.MaxX, rectangle.MaxY) = (2.6, 0, 5.2, 1);
             index.QueryEnvelope(rectangle);
             IFMEOFeature found = session.CreateFeature();
             for (int i = 3; i <= 5; i++)
             {
                 Assert.True(index.FetchNext(found));
-                Assert.Equal(i, ((IFMEOPoint)found.GetGeometry()).X);
+                Assert.Equal(i, found.GetIntAttribute("i"));
             }
             Assert.False(index.FetchNext(found));
             Assert.Throws<FMEOException>(() => session.CreateSpatialIndex(Temp(".idx"), "READ", null).Open());
@@ -154,7 +154,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for features and geometry")]
+        [Fact]
         public void TransportersCarryFeaturesThroughAFileAndTcp()
         {
             IFMEOSession session = FMEObjects.CreateSession();
