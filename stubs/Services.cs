@@ -153,11 +153,7 @@ public sealed partial class SpatialIndexModel
     public void Query(RectangleModel r)
     {
         found_.Clear();
-        foreach (FeatureModel f in stored_)
-        {
-            List<Coord> v = f.Geometry?.Vertices().ToList() ?? new List<Coord>();
-            if (v.Count > 0 && v.Min(c => c.X) <= r.MaxX && v.Max(c => c.X) >= r.MinX && v.Min(c => c.Y) <= r.MaxY && v.Max(c => c.Y) >= r.MinY) found_.Enqueue(f);
-        }
+        stored_.Where(f => f.Coords().Count > 0 && r.Meets(f.BoundingCube())).ToList().ForEach(found_.Enqueue);
     }
 
     public bool FetchNext(FeatureModel into) => Operation.Next(found_, into);
@@ -185,6 +181,8 @@ public sealed partial class RectangleModel
 {
     public double MinX, MinY, MaxX, MaxY;
     public RectangleModel(double minX, double minY, double maxX, double maxY) { (MinX, MinY, MaxX, MaxY) = (minX, minY, maxX, maxY); }
+    /// <summary>Whether a bounding cube (min x, y, z, max x, y, z) meets the rectangle.</summary>
+    public bool Meets(double[] b) => b[0] <= MaxX && b[3] >= MinX && b[1] <= MaxY && b[4] >= MinY;
 }
 
 public sealed partial class RectangleVectorModel
