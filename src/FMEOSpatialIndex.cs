@@ -60,17 +60,17 @@ namespace Safe.FMEObjects
 
 		public unsafe void Store(IFMEOFeature feature)
 		{
-			fmeSpatialIndex_->store(FMEOFeature.NativeOf(feature, "Store"));
+			fmeSpatialIndex_->store(FMEOFeature.Native(feature, "Store"));
 		}
 
 		public unsafe void QueryEnvelope(IFMEORectangle rectangle)
 		{
-			fmeSpatialIndex_->queryEnvelope(((FMEORectangle)FMEOFeature.Required(rectangle, "QueryEnvelope")).NativeFMERectangle);
+			fmeSpatialIndex_->queryEnvelope(((FMEORectangle)FMEOFeature.Require(rectangle, "QueryEnvelope")).NativeFMERectangle);
 		}
 
 		public unsafe bool FetchNext(IFMEOFeature feature)
 		{
-			return fmeSpatialIndex_->fetchNext(FMEOFeature.NativeOf(feature, "FetchNext"));
+			return fmeSpatialIndex_->fetchNext(FMEOFeature.Native(feature, "FetchNext"));
 		}
 
 		#region IDisposable Members

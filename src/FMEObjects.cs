@@ -806,7 +806,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe bool ProcessFeature(IFMEOFeature feature)
 		{
-			int status = fmeTransformer_->processFeature(FMEOFeature.NativeOf(feature, "ProcessFeature"));
+			int status = fmeTransformer_->processFeature(FMEOFeature.Native(feature, "ProcessFeature"));
 			if (status != 0)
 			{
 				lastErrMsg_ = dotNetSession_.TakeString(dotNetSession_.NativeFMESession->getErrorMessage());
@@ -817,7 +817,7 @@ namespace Safe.FMEObjects
 
 		public unsafe bool GetOutputFeature(IFMEOFeature feature)
 		{
-			return fmeTransformer_->getOutputFeature(FMEOFeature.NativeOf(feature, "GetOutputFeature"));
+			return fmeTransformer_->getOutputFeature(FMEOFeature.Native(feature, "GetOutputFeature"));
 		}
 
 
@@ -876,14 +876,14 @@ namespace Safe.FMEObjects
 
 		public unsafe void Send(IFMEOFeature feature)
 		{
-			dotNetSession_.CheckStatus(fmeTransporter_->send(FMEOFeature.NativeOf(feature, "Send")));
+			dotNetSession_.CheckStatus(fmeTransporter_->send(FMEOFeature.Native(feature, "Send")));
 		}
 
 
 		public unsafe bool Receive(IFMEOFeature feature)
 		{
 			bool received = false;
-			dotNetSession_.CheckStatus(fmeTransporter_->receive(FMEOFeature.NativeOf(feature, "Receive"), &received));
+			dotNetSession_.CheckStatus(fmeTransporter_->receive(FMEOFeature.Native(feature, "Receive"), &received));
 			return received;
 		}
 

@@ -392,6 +392,19 @@ namespace Safe.FMEObjects
             iterators_ = new Hashtable( 5, 1.0f );
         }
 
+        /// <summary>
+        /// Gives a needed argument through, or throws missingRequiredParameter naming the member.
+        /// </summary>
+        internal static T Require<T>(T argument, string member) where T : class
+        {
+            return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
+        }
+
+        internal static IFMEFeature* Native(IFMEOFeature feature, string member)
+        {
+            return ((FMEOFeature)Require(feature, member)).fmeFeature_;
+        }
+
         public void Reproject(string coordinateSystem)
         {
             dotNetSession_.CheckStatus(dotNetSession_.UseString(coordinateSystem, name => fmeFeature_->reproject(name)));
@@ -399,13 +412,13 @@ namespace Safe.FMEObjects
 
         public void ProcessFeatures(IFMEOFeatureVector features, System.Collections.Specialized.StringCollection parameters)
         {
-            IFMEFeatureVector* vector = ((FMEOFeatureVector)Required(features, "ProcessFeatures")).NativeFMEFeatureVector;
+            IFMEFeatureVector* vector = ((FMEOFeatureVector)Require(features, "ProcessFeatures")).NativeFMEFeatureVector;
             dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeatures(vector, array));
         }
 
         public void ProcessFeaturesOnDisk(IFMEOFeatureVectorOnDisk featureArray, System.Collections.Specialized.StringCollection parameters)
         {
-            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)Required(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
+            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)Require(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
             dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeaturesOnDisk(vector, array));
         }
 
@@ -1063,7 +1076,7 @@ namespace Safe.FMEObjects
 
         public void ProcessFeature(IFMEOFeature feature)
         {
-            fmePipeline_->processFeature(FMEOFeature.NativeOf(feature, "ProcessFeature"));
+            fmePipeline_->processFeature(FMEOFeature.Native(feature, "ProcessFeature"));
         }
 
         public void AllDone()
@@ -1073,7 +1086,7 @@ namespace Safe.FMEObjects
 
         public bool GetOutputFeature(IFMEOFeature feature)
         {
-            return fmePipeline_->getOutputFeature(FMEOFeature.NativeOf(feature, "GetOutputFeature"));
+            return fmePipeline_->getOutputFeature(FMEOFeature.Native(feature, "GetOutputFeature"));
         }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
@@ -1201,7 +1214,7 @@ namespace Safe.FMEObjects
 
         public void Append(IFMEORectangle rectangle)
         {
-            fmeRectangleVector_->append(((FMEORectangle)FMEOFeature.Required(rectangle, "Append")).NativeFMERectangle);
+            fmeRectangleVector_->append(((FMEORectangle)FMEOFeature.Require(rectangle, "Append")).NativeFMERectangle);
             rectangleList_.Add(rectangle);
         }
 
