@@ -1537,16 +1537,8 @@ namespace Safe.FMEObjects
 			return MadeFromCurve<IFMEOCurve>(curve, "ExtendToPoint", (c, r) => fmeGeometryTools_->extendToPoint(c, x, y, z, r));
 		}
 
-		public unsafe IFMEOArea RefineArea(IFMEOArea sourceArea, uint refinementOptions)
-		{
-			IFMEArea* area = (IFMEArea*)NativeArg(sourceArea, "RefineArea");
-			return Made<IFMEOArea>(r => fmeGeometryTools_->refineArea(area, refinementOptions, r));
-		}
-
-		public unsafe IFMEOCurve RefineCurve(IFMEOCurve sourceCurve, uint refinementOptions)
-		{
-			return MadeFromCurve<IFMEOCurve>(sourceCurve, "RefineCurve", (c, r) => fmeGeometryTools_->refineCurve(c, refinementOptions, r));
-		}
+		public IFMEOArea RefineArea(IFMEOArea sourceArea, uint refinementOptions) { return (IFMEOArea)RefineGeometry(Need(sourceArea, "RefineArea"), refinementOptions); }
+		public IFMEOCurve RefineCurve(IFMEOCurve sourceCurve, uint refinementOptions) { return (IFMEOCurve)RefineGeometry(Need(sourceCurve, "RefineCurve"), refinementOptions); }
 
 		/// <summary>
 		/// The SetArc* tools change the arc given and return it.

@@ -769,10 +769,7 @@ namespace Safe.FMEObjects
         /// <summary>
         /// The simple area stays the donut's.
         /// </summary>
-        public unsafe IFMEOSimpleArea GetPart()
-        {
-            return (IFMEOSimpleArea)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleAreaIterator_->getPart(), false);
-        }
+        public unsafe IFMEOSimpleArea GetPart() { return FMEOGeometryTools.Part<IFMEOSimpleArea>(dotNetSession_, (IFMEGeometry*)fmeSimpleAreaIterator_->getPart()); }
 
         public unsafe bool Next() { return fmeSimpleAreaIterator_->next(); }
         public unsafe void Reset() { fmeSimpleAreaIterator_->reset(); }

@@ -760,10 +760,7 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// The segment stays the path's.
 		/// </summary>
-		public unsafe IFMEOSegment GetPart()
-		{
-			return (IFMEOSegment)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSegmentIterator_->getPart(), false);
-		}
+		public unsafe IFMEOSegment GetPart() { return FMEOGeometryTools.Part<IFMEOSegment>(dotNetSession_, (IFMEGeometry*)fmeSegmentIterator_->getPart()); }
 
 		public unsafe bool Next() { return fmeSegmentIterator_->next(); }
 		public unsafe void Reset() { fmeSegmentIterator_->reset(); }

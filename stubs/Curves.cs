@@ -109,20 +109,6 @@ public abstract partial class CurveModel : GeometryModel
         return Extend(c, new Coord(nearest[1].X, nearest[1].Y, end.Z));
     }
 
-    /// <summary>Refines by FMEORefineGeometry flags: 1 joins lines of a path, 2 and 4 take out a lone line or arc, 16 strokes arcs.</summary>
-    public static CurveModel Refine(CurveModel c, uint options)
-    {
-        if (c is ArcModel) return (options & 16) != 0 ? c.AsLine() : c;
-        if (c is not PathModel path) return c;
-        List<GeometryModel> segments = new List<GeometryModel>();
-        foreach (CurveModel s in path.Segments.Select(s => Refine((CurveModel)s, options)))
-        {
-            if ((options & 1) != 0 && s is LineModel && segments.Count > 0 && segments[^1] is LineModel last) segments[^1] = Join(last, s);
-            else segments.Add(s);
-        }
-        path.Segments = segments;
-        return segments.Count == 1 && (options & (segments[0] is LineModel ? 2 : 4)) != 0 ? (CurveModel)segments[0] : path;
-    }
 }
 
 public sealed partial class LineModel : CurveModel
@@ -197,6 +183,8 @@ public sealed partial class ArcModel : CurveModel
         if (Ends != null) Array.Reverse(Ends);
     }
     protected override void ReplacePoints(List<Coord> points) { }
+    /// <summary>FMEORefineGeometry's Arc_Stroke (16) strokes the arc into a line.</summary>
+    public override GeometryModel Refined(uint options) => (options & 16) != 0 ? AsLine() : this;
     public override void Snip(int type, bool in3D, double start, double end)
     {
         double length = Length(), f0 = type == 1 ? start / 100 : start / length, f1 = type == 1 ? end / 100 : end / length;
@@ -282,6 +270,20 @@ public sealed partial class PathModel : CurveModel
     public override void RemoveMeasure(string name) => Segments.ForEach(s => ((CurveModel)s).RemoveMeasure(name));
     public override void ReverseCurve() { Segments.Reverse(); Segments.ForEach(s => ((CurveModel)s).ReverseCurve()); }
     protected override void ReplacePoints(List<Coord> points) => Segments = new List<GeometryModel> { Line(Is3D, points.ToArray()) };
+
+    /// <summary>FMEORefineGeometry's Path_ConcatLines (1) joins lines in a row; Path_ExtractSingleLines (2)
+    /// and Path_ExtractSingleArcs (4) give a lone segment.</summary>
+    public override GeometryModel Refined(uint options)
+    {
+        List<GeometryModel> segments = new List<GeometryModel>();
+        foreach (GeometryModel s in Segments.Select(s => s.Refined(options)))
+        {
+            if ((options & 1) != 0 && s is LineModel line && segments.Count > 0 && segments[^1] is LineModel last) segments[^1] = Join(last, line);
+            else segments.Add(s);
+        }
+        Segments = segments;
+        return segments.Count == 1 && (options & (segments[0] is LineModel ? 2 : 4)) != 0 ? segments[0] : this;
+    }
 }
 
 public abstract partial class AreaModel : GeometryModel
@@ -304,7 +306,6 @@ public abstract partial class AreaModel : GeometryModel
     public abstract CurveModel BoundaryCurve();
     /// <summary>The area itself, or a polygon that a curve bounds.</summary>
     public static AreaModel Of(GeometryModel g) => g as AreaModel ?? new PolygonModel { Boundary = (CurveModel)g, Is3D = g.Is3D };
-    public virtual AreaModel Refine(uint options) => this;
 
     /// <summary>Rule 0 (right hand) is a counter-clockwise outer boundary, rule 1 clockwise.</summary>
     public virtual bool IsOriented(int rule) => SignedRingArea(OuterRing()) >= 0 == (rule == 0);
@@ -350,7 +351,7 @@ public sealed partial class PolygonModel : AreaModel
         return ring;
     }
     public override CurveModel BoundaryCurve() => Boundary;
-    public override AreaModel Refine(uint options) { Boundary = CurveModel.Refine(Boundary, options); return this; }
+    public override GeometryModel Refined(uint options) { Boundary = (CurveModel)Boundary.Refined(options); return this; }
 }
 
 /// <summary>An ellipse: its boundary is an arc of full sweep.</summary>
@@ -387,10 +388,11 @@ public sealed partial class DonutModel : AreaModel
         Inners.RemoveAt(Inners.Count - 1);
         return last;
     }
-    public override AreaModel Refine(uint options)
+    /// <summary>FMEORefineGeometry's Area_Standardize (32) gives a donut without holes as its outer boundary.</summary>
+    public override GeometryModel Refined(uint options)
     {
-        Outer = Outer.Refine(options);
-        Inners = Inners.ConvertAll(a => a.Refine(options));
+        Outer = (AreaModel)Outer.Refined(options);
+        Inners = Inners.ConvertAll(a => (AreaModel)a.Refined(options));
         return (options & 32) != 0 && Inners.Count == 0 ? Outer : this;
     }
     /// <summary>Inner boundaries turn the other way from the outer one.</summary>

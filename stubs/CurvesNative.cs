@@ -210,6 +210,4 @@ public unsafe partial struct IFMEGeometryTools
     public int convertToLine(IFMECurve* c, IFMEGeometry** result) => CurveNative.Make(result, () => C(c).AsLine());
     public int extendToCurve(IFMECurve* c, IFMECurve* other, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.ExtendTo(C(c), C(other)));
     public int extendToPoint(IFMECurve* c, double x, double y, double z, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.Extend(C(c), new Coord(x, y, z)));
-    public int refineCurve(IFMECurve* c, uint options, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.Refine((CurveModel)C(c).Copy(), options));
-    public int refineArea(IFMEArea* a, uint options, IFMEGeometry** result) => CurveNative.Make(result, () => ((AreaModel)a->As<AreaModel>().Copy()).Refine(options));
 }

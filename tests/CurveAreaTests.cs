@@ -62,7 +62,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        [Fact]
         public void ArcsByCentreThreePointsBulgeAndRadius()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -91,7 +91,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        [Fact]
         public void PathsOfLinesAndArcs()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -114,7 +114,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        [Fact]
         public void PolygonsEllipsesAndDonuts()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -146,7 +146,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for geometry part 1: points and areas")]
+        [Fact]
         public void ToolsCopyCloseExtendAndRefine()
         {
             IFMEOSession session = FMEObjects.CreateSession();
