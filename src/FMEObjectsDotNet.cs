@@ -921,6 +921,39 @@ namespace Safe.FMEObjects
         {
             get { return fmeReader_; }
         }
+
+        public void Open(string datasetName, System.Collections.Specialized.StringCollection parameters)
+        {
+            dotNetSession_.UseStringArray(parameters, array => dotNetSession_.UseString(datasetName, name => fmeReader_->open(name, array)));
+        }
+
+        public bool Read(IFMEOFeature feature)
+        {
+            return Fetch(feature, "Read", false);
+        }
+
+        public bool ReadSchema(IFMEOFeature feature)
+        {
+            return Fetch(feature, "ReadSchema", true);
+        }
+
+        public void Close()
+        {
+            dotNetSession_.CheckStatus(fmeReader_->close());
+        }
+
+        public void Abort()
+        {
+            dotNetSession_.CheckStatus(fmeReader_->abort());
+        }
+
+        private bool Fetch(IFMEOFeature feature, string memberName, bool schema)
+        {
+            IFMEFeature* native = FMEOFeature.Native(feature, memberName);
+            bool more = false;
+            dotNetSession_.CheckStatus(schema ? fmeReader_->readSchema(native, &more) : fmeReader_->read(native, &more));
+            return more;
+        }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
         { 
@@ -970,6 +1003,57 @@ namespace Safe.FMEObjects
         {
             get { return fmeWriter_; }
         }
+
+        public void Open(string datasetName, System.Collections.Specialized.StringCollection parameters)
+        {
+            dotNetSession_.UseStringArray(parameters, array => dotNetSession_.UseString(datasetName, name => fmeWriter_->open(name, array)));
+        }
+
+        public void Write(IFMEOFeature feature)
+        {
+            dotNetSession_.CheckStatus(fmeWriter_->write(FMEOFeature.Native(feature, "Write")));
+        }
+
+        public void AddSchema(IFMEOFeature schemaFeature)
+        {
+            dotNetSession_.CheckStatus(fmeWriter_->addSchema(FMEOFeature.Native(schemaFeature, "AddSchema")));
+        }
+
+        public void Close()
+        {
+            dotNetSession_.CheckStatus(fmeWriter_->close());
+        }
+
+        public void Abort()
+        {
+            fmeWriter_->abort();
+        }
+
+        public void GetSchemaFeatures(IFMEOFeatureVector schemaFeatures)
+        {
+            FMEOFeature.Require(schemaFeatures, "GetSchemaFeatures");
+            for (int i = 0, count = fmeWriter_->schemaFeatureCount(); i < count; i++)
+            {
+                IFMEOFeature feature = dotNetSession_.CreateFeature();
+                fmeWriter_->getSchemaFeature(i, ((FMEOFeature)feature).NativeFMEFeature);
+                schemaFeatures.Append(feature);
+            }
+        }
+
+        public void StartTransaction()
+        {
+            fmeWriter_->startTransaction();
+        }
+
+        public void CommitTransaction()
+        {
+            fmeWriter_->commitTransaction();
+        }
+
+        public void RollbackTransaction()
+        {
+            fmeWriter_->rollbackTransaction();
+        }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
         { 
@@ -1018,6 +1102,93 @@ namespace Safe.FMEObjects
         internal IFMEDialog *NativeFMEDialog
         {
             get { return fmeDialog_; }
+        }
+
+        // There is no window: each prompt answers as a user who accepts the defaults it was given.
+        public bool SourcePrompt(string defaultSourceFormat, string defaultSourceDataset, FMEOFormatInfo sourceInfo, System.Collections.Specialized.StringCollection userDirectives)
+        {
+            return Prompt(defaultSourceFormat, defaultSourceDataset, sourceInfo, "SourcePrompt");
+        }
+
+        public bool DestinationPrompt(string defaultDestinationFormat, string defaultDestinationDataset, FMEOFormatInfo destinationInfo, System.Collections.Specialized.StringCollection userDirectives)
+        {
+            return Prompt(defaultDestinationFormat, defaultDestinationDataset, destinationInfo, "DestinationPrompt");
+        }
+
+        public bool XlatePrompt(string defaultSourceFormat, string defaultSourceDataset, string defaultDestinationFormat, string defaultDestinationDataset, FMEOFormatInfo sourceInfo, System.Collections.Specialized.StringCollection sourceUserDirectives, FMEOFormatInfo destinationInfo, System.Collections.Specialized.StringCollection destinationUserDirectives)
+        {
+            return Prompt(defaultSourceFormat, defaultSourceDataset, sourceInfo, "XlatePrompt") && Prompt(defaultDestinationFormat, defaultDestinationDataset, destinationInfo, "XlatePrompt");
+        }
+
+        public void About(string applicationName)
+        {
+            dotNetSession_.UseString(applicationName, name => { fmeDialog_->about(name, dotNetSession_.NativeFMESession->logFile()); return 0; });
+        }
+
+        public bool Generate(FMEOGenerateInfo generateInfo)
+        {
+            return fmeDialog_->accept();
+        }
+
+        public string GuessFormat(string fileName)
+        {
+            return dotNetSession_.UseString(fileName, name => dotNetSession_.TakeString(fmeDialog_->guessFormat(name)));
+        }
+
+        public string CoordinateSystemPrompt(string coordinateSystemName)
+        {
+            return dotNetSession_.UseString(coordinateSystemName, name => dotNetSession_.TakeString(fmeDialog_->coordinateSystemPrompt(name)));
+        }
+
+        public bool ParameterPrompt(string fileName)
+        {
+            return fmeDialog_->accept();
+        }
+
+        public bool GetAvailableFormats(System.Collections.Specialized.StringCollection availableFormats)
+        {
+            return Fill(availableFormats, "GetAvailableFormats", array => fmeDialog_->getAvailableFormats(array));
+        }
+
+        public bool GetFormatInfo(string format, System.Collections.Specialized.StringCollection formatInfo)
+        {
+            return Fill(formatInfo, "GetFormatInfo", array => dotNetSession_.UseString(format, name => fmeDialog_->getFormatInfo(name, array)));
+        }
+
+        public bool GetFormatInfoEx(string format, System.Collections.Specialized.StringCollection formatInfo)
+        {
+            return GetFormatInfo(format, formatInfo);
+        }
+
+        public bool SetParentWindow(nint parentHandle)
+        {
+            return fmeDialog_->accept();
+        }
+
+        public bool FeatTypeProperties(string format, bool source, IFMEOFeature schemaFeature)
+        {
+            return fmeDialog_->accept();
+        }
+
+        private bool Prompt(string format, string dataset, FMEOFormatInfo info, string memberName)
+        {
+            FMEOFeature.Require(info, memberName);
+            sbyte** chosen = stackalloc sbyte*[2];
+            bool accepted = dotNetSession_.UseString(format, f => dotNetSession_.UseString(dataset, d => fmeDialog_->prompt(f, d, chosen)));
+            info.Format = dotNetSession_.TakeString(chosen[0]);
+            info.Dataset = dotNetSession_.TakeString(chosen[1]);
+            return accepted;
+        }
+
+        private delegate bool StringArrayFill(IFMEStringArray* array);
+
+        private bool Fill(System.Collections.Specialized.StringCollection strings, string memberName, StringArrayFill fill)
+        {
+            FMEOFeature.Require(strings, memberName);
+            IFMEStringArray* array = dotNetSession_.CreateStringArray(null);
+            bool filled = fill(array);
+            dotNetSession_.TakeStringArray(array, strings);
+            return filled;
         }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
