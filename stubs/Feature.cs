@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml.Linq;
 using NetTopologySuite.Geometries;
@@ -55,15 +54,7 @@ public sealed partial class FeatureModel
     public void RemoveList(string name) => Attributes.Keys.Where(key => key.StartsWith(Stem(name) + "{")).ToList().ForEach(key => Attributes.Remove(key));
 
     /// <summary>The FMEOGeometry number of the geometry as classic coordinates see it.</summary>
-    public int GeometryType => Geometry == null || Geometry == undefined_ ? 0 : Geometry switch
-    {
-        PointModel or MultiPointModel => 1,
-        CurveModel or MultiCurveModel => 2,
-        DonutModel => 8,
-        AreaModel or MultiAreaModel => 4,
-        CollectionModel => 0x200,
-        _ => 0,
-    };
+    public int GeometryType => Geometry == null || Geometry == undefined_ ? 0 : Geometry.ClassicType;
     public void SetGeometryType(int type)
     {
         if (type != GeometryType) Geometry = Build(type, Coords(), Geometry?.Is3D ?? false);
@@ -89,12 +80,7 @@ public sealed partial class FeatureModel
     }
     private static List<GeometryModel> Points(List<Coord> coords, bool is3D) => coords.ConvertAll(c => (GeometryModel)new PointModel(c, is3D));
 
-    public void SetDimension(int dimension)
-    {
-        if (Geometry == null) return;
-        Geometry.Is3D = dimension == 3;
-        if (dimension == 2) Geometry.Map(c => new Coord(c.X, c.Y));
-    }
+    public void SetDimension(int dimension) => Geometry?.Force(dimension == 3, 0);
 
     /// <summary>min x, y, z, then max x, y, z of the coordinates.</summary>
     public double[] BoundingCube()
@@ -255,34 +241,14 @@ public sealed class EncodedValue
     public string Encoding;
 }
 
-/// <summary>The stand-in's feature serializer (XML): Serialize/Deserialize, the spatial index,
-/// transporters and on-disk feature vectors.</summary>
+/// <summary>The stand-in's feature serializer (XML, through GeometryXml): Serialize/Deserialize,
+/// the spatial index, transporters and on-disk feature vectors.</summary>
 public static class FeatureXml
 {
     public static string Write(FeatureModel f) => Element(f).ToString(SaveOptions.DisableFormatting);
     public static FeatureModel Read(string xml) => From(XElement.Parse(xml));
-
-    public static XElement Element(FeatureModel f) => new XElement("feature",
-        new XAttribute("type", f.FeatureType), new XAttribute("coordsys", f.CoordinateSystem),
-        f.Attributes.Select(a => Attribute(a.Key, a.Value)),
-        f.Geometry == null ? null : new XElement("geometry", new WKTWriter(3).Write(NtsGeometry.ToNts(f.Geometry))));
-
-    public static FeatureModel From(XElement e)
-    {
-        FeatureModel f = new FeatureModel { FeatureType = (string)e.Attribute("type"), CoordinateSystem = (string)e.Attribute("coordsys") };
-        foreach (XElement a in e.Elements("attribute")) f.Attributes[(string)a.Attribute("name")] = Value(a);
-        XElement g = e.Element("geometry");
-        f.Geometry = g == null ? null : NtsGeometry.FromNts(new WKTReader().Read(g.Value));
-        return f;
-    }
-
-    private static XElement Attribute(string name, object value) => value is EncodedValue e
-        ? new XElement("attribute", new XAttribute("name", name), new XAttribute("type", "Encoded"), new XAttribute("encoding", e.Encoding), Convert.ToBase64String(e.Bytes))
-        : new XElement("attribute", new XAttribute("name", name), new XAttribute("type", value.GetType().Name), value);
-
-    private static object Value(XElement a) => (string)a.Attribute("type") == "Encoded"
-        ? new EncodedValue { Encoding = (string)a.Attribute("encoding"), Bytes = Convert.FromBase64String(a.Value) }
-        : Convert.ChangeType(a.Value, Type.GetType("System." + (string)a.Attribute("type")), CultureInfo.InvariantCulture);
+    public static XElement Element(FeatureModel f) => GeometryXml.ToXml("feature", f, typeof(FeatureModel));
+    public static FeatureModel From(XElement e) => (FeatureModel)GeometryXml.FromXml(e, typeof(FeatureModel));
 }
 
 public sealed partial class FeatureVectorModel
@@ -331,20 +297,15 @@ public unsafe partial struct IFMEFeature
     public void setAttribute<T>(sbyte* name, T value) where T : unmanaged => Model.Attributes[S(name)] = value;
     public void setStringAttribute(sbyte* name, sbyte* value) => Model.Attributes[S(name)] = S(value);
     public void setSequencedAttribute(sbyte* name, sbyte* value) => Model.SetSequenced(S(name), S(value));
-    public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.Attributes[S(name)] = new EncodedValue { Bytes = new Span<byte>(bytes, length).ToArray(), Encoding = S(encoding) };
-    public int getEncodedAttribute(sbyte* name, byte** bytes, int* length) => SessionModel.Run(Model, m =>
-    {
-        byte[] value = ((EncodedValue)m.Value(S(name))).Bytes;
-        *bytes = (byte*)Marshal.AllocHGlobal(*length = value.Length);
-        value.CopyTo(new Span<byte>(*bytes, value.Length));
-    });
+    public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.Attributes[S(name)] = GeometryNative.Encoded(bytes, length, encoding);
+    public int getEncodedAttribute(sbyte* name, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Value(S(name))).Bytes, bytes, length));
     public int getAttributeEncoding(sbyte* name, sbyte** encoding) => SessionModel.Run(Model, m => *encoding = NativeString.Out((m.Value(S(name)) as EncodedValue)?.Encoding ?? ""));
     public bool attributeExists(sbyte* name) => Model.Attributes.ContainsKey(S(name));
     public void removeAttribute(sbyte* name) => Model.Attributes.Remove(S(name));
     public int attributeType(sbyte* name) => Model.AttributeType(S(name));
-    public IFMEStringArray* allAttributeNames() => NativeHandle.Of<IFMEStringArray>(Model.Attributes.Keys.ToList());
-    public IFMEStringArray* sequencedAttributeNames() => NativeHandle.Of<IFMEStringArray>(new List<string>(Model.Sequence));
-    public IFMEStringArray* getListAttribute(sbyte* name) => NativeHandle.Of<IFMEStringArray>(Model.GetList(S(name)));
+    public IFMEStringArray* allAttributeNames() => GeometryNative.Strings(Model.Attributes.Keys);
+    public IFMEStringArray* sequencedAttributeNames() => GeometryNative.Strings(Model.Sequence);
+    public IFMEStringArray* getListAttribute(sbyte* name) => GeometryNative.Strings(Model.GetList(S(name)));
     public void setListAttribute(sbyte* name, IFMEStringArray* values) => Model.SetList(S(name), values->As<List<string>>());
     public void removeListAttribute(sbyte* name) => Model.RemoveList(S(name));
 
