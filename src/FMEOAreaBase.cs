@@ -10,14 +10,6 @@ namespace Safe.FMEObjects
 	{
 		internal IFMEArea* NativeArea { get { return (IFMEArea*)NativeGeometry; } }
 
-		/// <summary>
-		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
-		/// </summary>
-		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
-		{
-			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
-		}
-
 		public double CalculateD(double tolerance, FMEOCoord3D normalVector)
 		{
 			FMEOGeometryTools.Need(normalVector, "CalculateD");

@@ -10,14 +10,6 @@ namespace Safe.FMEObjects
 	{
 		internal IFMECurve* NativeCurve { get { return (IFMECurve*)NativeGeometry; } }
 
-		/// <summary>
-		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
-		/// </summary>
-		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
-		{
-			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
-		}
-
 		public void DeleteDefaultMeasure() { NativeCurve->removeMeasure(null); }
 		public IFMEOLine GetAsLine() { return Made<IFMEOLine>(r => NativeCurve->getAsLine(r)); }
 		public void GetEndPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getEndPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetEndPoint"))); }

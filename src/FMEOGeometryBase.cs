@@ -15,6 +15,14 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// Deletes the native geometry when the wrapper owns it.
 		/// </summary>
+		/// <summary>
+		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
+		/// </summary>
+		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
+		{
+			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
+		}
+
 		protected void DestroyNative(bool ownsNative)
 		{
 			if (ownsNative && NativeGeometry != null)
@@ -106,7 +114,7 @@ namespace Safe.FMEObjects
 
 		protected T PartAt<T>(uint index)
 		{
-			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(r => NativeGeometry->getPartAt(index, r), false);
+			return Made<T>(r => NativeGeometry->getPartAt(index, r), false);
 		}
 
 		protected T LastPartRemoved<T>()
