@@ -85,7 +85,7 @@ namespace Safe.FMEObjects
         /// </summary>
         public unsafe FMEOCoord3D ExtrusionVectorXYZ
         {
-            get { return ToCoord3D(fmeExtrusion_->getExtrusionVector()); }
+            get { return FMEOGeometryTools.Coord3D(fmeExtrusion_->getExtrusionVector()); }
             set
             {
                 FMEOGeometryTools.Need(value, "ExtrusionVectorXYZ");
@@ -195,7 +195,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOExtrusion : FMEOSolidBase
+    internal sealed partial class FMEOExtrusion : FMEOGeometryBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeExtrusion_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -491,11 +491,11 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe void AppendPart(IFMEOSimpleSolid solid) { fmeCompositeSolid_->appendPart(FMEOGeometryTools.GivenArg(solid, "AppendPart")); }
-        public unsafe IFMEOSimpleSolid GetPartAt(uint index) { return Made<IFMEOSimpleSolid>(r => fmeCompositeSolid_->getPartAt(index, r), false); }
-        public unsafe uint NumParts() { return fmeCompositeSolid_->numParts(); }
-        public unsafe IFMEOSimpleSolid RemoveEndPart() { return Made<IFMEOSimpleSolid>(r => fmeCompositeSolid_->removeEndPart(r)); }
-        public unsafe IFMEOSimpleSolidIterator GetIterator() { return new FMEOSimpleSolidIterator(dotNetSession_, this, fmeCompositeSolid_->getIterator()); }
+        public void AppendPart(IFMEOSimpleSolid solid) { AppendGeometry(solid); }
+        public IFMEOSimpleSolid GetPartAt(uint index) { return PartAt<IFMEOSimpleSolid>(index); }
+        public uint NumParts() { return (uint)PartCount; }
+        public IFMEOSimpleSolid RemoveEndPart() { return LastPartRemoved<IFMEOSimpleSolid>(); }
+        public unsafe IFMEOSimpleSolidIterator GetIterator() { return new FMEOSimpleSolidIterator(dotNetSession_, this, (IFMESimpleSolidIterator*)NativeIterator); }
 
         
         /// <summary>
@@ -588,7 +588,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCompositeSolid : FMEOSolidBase
+    internal sealed partial class FMEOCompositeSolid : FMEOGeometryBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCompositeSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -641,7 +641,7 @@ namespace Safe.FMEObjects
 
         public unsafe bool Next() { return fmeSimpleSolidIterator_->next(); }
         public unsafe void Reset() { fmeSimpleSolidIterator_->reset(); }
-        public unsafe IFMEOSimpleSolid GetPart() { return (IFMEOSimpleSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmeSimpleSolidIterator_->getPart(), false); }
+        public unsafe IFMEOSimpleSolid GetPart() { return FMEOGeometryTools.Part<IFMEOSimpleSolid>(dotNetSession_, fmeSimpleSolidIterator_->getPart()); }
 
 
 

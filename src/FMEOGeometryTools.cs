@@ -1681,6 +1681,11 @@ namespace Safe.FMEObjects
 
 		#region Solids
 
+		internal static FMEOCoord3D Coord3D(Coord c)
+		{
+			return new FMEOCoord3D(c.X, c.Y, c.Z);
+		}
+
 		/// <summary>
 		/// The unit box from (0,0,0) to (1,1,1).
 		/// </summary>

@@ -138,7 +138,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOCSGSolid : FMEOSolidBase
+    internal sealed partial class FMEOCSGSolid : FMEOGeometryBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeCSGSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -190,7 +190,7 @@ namespace Safe.FMEObjects
 
         public unsafe bool Next() { return fmeCSGSolidIterator_->next(); }
         public unsafe void Reset() { fmeCSGSolidIterator_->reset(); }
-        public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmeCSGSolidIterator_->getPart(), false); }
+        public unsafe IFMEOSolid GetPart() { return FMEOGeometryTools.Part<IFMEOSolid>(dotNetSession_, fmeCSGSolidIterator_->getPart()); }
         public unsafe FMEOCSGBooleanOperator GetOperator() { return (FMEOCSGBooleanOperator)fmeCSGSolidIterator_->getOperator(); }
         public unsafe bool IsBranch() { return fmeCSGSolidIterator_->isBranch(); }
         public unsafe bool IsLeftLeaf() { return fmeCSGSolidIterator_->isLeftLeaf(); }
@@ -278,7 +278,7 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe void AppendPart(IFMEOSolid solid) { fmeMultiSolid_->appendPart(FMEOGeometryTools.GivenArg(solid, "AppendPart")); }
+        public void AppendPart(IFMEOSolid solid) { AppendGeometry(solid); }
 
         /// <summary>
         /// Appends copies: the parts of multiSolid stay its own.
@@ -289,10 +289,10 @@ namespace Safe.FMEObjects
         /// One closed line for each face of each solid.
         /// </summary>
         public unsafe IFMEOMultiCurve AsWireframe { get { return Made<IFMEOMultiCurve>(r => fmeMultiSolid_->getAsWireframe(r)); } }
-        public unsafe IFMEOSolid GetPartAt(uint index) { return Made<IFMEOSolid>(r => fmeMultiSolid_->getPartAt(index, r), false); }
-        public unsafe uint NumParts() { return fmeMultiSolid_->numParts(); }
-        public unsafe IFMEOSolid RemoveLastPart() { return Made<IFMEOSolid>(r => fmeMultiSolid_->removeLastPart(r)); }
-        public unsafe IFMEOSolidIterator GetIterator() { return new FMEOSolidIterator(dotNetSession_, this, fmeMultiSolid_->getIterator()); }
+        public IFMEOSolid GetPartAt(uint index) { return PartAt<IFMEOSolid>(index); }
+        public uint NumParts() { return (uint)PartCount; }
+        public IFMEOSolid RemoveLastPart() { return LastPartRemoved<IFMEOSolid>(); }
+        public unsafe IFMEOSolidIterator GetIterator() { return new FMEOSolidIterator(dotNetSession_, this, (IFMESolidIterator*)NativeIterator); }
 
         
         /// <summary>
@@ -385,7 +385,7 @@ namespace Safe.FMEObjects
         }
     }
 
-    internal sealed partial class FMEOMultiSolid : FMEOSolidBase
+    internal sealed partial class FMEOMultiSolid : FMEOGeometryBase
     {
         internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeMultiSolid_; } }
         internal override FMEOSession Session { get { return dotNetSession_; } }

@@ -527,7 +527,7 @@ namespace Safe.FMEObjects
 
 		public unsafe bool Next() { return fmeSolidIterator_->next(); }
 		public unsafe void Reset() { fmeSolidIterator_->reset(); }
-		public unsafe IFMEOSolid GetPart() { return (IFMEOSolid)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry(fmeSolidIterator_->getPart(), false); }
+		public unsafe IFMEOSolid GetPart() { return FMEOGeometryTools.Part<IFMEOSolid>(dotNetSession_, fmeSolidIterator_->getPart()); }
 
 
 		protected void Dispose(Boolean m)

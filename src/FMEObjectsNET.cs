@@ -1787,7 +1787,7 @@ namespace Safe.FMEObjects
 			simpleSolidVisitor.VisitBox(this);
 		}
 
-		public unsafe FMEOCoord3D CenterPointXYZ { get { return ToCoord3D(fmeBox_->getCenterPoint()); } }
+		public unsafe FMEOCoord3D CenterPointXYZ { get { return FMEOGeometryTools.Coord3D(fmeBox_->getCenterPoint()); } }
 		public unsafe bool HasTransformationMatrix() { return fmeBox_->hasTransformationMatrix(); }
 		public unsafe double LocalLength { get { return fmeBox_->getLocalSize().X; } }
 		public unsafe double LocalWidth { get { return fmeBox_->getLocalSize().Y; } }
@@ -1804,13 +1804,13 @@ namespace Safe.FMEObjects
 
 		public unsafe FMEOCoord3D LocalMinPointXYZ
 		{
-			get { return ToCoord3D(fmeBox_->getLocalMin()); }
+			get { return FMEOGeometryTools.Coord3D(fmeBox_->getLocalMin()); }
 			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMin(value.X, value.Y, value.Z)); }
 		}
 
 		public unsafe FMEOCoord3D LocalMaxPointXYZ
 		{
-			get { return ToCoord3D(fmeBox_->getLocalMax()); }
+			get { return FMEOGeometryTools.Coord3D(fmeBox_->getLocalMax()); }
 			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMax(value.X, value.Y, value.Z)); }
 		}
 
@@ -1883,7 +1883,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOBox : FMEOSolidBase
+	internal sealed partial class FMEOBox : FMEOGeometryBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBox_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }
@@ -2015,7 +2015,7 @@ namespace Safe.FMEObjects
 		}
 	}
 
-	internal sealed partial class FMEOBRepSolid : FMEOSolidBase
+	internal sealed partial class FMEOBRepSolid : FMEOGeometryBase
 	{
 		internal override unsafe IFMEGeometry* NativeGeometry { get { return (IFMEGeometry*)fmeBRepSolid_; } }
 		internal override FMEOSession Session { get { return dotNetSession_; } }

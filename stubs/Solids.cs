@@ -248,25 +248,10 @@ public unsafe partial struct IFMEBRepSolid
     public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Surfaces()));
 }
 
-public unsafe partial struct IFMECompositeSolid
-{
-    private CompositeSolidModel Model => As<CompositeSolidModel>();
-    public void appendPart(IFMEGeometry* solid) => Model.Parts.Add(solid->As<GeometryModel>());
-    public uint numParts() => (uint)Model.Parts.Count;
-    public int getPartAt(uint index, IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SolidMath.At(parts, index)); }
-    public int removeEndPart(IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(parts)); }
-    public IFMESimpleSolidIterator* getIterator() => NativeHandle.Of<IFMESimpleSolidIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
-}
-
 public unsafe partial struct IFMEMultiSolid
 {
     private MultiSolidModel Model => As<MultiSolidModel>();
-    public void appendPart(IFMEGeometry* solid) => Model.Parts.Add(solid->As<GeometryModel>());
     public void appendParts(IFMEGeometry* other) => Model.Parts.AddRange(other->As<MultiSolidModel>().Parts.ConvertAll(part => part.Copy()));
-    public uint numParts() => (uint)Model.Parts.Count;
-    public int getPartAt(uint index, IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SolidMath.At(parts, index)); }
-    public int removeLastPart(IFMEGeometry** result) { List<GeometryModel> parts = Model.Parts; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(parts)); }
-    public IFMESolidIterator* getIterator() => NativeHandle.Of<IFMESolidIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
     public int getAsWireframe(IFMEGeometry** result) { MultiSolidModel multi = Model; return CurveNative.Make(result, () => multi.Wireframe()); }
 }
 
@@ -279,18 +264,20 @@ public unsafe partial struct IFMECSGSolid
     public IFMECSGSolidIterator* getPreorderIterator() => NativeHandle.Of<IFMECSGSolidIterator>(new SurfaceCursor<(GeometryModel Part, int Kind)>(Model.Preorder()));
 }
 
+// The iterators of multi-solids and composite solids walk a CollectionIteratorModel, as those of
+// the other collections do.
 public unsafe partial struct IFMESolidIterator
 {
-    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
-    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
-    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(As<SurfaceCursor<GeometryModel>>().Current);
+    public bool next() => As<CollectionIteratorModel>().Next();
+    public void reset() => As<CollectionIteratorModel>().Reset();
+    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(As<CollectionIteratorModel>().Part());
 }
 
 public unsafe partial struct IFMESimpleSolidIterator
 {
-    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
-    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
-    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(As<SurfaceCursor<GeometryModel>>().Current);
+    public bool next() => As<CollectionIteratorModel>().Next();
+    public void reset() => As<CollectionIteratorModel>().Reset();
+    public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(As<CollectionIteratorModel>().Part());
 }
 
 public unsafe partial struct IFMECSGSolidIterator

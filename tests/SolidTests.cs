@@ -19,6 +19,12 @@ namespace FMEObjectsDotNet.Tests
             }
         }
 
+        private class Tolerance : IEqualityComparer<double>
+        {
+            public bool Equals(double a, double b) => System.Math.Abs(a - b) < 1e-9;
+            public int GetHashCode(double d) => 0;
+        }
+
         [Fact]
         public void BoxGivesItsLocalCornersSizeCentreAndMatrix()
         {
@@ -26,6 +32,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOGeometryTools tools = session.GeometryTools();
             IFMEOBox box = tools.CreateBoxXYZ(0, 0, 0, 2, 3, 4);
             Assert.Equal(new double[] { 2, 3, 4 }, box.LocalSize);
+            Assert.Equal(new double[] { 0, 0, 0, 2, 3, 4 }, Bounds(tools, box));
             Assert.Equal(2, box.CenterPointXYZ.Z);
             Assert.False(box.HasTransformationMatrix());
             box.LocalMaxPointXYZ = new FMEOCoord3D(4, 3, 4);
@@ -54,6 +61,13 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(0, box.LocalMinPointXYZ.X);
             box.Dispose();
             session.Dispose();
+        }
+
+        private static double[] Bounds(IFMEOGeometryTools tools, IFMEOGeometry geometry)
+        {
+            IFMEOPoint min = tools.CreatePoint(), max = tools.CreatePoint();
+            geometry.Bounds(min, max);
+            return new[] { min.X, min.Y, min.Z, max.X, max.Y, max.Z };
         }
 
         private static IFMEOFace Square(IFMEOGeometryTools tools)
@@ -189,7 +203,12 @@ namespace FMEObjectsDotNet.Tests
             while (iterator.Next()) walked++;
             Assert.Equal(4, walked);
             iterator.Dispose();
-            Assert.IsAssignableFrom<IFMEOMultiCurve>(multi.AsWireframe);
+            Assert.Equal(12, multi.AsWireframe.NoOfParts);
+            multi.Offset(tools.CreatePointXYZ(10, 0, 0));
+            multi.Scale(2, 2, 2);
+            Assert.Equal(new double[] { 20, 0, 0, 22, 2, 2 }, Bounds(tools, multi));
+            multi.Rotate2D(tools.CreatePointXY(0, 0), 90);
+            Assert.Equal(new double[] { -2, 20, 0, 0, 22, 2 }, Bounds(tools, multi), new Tolerance());
             Assert.IsAssignableFrom<IFMEOCompositeSolid>(multi.RemoveLastPart());
             Assert.Throws<FMEOException>(() => multi.GetPartAt(3));
             multi.Dispose();
