@@ -25,7 +25,7 @@ public sealed partial class FeatureModel
     private LineModel undefined_;
 
     public object Value(string name) => Attributes.TryGetValue(name, out object value) ? value : throw new EngineException("attribute '" + name + "' does not exist");
-    public T Get<T>(string name) => (T)Convert.ChangeType(Value(name), typeof(T), CultureInfo.InvariantCulture);
+    public T Get<T>(string name) => (T)Convert.ChangeType(Value(name) is EncodedValue e ? e.ToString() : Value(name), typeof(T), CultureInfo.InvariantCulture);
 
     /// <summary>The FMEOAttributeType number of an attribute; 0 when it does not exist.</summary>
     public int AttributeType(string name) => !Attributes.TryGetValue(name, out object value) ? 0
@@ -239,6 +239,7 @@ public sealed class EncodedValue
 {
     public byte[] Bytes;
     public string Encoding;
+    public override string ToString() => System.Text.Encoding.GetEncoding(Encoding).GetString(Bytes);
 }
 
 /// <summary>The stand-in's feature serializer (XML, through GeometryXml): Serialize/Deserialize,

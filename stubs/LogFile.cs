@@ -16,7 +16,7 @@ public sealed unsafe partial class LogFileModel
 
     public void SetFileName(string fileName, bool append)
     {
-        if (!append) File.WriteAllText(fileName, "");
+        if (append) File.AppendAllText(fileName, ""); else File.WriteAllText(fileName, "");
         FileName = fileName;
     }
 

@@ -21,7 +21,7 @@ public static class GeoJson
 
     public static IFeature ToFeature(FeatureModel f)
     {
-        AttributesTable properties = new AttributesTable(f.Attributes) { { TypeProperty, f.FeatureType } };
+        AttributesTable properties = new AttributesTable(f.Attributes.ToDictionary(a => a.Key, a => a.Value is EncodedValue ? a.Value.ToString() : a.Value)) { { TypeProperty, f.FeatureType } };
         return new Feature(f.Geometry is null or NullModel ? null : NtsGeometry.ToNts(f.Geometry), properties);
     }
 

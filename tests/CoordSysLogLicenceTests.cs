@@ -87,6 +87,7 @@ namespace FMEObjectsDotNet.Tests
             StringCollection held = new StringCollection();
             log.GetHeldMessages(held);
             Assert.Equal(file, log.FileName);
+            Assert.Throws<FMEOException>(() => log.SetFileName(Path.Combine(file, "sub.log"), true));
             Assert.Equal(new[] { "STATUSREPORT|busy" }, held.Cast<string>());
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(new[] { "INFORM|starting", "WARN|Message 42: a, b", "ERROR|Feature Type: `'" }, lines[..3]);

@@ -43,7 +43,9 @@ namespace FMEObjectsDotNet.Tests
             point.SetStringAttribute("name", "north");
             point.SetIntAttribute("depth", 40);
             point.SetDoubleAttribute("yield", 2.5);
+            point.SetEncodedAttribute("label", "Zürich", Safe.FMEObjects.Constants.Feature.ValueEncoding.UTF16_BigEndian);
             writer.Write(point);
+            Assert.False(point.AttributeExists("fme_feature_type"));
             writer.Write(Feature(session, "roads", tools.CreateLineXY(2, new double[] { 0, 3 }, new double[] { 0, 4 })));
             IFMEODonut donut = tools.CreateDonutByCurve(Square(tools, 0, 10));
             donut.AddInnerBoundaryAsCurve(Square(tools, 2, 4));
@@ -57,6 +59,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal("north", read.GetStringAttribute("name"));
             Assert.Equal(40, read.GetIntAttribute("depth"));
             Assert.Equal(2.5, read.GetDoubleAttribute("yield"));
+            Assert.Equal("Zürich", read.GetStringAttribute("label"));
             Assert.Equal(3, ((IFMEOPoint)read.GetGeometry()).Z);
             Assert.True(reader.Read(read));
             Assert.Equal(2, ((IFMEOLine)read.GetGeometry()).NoOfPoints);
