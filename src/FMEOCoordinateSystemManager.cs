@@ -122,14 +122,8 @@ namespace Safe.FMEObjects
 
 		private unsafe void GetDefinition(string kind, string name, StringCollection parameters, string memberName)
 		{
-			if (parameters == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
-			IFMEStringArray *array = dotNetSession_.CreateStringArray(null);
-			int status = dotNetSession_.UseString(kind, k => dotNetSession_.UseString(name, n => fmeCoordSysManager_->getDefinition(k, n, array)));
-			dotNetSession_.TakeStringArray(array, parameters);
-			dotNetSession_.CheckStatus(status);
+			dotNetSession_.CheckStatus(FMEODialog.Fill(dotNetSession_, parameters, memberName, array =>
+				dotNetSession_.UseString(kind, k => dotNetSession_.UseString(name, n => fmeCoordSysManager_->getDefinition(k, n, array)))));
 		}
 	}
 }

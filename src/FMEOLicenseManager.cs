@@ -108,14 +108,7 @@ namespace Safe.FMEObjects
 
 		private unsafe Boolean GetAll(string kind, StringCollection names, string memberName)
 		{
-			if (names == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
-			IFMEStringArray *array = dotNetSession_.CreateStringArray(null);
-			Boolean found = dotNetSession_.UseString(kind, k => fmeLicenseManager_->getAll(k, array));
-			dotNetSession_.TakeStringArray(array, names);
-			return found;
+			return FMEODialog.Fill(dotNetSession_, names, memberName, array => dotNetSession_.UseString(kind, k => fmeLicenseManager_->getAll(k, array)));
 		}
 	}
 }

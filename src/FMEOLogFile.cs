@@ -134,13 +134,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetHeldMessages(StringCollection messages)
 		{
-			if (messages == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "GetHeldMessages");
-			}
-			IFMEStringArray *array = dotNetSession_.CreateStringArray(null);
-			fmeLogFile_->getHeldMessages(array);
-			dotNetSession_.TakeStringArray(array, messages);
+			FMEODialog.Fill(dotNetSession_, messages, "GetHeldMessages", array => { fmeLogFile_->getHeldMessages(array); return 0; });
 		}
 
 		public unsafe void Silent(Boolean silent)

@@ -1147,12 +1147,12 @@ namespace Safe.FMEObjects
 
         public bool GetAvailableFormats(System.Collections.Specialized.StringCollection availableFormats)
         {
-            return Fill(availableFormats, "GetAvailableFormats", array => fmeDialog_->getAvailableFormats(array));
+            return Fill(dotNetSession_, availableFormats, "GetAvailableFormats", array => fmeDialog_->getAvailableFormats(array));
         }
 
         public bool GetFormatInfo(string format, System.Collections.Specialized.StringCollection formatInfo)
         {
-            return Fill(formatInfo, "GetFormatInfo", array => dotNetSession_.UseString(format, name => fmeDialog_->getFormatInfo(name, array)));
+            return Fill(dotNetSession_, formatInfo, "GetFormatInfo", array => dotNetSession_.UseString(format, name => fmeDialog_->getFormatInfo(name, array)));
         }
 
         public bool GetFormatInfoEx(string format, System.Collections.Specialized.StringCollection formatInfo)
@@ -1180,14 +1180,17 @@ namespace Safe.FMEObjects
             return accepted;
         }
 
-        private delegate bool StringArrayFill(IFMEStringArray* array);
+        internal delegate T StringArrayFill<T>(IFMEStringArray* array);
 
-        private bool Fill(System.Collections.Specialized.StringCollection strings, string memberName, StringArrayFill fill)
+        /// <summary>
+        /// Fills a caller's collection through a native call on a new string array (dialog, log file, managers).
+        /// </summary>
+        internal static T Fill<T>(FMEOSession session, System.Collections.Specialized.StringCollection strings, string memberName, StringArrayFill<T> fill)
         {
             FMEOFeature.Require(strings, memberName);
-            IFMEStringArray* array = dotNetSession_.CreateStringArray(null);
-            bool filled = fill(array);
-            dotNetSession_.TakeStringArray(array, strings);
+            IFMEStringArray* array = session.CreateStringArray(null);
+            T filled = fill(array);
+            session.TakeStringArray(array, strings);
             return filled;
         }
         #region Dispose-Finalize Pattern
