@@ -29,8 +29,8 @@ public static class GeoJson
     {
         FeatureModel model = new FeatureModel { Geometry = f.Geometry == null ? null : NtsGeometry.FromNts(f.Geometry) };
         foreach (string name in f.Attributes.GetNames()) model.Attributes[name] = Value(f.Attributes[name]);
-        model.FeatureType = (string)model.Attributes[TypeProperty] ?? "";
-        model.Attributes.Remove(TypeProperty);
+        model.Attributes.Remove(TypeProperty, out object type);
+        model.FeatureType = (string)type ?? "";
         return model;
     }
 

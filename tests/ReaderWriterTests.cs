@@ -68,6 +68,10 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(96, read.GetGeometry().GetArea(), 6);
             Assert.False(reader.Read(read));
             reader.Close();
+            File.WriteAllText(path, "{\"type\":\"FeatureCollection\",\"features\":[{\"type\":\"Feature\",\"geometry\":null,\"properties\":{\"name\":\"plain\"}}]}");
+            reader.Open(path, null);
+            Assert.True(reader.Read(read));
+            Assert.Equal("", read.FeatureType);
             session.Dispose();
         }
 
