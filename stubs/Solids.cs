@@ -52,6 +52,9 @@ public static class SolidMath
         return new BoxModel(new Coord(all.Min(c => c.X), all.Min(c => c.Y), all.Min(c => c.Z)), new Coord(all.Max(c => c.X), all.Max(c => c.Y), all.Max(c => c.Z)));
     }
 
+    /// <summary>A solid's area is the area of its faces.</summary>
+    public static double Area(GeometryModel solid) => Rings(solid).Sum(r => SurfaceModel.Size(SurfaceModel.Newell(r)) / 2);
+
     public static GeometryModel At(List<GeometryModel> parts, uint index)
         => index < parts.Count ? parts[(int)index] : throw new EngineException($"Part index {index} is out of range (0 to {parts.Count - 1})");
 }
@@ -67,6 +70,7 @@ public sealed partial class BoxModel : GeometryModel
     public override GeometryModel Copy() { BoxModel copy = (BoxModel)MemberwiseClone(); copy.Matrix = (double[])Matrix?.Clone(); return copy; }
     public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f), Matrix ?? SolidMath.Identity());
     public override IEnumerable<Coord> Vertices() => Enumerable.Range(0, 8).Select(Corner);
+    public override double Area() => SolidMath.Area(this);
     public Coord Size => SurfaceModel.Minus(Max, Min);
     public Coord Center => SurfaceModel.Apply(Matrix, new Coord((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2));
 
@@ -99,6 +103,7 @@ public sealed partial class ExtrusionModel : GeometryModel
     public override int GeometryClass => 26;
     public override GeometryModel Copy() { ExtrusionModel copy = (ExtrusionModel)MemberwiseClone(); copy.Base = Base.Copy(); return copy; }
     public override IEnumerable<Coord> Vertices() => Base.Vertices().Concat(Base.Vertices().Select(c => SolidMath.Plus(c, Vector)));
+    public override double Area() => SolidMath.Area(this);
 
     public override void Map(Func<Coord, Coord> f)
     {
@@ -134,6 +139,7 @@ public sealed partial class BRepSolidModel : GeometryModel
     public override GeometryModel Copy() { BRepSolidModel copy = (BRepSolidModel)MemberwiseClone(); copy.Outer = Outer.Copy(); copy.Inners = Inners.ConvertAll(s => s.Copy()); return copy; }
     public override void Map(Func<Coord, Coord> f) { foreach (GeometryModel s in Surfaces()) s.Map(f); }
     public override IEnumerable<Coord> Vertices() => Outer.Vertices();
+    public override double Area() => Surfaces().Sum(s => s.Area());
     public IEnumerable<GeometryModel> Surfaces() => Inners.Prepend(Outer);
 }
 
@@ -161,6 +167,7 @@ public sealed partial class CSGSolidModel : GeometryModel
     public override GeometryModel Copy() => new CSGSolidModel(Left.Copy(), Operator, Right?.Copy());
     public override void Map(Func<Coord, Coord> f) { foreach (GeometryModel operand in Operands()) operand.Map(f); }
     public override IEnumerable<Coord> Vertices() => Operands().SelectMany(operand => operand.Vertices());
+    public override double Area() => Evaluate().Area();
     public IEnumerable<GeometryModel> Operands() => Right == null ? new[] { Left } : new[] { Left, Right };
 
     public void Add(int op, GeometryModel solid)

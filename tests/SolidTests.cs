@@ -33,6 +33,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOBox box = tools.CreateBoxXYZ(0, 0, 0, 2, 3, 4);
             Assert.Equal(new double[] { 2, 3, 4 }, box.LocalSize);
             Assert.Equal(new double[] { 0, 0, 0, 2, 3, 4 }, Bounds(tools, box));
+            Assert.Equal(52, box.GetArea());
             Assert.Equal(2, box.CenterPointXYZ.Z);
             Assert.False(box.HasTransformationMatrix());
             box.LocalMaxPointXYZ = new FMEOCoord3D(4, 3, 4);
@@ -86,6 +87,7 @@ namespace FMEObjectsDotNet.Tests
             ((IFMEOLine)((IFMEOPolygon)extrusion.EndCapAsFaceCopy.AsArea).BoundaryAsCurve).GetPointAt3D(2, corner);
             Assert.Equal(new[] { 1.0, 1, 10 }, new[] { corner.X, corner.Y, corner.Z });
             Assert.Equal(6u, ((IFMEOCompositeSurface)extrusion.AsBRepSolidCopy.OuterSurface).NumParts());
+            Assert.Equal(new double[] { 42, 42 }, new[] { extrusion.GetArea(), extrusion.AsBRepSolidCopy.GetArea() });
             IFMEOExtrusion fromBox = tools.CreateBoxXYZ(0, 0, 0, 2, 3, 4).AsExtrusion;
             Assert.Equal(4, fromBox.ExtrusionVectorXYZ.Z);
             Assert.Equal(6u, ((IFMEOCompositeSurface)tools.CreateBox().AsBrepSolidCopy.OuterSurface).NumParts());
