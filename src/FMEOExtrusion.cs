@@ -845,39 +845,11 @@ namespace Safe.FMEObjects
             get { return new FMEOSimpleSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getSimpleSurfaceIterator()); }
         }
 
-        /// <summary>
-        /// The composite surface owns the part from then on.
-        /// </summary>
-        public unsafe void AppendPart(IFMEOSurface surface)
-        {
-            fmeCompositeSurface_->appendPart((IFMESurface*)TakeOver(surface, "AppendPart"));
-        }
-
-        public unsafe IFMEOSurfaceIterator GetIterator()
-        {
-            return new FMEOSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getIterator());
-        }
-
-        /// <summary>
-        /// The part stays in the composite surface; null when the index is past the end.
-        /// </summary>
-        public unsafe IFMEOSurface GetPartAt(uint index)
-        {
-            return (IFMEOSurface)Wrap(fmeCompositeSurface_->getPartAt(index), false);
-        }
-
-        public unsafe uint NumParts()
-        {
-            return fmeCompositeSurface_->numParts();
-        }
-
-        /// <summary>
-        /// The caller owns the removed part; null when there is none.
-        /// </summary>
-        public unsafe IFMEOSurface RemoveEndPart()
-        {
-            return (IFMEOSurface)Wrap(fmeCompositeSurface_->removeEndPart(), true);
-        }
+        public void AppendPart(IFMEOSurface surface) { AppendGeometry(surface); }
+        public unsafe IFMEOSurfaceIterator GetIterator() { return new FMEOSurfaceIterator(dotNetSession_, this, (IFMESurfaceIterator*)NativeIterator); }
+        public IFMEOSurface GetPartAt(uint index) { return PartAt<IFMEOSurface>(index); }
+        public uint NumParts() { return (uint)PartCount; }
+        public IFMEOSurface RemoveEndPart() { return LastPartRemoved<IFMEOSurface>(); }
 
         public unsafe void ResolvePartDefaults()
         {

@@ -283,12 +283,12 @@ namespace Safe.FMEObjects
         /// <summary>
         /// Appends copies: the parts of multiSolid stay its own.
         /// </summary>
-        public unsafe void AppendParts(IFMEOMultiSolid multiSolid) { fmeMultiSolid_->appendParts(FMEOGeometryTools.NativeArg(multiSolid, "AppendParts")); }
+        public unsafe void AppendParts(IFMEOMultiSolid multiSolid) { NativeGeometry->appendParts(FMEOGeometryTools.NativeArg(multiSolid, "AppendParts")); }
 
         /// <summary>
         /// One closed line for each face of each solid.
         /// </summary>
-        public unsafe IFMEOMultiCurve AsWireframe { get { return Made<IFMEOMultiCurve>(r => fmeMultiSolid_->getAsWireframe(r)); } }
+        public unsafe IFMEOMultiCurve AsWireframe { get { return Made<IFMEOMultiCurve>(r => NativeGeometry->getAsWireframe(r)); } }
         public IFMEOSolid GetPartAt(uint index) { return PartAt<IFMEOSolid>(index); }
         public uint NumParts() { return (uint)PartCount; }
         public IFMEOSolid RemoveLastPart() { return LastPartRemoved<IFMEOSolid>(); }

@@ -88,52 +88,17 @@ namespace Safe.FMEObjects
         private Hashtable iterators_;
         
 
-        public unsafe IFMEOMultiCurve AsWireframe
-        {
-            get { return (IFMEOMultiCurve)Wrap(fmeMultiSurface_->getAsWireframe(), true); }
-        }
-
-        /// <summary>
-        /// The multi-surface owns the part from then on.
-        /// </summary>
-        public unsafe void AppendPart(IFMEOSurface surface)
-        {
-            fmeMultiSurface_->appendPart((IFMESurface*)TakeOver(surface, "AppendPart"));
-        }
+        public unsafe IFMEOMultiCurve AsWireframe { get { return Made<IFMEOMultiCurve>(r => NativeGeometry->getAsWireframe(r)); } }
+        public void AppendPart(IFMEOSurface surface) { AppendGeometry(surface); }
 
         /// <summary>
         /// Appends copies of the other multi-surface's parts.
         /// </summary>
-        public unsafe void AppendParts(IFMEOMultiSurface multiSurface)
-        {
-            fmeMultiSurface_->appendParts((IFMEMultiSurface*)FMEOGeometryTools.NativeArg(multiSurface, "AppendParts"));
-        }
-
-        public unsafe IFMEOSurfaceIterator GetIterator()
-        {
-            return new FMEOSurfaceIterator(dotNetSession_, this, fmeMultiSurface_->getIterator());
-        }
-
-        /// <summary>
-        /// The part stays in the multi-surface; null when the index is past the end.
-        /// </summary>
-        public unsafe IFMEOSurface GetPartAt(uint index)
-        {
-            return (IFMEOSurface)Wrap(fmeMultiSurface_->getPartAt(index), false);
-        }
-
-        public unsafe uint NumParts()
-        {
-            return fmeMultiSurface_->numParts();
-        }
-
-        /// <summary>
-        /// The caller owns the removed part; null when there is none.
-        /// </summary>
-        public unsafe IFMEOSurface RemoveLastPart()
-        {
-            return (IFMEOSurface)Wrap(fmeMultiSurface_->removeLastPart(), true);
-        }
+        public unsafe void AppendParts(IFMEOMultiSurface multiSurface) { NativeGeometry->appendParts(FMEOGeometryTools.NativeArg(multiSurface, "AppendParts")); }
+        public unsafe IFMEOSurfaceIterator GetIterator() { return new FMEOSurfaceIterator(dotNetSession_, this, (IFMESurfaceIterator*)NativeIterator); }
+        public IFMEOSurface GetPartAt(uint index) { return PartAt<IFMEOSurface>(index); }
+        public uint NumParts() { return (uint)PartCount; }
+        public IFMEOSurface RemoveLastPart() { return LastPartRemoved<IFMEOSurface>(); }
 
         private unsafe void ReleaseNative()
         {

@@ -55,6 +55,9 @@ public static class SolidMath
     /// <summary>A solid's area is the area of its faces.</summary>
     public static double Area(GeometryModel solid) => Rings(solid).Sum(r => SurfaceModel.Size(SurfaceModel.Newell(r)) / 2);
 
+    /// <summary>One closed line for each face of a solid or polygon of a surface.</summary>
+    public static MultiCurveModel Wireframe(GeometryModel g) => new MultiCurveModel { Parts = Rings(g).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
+
     public static GeometryModel At(List<GeometryModel> parts, uint index)
         => index < parts.Count ? parts[(int)index] : throw new EngineException($"Part index {index} is out of range (0 to {parts.Count - 1})");
 }
@@ -153,7 +156,6 @@ public sealed partial class MultiSolidModel : CollectionModel
 {
     public MultiSolidModel() { Is3D = true; }
     public override int GeometryClass => 31;
-    public MultiCurveModel Wireframe() => new MultiCurveModel { Parts = SolidMath.Rings(this).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
 }
 
 /// <summary>A CSG term: Left alone (operator None, no Right) or Left operator Right.</summary>
@@ -252,14 +254,14 @@ public unsafe partial struct IFMEBRepSolid
     public void addInnerSurface(IFMEGeometry* surface) => Model.Inners.Add(surface->As<GeometryModel>());
     public int getInnerSurfaceAt(uint index, IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SolidMath.At(inners, index)); }
     public int removeLastInnerSurface(IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(inners)); }
-    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Surfaces()));
+    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new CollectionIteratorModel(new CompositeSurfaceModel { Parts = Model.Surfaces().ToList() }));
 }
 
-public unsafe partial struct IFMEMultiSolid
+// Multi-solids and multi-surfaces.
+public unsafe partial struct IFMEGeometry
 {
-    private MultiSolidModel Model => As<MultiSolidModel>();
-    public void appendParts(IFMEGeometry* other) => Model.Parts.AddRange(other->As<MultiSolidModel>().Parts.ConvertAll(part => part.Copy()));
-    public int getAsWireframe(IFMEGeometry** result) { MultiSolidModel multi = Model; return CurveNative.Make(result, () => multi.Wireframe()); }
+    public void appendParts(IFMEGeometry* other) => As<CollectionModel>().Parts.AddRange(other->As<CollectionModel>().Parts.ConvertAll(part => part.Copy()));
+    public int getAsWireframe(IFMEGeometry** result) { GeometryModel g = As<GeometryModel>(); return CurveNative.Make(result, () => SolidMath.Wireframe(g)); }
 }
 
 public unsafe partial struct IFMECSGSolid

@@ -94,7 +94,6 @@ public abstract partial class SurfaceModel : GeometryModel
         frontParts.Parts.Add(surface.Copy());
     }
 
-    public static GeometryModel PartAt(List<GeometryModel> parts, uint index) => index < parts.Count ? parts[(int)index] : null;
     public static GeometryModel RemoveLast(List<GeometryModel> parts) { GeometryModel last = parts.LastOrDefault(); parts.Remove(last); return last; }
 
     /// <summary>Hands a made object out through result; a failure leaves the error on the session.</summary>
@@ -184,7 +183,6 @@ public sealed partial class CompositeSurfaceModel : CollectionModel
 public sealed partial class MultiSurfaceModel : CollectionModel
 {
     public override int GeometryClass => 30;
-    public MultiCurveModel Wireframe() => new MultiCurveModel { Parts = SurfaceModel.PolygonsOf(this).Select(p => (GeometryModel)new LineModel { Points = SurfaceModel.Close(new List<Coord>(p), 1), Is3D = true }).ToList(), Is3D = true };
 }
 
 /// <summary>One mesh part: indices into the vertex, normal and texture coordinate pools (null when absent).</summary>
@@ -300,32 +298,15 @@ public unsafe partial struct IFMEFace
 public unsafe partial struct IFMECompositeSurface
 {
     private CompositeSurfaceModel Model => As<CompositeSurfaceModel>();
-    public void appendPart(IFMESurface* part) => Model.Parts.Add(part->As<GeometryModel>());
-    public IFMESurface* getPartAt(uint index) => NativeHandle.Of<IFMESurface>(SurfaceModel.PartAt(Model.Parts, index));
-    public uint numParts() => (uint)Model.Parts.Count;
-    public IFMESurface* removeEndPart() => NativeHandle.Of<IFMESurface>(SurfaceModel.RemoveLast(Model.Parts));
     public void resolvePartDefaults() => Model.ResolvePartDefaults();
-    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
     public IFMESimpleSurfaceIterator* getSimpleSurfaceIterator() => NativeHandle.Of<IFMESimpleSurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.SimpleParts()));
-}
-
-public unsafe partial struct IFMEMultiSurface
-{
-    private MultiSurfaceModel Model => As<MultiSurfaceModel>();
-    public void appendPart(IFMESurface* part) => Model.Parts.Add(part->As<GeometryModel>());
-    public void appendParts(IFMEMultiSurface* other) => Model.Parts.AddRange(other->Model.Parts.Select(p => p.Copy()));
-    public IFMEMultiCurve* getAsWireframe() => NativeHandle.Of<IFMEMultiCurve>(Model.Wireframe());
-    public IFMESurface* getPartAt(uint index) => NativeHandle.Of<IFMESurface>(SurfaceModel.PartAt(Model.Parts, index));
-    public uint numParts() => (uint)Model.Parts.Count;
-    public IFMESurface* removeLastPart() => NativeHandle.Of<IFMESurface>(SurfaceModel.RemoveLast(Model.Parts));
-    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
 }
 
 public unsafe partial struct IFMESurfaceIterator
 {
-    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
-    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
-    public IFMESurface* getPart() => NativeHandle.Of<IFMESurface>(As<SurfaceCursor<GeometryModel>>().Current);
+    public bool next() => As<CollectionIteratorModel>().Next();
+    public void reset() => As<CollectionIteratorModel>().Reset();
+    public IFMESurface* getPart() => NativeHandle.Of<IFMESurface>(As<CollectionIteratorModel>().Part());
 }
 
 public unsafe partial struct IFMESimpleSurfaceIterator

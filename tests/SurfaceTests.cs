@@ -78,6 +78,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(2, count);
             Assert.IsAssignableFrom<IFMEOFace>(multi.RemoveLastPart());
             Assert.Equal(1u, multi.NumParts());
+            Assert.Throws<FMEOException>(() => multi.GetPartAt(1));
             session.Dispose();
         }
 
