@@ -427,23 +427,9 @@ namespace Safe.FMEObjects
         unsafe IFMESurfaceIterator* fmeSurfaceIterator_;
 
 
-        public unsafe bool Next()
-        {
-            return fmeSurfaceIterator_->next();
-        }
-
-        public unsafe void Reset()
-        {
-            fmeSurfaceIterator_->reset();
-        }
-
-        /// <summary>
-        /// The part stays in the parent geometry.
-        /// </summary>
-        public unsafe IFMEOSurface GetPart()
-        {
-            return (IFMEOSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSurfaceIterator_->getPart(), false);
-        }
+        public unsafe bool Next() { return fmeSurfaceIterator_->next(); }
+        public unsafe void Reset() { fmeSurfaceIterator_->reset(); }
+        public unsafe IFMEOSurface GetPart() { return FMEOGeometryTools.Part<IFMEOSurface>(dotNetSession_, (IFMEGeometry*)fmeSurfaceIterator_->getPart()); }
 
 
         private unsafe void fmeSurfaceIteratorDelete()
@@ -952,20 +938,9 @@ namespace Safe.FMEObjects
         unsafe IFMEFaceIterator* fmeFaceIterator_;
 
 
-        public unsafe bool Next()
-        {
-            return fmeFaceIterator_->next();
-        }
-
-        public unsafe void Reset()
-        {
-            fmeFaceIterator_->reset();
-        }
-
-        public unsafe IFMEOFace GetPart()
-        {
-            return (IFMEOFace)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeFaceIterator_->getPart(), false);
-        }
+        public unsafe bool Next() { return fmeFaceIterator_->next(); }
+        public unsafe void Reset() { fmeFaceIterator_->reset(); }
+        public unsafe IFMEOFace GetPart() { return FMEOGeometryTools.Part<IFMEOFace>(dotNetSession_, (IFMEGeometry*)fmeFaceIterator_->getPart()); }
 
 
         private unsafe void fmeFaceIteratorDelete()
@@ -1059,23 +1034,13 @@ namespace Safe.FMEObjects
         unsafe IFMESimpleSurfaceIterator* fmeSimpleSurfaceIterator_;
 
 
-        public unsafe bool Next()
-        {
-            return fmeSimpleSurfaceIterator_->next();
-        }
-
-        public unsafe void Reset()
-        {
-            fmeSimpleSurfaceIterator_->reset();
-        }
+        public unsafe bool Next() { return fmeSimpleSurfaceIterator_->next(); }
+        public unsafe void Reset() { fmeSimpleSurfaceIterator_->reset(); }
 
         /// <summary>
         /// Walks the simple surfaces of the composite surface and of the composite surfaces in it.
         /// </summary>
-        public unsafe IFMEOSimpleSurface GetPart()
-        {
-            return (IFMEOSimpleSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSurfaceIterator_->getPart(), false);
-        }
+        public unsafe IFMEOSimpleSurface GetPart() { return FMEOGeometryTools.Part<IFMEOSimpleSurface>(dotNetSession_, (IFMEGeometry*)fmeSimpleSurfaceIterator_->getPart()); }
 
 
         private unsafe void fmeSimpleSurfaceIteratorDelete()

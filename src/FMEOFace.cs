@@ -161,12 +161,12 @@ namespace Safe.FMEObjects
 
         public unsafe IFMEOArea AsArea
         {
-            get { return (IFMEOArea)Wrap(fmeFace_->getArea(false), true); }
+            get { return (IFMEOArea)Wrap(fmeFace_->getArea(false)); }
         }
 
         public unsafe IFMEOArea AsAreaInLocalCoordinates
         {
-            get { return (IFMEOArea)Wrap(fmeFace_->getArea(true), true); }
+            get { return (IFMEOArea)Wrap(fmeFace_->getArea(true)); }
         }
 
         /// <summary>

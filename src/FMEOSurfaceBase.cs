@@ -4,27 +4,17 @@ namespace Safe.FMEObjects
 {
 	/// <summary>
 	/// What the surface classes (faces, rectangle faces, triangle strips and fans, composite
-	/// surfaces, meshes) and the multi-surface share: wrapping native parts, taking parts over and
+	/// surfaces, meshes) and the multi-surface share: wrapping native geometry and
 	/// the transformation matrix (4 x 4, row major).
 	/// </summary>
 	internal abstract unsafe class FMEOSurfaceBase : FMEOGeometryBase
 	{
 		/// <summary>
-		/// Wraps a native geometry; a part that stays in its parent is not owned.
+		/// Wraps a native geometry made for the caller.
 		/// </summary>
-		protected IFMEOGeometry Wrap(void* geometry, bool ownsNative)
+		protected IFMEOGeometry Wrap(void* geometry)
 		{
-			return ((FMEOGeometryTools)Session.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)geometry, ownsNative);
-		}
-
-		/// <summary>
-		/// The native geometry of a part given to this geometry, which owns it from then on.
-		/// </summary>
-		protected static IFMEGeometry* TakeOver(IFMEOGeometry part, string memberName)
-		{
-			IFMEGeometry* native = FMEOGeometryTools.NativeArg(part, memberName);
-			FMEOGeometryTools.ChangeGeometryOwnership(part, false);
-			return native;
+			return ((FMEOGeometryTools)Session.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)geometry, true);
 		}
 
 		protected bool HasMatrix()

@@ -230,7 +230,7 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// This mesh owns otherMesh from then on.
 		/// </summary>
-		public unsafe void AppendMesh(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)TakeOver(otherMesh, "AppendMesh")); }
+		public unsafe void AppendMesh(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.GivenArg(otherMesh, "AppendMesh")); }
 		public unsafe void AppendMeshCopy(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.NativeArg(otherMesh, "AppendMeshCopy")); }
 
 		public unsafe IFMEOMeshPartIterator GetPartIterator() { return new FMEOMeshPartIterator(dotNetSession_, this, fmeMesh_->getPartIterator()); }
@@ -238,8 +238,8 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// A new geometry with a face for each mesh part.
 		/// </summary>
-		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeMesh_->getAsCompositeSurface(), true); }
-		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeMesh_->getAsMultiSurface(), true); }
+		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeMesh_->getAsCompositeSurface()); }
+		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeMesh_->getAsMultiSurface()); }
 
 		public unsafe Boolean RemoveDegenerateTriangleMeshParts() { return fmeMesh_->removeDegenerateTriangleMeshParts(); }
 
