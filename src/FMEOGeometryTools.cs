@@ -1600,24 +1600,17 @@ namespace Safe.FMEObjects
 		public IFMEORectangleFace CreateRectangleFaceXYZ(double firstX, double firstY, double firstZ, double secondX, double secondY, double secondZ) { return CreateRectangleFaceXYZWithTransformationMatrix(firstX, firstY, firstZ, secondX, secondY, secondZ, null); }
 		public IFMEORectangleFace CreateRectangleFace() { return CreateRectangleFaceXYZ(0, 0, 0, 0, 0, 0); }
 
-		public unsafe IFMEOTriangleStrip CreateTriangleStripXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
-		{
-			Need(xCoords, "CreateTriangleStripXYZ");
-			Need(yCoords, "CreateTriangleStripXYZ");
-			fixed (double* x = xCoords, y = yCoords, z = zCoords)
-			{
-				return (IFMEOTriangleStrip)Wrap(fmeGeometryTools_->createTriangleStripXYZ(numPoints, x, y, z));
-			}
-		}
+		public IFMEOTriangleStrip CreateTriangleStripXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords) { return Triangles<IFMEOTriangleStrip>(false, numPoints, xCoords, yCoords, zCoords, "CreateTriangleStripXYZ"); }
+		public IFMEOTriangleFan CreateTriangleFanXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords) { return Triangles<IFMEOTriangleFan>(true, numPoints, xCoords, yCoords, zCoords, "CreateTriangleFanXYZ"); }
 
-		public unsafe IFMEOTriangleFan CreateTriangleFanXYZ(int numPoints, double[] xCoords, double[] yCoords, double[] zCoords)
+		/// <summary>
+		/// A triangle fan or strip on the points; a null zCoords puts it at z = 0.
+		/// </summary>
+		private unsafe T Triangles<T>(bool fan, int numPoints, double[] xCoords, double[] yCoords, double[] zCoords, string memberName)
 		{
-			Need(xCoords, "CreateTriangleFanXYZ");
-			Need(yCoords, "CreateTriangleFanXYZ");
-			fixed (double* x = xCoords, y = yCoords, z = zCoords)
-			{
-				return (IFMEOTriangleFan)Wrap(fmeGeometryTools_->createTriangleFanXYZ(numPoints, x, y, z));
-			}
+			Need(xCoords, memberName);
+			Need(yCoords, memberName);
+			fixed (double* x = xCoords, y = yCoords, z = zCoords) return Wrap<T>(fmeGeometryTools_->createTrianglesXYZ(fan, numPoints, x, y, z));
 		}
 
 		public IFMEOTriangleStrip CreateTriangleStrip() { return CreateTriangleStripXYZ(0, new double[0], new double[0], null); }

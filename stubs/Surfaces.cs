@@ -383,8 +383,12 @@ public unsafe partial struct IFMEGeometryTools
     }
     public IFMERectangleFace* createRectangleFaceXYZ(double x1, double y1, double z1, double x2, double y2, double z2, double* matrix)
         => NativeHandle.Of<IFMERectangleFace>(new RectangleFaceModel { Points = { new Coord(x1, y1, z1), new Coord(x2, y1, z1), new Coord(x2, y2, z2), new Coord(x1, y2, z2) }, Matrix = Matrix(matrix) });
-    public IFMETriangleStrip* createTriangleStripXYZ(int count, double* x, double* y, double* z) => NativeHandle.Of<IFMETriangleStrip>(new TriangleStripModel { Points = Points(count, x, y, z) });
-    public IFMETriangleFan* createTriangleFanXYZ(int count, double* x, double* y, double* z) => NativeHandle.Of<IFMETriangleFan>(new TriangleFanModel { Points = Points(count, x, y, z) });
+    public IFMEGeometry* createTrianglesXYZ(bool fan, int count, double* x, double* y, double* z)
+    {
+        PointSurfaceModel made = fan ? new TriangleFanModel() : new TriangleStripModel();
+        made.Points = Points(count, x, y, z);
+        return NativeHandle.Of<IFMEGeometry>(made);
+    }
     public IFMECompositeSurface* createCompositeSurface() => NativeHandle.Of<IFMECompositeSurface>(new CompositeSurfaceModel { Is3D = true });
     public IFMEMultiSurface* createMultiSurface() => NativeHandle.Of<IFMEMultiSurface>(new MultiSurfaceModel { Is3D = true });
     public IFMEMesh* createMesh() => NativeHandle.Of<IFMEMesh>(new MeshModel());
