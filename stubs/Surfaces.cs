@@ -185,9 +185,13 @@ public sealed partial class MultiSurfaceModel : CollectionModel
     public override int GeometryClass => 30;
 }
 
-/// <summary>One mesh part: indices into the vertex, normal and texture coordinate pools (null when absent).</summary>
-public sealed record MeshPart(int[] Vertices, int[] Normals, int[] TexCoords, int Appearance)
+/// <summary>One mesh part: indices into the vertex, normal and texture coordinate pools (null when absent).
+/// Public fields, as the serializer writes those.</summary>
+public sealed record MeshPart
 {
+    public int[] Vertices, Normals, TexCoords;
+    public int Appearance;
+    public MeshPart(int[] vertices, int[] normals, int[] texCoords, int appearance) { Vertices = vertices; Normals = normals; TexCoords = texCoords; Appearance = appearance; }
     public int[] Indices(int pool) => pool == 0 ? Vertices : pool == 1 ? Normals : TexCoords;
 }
 

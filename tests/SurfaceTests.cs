@@ -119,6 +119,7 @@ namespace FMEObjectsDotNet.Tests
             mesh.RemoveTransformationMatrix();
             Assert.False(mesh.HasTransformationMatrix());
             Assert.Equal(4u, mesh.GetAsCompositeSurface().NumParts());
+            Assert.Equal(mesh.GetArea(), session.GeometryTools().CreateGeometryFromXML(session.GeometryTools().CreateXMLFromGeometry(mesh)).GetArea());
             session.Dispose();
         }
 
