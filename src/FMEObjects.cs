@@ -329,7 +329,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void ReleaseNative()
 		{
-			if (fmeLibraryIterator_ != null && ownsNative_)
+			if (fmeLibraryIterator_ != null)
 			{
 				fmeLibraryIterator_->destroy();
 			}
