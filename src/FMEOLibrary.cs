@@ -121,25 +121,10 @@ namespace Safe.FMEObjects
 		public void DeleteGeometryDefinition(uint geometryDefinitionReference) { Delete(geometryDefinitionReference, FMEOLibraryObjectType.FMEOLibGeometryDefinition); }
 		public unsafe Boolean HasEntry(uint referenceToCheck) { return fmeLibrary_->hasEntry(referenceToCheck, -1); }
 
-		public unsafe Boolean HasType(uint referenceToCheck, Enum objectType)
-		{
-			if (objectType == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "HasType");
-			}
-			return fmeLibrary_->hasEntry(referenceToCheck, Convert.ToInt32(objectType));
-		}
-
+		public unsafe Boolean HasType(uint referenceToCheck, Enum objectType) { return fmeLibrary_->hasEntry(referenceToCheck, Convert.ToInt32(FMEOGeometryTools.Need(objectType, "HasType"))); }
 		public unsafe IFMEOLibraryIterator GetIterator() { return new FMEOLibraryIterator(dotNetSession_, this, fmeLibrary_->getIterator()); }
 
-		public void DestroyIterator(IFMEOLibraryIterator iterator)
-		{
-			if (iterator == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "DestroyIterator");
-			}
-			iterator.Dispose();
-		}
+		public void DestroyIterator(IFMEOLibraryIterator iterator) { FMEOGeometryTools.Need(iterator, "DestroyIterator").Dispose(); }
 
 		/// <summary>
 		/// A copy of the entry of that type; a reference to no such entry is an error.
@@ -166,12 +151,8 @@ namespace Safe.FMEObjects
 		/// </summary>
 		private static unsafe void* NativeEntry(object entry, string memberName)
 		{
-			FMEOAppearance appearance = entry as FMEOAppearance;
+			FMEOAppearance appearance = FMEOGeometryTools.Need(entry, memberName) as FMEOAppearance;
 			FMEOTexture texture = entry as FMEOTexture;
-			if (entry == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
 			return appearance != null ? (void*)appearance.NativeFMEAppearance
 				: texture != null ? (void*)texture.NativeFMETexture : FMEOGeometryTools.ExtractNativeGeometry((IFMEOGeometry)entry);
 		}

@@ -217,11 +217,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe void AddMeshPart(int numVertices, int[] vertexIndices, int[] vertexNormalIndices, int[] textureCoordinateIndices, int appearanceReference)
 		{
-			if (vertexIndices == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddMeshPart");
-			}
-			fixed (int* vertices = vertexIndices, normals = vertexNormalIndices, texCoords = textureCoordinateIndices)
+			fixed (int* vertices = FMEOGeometryTools.Need(vertexIndices, "AddMeshPart"), normals = vertexNormalIndices, texCoords = textureCoordinateIndices)
 			{
 				dotNetSession_.CheckStatus(fmeMesh_->addMeshPart(numVertices, vertices, normals, texCoords, appearanceReference));
 			}
@@ -407,11 +403,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void GetIndices(int which, int[] indices, string memberName)
 		{
-			if (indices == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
-			fixed (int* into = indices)
+			fixed (int* into = FMEOGeometryTools.Need(indices, memberName))
 			{
 				fmeMeshPartIterator_->getIndices(which, into);
 			}

@@ -1805,13 +1805,13 @@ namespace Safe.FMEObjects
 		public unsafe FMEOCoord3D LocalMinPointXYZ
 		{
 			get { return FMEOGeometryTools.Coord3D(fmeBox_->getLocalMin()); }
-			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMin(value.X, value.Y, value.Z)); }
+			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMin(FMEOGeometryTools.Need(value, "LocalMinPointXYZ").X, value.Y, value.Z)); }
 		}
 
 		public unsafe FMEOCoord3D LocalMaxPointXYZ
 		{
 			get { return FMEOGeometryTools.Coord3D(fmeBox_->getLocalMax()); }
-			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMax(value.X, value.Y, value.Z)); }
+			set { dotNetSession_.CheckStatus(fmeBox_->setLocalMax(FMEOGeometryTools.Need(value, "LocalMaxPointXYZ").X, value.Y, value.Z)); }
 		}
 
 		/// <summary>
