@@ -94,7 +94,6 @@ public abstract partial class SurfaceModel : GeometryModel
         frontParts.Parts.Add(surface.Copy());
     }
 
-    public static GeometryModel PartAt(List<GeometryModel> parts, uint index) => index < parts.Count ? parts[(int)index] : null;
     public static GeometryModel RemoveLast(List<GeometryModel> parts) { GeometryModel last = parts.LastOrDefault(); parts.Remove(last); return last; }
 
     /// <summary>Hands a made object out through result; a failure leaves the error on the session.</summary>
@@ -184,12 +183,15 @@ public sealed partial class CompositeSurfaceModel : CollectionModel
 public sealed partial class MultiSurfaceModel : CollectionModel
 {
     public override int GeometryClass => 30;
-    public MultiCurveModel Wireframe() => new MultiCurveModel { Parts = SurfaceModel.PolygonsOf(this).Select(p => (GeometryModel)new LineModel { Points = SurfaceModel.Close(new List<Coord>(p), 1), Is3D = true }).ToList(), Is3D = true };
 }
 
-/// <summary>One mesh part: indices into the vertex, normal and texture coordinate pools (null when absent).</summary>
-public sealed record MeshPart(int[] Vertices, int[] Normals, int[] TexCoords, int Appearance)
+/// <summary>One mesh part: indices into the vertex, normal and texture coordinate pools (null when absent).
+/// Public fields, as the serializer writes those.</summary>
+public sealed record MeshPart
 {
+    public int[] Vertices, Normals, TexCoords;
+    public int Appearance;
+    public MeshPart(int[] vertices, int[] normals, int[] texCoords, int appearance) { Vertices = vertices; Normals = normals; TexCoords = texCoords; Appearance = appearance; }
     public int[] Indices(int pool) => pool == 0 ? Vertices : pool == 1 ? Normals : TexCoords;
 }
 
@@ -300,32 +302,15 @@ public unsafe partial struct IFMEFace
 public unsafe partial struct IFMECompositeSurface
 {
     private CompositeSurfaceModel Model => As<CompositeSurfaceModel>();
-    public void appendPart(IFMESurface* part) => Model.Parts.Add(part->As<GeometryModel>());
-    public IFMESurface* getPartAt(uint index) => NativeHandle.Of<IFMESurface>(SurfaceModel.PartAt(Model.Parts, index));
-    public uint numParts() => (uint)Model.Parts.Count;
-    public IFMESurface* removeEndPart() => NativeHandle.Of<IFMESurface>(SurfaceModel.RemoveLast(Model.Parts));
     public void resolvePartDefaults() => Model.ResolvePartDefaults();
-    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
     public IFMESimpleSurfaceIterator* getSimpleSurfaceIterator() => NativeHandle.Of<IFMESimpleSurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.SimpleParts()));
-}
-
-public unsafe partial struct IFMEMultiSurface
-{
-    private MultiSurfaceModel Model => As<MultiSurfaceModel>();
-    public void appendPart(IFMESurface* part) => Model.Parts.Add(part->As<GeometryModel>());
-    public void appendParts(IFMEMultiSurface* other) => Model.Parts.AddRange(other->Model.Parts.Select(p => p.Copy()));
-    public IFMEMultiCurve* getAsWireframe() => NativeHandle.Of<IFMEMultiCurve>(Model.Wireframe());
-    public IFMESurface* getPartAt(uint index) => NativeHandle.Of<IFMESurface>(SurfaceModel.PartAt(Model.Parts, index));
-    public uint numParts() => (uint)Model.Parts.Count;
-    public IFMESurface* removeLastPart() => NativeHandle.Of<IFMESurface>(SurfaceModel.RemoveLast(Model.Parts));
-    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Parts));
 }
 
 public unsafe partial struct IFMESurfaceIterator
 {
-    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
-    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
-    public IFMESurface* getPart() => NativeHandle.Of<IFMESurface>(As<SurfaceCursor<GeometryModel>>().Current);
+    public bool next() => As<CollectionIteratorModel>().Next();
+    public void reset() => As<CollectionIteratorModel>().Reset();
+    public IFMESurface* getPart() => NativeHandle.Of<IFMESurface>(As<CollectionIteratorModel>().Part());
 }
 
 public unsafe partial struct IFMESimpleSurfaceIterator
@@ -402,8 +387,12 @@ public unsafe partial struct IFMEGeometryTools
     }
     public IFMERectangleFace* createRectangleFaceXYZ(double x1, double y1, double z1, double x2, double y2, double z2, double* matrix)
         => NativeHandle.Of<IFMERectangleFace>(new RectangleFaceModel { Points = { new Coord(x1, y1, z1), new Coord(x2, y1, z1), new Coord(x2, y2, z2), new Coord(x1, y2, z2) }, Matrix = Matrix(matrix) });
-    public IFMETriangleStrip* createTriangleStripXYZ(int count, double* x, double* y, double* z) => NativeHandle.Of<IFMETriangleStrip>(new TriangleStripModel { Points = Points(count, x, y, z) });
-    public IFMETriangleFan* createTriangleFanXYZ(int count, double* x, double* y, double* z) => NativeHandle.Of<IFMETriangleFan>(new TriangleFanModel { Points = Points(count, x, y, z) });
+    public IFMEGeometry* createTrianglesXYZ(bool fan, int count, double* x, double* y, double* z)
+    {
+        PointSurfaceModel made = fan ? new TriangleFanModel() : new TriangleStripModel();
+        made.Points = Points(count, x, y, z);
+        return NativeHandle.Of<IFMEGeometry>(made);
+    }
     public IFMECompositeSurface* createCompositeSurface() => NativeHandle.Of<IFMECompositeSurface>(new CompositeSurfaceModel { Is3D = true });
     public IFMEMultiSurface* createMultiSurface() => NativeHandle.Of<IFMEMultiSurface>(new MultiSurfaceModel { Is3D = true });
     public IFMEMesh* createMesh() => NativeHandle.Of<IFMEMesh>(new MeshModel());
