@@ -13,9 +13,6 @@ namespace Safe.FMEObjects
 		internal abstract FMEOSession Session { get; }
 
 		/// <summary>
-		/// Deletes the native geometry when the wrapper owns it.
-		/// </summary>
-		/// <summary>
 		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
 		/// </summary>
 		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
@@ -23,6 +20,9 @@ namespace Safe.FMEObjects
 			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
 		}
 
+		/// <summary>
+		/// Deletes the native geometry when the wrapper owns it.
+		/// </summary>
 		protected void DestroyNative(bool ownsNative)
 		{
 			if (ownsNative && NativeGeometry != null)

@@ -144,10 +144,12 @@ public sealed partial class ArcModel : CurveModel
     public override int GeometryClass => 9;
     public override GeometryModel Copy() { ArcModel copy = WithOwnMeasures((ArcModel)MemberwiseClone()); copy.Ends = (Coord[])Ends?.Clone(); return copy; }
 
-    /// <summary>Moves the centre and the ends of both axes, then reads the radii and rotation back.</summary>
+    /// <summary>Moves the centre and the ends of both axes, then reads the radii and rotation back;
+    /// a mirror turns the angles the other way.</summary>
     public override void Map(Func<Coord, Coord> f)
     {
         Coord c = f(Center), a = f(Axis(Rotation, PrimaryRadius)), b = f(Axis(Rotation + 90, SecondaryRadius));
+        if ((a.X - c.X) * (b.Y - c.Y) < (a.Y - c.Y) * (b.X - c.X)) (StartAngle, SweepAngle) = (-StartAngle, -SweepAngle);
         Center = c;
         Rotation = Math.Atan2(a.Y - c.Y, a.X - c.X) * 180 / Math.PI;
         PrimaryRadius = Distance(c, a, false);

@@ -121,7 +121,7 @@ public unsafe partial struct IFMEArc
 public unsafe partial struct IFMEPath
 {
     private PathModel Path => As<PathModel>();
-    public void appendSegment(IFMESegment* segment) => Path.Segments.Add(segment->As<CurveModel>());
+    public void appendSegment(IFMESegment* segment) { CurveModel s = segment->As<CurveModel>(); Path.Segments.Add(s); Path.Is3D |= s.Is3D; }
     public uint numSegments() => (uint)Path.Segments.Count;
     public int getSegmentAt(uint index, IFMEGeometry** result) { PathModel path = Path; return CurveNative.Make(result, () => path.SegmentAt(index)); }
     public IFMESegmentIterator* getIterator() { PathModel path = Path; return NativeHandle.Of<IFMESegmentIterator>(new SubPartIteratorModel(() => path.Segments)); }

@@ -74,6 +74,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(10, end.Y, 9);
             Assert.Equal(Math.PI * 5, Length(tools, quarter), 3);
             Assert.Equal(Math.Tan(Math.PI / 8), quarter.Bulge, 9);
+            IFMEOArc mirrored = tools.CreateArcCopy(quarter);
+            mirrored.Scale(-1, 1, 1);
+            Assert.Equal(5 * Math.Sqrt(2), mirrored.MidPoint.Y, 9);
             IFMEOArc half = tools.CreateArcBy3Points(Point(tools, 10, 0), Point(tools, 0, -10), Point(tools, -10, 0));
             Assert.True(half.IsCW());
             Assert.Equal((10.0, -180.0), (half.PrimaryRadius, half.SweepAngle));
@@ -109,6 +112,9 @@ namespace FMEObjectsDotNet.Tests
             path.GetEndPoint(end);
             Assert.Equal(10, end.Y, 9);
             Assert.Equal(10 + Math.PI * 5, Length(tools, path.GetAsLine()), 3);
+            IFMEOPath lifted = tools.CreatePath();
+            lifted.AppendSegment(tools.CreateLineXYZ(2, new double[] { 0, 1 }, new double[] { 0, 0 }, new double[] { 5, 6 }));
+            Assert.True(lifted.Is3D());
             iterator.Dispose();
             path.Dispose();
             session.Dispose();
