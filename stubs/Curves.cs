@@ -402,14 +402,3 @@ public sealed partial class DonutModel : AreaModel
     public override void Orient(int rule) { Outer.Orient(rule); Inners.ForEach(a => a.Orient(1 - rule)); }
     public override bool IsConvex() => Inners.Count == 0 && Outer.IsConvex();
 }
-
-/// <summary>Walks a path's segments or a donut's inner boundaries.</summary>
-public sealed class SubPartIteratorModel
-{
-    private readonly Func<IReadOnlyList<GeometryModel>> parts_;
-    private int index_ = -1;
-    public SubPartIteratorModel(Func<IReadOnlyList<GeometryModel>> parts) { parts_ = parts; }
-    public bool Next() => ++index_ < parts_().Count;
-    public void Reset() => index_ = -1;
-    public GeometryModel Part() => index_ >= 0 && index_ < parts_().Count ? parts_()[index_] : null;
-}

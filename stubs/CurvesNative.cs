@@ -124,21 +124,21 @@ public unsafe partial struct IFMEPath
     public void appendSegment(IFMESegment* segment) { CurveModel s = segment->As<CurveModel>(); Path.Segments.Add(s); Path.Is3D |= s.Is3D; }
     public uint numSegments() => (uint)Path.Segments.Count;
     public int getSegmentAt(uint index, IFMEGeometry** result) { PathModel path = Path; return CurveNative.Make(result, () => path.SegmentAt(index)); }
-    public IFMESegmentIterator* getIterator() { PathModel path = Path; return NativeHandle.Of<IFMESegmentIterator>(new SubPartIteratorModel(() => path.Segments)); }
+    public IFMESegmentIterator* getIterator() { PathModel path = Path; return NativeHandle.Of<IFMESegmentIterator>(new CollectionIteratorModel(() => path.Segments)); }
 }
 
 public unsafe partial struct IFMESegmentIterator
 {
-    public bool next() => As<SubPartIteratorModel>().Next();
-    public void reset() => As<SubPartIteratorModel>().Reset();
-    public IFMESegment* getPart() => NativeHandle.Of<IFMESegment>(As<SubPartIteratorModel>().Part());
+    public bool next() => As<CollectionIteratorModel>().Next();
+    public void reset() => As<CollectionIteratorModel>().Reset();
+    public IFMESegment* getPart() => NativeHandle.Of<IFMESegment>(As<CollectionIteratorModel>().Part());
 }
 
 public unsafe partial struct IFMESimpleAreaIterator
 {
-    public bool next() => As<SubPartIteratorModel>().Next();
-    public void reset() => As<SubPartIteratorModel>().Reset();
-    public IFMESimpleArea* getPart() => NativeHandle.Of<IFMESimpleArea>(As<SubPartIteratorModel>().Part());
+    public bool next() => As<CollectionIteratorModel>().Next();
+    public void reset() => As<CollectionIteratorModel>().Reset();
+    public IFMESimpleArea* getPart() => NativeHandle.Of<IFMESimpleArea>(As<CollectionIteratorModel>().Part());
 }
 
 public unsafe partial struct IFMEPolygon
@@ -172,7 +172,7 @@ public unsafe partial struct IFMEDonut
     public void addInnerBoundary(IFMEGeometry* boundary) => Donut.Inners.Add(AreaModel.Of(boundary->As<GeometryModel>()));
     public int getInnerBoundaryAt(uint index, bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return CurveNative.Make(result, () => Boundary(d.InnerAt(index), asCurve)); }
     public int removeLastInnerBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return CurveNative.Make(result, () => Boundary(d.RemoveLastInner(), asCurve)); }
-    public IFMESimpleAreaIterator* getIterator() { DonutModel donut = Donut; return NativeHandle.Of<IFMESimpleAreaIterator>(new SubPartIteratorModel(() => donut.Inners)); }
+    public IFMESimpleAreaIterator* getIterator() { DonutModel donut = Donut; return NativeHandle.Of<IFMESimpleAreaIterator>(new CollectionIteratorModel(() => donut.Inners)); }
 }
 
 /// <summary>Each tool makes a new geometry, handed out through result.</summary>

@@ -284,19 +284,21 @@ public sealed partial class DonutModel
     public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
 }
 
-/// <summary>Walks the parts of a collection; before the first Next it is on no part.</summary>
+/// <summary>Walks the parts of a collection (or a path's segments, a donut's inner boundaries);
+/// before the first Next it is on no part.</summary>
 public sealed class CollectionIteratorModel
 {
-    private readonly CollectionModel collection_;
+    private readonly Func<IReadOnlyList<GeometryModel>> parts_;
     private int index_ = -1;
-    public CollectionIteratorModel(CollectionModel collection) { collection_ = collection; }
+    public CollectionIteratorModel(CollectionModel collection) : this(() => collection.Parts) { }
+    public CollectionIteratorModel(Func<IReadOnlyList<GeometryModel>> parts) { parts_ = parts; }
     public bool Next()
     {
-        index_ = Math.Min(index_ + 1, collection_.Parts.Count);
-        return index_ < collection_.Parts.Count;
+        index_ = Math.Min(index_ + 1, parts_().Count);
+        return index_ < parts_().Count;
     }
     public void Reset() => index_ = -1;
-    public GeometryModel Part() => index_ >= 0 && index_ < collection_.Parts.Count ? collection_.Parts[index_] : null;
+    public GeometryModel Part() => index_ >= 0 && index_ < parts_().Count ? parts_()[index_] : null;
 }
 
 public sealed partial class GeometryToolsModel
