@@ -10,12 +10,12 @@ namespace Safe.FMEObjects
 	{
 		internal IFMECurve* NativeCurve { get { return (IFMECurve*)NativeGeometry; } }
 
-		public void DeleteDefaultMeasure() { NativeCurve->removeMeasure(null); }
+		public void DeleteDefaultMeasure() { RemoveDefaultMeasure(); }
 		public IFMEOLine GetAsLine() { return Made<IFMEOLine>(r => NativeCurve->getAsLine(r)); }
 		public void GetEndPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getEndPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetEndPoint"))); }
 		public void GetStartPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getStartPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetStartPoint"))); }
 		public bool IsClosed2D() { return NativeCurve->isClosed2D(); }
-		public void RemoveNamedMeasure(string measureName) { Session.UseString(measureName, n => { NativeCurve->removeMeasure(n); return 0; }); }
+		public void RemoveNamedMeasure(string measureName) { Use(measureName, n => NativeGeometry->removeMeasure(n)); }
 		public void Snip(FMEOSnipMeasureType snipMeasureType, bool measure3D, double startLocation, double endLocation) { Session.CheckStatus(NativeCurve->snip((int)snipMeasureType, measure3D, startLocation, endLocation)); }
 
 		public void SnipByPoints(IFMEOPoint startPoint, IFMEOPoint endPoint)

@@ -31,12 +31,12 @@ namespace Safe.FMEObjects
 			}
 		}
 
-		private delegate void TextCall(sbyte* text);
+		protected delegate void TextCall(sbyte* text);
 		private delegate void TwoTextCall(sbyte* first, sbyte* second);
 		protected delegate int BytesCall(byte** bytes, int* length);
 		protected delegate void EncodedCall(byte* bytes, int length, sbyte* encoding);
 
-		private void Use(string text, TextCall call)
+		protected void Use(string text, TextCall call)
 		{
 			Session.UseString(text, t => { call(t); return 0; });
 		}

@@ -30,10 +30,18 @@ public abstract partial class CurveModel : GeometryModel
         copy.VertexMeasures = VertexMeasures.ToDictionary(m => m.Key, m => new List<double>(m.Value));
         return copy;
     }
-    public virtual void RemoveMeasure(string name) => VertexMeasures.Remove(name ?? "");
+    public override IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
+    public override void DropMeasure(string name) => VertexMeasures.Remove(name ?? "");
+    public override void ClearMeasures() => VertexMeasures.Clear();
     public void SetMeasure(string name, IEnumerable<double> values) => VertexMeasures[name ?? ""] = values.ToList();
     public List<double> GetMeasure(string name) => VertexMeasures.TryGetValue(name ?? "", out List<double> values) ? values : throw new EngineException("No measure '" + name + "' on the curve");
-    public virtual void ReverseCurve() => VertexMeasures.Values.ToList().ForEach(m => m.Reverse());
+    public override void Reverse() => VertexMeasures.Values.ToList().ForEach(m => m.Reverse());
+    public override void RemoveDuplicates(bool checkZ)
+    {
+        List<Coord> points = Stroke();
+        List<Coord> kept = points.Where((c, i) => i == 0 || c.X != points[i - 1].X || c.Y != points[i - 1].Y || checkZ && c.Z != points[i - 1].Z).ToList();
+        if (kept.Count < points.Count) ReplacePoints(kept);
+    }
 
     public Coord StartPoint() => EndOf(true);
     public Coord EndPoint() => EndOf(false);
@@ -129,7 +137,7 @@ public sealed partial class LineModel : CurveModel
         VertexMeasures.Values.Where(m => index < m.Count).ToList().ForEach(m => m.RemoveAt((int)index));
         return removed;
     }
-    public override void ReverseCurve() { base.ReverseCurve(); Points.Reverse(); }
+    public override void Reverse() { base.Reverse(); Points.Reverse(); }
     protected override void ReplacePoints(List<Coord> points) { Points = points; VertexMeasures.Clear(); }
 }
 
@@ -177,9 +185,9 @@ public sealed partial class ArcModel : CurveModel
         points[^1] = End;
         return points;
     }
-    public override void ReverseCurve()
+    public override void Reverse()
     {
-        base.ReverseCurve();
+        base.Reverse();
         StartAngle += SweepAngle;
         SweepAngle = -SweepAngle;
         if (Ends != null) Array.Reverse(Ends);
@@ -269,8 +277,10 @@ public sealed partial class PathModel : CurveModel
     }
 
     public CurveModel SegmentAt(uint index) => index < Segments.Count ? (CurveModel)Segments[(int)index] : throw new EngineException("Segment index " + index + " is out of range");
-    public override void RemoveMeasure(string name) => Segments.ForEach(s => ((CurveModel)s).RemoveMeasure(name));
-    public override void ReverseCurve() { Segments.Reverse(); Segments.ForEach(s => ((CurveModel)s).ReverseCurve()); }
+    public override IEnumerable<string> MeasureNames() => Segments.SelectMany(s => s.MeasureNames()).Distinct();
+    public override void DropMeasure(string name) => Segments.ForEach(s => s.DropMeasure(name));
+    public override void ClearMeasures() => Segments.ForEach(s => s.ClearMeasures());
+    public override void Reverse() { Segments.Reverse(); Segments.ForEach(s => s.Reverse()); }
     protected override void ReplacePoints(List<Coord> points) => Segments = new List<GeometryModel> { Line(Is3D, points.ToArray()) };
 
     /// <summary>FMEORefineGeometry's Path_ConcatLines (1) joins lines in a row; Path_ExtractSingleLines (2)
@@ -304,14 +314,20 @@ public abstract partial class AreaModel : GeometryModel
     public override double Area() => RingArea(OuterRing());
     public override double Length() => new LineModel { Points = OuterRing() }.Length();
 
-    /// <summary>The outer boundary as a curve (the area's own, not a copy).</summary>
+    /// <summary>The outer boundary as a curve (the area's own, not a copy); measures, order and
+    /// repeated vertices are the boundary's.</summary>
     public abstract CurveModel BoundaryCurve();
+    public override IEnumerable<string> MeasureNames() => BoundaryCurve().MeasureNames();
+    public override void DropMeasure(string name) => BoundaryCurve().DropMeasure(name);
+    public override void ClearMeasures() => BoundaryCurve().ClearMeasures();
+    public override void Reverse() => BoundaryCurve().Reverse();
+    public override void RemoveDuplicates(bool checkZ) => BoundaryCurve().RemoveDuplicates(checkZ);
     /// <summary>The area itself, or a polygon that a curve bounds.</summary>
     public static AreaModel Of(GeometryModel g) => g as AreaModel ?? new PolygonModel { Boundary = (CurveModel)g, Is3D = g.Is3D };
 
     /// <summary>Rule 0 (right hand) is a counter-clockwise outer boundary, rule 1 clockwise.</summary>
     public virtual bool IsOriented(int rule) => SignedRingArea(OuterRing()) >= 0 == (rule == 0);
-    public virtual void Orient(int rule) { if (!IsOriented(rule)) BoundaryCurve().ReverseCurve(); }
+    public virtual void Orient(int rule) { if (!IsOriented(rule)) BoundaryCurve().Reverse(); }
     public virtual bool IsConvex()
     {
         List<Coord> r = OuterRing();
@@ -383,6 +399,8 @@ public sealed partial class DonutModel : AreaModel
     public override double Length() => Outer.Length() + Inners.Sum(a => a.Length());
 
     public override CurveModel BoundaryCurve() => Outer.BoundaryCurve();
+    public override void Reverse() { base.Reverse(); Inners.ForEach(a => a.Reverse()); }
+    public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
     public AreaModel InnerAt(uint index) => index < Inners.Count ? Inners[(int)index] : throw new EngineException("Inner boundary index " + index + " is out of range");
     public AreaModel RemoveLastInner()
     {

@@ -23,7 +23,6 @@ public unsafe partial struct IFMECurve
     public int getEndPoint(IFMEPoint* p) => SessionModel.Run(Curve, c => CurveNative.Put(p, c.EndPoint(), c.Is3D));
     public bool isClosed2D() => Curve.IsClosed2D();
     public int getAsLine(IFMEGeometry** result) { CurveModel c = Curve; return CurveNative.Make(result, () => c.AsLine()); }
-    public void removeMeasure(sbyte* name) => Curve.RemoveMeasure(NativeString.In(name));
     public int snip(int type, bool measure3D, double start, double end) => SessionModel.Run(Curve, c => c.Snip(type, measure3D, start, end));
     public int snipByPoints(IFMEPoint* s, IFMEPoint* e) => SessionModel.Run(Curve, c => c.SnipByPoints(CurveNative.Point(s).P, CurveNative.Point(e).P));
 }

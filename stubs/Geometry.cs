@@ -247,43 +247,6 @@ public sealed partial class TextModel : GeometryModel
     public override IEnumerable<Coord> Vertices() => Location.Vertices();
 }
 
-// The members every geometry shares, for the curves and areas: measures a vertex each, order
-// and repeated vertices.
-public abstract partial class CurveModel
-{
-    public override IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
-    public override void DropMeasure(string name) => RemoveMeasure(name);
-    public override void ClearMeasures() => VertexMeasures.Clear();
-    public override void Reverse() => ReverseCurve();
-    public override void RemoveDuplicates(bool checkZ)
-    {
-        List<Coord> points = Stroke();
-        List<Coord> kept = points.Where((c, i) => i == 0 || c.X != points[i - 1].X || c.Y != points[i - 1].Y || checkZ && c.Z != points[i - 1].Z).ToList();
-        if (kept.Count < points.Count) ReplacePoints(kept);
-    }
-}
-
-public sealed partial class PathModel
-{
-    public override IEnumerable<string> MeasureNames() => Segments.SelectMany(s => s.MeasureNames()).Distinct();
-    public override void ClearMeasures() => Segments.ForEach(s => s.ClearMeasures());
-}
-
-public abstract partial class AreaModel
-{
-    public override IEnumerable<string> MeasureNames() => BoundaryCurve().MeasureNames();
-    public override void DropMeasure(string name) => BoundaryCurve().DropMeasure(name);
-    public override void ClearMeasures() => BoundaryCurve().ClearMeasures();
-    public override void Reverse() => BoundaryCurve().Reverse();
-    public override void RemoveDuplicates(bool checkZ) => BoundaryCurve().RemoveDuplicates(checkZ);
-}
-
-public sealed partial class DonutModel
-{
-    public override void Reverse() { base.Reverse(); Inners.ForEach(a => a.Reverse()); }
-    public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
-}
-
 /// <summary>Walks the parts of a collection (or a path's segments, a donut's inner boundaries);
 /// before the first Next it is on no part.</summary>
 public sealed class CollectionIteratorModel
