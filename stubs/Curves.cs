@@ -335,24 +335,26 @@ public abstract partial class AreaModel : GeometryModel
         return turns.All(t => t >= 0) || turns.All(t => t <= 0);
     }
 
-    /// <summary>Newell's normal of the outer ring, of unit length.</summary>
-    public Coord Normal()
+    /// <summary>Newell's normal of the rings, of unit length.</summary>
+    public static Coord Newell(IEnumerable<List<Coord>> rings)
     {
-        List<Coord> r = OuterRing();
         double x = 0, y = 0, z = 0;
-        for (int i = 0; i + 1 < r.Count; i++)
-        {
-            x += (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z);
-            y += (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X);
-            z += (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y);
-        }
+        foreach (List<Coord> r in rings)
+            for (int i = 0; i + 1 < r.Count; i++)
+            {
+                x += (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z);
+                y += (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X);
+                z += (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y);
+            }
         double n = Math.Sqrt(x * x + y * y + z * z);
         return n == 0 ? new Coord(0, 0, 1) : new Coord(x / n, y / n, z / n);
     }
     /// <summary>d of the plane ax + by + cz = d through the vertices' mean.</summary>
-    public double PlaneD(Coord n) => Vertices().Average(p => n.X * p.X + n.Y * p.Y + n.Z * p.Z);
-    public bool IsInPlane(double tolerance, Coord n, double d) => Vertices().All(p => Math.Abs(n.X * p.X + n.Y * p.Y + n.Z * p.Z - d) <= tolerance);
-    public bool IsPlanar(double tolerance) => IsInPlane(tolerance, Normal(), PlaneD(Normal()));
+    public static double PlaneD(IEnumerable<Coord> vertices, Coord n) => vertices.DefaultIfEmpty().Average(p => n.X * p.X + n.Y * p.Y + n.Z * p.Z);
+    public static bool InPlane(IEnumerable<Coord> vertices, double tolerance, Coord n, double d) => vertices.All(p => Math.Abs(n.X * p.X + n.Y * p.Y + n.Z * p.Z - d) <= tolerance);
+    public double PlaneD(Coord n) => PlaneD(Vertices(), n);
+    public bool IsInPlane(double tolerance, Coord n, double d) => InPlane(Vertices(), tolerance, n, d);
+    public bool IsPlanar(double tolerance) { Coord n = Newell(new[] { OuterRing() }); return IsInPlane(tolerance, n, PlaneD(n)); }
 }
 
 public sealed partial class PolygonModel : AreaModel

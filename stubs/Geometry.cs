@@ -215,20 +215,10 @@ public sealed partial class MultiAreaModel : CollectionModel
     public override int GeometryClass => 15;
     public override bool Accepts(GeometryModel part) => part is AreaModel;
 
-    /// <summary>The unit normal of the parts' outer rings (Newell's method).</summary>
-    public Coord Normal()
-    {
-        Coord n = new Coord();
-        foreach (List<Coord> r in Parts.Select(p => ((AreaModel)p).OuterRing()))
-            for (int i = 0; i + 1 < r.Count; i++)
-                n = new Coord(n.X + (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z), n.Y + (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X), n.Z + (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y));
-        double length = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
-        return length == 0 ? new Coord(0, 0, 1) : new Coord(n.X / length, n.Y / length, n.Z / length);
-    }
-    private static double Dot(Coord n, Coord v) => n.X * v.X + n.Y * v.Y + n.Z * v.Z;
-    public double PlaneD(Coord n) => -Vertices().Select(v => Dot(n, v)).DefaultIfEmpty().Average();
-    public bool IsInPlane(double tolerance, Coord n, double d) => Vertices().All(v => Math.Abs(Dot(n, v) + d) <= tolerance);
-    public bool IsPlanar(double tolerance) { Coord n = Normal(); return IsInPlane(tolerance, n, PlaneD(n)); }
+    /// <summary>The plane of the parts' outer rings is ax + by + cz + d = 0: d is the areas' negated.</summary>
+    public double PlaneD(Coord n) => -AreaModel.PlaneD(Vertices(), n);
+    public bool IsInPlane(double tolerance, Coord n, double d) => AreaModel.InPlane(Vertices(), tolerance, n, -d);
+    public bool IsPlanar(double tolerance) { Coord n = AreaModel.Newell(Parts.Select(p => ((AreaModel)p).OuterRing())); return IsInPlane(tolerance, n, PlaneD(n)); }
 }
 
 public sealed partial class MultiCurveModel : CollectionModel { public override int GeometryClass => 16; public override bool Accepts(GeometryModel part) => part is CurveModel; }
