@@ -12,16 +12,16 @@ namespace Safe.FMEObjects
 
 		public void DeleteDefaultMeasure() { RemoveDefaultMeasure(); }
 		public IFMEOLine GetAsLine() { return Made<IFMEOLine>(r => NativeCurve->getAsLine(r)); }
-		public void GetEndPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getEndPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetEndPoint"))); }
-		public void GetStartPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getStartPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetStartPoint"))); }
+		public void GetEndPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getEndPoint(NativePoint(point, "GetEndPoint"))); }
+		public void GetStartPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getStartPoint(NativePoint(point, "GetStartPoint"))); }
 		public bool IsClosed2D() { return NativeCurve->isClosed2D(); }
 		public void RemoveNamedMeasure(string measureName) { Use(measureName, n => NativeGeometry->removeMeasure(n)); }
 		public void Snip(FMEOSnipMeasureType snipMeasureType, bool measure3D, double startLocation, double endLocation) { Session.CheckStatus(NativeCurve->snip((int)snipMeasureType, measure3D, startLocation, endLocation)); }
 
 		public void SnipByPoints(IFMEOPoint startPoint, IFMEOPoint endPoint)
 		{
-			IFMEPoint* start = (IFMEPoint*)FMEOGeometryTools.NativeArg(startPoint, "SnipByPoints");
-			Session.CheckStatus(NativeCurve->snipByPoints(start, (IFMEPoint*)FMEOGeometryTools.NativeArg(endPoint, "SnipByPoints")));
+			IFMEPoint* start = NativePoint(startPoint, "SnipByPoints");
+			Session.CheckStatus(NativeCurve->snipByPoints(start, NativePoint(endPoint, "SnipByPoints")));
 		}
 	}
 }

@@ -97,7 +97,7 @@ namespace Safe.FMEObjects
 			return ((FMEOFeature)FMEOGeometryTools.Need(feature, member)).NativeFMEFeature;
 		}
 
-		private static IFMEPoint* NativePoint(IFMEOPoint point, string member)
+		protected static IFMEPoint* NativePoint(IFMEOPoint point, string member)
 		{
 			return (IFMEPoint*)FMEOGeometryTools.NativeArg(point, member);
 		}

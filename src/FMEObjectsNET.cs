@@ -1104,7 +1104,7 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOPoint CenterPoint
 		{
 			get { return Made<IFMEOPoint>(r => fmeArc_->centerPoint(r)); }
-			set { fmeArc_->setCenterPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(value, "CenterPoint")); }
+			set { fmeArc_->setCenterPoint(NativePoint(value, "CenterPoint")); }
 		}
 
 		/// <summary>
@@ -1113,7 +1113,7 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOPoint MidPoint
 		{
 			get { return Made<IFMEOPoint>(r => fmeArc_->midPoint(r)); }
-			set { dotNetSession_.CheckStatus(fmeArc_->setMidPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(value, "MidPoint"))); }
+			set { dotNetSession_.CheckStatus(fmeArc_->setMidPoint(NativePoint(value, "MidPoint"))); }
 		}
 
 		public unsafe void ConvertToArcBy3Points() { dotNetSession_.CheckStatus(fmeArc_->convertTo((int)FMEOArcType.ArcBy3Points)); }
@@ -1130,8 +1130,8 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetPropertiesAs3Points(IFMEOPoint startPoint, IFMEOPoint midPoint, IFMEOPoint endPoint)
 		{
-			IFMEPoint* start = (IFMEPoint*)FMEOGeometryTools.NativeArg(startPoint, "GetPropertiesAs3Points"), mid = (IFMEPoint*)FMEOGeometryTools.NativeArg(midPoint, "GetPropertiesAs3Points");
-			fmeArc_->getPropertiesAs3Points(start, mid, (IFMEPoint*)FMEOGeometryTools.NativeArg(endPoint, "GetPropertiesAs3Points"));
+			IFMEPoint* start = NativePoint(startPoint, "GetPropertiesAs3Points"), mid = NativePoint(midPoint, "GetPropertiesAs3Points");
+			fmeArc_->getPropertiesAs3Points(start, mid, NativePoint(endPoint, "GetPropertiesAs3Points"));
 		}
 
 		public unsafe void GetPropertiesAsBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double* bulge)
@@ -1143,7 +1143,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetPropertiesAsCentered(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle)
 		{
-			fmeArc_->getPropertiesAsCentered((IFMEPoint*)FMEOGeometryTools.NativeArg(centerPoint, "GetPropertiesAsCentered"), rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
+			fmeArc_->getPropertiesAsCentered(NativePoint(centerPoint, "GetPropertiesAsCentered"), rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
 		}
 
 		public unsafe void GetPropertiesAsCenteredWithEnds(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle, IFMEOPoint startPoint, IFMEOPoint endPoint)
@@ -1324,11 +1324,7 @@ namespace Safe.FMEObjects
 			fmeLine_->appendLine((IFMELine*)FMEOGeometryTools.NativeArg(line, "AppendLine"));
 		}
 
-		public unsafe void AppendPoint(IFMEOPoint point)
-		{
-			fmeLine_->appendPoint((IFMEPoint*)FMEOGeometryTools.NativeArg(point, "AppendPoint"));
-		}
-
+		public unsafe void AppendPoint(IFMEOPoint point) { fmeLine_->appendPoint(NativePoint(point, "AppendPoint")); }
 		public void AppendPoint2D(FMEOCoord2D pointCoords) { AppendPointXY(FMEOGeometryTools.Need(pointCoords, "AppendPoint2D").X, pointCoords.Y); }
 		public void AppendPoint3D(FMEOCoord3D pointCoords) { AppendPointXYZ(FMEOGeometryTools.Need(pointCoords, "AppendPoint3D").X, pointCoords.Y, pointCoords.Z); }
 		public unsafe void AppendPointXY(double x, double y) { fmeLine_->appendPoints(1, &x, &y, null); }
@@ -1370,15 +1366,8 @@ namespace Safe.FMEObjects
 		public void GetDefaultMeasureValues(double[] measureValues) { GetNamedMeasureValues(null, measureValues); }
 		public void SetDefaultMeasure(double[] measureValues) { SetNamedMeasure(null, measureValues); }
 
-		public unsafe void GetPointAt(uint index, IFMEOPoint point)
-		{
-			dotNetSession_.CheckStatus(fmeLine_->getPoint(index, (IFMEPoint*)FMEOGeometryTools.NativeArg(point, "GetPointAt")));
-		}
-
-		public unsafe void SetPointAt(uint index, IFMEOPoint point)
-		{
-			dotNetSession_.CheckStatus(fmeLine_->setPoint(index, (IFMEPoint*)FMEOGeometryTools.NativeArg(point, "SetPointAt")));
-		}
+		public unsafe void GetPointAt(uint index, IFMEOPoint point) { dotNetSession_.CheckStatus(fmeLine_->getPoint(index, NativePoint(point, "GetPointAt"))); }
+		public unsafe void SetPointAt(uint index, IFMEOPoint point) { dotNetSession_.CheckStatus(fmeLine_->setPoint(index, NativePoint(point, "SetPointAt"))); }
 
 		public unsafe void GetPointAt2D(uint index, FMEOCoord2D coords)
 		{
