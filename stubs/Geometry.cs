@@ -96,8 +96,10 @@ public abstract partial class GeometryModel
         min.Is3D = max.Is3D = Is3D;
     }
 
+    /// <summary>Text turns with its location.</summary>
     public void Rotate2D(Coord center, double degrees)
     {
+        foreach (TextModel text in Nested().OfType<TextModel>()) text.Rotation += degrees;
         double cos = Math.Cos(degrees * Math.PI / 180), sin = Math.Sin(degrees * Math.PI / 180);
         Map(c => new Coord(center.X + (c.X - center.X) * cos - (c.Y - center.Y) * sin, center.Y + (c.X - center.X) * sin + (c.Y - center.Y) * cos, c.Z));
     }

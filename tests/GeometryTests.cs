@@ -123,6 +123,8 @@ namespace FMEObjectsDotNet.Tests
             IFMEOGeometry moved = tools.Offset(multi, tools.CreatePointXY(10, 0));
             moved.Bounds(min, max);
             Assert.Equal(9.0, System.Math.Round(min.X, 9));
+            IFMEOText text = tools.CreateTextByLocation(tools.CreatePointXY(1, 0), "north", 1, 30);
+            Assert.Equal(120, ((IFMEOText)tools.Rotate2D(text, tools.CreatePointXY(0, 0), 90)).Rotation);
             session.Dispose();
         }
 
