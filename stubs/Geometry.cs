@@ -96,8 +96,10 @@ public abstract partial class GeometryModel
         min.Is3D = max.Is3D = Is3D;
     }
 
+    /// <summary>Text turns with its location.</summary>
     public void Rotate2D(Coord center, double degrees)
     {
+        foreach (TextModel text in Nested().OfType<TextModel>()) text.Rotation += degrees;
         double cos = Math.Cos(degrees * Math.PI / 180), sin = Math.Sin(degrees * Math.PI / 180);
         Map(c => new Coord(center.X + (c.X - center.X) * cos - (c.Y - center.Y) * sin, center.Y + (c.X - center.X) * sin + (c.Y - center.Y) * cos, c.Z));
     }
@@ -215,20 +217,10 @@ public sealed partial class MultiAreaModel : CollectionModel
     public override int GeometryClass => 15;
     public override bool Accepts(GeometryModel part) => part is AreaModel;
 
-    /// <summary>The unit normal of the parts' outer rings (Newell's method).</summary>
-    public Coord Normal()
-    {
-        Coord n = new Coord();
-        foreach (List<Coord> r in Parts.Select(p => ((AreaModel)p).OuterRing()))
-            for (int i = 0; i + 1 < r.Count; i++)
-                n = new Coord(n.X + (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z), n.Y + (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X), n.Z + (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y));
-        double length = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
-        return length == 0 ? new Coord(0, 0, 1) : new Coord(n.X / length, n.Y / length, n.Z / length);
-    }
-    private static double Dot(Coord n, Coord v) => n.X * v.X + n.Y * v.Y + n.Z * v.Z;
-    public double PlaneD(Coord n) => -Vertices().Select(v => Dot(n, v)).DefaultIfEmpty().Average();
-    public bool IsInPlane(double tolerance, Coord n, double d) => Vertices().All(v => Math.Abs(Dot(n, v) + d) <= tolerance);
-    public bool IsPlanar(double tolerance) { Coord n = Normal(); return IsInPlane(tolerance, n, PlaneD(n)); }
+    /// <summary>The plane of the parts' outer rings is ax + by + cz + d = 0: d is the areas' negated.</summary>
+    public double PlaneD(Coord n) => -AreaModel.PlaneD(Vertices(), n);
+    public bool IsInPlane(double tolerance, Coord n, double d) => AreaModel.InPlane(Vertices(), tolerance, n, -d);
+    public bool IsPlanar(double tolerance) { Coord n = AreaModel.Newell(Parts.Select(p => ((AreaModel)p).OuterRing())); return IsInPlane(tolerance, n, PlaneD(n)); }
 }
 
 public sealed partial class MultiCurveModel : CollectionModel { public override int GeometryClass => 16; public override bool Accepts(GeometryModel part) => part is CurveModel; }
@@ -247,56 +239,21 @@ public sealed partial class TextModel : GeometryModel
     public override IEnumerable<Coord> Vertices() => Location.Vertices();
 }
 
-// The members every geometry shares, for the curves and areas: measures a vertex each, order
-// and repeated vertices.
-public abstract partial class CurveModel
-{
-    public override IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
-    public override void DropMeasure(string name) => RemoveMeasure(name);
-    public override void ClearMeasures() => VertexMeasures.Clear();
-    public override void Reverse() => ReverseCurve();
-    public override void RemoveDuplicates(bool checkZ)
-    {
-        List<Coord> points = Stroke();
-        List<Coord> kept = points.Where((c, i) => i == 0 || c.X != points[i - 1].X || c.Y != points[i - 1].Y || checkZ && c.Z != points[i - 1].Z).ToList();
-        if (kept.Count < points.Count) ReplacePoints(kept);
-    }
-}
-
-public sealed partial class PathModel
-{
-    public override IEnumerable<string> MeasureNames() => Segments.SelectMany(s => s.MeasureNames()).Distinct();
-    public override void ClearMeasures() => Segments.ForEach(s => s.ClearMeasures());
-}
-
-public abstract partial class AreaModel
-{
-    public override IEnumerable<string> MeasureNames() => BoundaryCurve().MeasureNames();
-    public override void DropMeasure(string name) => BoundaryCurve().DropMeasure(name);
-    public override void ClearMeasures() => BoundaryCurve().ClearMeasures();
-    public override void Reverse() => BoundaryCurve().Reverse();
-    public override void RemoveDuplicates(bool checkZ) => BoundaryCurve().RemoveDuplicates(checkZ);
-}
-
-public sealed partial class DonutModel
-{
-    public override void Reverse() { base.Reverse(); Inners.ForEach(a => a.Reverse()); }
-    public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
-}
-
-/// <summary>Walks the parts of a collection; before the first Next it is on no part.</summary>
+/// <summary>Walks the parts of a collection (or a path's segments, a donut's inner boundaries);
+/// before the first Next it is on no part.</summary>
 public sealed class CollectionIteratorModel
 {
-    private readonly CollectionModel collection_;
+    private readonly Func<IReadOnlyList<GeometryModel>> parts_;
     private int index_ = -1;
-    public CollectionIteratorModel(CollectionModel collection) { collection_ = collection; }
+    public CollectionIteratorModel(CollectionModel collection) : this(() => collection.Parts) { }
+    public CollectionIteratorModel(Func<IReadOnlyList<GeometryModel>> parts) { parts_ = parts; }
     public bool Next()
     {
-        index_ = Math.Min(index_ + 1, collection_.Parts.Count);
-        return index_ < collection_.Parts.Count;
+        index_ = Math.Min(index_ + 1, parts_().Count);
+        return index_ < parts_().Count;
     }
     public void Reset() => index_ = -1;
-    public GeometryModel Part() => index_ >= 0 && index_ < collection_.Parts.Count ? collection_.Parts[index_] : null;
+    public GeometryModel Part() => index_ >= 0 && index_ < parts_().Count ? parts_()[index_] : null;
 }
 
 public sealed partial class GeometryToolsModel
