@@ -168,7 +168,7 @@ namespace Safe.FMEObjects
 
 		public string GetAttributeEncoded(string attrName, string attrValueEncoding)
 		{
-			return Decode(attrValueEncoding, (b, l) => Session.UseString(attrName, n => NativeGeometry->getEncodedAttribute(n, b, l)));
+			return Decode(attrValueEncoding, (b, l) => Session.UseString(attrName, n => Session.UseString(attrValueEncoding, e => NativeGeometry->getEncodedAttribute(n, e, b, l))));
 		}
 
 		public float GetAttributeFloat(string attrName) { return Get<float>(attrName); }
@@ -198,7 +198,7 @@ namespace Safe.FMEObjects
 			Session.TakeStringArray(NativeGeometry->measureNames(), measureNames);
 		}
 
-		public string GetName(string encoding) { return Decode(encoding, (b, l) => { NativeGeometry->getName(b, l); return 0; }); }
+		public string GetName(string encoding) { return Decode(encoding, (b, l) => Session.UseString(encoding, e => { NativeGeometry->getName(e, b, l); return 0; })); }
 		public string GetNameEncoding() { return Session.TakeString(NativeGeometry->getNameEncoding()); }
 		public bool HasMeasures() { return NativeGeometry->hasMeasures(); }
 		public bool Is3D() { return NativeGeometry->is3D(); }

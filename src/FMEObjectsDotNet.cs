@@ -658,7 +658,7 @@ namespace Safe.FMEObjects
             int length = 0;
             byte** result = &bytes;
             int* size = &length;
-            dotNetSession_.CheckStatus(dotNetSession_.UseString(attributeName, name => fmeFeature_->getEncodedAttribute(name, result, size)));
+            dotNetSession_.CheckStatus(dotNetSession_.UseString(attributeName, name => dotNetSession_.UseString(attributeValueEncoding, encoding => fmeFeature_->getEncodedAttribute(name, encoding, result, size))));
             string value = dotNetSession_.ConvertToDotNetValueEncoding(attributeValueEncoding).GetString(bytes, length);
             dotNetSession_.FreeCharPtr((sbyte*)bytes);
             return value;

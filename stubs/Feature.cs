@@ -239,7 +239,9 @@ public sealed class EncodedValue
 {
     public byte[] Bytes;
     public string Encoding;
-    public override string ToString() => System.Text.Encoding.GetEncoding(Encoding).GetString(Bytes);
+    public override string ToString() => System.Text.Encoding.GetEncoding(Encoding ?? "UTF-8").GetString(Bytes);
+    /// <summary>The value's bytes in another encoding (UTF-8 when none is named).</summary>
+    public byte[] In(string encoding) => System.Text.Encoding.GetEncoding(encoding ?? "UTF-8").GetBytes(ToString());
 }
 
 /// <summary>The stand-in's feature serializer (XML, through GeometryXml): Serialize/Deserialize,
@@ -299,7 +301,7 @@ public unsafe partial struct IFMEFeature
     public void setStringAttribute(sbyte* name, sbyte* value) => Model.Attributes[S(name)] = S(value);
     public void setSequencedAttribute(sbyte* name, sbyte* value) => Model.SetSequenced(S(name), S(value));
     public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.Attributes[S(name)] = GeometryNative.Encoded(bytes, length, encoding);
-    public int getEncodedAttribute(sbyte* name, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Value(S(name))).Bytes, bytes, length));
+    public int getEncodedAttribute(sbyte* name, sbyte* encoding, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Value(S(name))).In(NativeString.In(encoding)), bytes, length));
     public int getAttributeEncoding(sbyte* name, sbyte** encoding) => SessionModel.Run(Model, m => *encoding = NativeString.Out((m.Value(S(name)) as EncodedValue)?.Encoding ?? ""));
     public bool attributeExists(sbyte* name) => Model.Attributes.ContainsKey(S(name));
     public void removeAttribute(sbyte* name) => Model.Attributes.Remove(S(name));

@@ -45,7 +45,7 @@ public unsafe partial struct IFMEGeometry
     public int attributeType(sbyte* name) => Model.AttributeType(S(name));
     public int getAttribute<T>(sbyte* name, T* value) where T : unmanaged => SessionModel.Run(Model, m => *value = m.Attribute<T>(S(name)));
     public int getStringAttribute(sbyte* name, sbyte** value) => SessionModel.Run(Model, m => *value = NativeString.Out(m.Attribute<string>(S(name))));
-    public int getEncodedAttribute(sbyte* name, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Attribute(S(name))).Bytes, bytes, length));
+    public int getEncodedAttribute(sbyte* name, sbyte* encoding, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Attribute(S(name))).In(NativeString.In(encoding)), bytes, length));
     public void setAttribute<T>(sbyte* name, T value) where T : unmanaged => Model.SetAttribute(S(name), value);
     public void setStringAttribute(sbyte* name, sbyte* value) => Model.SetAttribute(S(name), S(value));
     public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.SetAttribute(S(name), GeometryNative.Encoded(bytes, length, encoding));
@@ -59,7 +59,7 @@ public unsafe partial struct IFMEGeometry
     public void copyAttributesToFeature(IFMEFeature* target, bool overwrite, sbyte* regExp, sbyte* prefix)
         => GeometryModel.CopyAttributes(Model.Attributes, target->As<FeatureModel>().Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix) ?? "");
 
-    public void getName(byte** bytes, int* length) => GeometryNative.Out(Model.Name?.Bytes ?? new byte[0], bytes, length);
+    public void getName(sbyte* encoding, byte** bytes, int* length) => GeometryNative.Out(Model.Name?.In(NativeString.In(encoding)) ?? new byte[0], bytes, length);
     public sbyte* getNameEncoding() => NativeString.Out(Model.Name?.Encoding);
     public void setName(byte* bytes, int length, sbyte* encoding) => Model.Name = GeometryNative.Encoded(bytes, length, encoding);
     public void deleteName() => Model.Name = null;

@@ -57,6 +57,7 @@ namespace FMEObjectsDotNet.Tests
             feature.SetEncodedAttribute("label", "Zürich", Safe.FMEObjects.Constants.Feature.ValueEncoding.UTF16_BigEndian);
             Assert.Equal("UTF-16BE", feature.GetAttributeEncoding("label"));
             Assert.Equal("Zürich", feature.GetEncodedAttribute("label", "UTF-16BE"));
+            Assert.Equal("Zürich", feature.GetEncodedAttribute("label", "UTF-8"));
             Assert.Equal("Zürich", feature.GetStringAttribute("label"));
             Assert.Equal(FMEOAttributeType.EncodedString, feature.GetAttributeType("label"));
 
