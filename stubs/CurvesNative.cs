@@ -6,13 +6,6 @@ internal static unsafe class CurveNative
 {
     public static PointModel Point(IFMEPoint* p) => p->As<PointModel>();
     public static void Put(IFMEPoint* p, Coord c, bool is3D) { PointModel m = p->As<PointModel>(); m.P = c; m.Is3D = is3D; }
-    public static int Make(IFMEGeometry** result, Func<GeometryModel> make)
-    {
-        IFMEGeometry* made = null;
-        int status = SessionModel.Run(() => made = NativeHandle.Of<IFMEGeometry>(make()));
-        *result = made;
-        return status;
-    }
     public static void Set(double* target, double value) { if (target != null) *target = value; }
 }
 
@@ -22,7 +15,7 @@ public unsafe partial struct IFMECurve
     public int getStartPoint(IFMEPoint* p) => SessionModel.Run(Curve, c => CurveNative.Put(p, c.StartPoint(), c.Is3D));
     public int getEndPoint(IFMEPoint* p) => SessionModel.Run(Curve, c => CurveNative.Put(p, c.EndPoint(), c.Is3D));
     public bool isClosed2D() => Curve.IsClosed2D();
-    public int getAsLine(IFMEGeometry** result) { CurveModel c = Curve; return CurveNative.Make(result, () => c.AsLine()); }
+    public int getAsLine(IFMEGeometry** result) { CurveModel c = Curve; return SessionModel.Make(result, () => c.AsLine()); }
     public int snip(int type, bool measure3D, double start, double end) => SessionModel.Run(Curve, c => c.Snip(type, measure3D, start, end));
     public int snipByPoints(IFMEPoint* s, IFMEPoint* e) => SessionModel.Run(Curve, c => c.SnipByPoints(CurveNative.Point(s).P, CurveNative.Point(e).P));
 }
@@ -57,7 +50,7 @@ public unsafe partial struct IFMELine
     public int getPoint(uint index, IFMEPoint* p) => SessionModel.Run(Line, l => CurveNative.Put(p, l.At(index), l.Is3D));
     public int setPointAt(uint index, double x, double y, double z, bool is3D) => SessionModel.Run(Line, l => l.SetAt(index, new Coord(x, y, z), is3D));
     public int setPoint(uint index, IFMEPoint* p) => SessionModel.Run(Line, l => l.SetAt(index, CurveNative.Point(p).P, CurveNative.Point(p).Is3D));
-    public int removePointAt(uint index, IFMEGeometry** result) { LineModel line = Line; return CurveNative.Make(result, () => new PointModel(line.RemoveAt(index), line.Is3D)); }
+    public int removePointAt(uint index, IFMEGeometry** result) { LineModel line = Line; return SessionModel.Make(result, () => new PointModel(line.RemoveAt(index), line.Is3D)); }
     public void getPoints(double* x, double* y, double* z)
     {
         for (uint i = 0; i < Line.Points.Count; i++) getPointAt(i, x + i, y + i, z == null ? null : z + i);
@@ -90,8 +83,8 @@ public unsafe partial struct IFMEArc
     public void setSecondaryRadius(double value) => Arc.SecondaryRadius = value;
     public void setStartAngle(double value) => Arc.StartAngle = value;
     public void setSweepAngle(double value) => Arc.SweepAngle = value;
-    public int centerPoint(IFMEGeometry** result) { ArcModel a = Arc; return CurveNative.Make(result, () => new PointModel(a.Center, a.Is3D)); }
-    public int midPoint(IFMEGeometry** result) { ArcModel a = Arc; return CurveNative.Make(result, () => new PointModel(a.Mid, a.Is3D)); }
+    public int centerPoint(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => new PointModel(a.Center, a.Is3D)); }
+    public int midPoint(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => new PointModel(a.Mid, a.Is3D)); }
     public void setCenterPoint(IFMEPoint* p) => Arc.Center = CurveNative.Point(p).P;
     public int setMidPoint(IFMEPoint* p) => SessionModel.Run(Arc, a => a.Become(ArcModel.By3Points(a.Start, CurveNative.Point(p).P, a.End, a.Is3D)));
     public void getPropertiesAsCentered(IFMEPoint* center, double* rotation, double* primary, double* secondary, double* start, double* sweep)
@@ -107,7 +100,7 @@ public unsafe partial struct IFMEArc
         CurveNative.Put(e, Arc.End, Arc.Is3D);
     }
     public int convertTo(int type) => SessionModel.Run(Arc, a => a.ConvertTo(type));
-    public int bisect(IFMEGeometry** result) { ArcModel a = Arc; return CurveNative.Make(result, () => a.Bisect()); }
+    public int bisect(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => a.Bisect()); }
     public void setMeasure(sbyte* name, double s, double m, double e) => Arc.SetMeasure(NativeString.In(name), new[] { s, m, e });
     /// <summary>Writes the measure at start, mid and end into the pointers given (null skips one).</summary>
     public int getMeasure(sbyte* name, double* s, double* m, double* e)
@@ -122,7 +115,7 @@ public unsafe partial struct IFMEPath
     private PathModel Path => As<PathModel>();
     public void appendSegment(IFMESegment* segment) { CurveModel s = segment->As<CurveModel>(); Path.Segments.Add(s); Path.Is3D |= s.Is3D; }
     public uint numSegments() => (uint)Path.Segments.Count;
-    public int getSegmentAt(uint index, IFMEGeometry** result) { PathModel path = Path; return CurveNative.Make(result, () => path.SegmentAt(index)); }
+    public int getSegmentAt(uint index, IFMEGeometry** result) { PathModel path = Path; return SessionModel.Make(result, () => path.SegmentAt(index)); }
     public IFMESegmentIterator* getIterator() { PathModel path = Path; return NativeHandle.Of<IFMESegmentIterator>(new CollectionIteratorModel(() => path.Segments)); }
 }
 
@@ -142,7 +135,7 @@ public unsafe partial struct IFMESimpleAreaIterator
 
 public unsafe partial struct IFMEPolygon
 {
-    public int getBoundary(IFMEGeometry** result) { PolygonModel p = As<PolygonModel>(); return CurveNative.Make(result, () => p.Boundary); }
+    public int getBoundary(IFMEGeometry** result) { PolygonModel p = As<PolygonModel>(); return SessionModel.Make(result, () => p.Boundary); }
     public void setBoundary(IFMECurve* boundary) => As<PolygonModel>().Boundary = boundary->As<CurveModel>();
 }
 
@@ -155,8 +148,8 @@ public unsafe partial struct IFMEEllipse
     public void setRotation(double value) => Arc.Rotation = value;
     public void setPrimaryRadius(double value) => Arc.PrimaryRadius = value;
     public void setSecondaryRadius(double value) => Arc.SecondaryRadius = value;
-    public int getAsLine(IFMEGeometry** result) { ArcModel a = Arc; return CurveNative.Make(result, () => a.AsLine()); }
-    public int getBoundaryAsArc(IFMEGeometry** result) { ArcModel a = Arc; return CurveNative.Make(result, () => a.Copy()); }
+    public int getAsLine(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => a.AsLine()); }
+    public int getBoundaryAsArc(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => a.Copy()); }
     public void setBoundary(IFMEArc* boundary) => As<EllipseModel>().Boundary = boundary->As<ArcModel>().Closed();
 }
 
@@ -165,12 +158,12 @@ public unsafe partial struct IFMEDonut
 {
     private DonutModel Donut => As<DonutModel>();
     private static GeometryModel Boundary(AreaModel area, bool asCurve) => asCurve ? area.BoundaryCurve() : area;
-    public int getOuterBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return CurveNative.Make(result, () => Boundary(d.Outer, asCurve)); }
+    public int getOuterBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.Outer, asCurve)); }
     public void setOuterBoundary(IFMEGeometry* boundary) => Donut.Outer = AreaModel.Of(boundary->As<GeometryModel>());
     public int numInnerBoundaries() => Donut.Inners.Count;
     public void addInnerBoundary(IFMEGeometry* boundary) => Donut.Inners.Add(AreaModel.Of(boundary->As<GeometryModel>()));
-    public int getInnerBoundaryAt(uint index, bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return CurveNative.Make(result, () => Boundary(d.InnerAt(index), asCurve)); }
-    public int removeLastInnerBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return CurveNative.Make(result, () => Boundary(d.RemoveLastInner(), asCurve)); }
+    public int getInnerBoundaryAt(uint index, bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.InnerAt(index), asCurve)); }
+    public int removeLastInnerBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.RemoveLastInner(), asCurve)); }
     public IFMESimpleAreaIterator* getIterator() { DonutModel donut = Donut; return NativeHandle.Of<IFMESimpleAreaIterator>(new CollectionIteratorModel(() => donut.Inners)); }
 }
 
@@ -180,33 +173,33 @@ public unsafe partial struct IFMEGeometryTools
     private static Coord P(IFMEPoint* p) => CurveNative.Point(p).P;
     private static bool Is3D(IFMEPoint* a, IFMEPoint* b) => CurveNative.Point(a).Is3D || CurveNative.Point(b).Is3D;
     private static CurveModel C(IFMECurve* c) => c->As<CurveModel>();
-    public int createLine(bool is3D, IFMEGeometry** result) => CurveNative.Make(result, () => new LineModel { Is3D = is3D });
-    public int createPath(IFMEGeometry** result) => CurveNative.Make(result, () => new PathModel());
-    public int createCurveOrAreaCopy(IFMEGeometry* g, IFMEGeometry** result) => CurveNative.Make(result, () => g->As<GeometryModel>().Copy());
+    public int createLine(bool is3D, IFMEGeometry** result) => SessionModel.Make(result, () => new LineModel { Is3D = is3D });
+    public int createPath(IFMEGeometry** result) => SessionModel.Make(result, () => new PathModel());
+    public int createCurveOrAreaCopy(IFMEGeometry* g, IFMEGeometry** result) => SessionModel.Make(result, () => g->As<GeometryModel>().Copy());
     public int createArcBy3Points(IFMEPoint* s, IFMEPoint* m, IFMEPoint* e, IFMEGeometry** result)
-        => CurveNative.Make(result, () => ArcModel.By3Points(P(s), P(m), P(e), Is3D(s, e)));
+        => SessionModel.Make(result, () => ArcModel.By3Points(P(s), P(m), P(e), Is3D(s, e)));
     public int createArcByBulge(IFMEPoint* s, IFMEPoint* e, double bulge, IFMEGeometry** result)
-        => CurveNative.Make(result, () => ArcModel.ByBulge(P(s), P(e), bulge, Is3D(s, e)));
+        => SessionModel.Make(result, () => ArcModel.ByBulge(P(s), P(e), bulge, Is3D(s, e)));
     public int createArcByRadius(IFMEPoint* s, IFMEPoint* e, double radius, bool counterClockwise, IFMEGeometry** result)
-        => CurveNative.Make(result, () => ArcModel.ByRadius(P(s), P(e), radius, counterClockwise, Is3D(s, e)));
+        => SessionModel.Make(result, () => ArcModel.ByRadius(P(s), P(e), radius, counterClockwise, Is3D(s, e)));
     /// <summary>Null s and e give an arc without explicit endpoints.</summary>
     public int createArcByCenterPoint(IFMEPoint* c, double rotation, double primary, double secondary, double start, double sweep, IFMEPoint* s, IFMEPoint* e, IFMEGeometry** result)
-        => CurveNative.Make(result, () =>
+        => SessionModel.Make(result, () =>
         {
             ArcModel arc = ArcModel.ByCenter(P(c), rotation, primary, secondary, start, sweep, CurveNative.Point(c).Is3D);
             (arc.Ends, arc.Type) = s == null ? (null, 0) : (new[] { P(s), P(e) }, 1);
             return arc;
         });
-    public int closeArcAsEllipse(IFMEArc* arc, IFMEGeometry** result) => CurveNative.Make(result, () => arc->As<ArcModel>().Closed());
-    public int createEllipseByArc(IFMEArc* arc, IFMEGeometry** result) => CurveNative.Make(result, () => new EllipseModel(arc->As<ArcModel>()));
+    public int closeArcAsEllipse(IFMEArc* arc, IFMEGeometry** result) => SessionModel.Make(result, () => arc->As<ArcModel>().Closed());
+    public int createEllipseByArc(IFMEArc* arc, IFMEGeometry** result) => SessionModel.Make(result, () => new EllipseModel(arc->As<ArcModel>()));
     public int createEllipseByCenterPoint(IFMEPoint* c, double primary, double secondary, double rotation, int orientation, IFMEGeometry** result)
-        => CurveNative.Make(result, () => new EllipseModel(ArcModel.ByCenter(P(c), rotation, primary, secondary, 0, orientation == 0 ? 360 : -360, CurveNative.Point(c).Is3D)));
-    public int createPolygonByCurve(IFMECurve* boundary, IFMEGeometry** result) => CurveNative.Make(result, () => AreaModel.Of(C(boundary)));
-    public int createDonut(IFMEGeometry* outer, IFMEGeometry** result) => CurveNative.Make(result, () => new DonutModel { Outer = AreaModel.Of(outer->As<GeometryModel>()), Is3D = outer->As<GeometryModel>().Is3D });
-    public int appendCurve(IFMECurve* a, IFMECurve* b, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.Join(C(a), C(b)));
-    public int closeCurve(IFMECurve* c, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.Close(C(c)));
-    public int closeCurve3D(IFMECurve* c, int mode, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.Close3D(C(c), mode));
-    public int convertToLine(IFMECurve* c, IFMEGeometry** result) => CurveNative.Make(result, () => C(c).AsLine());
-    public int extendToCurve(IFMECurve* c, IFMECurve* other, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.ExtendTo(C(c), C(other)));
-    public int extendToPoint(IFMECurve* c, double x, double y, double z, IFMEGeometry** result) => CurveNative.Make(result, () => CurveModel.Extend(C(c), new Coord(x, y, z)));
+        => SessionModel.Make(result, () => new EllipseModel(ArcModel.ByCenter(P(c), rotation, primary, secondary, 0, orientation == 0 ? 360 : -360, CurveNative.Point(c).Is3D)));
+    public int createPolygonByCurve(IFMECurve* boundary, IFMEGeometry** result) => SessionModel.Make(result, () => AreaModel.Of(C(boundary)));
+    public int createDonut(IFMEGeometry* outer, IFMEGeometry** result) => SessionModel.Make(result, () => new DonutModel { Outer = AreaModel.Of(outer->As<GeometryModel>()), Is3D = outer->As<GeometryModel>().Is3D });
+    public int appendCurve(IFMECurve* a, IFMECurve* b, IFMEGeometry** result) => SessionModel.Make(result, () => CurveModel.Join(C(a), C(b)));
+    public int closeCurve(IFMECurve* c, IFMEGeometry** result) => SessionModel.Make(result, () => CurveModel.Close(C(c)));
+    public int closeCurve3D(IFMECurve* c, int mode, IFMEGeometry** result) => SessionModel.Make(result, () => CurveModel.Close3D(C(c), mode));
+    public int convertToLine(IFMECurve* c, IFMEGeometry** result) => SessionModel.Make(result, () => C(c).AsLine());
+    public int extendToCurve(IFMECurve* c, IFMECurve* other, IFMEGeometry** result) => SessionModel.Make(result, () => CurveModel.ExtendTo(C(c), C(other)));
+    public int extendToPoint(IFMECurve* c, double x, double y, double z, IFMEGeometry** result) => SessionModel.Make(result, () => CurveModel.Extend(C(c), new Coord(x, y, z)));
 }

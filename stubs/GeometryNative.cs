@@ -76,7 +76,7 @@ public unsafe partial struct IFMEGeometry
     private CollectionModel Collection => As<CollectionModel>();
     public int numParts() => Collection.Parts.Count;
     public int appendPart(IFMEGeometry* part) { GeometryModel p = part->Model; return SessionModel.Run(Collection, c => c.Append(p)); }
-    public int getPartAt(uint index, IFMEGeometry** result) { CollectionModel c = Collection; return CurveNative.Make(result, () => c.PartAt(index)); }
+    public int getPartAt(uint index, IFMEGeometry** result) { CollectionModel c = Collection; return SessionModel.Make(result, () => c.PartAt(index)); }
     public IFMEGeometry* removeLastPart() => GeometryNative.Of(Collection.RemoveLast());
     public IFMEGeometryIterator* getIterator() => NativeHandle.Of<IFMEGeometryIterator>(new CollectionIteratorModel(Collection));
 }
@@ -172,16 +172,16 @@ public unsafe partial struct IFMEGeometryTools
     public IFMEGeometry* createNull() => GeometryNative.Of(new NullModel());
     public IFMEGeometry* createCollection(int geometryClass) => GeometryNative.Of(CollectionModel.Of(geometryClass));
     public int createCollectionFromAggregate(int geometryClass, IFMEGeometry* aggregate, IFMEGeometry** result)
-        => CurveNative.Make(result, () => CollectionModel.Of(geometryClass, aggregate->As<AggregateModel>().Parts));
+        => SessionModel.Make(result, () => CollectionModel.Of(geometryClass, aggregate->As<AggregateModel>().Parts));
     /// <summary>Empty text in the encoding, at a copy of the location.</summary>
     public int createText(IFMEGeometry* location, sbyte* encoding, double size, double rotation, IFMEGeometry** result)
     {
         GeometryModel at = location->As<GeometryModel>().Copy();
-        return CurveNative.Make(result, () => new TextModel { Location = at, Text = GeometryNative.Encoded(null, 0, encoding), Size = size, Rotation = rotation, Is3D = at.Is3D });
+        return SessionModel.Make(result, () => new TextModel { Location = at, Text = GeometryNative.Encoded(null, 0, encoding), Size = size, Rotation = rotation, Is3D = at.Is3D });
     }
     public IFMEGeometry* refineGeometry(IFMEGeometry* g, uint options) => GeometryNative.Of(g->As<GeometryModel>().Copy().Refined(options));
     public int join(IFMEGeometry* a, IFMEGeometry* b, bool aggregatable, IFMEGeometry** result)
-        => CurveNative.Make(result, () => GeometryModel.Join(a->As<GeometryModel>(), b->As<GeometryModel>(), aggregatable));
+        => SessionModel.Make(result, () => GeometryModel.Join(a->As<GeometryModel>(), b->As<GeometryModel>(), aggregatable));
     public sbyte* createXmlFromGeometry(IFMEGeometry* g) => NativeString.Out(GeometryXml.Write(g->As<GeometryModel>()));
-    public int createGeometryFromXml(sbyte* xml, IFMEGeometry** result) { string text = NativeString.In(xml); return CurveNative.Make(result, () => GeometryXml.Read(text)); }
+    public int createGeometryFromXml(sbyte* xml, IFMEGeometry** result) { string text = NativeString.In(xml); return SessionModel.Make(result, () => GeometryXml.Read(text)); }
 }

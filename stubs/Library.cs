@@ -50,7 +50,7 @@ public unsafe partial struct IFMELibrary
     private LibraryModel Model => As<LibraryModel>();
     public uint addEntry(void* entry) => Model.Add(NativeHandle.Target(entry));
     public bool hasEntry(uint reference, int type) => Model.Has(reference, type);
-    public int getEntryCopy(uint reference, int type, void** result) { LibraryModel model = Model; return SurfaceModel.Make((IFMEGeometry**)result, () => LibraryModel.CopyOf(model.Get(reference, type))); }
+    public int getEntryCopy(uint reference, int type, void** result) { LibraryModel model = Model; return SessionModel.Make((IFMEGeometry**)result, () => LibraryModel.CopyOf(model.Get(reference, type))); }
     public int replaceEntry(uint reference, int type, void* entry) { object model = NativeHandle.Target(entry); return SessionModel.Run(Model, m => m.Replace(reference, type, model)); }
     public int deleteEntry(uint reference, int type) => SessionModel.Run(Model, m => m.Delete(reference, type));
     public IFMELibraryIterator* getIterator() => NativeHandle.Of<IFMELibraryIterator>(new LibraryCursor(Model));

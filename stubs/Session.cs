@@ -39,6 +39,15 @@ public sealed class SessionModel
     /// <summary>Runs an action on a model; struct methods use it, as their lambdas cannot reach this.</summary>
     public static int Run<T>(T model, Action<T> action) => Run(() => action(model));
 
+    /// <summary>Hands a made object out through result; a failure leaves the error on the session.</summary>
+    public static unsafe int Make<T>(T** result, Func<object> make) where T : unmanaged
+    {
+        T* made = null;
+        int status = Run(() => made = NativeHandle.Of<T>(make()));
+        *result = made;
+        return status;
+    }
+
     internal List<string> Directives = new List<string>();
     internal readonly GeometryToolsModel GeometryTools = new GeometryToolsModel();
     internal readonly LogFileModel LogFile = new LogFileModel();
@@ -82,25 +91,18 @@ public unsafe partial struct IFMESession
 
     // The factories that can fail return a status and hand the new object out through result.
     public int createReader(sbyte* readerName, IFMEStringArray* directives, IFMEUniversalReader** result)
-        => Create(result, () => new ReaderModel(NativeString.In(readerName), Strings(directives)));
+        => SessionModel.Make(result, () => new ReaderModel(NativeString.In(readerName), Strings(directives)));
     public int createWriter(sbyte* writerName, IFMEStringArray* directives, IFMEUniversalWriter** result)
-        => Create(result, () => new WriterModel(NativeString.In(writerName), Strings(directives)));
+        => SessionModel.Make(result, () => new WriterModel(NativeString.In(writerName), Strings(directives)));
     public int createFactoryPipeline(sbyte* pipelineName, IFMEStringArray* directives, IFMEFactoryPipeline** result)
-        => Create(result, () => new PipelineModel(NativeString.In(pipelineName), Strings(directives)));
+        => SessionModel.Make(result, () => new PipelineModel(NativeString.In(pipelineName), Strings(directives)));
     public int createSpatialIndex(sbyte* fileName, sbyte* accessMode, IFMEStringArray* directives, IFMESpatialIndex** result)
-        => Create(result, () => new SpatialIndexModel(NativeString.In(fileName), NativeString.In(accessMode), Strings(directives)));
+        => SessionModel.Make(result, () => new SpatialIndexModel(NativeString.In(fileName), NativeString.In(accessMode), Strings(directives)));
     public int createPersistentCache(IFMEStringArray* directives, IFMEPersistentCache** result)
-        => Create(result, () => new PersistentCacheModel(Strings(directives)));
+        => SessionModel.Make(result, () => new PersistentCacheModel(Strings(directives)));
 
     private static List<string> Strings(IFMEStringArray* array) => array == null ? new List<string>() : new List<string>(array->As<List<string>>());
 
-    private static int Create<T>(T** result, Func<object> make) where T : unmanaged
-    {
-        T* made = null;
-        int status = SessionModel.Run(() => made = NativeHandle.Of<T>(make()));
-        *result = made;
-        return status;
-    }
 }
 
 public unsafe partial struct IFMEStringArray

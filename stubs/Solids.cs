@@ -222,25 +222,25 @@ public unsafe partial struct IFMEBox
     public Coord getLocalMax() => Model.Max;
     public Coord getLocalSize() => Model.Size;
     public Coord getCenterPoint() => Model.Center;
-    public int getLocalMinPoint(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => new PointModel(box.Min, true)); }
-    public int getLocalMaxPoint(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => new PointModel(box.Max, true)); }
+    public int getLocalMinPoint(IFMEGeometry** result) { BoxModel box = Model; return SessionModel.Make(result, () => new PointModel(box.Min, true)); }
+    public int getLocalMaxPoint(IFMEGeometry** result) { BoxModel box = Model; return SessionModel.Make(result, () => new PointModel(box.Max, true)); }
     public int setLocalMin(double x, double y, double z) { Coord c = new Coord(x, y, z); return SessionModel.Run(Model, m => m.SetCorners(c, m.Max)); }
     public int setLocalMax(double x, double y, double z) { Coord c = new Coord(x, y, z); return SessionModel.Run(Model, m => m.SetCorners(m.Min, c)); }
     public bool hasTransformationMatrix() => Model.Matrix != null;
     public void getTransformationMatrix(double* m) => (Model.Matrix ?? SolidMath.Identity()).CopyTo(new Span<double>(m, 16));
     public void setTransformationMatrix(double* values, int rows, int columns) => Model.SetMatrix(values, rows, columns);
-    public int getAsBRepSolidCopy(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => SolidMath.BRep(box)); }
-    public int getAsExtrusion(IFMEGeometry** result) { BoxModel box = Model; return CurveNative.Make(result, () => box.AsExtrusion()); }
+    public int getAsBRepSolidCopy(IFMEGeometry** result) { BoxModel box = Model; return SessionModel.Make(result, () => SolidMath.BRep(box)); }
+    public int getAsExtrusion(IFMEGeometry** result) { BoxModel box = Model; return SessionModel.Make(result, () => box.AsExtrusion()); }
 }
 
 public unsafe partial struct IFMEExtrusion
 {
     private ExtrusionModel Model => As<ExtrusionModel>();
-    public int getBase(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => e.Base); }
+    public int getBase(IFMEGeometry** result) { ExtrusionModel e = Model; return SessionModel.Make(result, () => e.Base); }
     public void setBase(IFMEGeometry* face) => Model.Base = face->As<GeometryModel>();
-    public int getBaseCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => e.Base.Copy()); }
-    public int getEndCapCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => e.EndCap()); }
-    public int getAsBRepSolidCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return CurveNative.Make(result, () => SolidMath.BRep(e)); }
+    public int getBaseCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return SessionModel.Make(result, () => e.Base.Copy()); }
+    public int getEndCapCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return SessionModel.Make(result, () => e.EndCap()); }
+    public int getAsBRepSolidCopy(IFMEGeometry** result) { ExtrusionModel e = Model; return SessionModel.Make(result, () => SolidMath.BRep(e)); }
     public Coord getExtrusionVector() => Model.Vector;
     public int setExtrusionVector(double x, double y, double z) { Coord v = new Coord(x, y, z); return SessionModel.Run(Model, m => m.SetVector(v)); }
 }
@@ -248,12 +248,12 @@ public unsafe partial struct IFMEExtrusion
 public unsafe partial struct IFMEBRepSolid
 {
     private BRepSolidModel Model => As<BRepSolidModel>();
-    public int getOuterSurface(IFMEGeometry** result) { BRepSolidModel b = Model; return CurveNative.Make(result, () => b.Outer); }
+    public int getOuterSurface(IFMEGeometry** result) { BRepSolidModel b = Model; return SessionModel.Make(result, () => b.Outer); }
     public void setOuterSurface(IFMEGeometry* surface) => Model.Outer = surface->As<GeometryModel>();
     public int numInnerSurfaces() => Model.Inners.Count;
     public void addInnerSurface(IFMEGeometry* surface) => Model.Inners.Add(surface->As<GeometryModel>());
-    public int getInnerSurfaceAt(uint index, IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SolidMath.At(inners, index)); }
-    public int removeLastInnerSurface(IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(inners)); }
+    public int getInnerSurfaceAt(uint index, IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return SessionModel.Make(result, () => SolidMath.At(inners, index)); }
+    public int removeLastInnerSurface(IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return SessionModel.Make(result, () => SurfaceModel.RemoveLast(inners)); }
     public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new CollectionIteratorModel(new CompositeSurfaceModel { Parts = Model.Surfaces().ToList() }));
 }
 
@@ -261,15 +261,15 @@ public unsafe partial struct IFMEBRepSolid
 public unsafe partial struct IFMEGeometry
 {
     public void appendParts(IFMEGeometry* other) => As<CollectionModel>().Parts.AddRange(other->As<CollectionModel>().Parts.ConvertAll(part => part.Copy()));
-    public int getAsWireframe(IFMEGeometry** result) { GeometryModel g = As<GeometryModel>(); return CurveNative.Make(result, () => SolidMath.Wireframe(g)); }
+    public int getAsWireframe(IFMEGeometry** result) { GeometryModel g = As<GeometryModel>(); return SessionModel.Make(result, () => SolidMath.Wireframe(g)); }
 }
 
 public unsafe partial struct IFMECSGSolid
 {
     private CSGSolidModel Model => As<CSGSolidModel>();
     public void addOperatorAndSolid(int op, IFMEGeometry* solid) => Model.Add(op, solid->As<GeometryModel>());
-    public int evaluateCSG(IFMEGeometry** result) { CSGSolidModel csg = Model; return CurveNative.Make(result, () => csg.Evaluate()); }
-    public int getPrimitives(IFMEGeometry** result) { CSGSolidModel csg = Model; return CurveNative.Make(result, () => new MultiSolidModel { Parts = csg.Primitives().ToList() }); }
+    public int evaluateCSG(IFMEGeometry** result) { CSGSolidModel csg = Model; return SessionModel.Make(result, () => csg.Evaluate()); }
+    public int getPrimitives(IFMEGeometry** result) { CSGSolidModel csg = Model; return SessionModel.Make(result, () => new MultiSolidModel { Parts = csg.Primitives().ToList() }); }
     public IFMECSGSolidIterator* getPreorderIterator() => NativeHandle.Of<IFMECSGSolidIterator>(new SurfaceCursor<(GeometryModel Part, int Kind)>(Model.Preorder()));
 }
 
@@ -304,18 +304,18 @@ public unsafe partial struct IFMECSGSolidIterator
 public unsafe partial struct IFMEGeometryTools
 {
     public int createBox(double minX, double minY, double minZ, double maxX, double maxY, double maxZ, IFMEGeometry** result)
-        => CurveNative.Make(result, () => new BoxModel(new Coord(minX, minY, minZ), new Coord(maxX, maxY, maxZ)));
+        => SessionModel.Make(result, () => new BoxModel(new Coord(minX, minY, minZ), new Coord(maxX, maxY, maxZ)));
     public int createExtrusionByFace(IFMEGeometry* face, double x, double y, double z, IFMEGeometry** result)
     {
         GeometryModel model = face->As<GeometryModel>();
-        return CurveNative.Make(result, () => new ExtrusionModel(model, new Coord(x, y, z)));
+        return SessionModel.Make(result, () => new ExtrusionModel(model, new Coord(x, y, z)));
     }
-    public int createBRepSolidBySurface(IFMEGeometry* surface, IFMEGeometry** result) { GeometryModel outer = surface->As<GeometryModel>(); return CurveNative.Make(result, () => new BRepSolidModel(outer)); }
-    public int createCompositeSolid(IFMEGeometry** result) => CurveNative.Make(result, () => new CompositeSolidModel());
-    public int createMultiSolid(IFMEGeometry** result) => CurveNative.Make(result, () => new MultiSolidModel());
+    public int createBRepSolidBySurface(IFMEGeometry* surface, IFMEGeometry** result) { GeometryModel outer = surface->As<GeometryModel>(); return SessionModel.Make(result, () => new BRepSolidModel(outer)); }
+    public int createCompositeSolid(IFMEGeometry** result) => SessionModel.Make(result, () => new CompositeSolidModel());
+    public int createMultiSolid(IFMEGeometry** result) => SessionModel.Make(result, () => new MultiSolidModel());
     public int createCSGSolid(IFMEGeometry* left, int op, IFMEGeometry* right, IFMEGeometry** result)
     {
         GeometryModel l = left->As<GeometryModel>(), r = right == null ? null : right->As<GeometryModel>();
-        return CurveNative.Make(result, () => new CSGSolidModel(l, op, r));
+        return SessionModel.Make(result, () => new CSGSolidModel(l, op, r));
     }
 }

@@ -95,15 +95,6 @@ public abstract partial class SurfaceModel : GeometryModel
     }
 
     public static GeometryModel RemoveLast(List<GeometryModel> parts) { GeometryModel last = parts.LastOrDefault(); parts.Remove(last); return last; }
-
-    /// <summary>Hands a made object out through result; a failure leaves the error on the session.</summary>
-    public static unsafe int Make<T>(T** result, Func<object> make) where T : unmanaged
-    {
-        T* made = null;
-        int status = SessionModel.Run(() => made = NativeHandle.Of<T>(make()));
-        *result = made;
-        return status;
-    }
 }
 
 public sealed partial class FaceModel : SurfaceModel
@@ -377,13 +368,13 @@ public unsafe partial struct IFMEGeometryTools
     {
         GeometryModel boundary = area->As<GeometryModel>().Copy();
         double[] m = Matrix(matrix);
-        return SurfaceModel.Make(result, () => new FaceModel(boundary is LineModel line ? SurfaceModel.PolygonOf(SurfaceModel.Close(line.Points, mode)) : (AreaModel)boundary, m));
+        return SessionModel.Make(result, () => new FaceModel(boundary is LineModel line ? SurfaceModel.PolygonOf(SurfaceModel.Close(line.Points, mode)) : (AreaModel)boundary, m));
     }
     public int createFaceXYZ(uint count, double* x, double* y, double* z, int mode, double* matrix, IFMEFace** result)
     {
         List<Coord> points = Points((int)count, x, y, z);
         double[] m = Matrix(matrix);
-        return SurfaceModel.Make(result, () => new FaceModel(SurfaceModel.PolygonOf(SurfaceModel.Close(points, mode)), m));
+        return SessionModel.Make(result, () => new FaceModel(SurfaceModel.PolygonOf(SurfaceModel.Close(points, mode)), m));
     }
     public IFMERectangleFace* createRectangleFaceXYZ(double x1, double y1, double z1, double x2, double y2, double z2, double* matrix)
         => NativeHandle.Of<IFMERectangleFace>(new RectangleFaceModel { Points = { new Coord(x1, y1, z1), new Coord(x2, y1, z1), new Coord(x2, y2, z2), new Coord(x1, y2, z2) }, Matrix = Matrix(matrix) });
@@ -401,7 +392,7 @@ public unsafe partial struct IFMEGeometryTools
     public int createTriangulatedMesh(IFMEGeometry* geometry, bool asSurface, IFMEGeometry** result)
     {
         GeometryModel model = geometry->As<GeometryModel>();
-        return SurfaceModel.Make(result, () => asSurface ? new CompositeSurfaceModel { Parts = SurfaceModel.Triangulate(model).Faces(), Is3D = true } : SurfaceModel.Triangulate(model));
+        return SessionModel.Make(result, () => asSurface ? new CompositeSurfaceModel { Parts = SurfaceModel.Triangulate(model).Faces(), Is3D = true } : SurfaceModel.Triangulate(model));
     }
     public IFMESurface* applyTransformationToTextureCoordinates(IFMESurface* surface, bool onlyIfShear) => NativeHandle.Of<IFMESurface>(SurfaceModel.ApplyTransformation(surface->As<GeometryModel>(), onlyIfShear));
     public int splitDoubleSidedSurface(IFMESurface* surface, IFMESurface* front, IFMESurface* back)
