@@ -119,21 +119,21 @@ namespace FMEObjectsDotNet.Tests
             index.Open();
             for (int i = 0; i < 10; i++)
             {
-                IFMEOFeature square = Square(session, i, 0.5);
-                square.SetIntAttribute("i", i);
-                index.Store(square);
+                IFMEOFeature point = session.CreateFeature();
+                point.SetGeometry(session.GeometryTools().CreatePointXY(i, i));
+                index.Store(point);
             }
             index.Close();
             index = session.CreateSpatialIndex(file, "READ", null);
             index.Open();
             IFMEORectangle rectangle = session.CreateRectangle(0, 0, 1, 1);
-            (rectangle.MinX, rectangle.MinY, rectangle.MaxX, rectangle.MaxY) = (2.6, 0, 5.2, 1);
+            (rectangle.MinX, rectangle.MinY, rectangle.MaxX, rectangle.MaxY) = (2.5, 2.5, 5.5, 5.5);
             index.QueryEnvelope(rectangle);
             IFMEOFeature found = session.CreateFeature();
             for (int i = 3; i <= 5; i++)
             {
                 Assert.True(index.FetchNext(found));
-                Assert.Equal(i, found.GetIntAttribute("i"));
+                Assert.Equal(i, ((IFMEOPoint)found.GetGeometry()).X);
             }
             Assert.False(index.FetchNext(found));
             Assert.Throws<FMEOException>(() => session.CreateSpatialIndex(Temp(".idx"), "READ", null).Open());
