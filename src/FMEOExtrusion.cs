@@ -427,23 +427,9 @@ namespace Safe.FMEObjects
         unsafe IFMESurfaceIterator* fmeSurfaceIterator_;
 
 
-        public unsafe bool Next()
-        {
-            return fmeSurfaceIterator_->next();
-        }
-
-        public unsafe void Reset()
-        {
-            fmeSurfaceIterator_->reset();
-        }
-
-        /// <summary>
-        /// The part stays in the parent geometry.
-        /// </summary>
-        public unsafe IFMEOSurface GetPart()
-        {
-            return (IFMEOSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSurfaceIterator_->getPart(), false);
-        }
+        public unsafe bool Next() { return fmeSurfaceIterator_->next(); }
+        public unsafe void Reset() { fmeSurfaceIterator_->reset(); }
+        public unsafe IFMEOSurface GetPart() { return FMEOGeometryTools.Part<IFMEOSurface>(dotNetSession_, (IFMEGeometry*)fmeSurfaceIterator_->getPart()); }
 
 
         private unsafe void fmeSurfaceIteratorDelete()
@@ -845,39 +831,11 @@ namespace Safe.FMEObjects
             get { return new FMEOSimpleSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getSimpleSurfaceIterator()); }
         }
 
-        /// <summary>
-        /// The composite surface owns the part from then on.
-        /// </summary>
-        public unsafe void AppendPart(IFMEOSurface surface)
-        {
-            fmeCompositeSurface_->appendPart((IFMESurface*)TakeOver(surface, "AppendPart"));
-        }
-
-        public unsafe IFMEOSurfaceIterator GetIterator()
-        {
-            return new FMEOSurfaceIterator(dotNetSession_, this, fmeCompositeSurface_->getIterator());
-        }
-
-        /// <summary>
-        /// The part stays in the composite surface; null when the index is past the end.
-        /// </summary>
-        public unsafe IFMEOSurface GetPartAt(uint index)
-        {
-            return (IFMEOSurface)Wrap(fmeCompositeSurface_->getPartAt(index), false);
-        }
-
-        public unsafe uint NumParts()
-        {
-            return fmeCompositeSurface_->numParts();
-        }
-
-        /// <summary>
-        /// The caller owns the removed part; null when there is none.
-        /// </summary>
-        public unsafe IFMEOSurface RemoveEndPart()
-        {
-            return (IFMEOSurface)Wrap(fmeCompositeSurface_->removeEndPart(), true);
-        }
+        public void AppendPart(IFMEOSurface surface) { AppendGeometry(surface); }
+        public unsafe IFMEOSurfaceIterator GetIterator() { return new FMEOSurfaceIterator(dotNetSession_, this, (IFMESurfaceIterator*)NativeIterator); }
+        public IFMEOSurface GetPartAt(uint index) { return PartAt<IFMEOSurface>(index); }
+        public uint NumParts() { return (uint)PartCount; }
+        public IFMEOSurface RemoveEndPart() { return LastPartRemoved<IFMEOSurface>(); }
 
         public unsafe void ResolvePartDefaults()
         {
@@ -980,20 +938,9 @@ namespace Safe.FMEObjects
         unsafe IFMEFaceIterator* fmeFaceIterator_;
 
 
-        public unsafe bool Next()
-        {
-            return fmeFaceIterator_->next();
-        }
-
-        public unsafe void Reset()
-        {
-            fmeFaceIterator_->reset();
-        }
-
-        public unsafe IFMEOFace GetPart()
-        {
-            return (IFMEOFace)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeFaceIterator_->getPart(), false);
-        }
+        public unsafe bool Next() { return fmeFaceIterator_->next(); }
+        public unsafe void Reset() { fmeFaceIterator_->reset(); }
+        public unsafe IFMEOFace GetPart() { return FMEOGeometryTools.Part<IFMEOFace>(dotNetSession_, (IFMEGeometry*)fmeFaceIterator_->getPart()); }
 
 
         private unsafe void fmeFaceIteratorDelete()
@@ -1087,23 +1034,13 @@ namespace Safe.FMEObjects
         unsafe IFMESimpleSurfaceIterator* fmeSimpleSurfaceIterator_;
 
 
-        public unsafe bool Next()
-        {
-            return fmeSimpleSurfaceIterator_->next();
-        }
-
-        public unsafe void Reset()
-        {
-            fmeSimpleSurfaceIterator_->reset();
-        }
+        public unsafe bool Next() { return fmeSimpleSurfaceIterator_->next(); }
+        public unsafe void Reset() { fmeSimpleSurfaceIterator_->reset(); }
 
         /// <summary>
         /// Walks the simple surfaces of the composite surface and of the composite surfaces in it.
         /// </summary>
-        public unsafe IFMEOSimpleSurface GetPart()
-        {
-            return (IFMEOSimpleSurface)((FMEOGeometryTools)dotNetSession_.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)fmeSimpleSurfaceIterator_->getPart(), false);
-        }
+        public unsafe IFMEOSimpleSurface GetPart() { return FMEOGeometryTools.Part<IFMEOSimpleSurface>(dotNetSession_, (IFMEGeometry*)fmeSimpleSurfaceIterator_->getPart()); }
 
 
         private unsafe void fmeSimpleSurfaceIteratorDelete()

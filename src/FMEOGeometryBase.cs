@@ -13,9 +13,6 @@ namespace Safe.FMEObjects
 		internal abstract FMEOSession Session { get; }
 
 		/// <summary>
-		/// Deletes the native geometry when the wrapper owns it.
-		/// </summary>
-		/// <summary>
 		/// Wraps the geometry that a native call hands out; see FMEOGeometryTools.Made.
 		/// </summary>
 		protected T Made<T>(FMEOGeometryTools.GeometryCall call, bool ownsNative = true)
@@ -23,6 +20,9 @@ namespace Safe.FMEObjects
 			return ((FMEOGeometryTools)Session.GeometryTools()).Made<T>(call, ownsNative);
 		}
 
+		/// <summary>
+		/// Deletes the native geometry when the wrapper owns it.
+		/// </summary>
 		protected void DestroyNative(bool ownsNative)
 		{
 			if (ownsNative && NativeGeometry != null)
@@ -31,12 +31,12 @@ namespace Safe.FMEObjects
 			}
 		}
 
-		private delegate void TextCall(sbyte* text);
+		protected delegate void TextCall(sbyte* text);
 		private delegate void TwoTextCall(sbyte* first, sbyte* second);
 		protected delegate int BytesCall(byte** bytes, int* length);
 		protected delegate void EncodedCall(byte* bytes, int length, sbyte* encoding);
 
-		private void Use(string text, TextCall call)
+		protected void Use(string text, TextCall call)
 		{
 			Session.UseString(text, t => { call(t); return 0; });
 		}
@@ -97,7 +97,7 @@ namespace Safe.FMEObjects
 			return ((FMEOFeature)FMEOGeometryTools.Need(feature, member)).NativeFMEFeature;
 		}
 
-		private static IFMEPoint* NativePoint(IFMEOPoint point, string member)
+		protected static IFMEPoint* NativePoint(IFMEOPoint point, string member)
 		{
 			return (IFMEPoint*)FMEOGeometryTools.NativeArg(point, member);
 		}

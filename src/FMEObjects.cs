@@ -217,11 +217,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe void AddMeshPart(int numVertices, int[] vertexIndices, int[] vertexNormalIndices, int[] textureCoordinateIndices, int appearanceReference)
 		{
-			if (vertexIndices == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "AddMeshPart");
-			}
-			fixed (int* vertices = vertexIndices, normals = vertexNormalIndices, texCoords = textureCoordinateIndices)
+			fixed (int* vertices = FMEOGeometryTools.Need(vertexIndices, "AddMeshPart"), normals = vertexNormalIndices, texCoords = textureCoordinateIndices)
 			{
 				dotNetSession_.CheckStatus(fmeMesh_->addMeshPart(numVertices, vertices, normals, texCoords, appearanceReference));
 			}
@@ -230,7 +226,7 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// This mesh owns otherMesh from then on.
 		/// </summary>
-		public unsafe void AppendMesh(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)TakeOver(otherMesh, "AppendMesh")); }
+		public unsafe void AppendMesh(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.GivenArg(otherMesh, "AppendMesh")); }
 		public unsafe void AppendMeshCopy(IFMEOMesh otherMesh) { fmeMesh_->appendMesh((IFMEMesh*)FMEOGeometryTools.NativeArg(otherMesh, "AppendMeshCopy")); }
 
 		public unsafe IFMEOMeshPartIterator GetPartIterator() { return new FMEOMeshPartIterator(dotNetSession_, this, fmeMesh_->getPartIterator()); }
@@ -238,8 +234,8 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// A new geometry with a face for each mesh part.
 		/// </summary>
-		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeMesh_->getAsCompositeSurface(), true); }
-		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeMesh_->getAsMultiSurface(), true); }
+		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeMesh_->getAsCompositeSurface()); }
+		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeMesh_->getAsMultiSurface()); }
 
 		public unsafe Boolean RemoveDegenerateTriangleMeshParts() { return fmeMesh_->removeDegenerateTriangleMeshParts(); }
 
@@ -329,7 +325,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void ReleaseNative()
 		{
-			if (fmeLibraryIterator_ != null && ownsNative_)
+			if (fmeLibraryIterator_ != null)
 			{
 				fmeLibraryIterator_->destroy();
 			}
@@ -407,11 +403,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void GetIndices(int which, int[] indices, string memberName)
 		{
-			if (indices == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, memberName);
-			}
-			fixed (int* into = indices)
+			fixed (int* into = FMEOGeometryTools.Need(indices, memberName))
 			{
 				fmeMeshPartIterator_->getIndices(which, into);
 			}

@@ -30,10 +30,18 @@ public abstract partial class CurveModel : GeometryModel
         copy.VertexMeasures = VertexMeasures.ToDictionary(m => m.Key, m => new List<double>(m.Value));
         return copy;
     }
-    public virtual void RemoveMeasure(string name) => VertexMeasures.Remove(name ?? "");
+    public override IEnumerable<string> MeasureNames() => VertexMeasures.Keys;
+    public override void DropMeasure(string name) => VertexMeasures.Remove(name ?? "");
+    public override void ClearMeasures() => VertexMeasures.Clear();
     public void SetMeasure(string name, IEnumerable<double> values) => VertexMeasures[name ?? ""] = values.ToList();
     public List<double> GetMeasure(string name) => VertexMeasures.TryGetValue(name ?? "", out List<double> values) ? values : throw new EngineException("No measure '" + name + "' on the curve");
-    public virtual void ReverseCurve() => VertexMeasures.Values.ToList().ForEach(m => m.Reverse());
+    public override void Reverse() => VertexMeasures.Values.ToList().ForEach(m => m.Reverse());
+    public override void RemoveDuplicates(bool checkZ)
+    {
+        List<Coord> points = Stroke();
+        List<Coord> kept = points.Where((c, i) => i == 0 || c.X != points[i - 1].X || c.Y != points[i - 1].Y || checkZ && c.Z != points[i - 1].Z).ToList();
+        if (kept.Count < points.Count) ReplacePoints(kept);
+    }
 
     public Coord StartPoint() => EndOf(true);
     public Coord EndPoint() => EndOf(false);
@@ -129,7 +137,7 @@ public sealed partial class LineModel : CurveModel
         VertexMeasures.Values.Where(m => index < m.Count).ToList().ForEach(m => m.RemoveAt((int)index));
         return removed;
     }
-    public override void ReverseCurve() { base.ReverseCurve(); Points.Reverse(); }
+    public override void Reverse() { base.Reverse(); Points.Reverse(); }
     protected override void ReplacePoints(List<Coord> points) { Points = points; VertexMeasures.Clear(); }
 }
 
@@ -144,10 +152,12 @@ public sealed partial class ArcModel : CurveModel
     public override int GeometryClass => 9;
     public override GeometryModel Copy() { ArcModel copy = WithOwnMeasures((ArcModel)MemberwiseClone()); copy.Ends = (Coord[])Ends?.Clone(); return copy; }
 
-    /// <summary>Moves the centre and the ends of both axes, then reads the radii and rotation back.</summary>
+    /// <summary>Moves the centre and the ends of both axes, then reads the radii and rotation back;
+    /// a mirror turns the angles the other way.</summary>
     public override void Map(Func<Coord, Coord> f)
     {
         Coord c = f(Center), a = f(Axis(Rotation, PrimaryRadius)), b = f(Axis(Rotation + 90, SecondaryRadius));
+        if ((a.X - c.X) * (b.Y - c.Y) < (a.Y - c.Y) * (b.X - c.X)) (StartAngle, SweepAngle) = (-StartAngle, -SweepAngle);
         Center = c;
         Rotation = Math.Atan2(a.Y - c.Y, a.X - c.X) * 180 / Math.PI;
         PrimaryRadius = Distance(c, a, false);
@@ -175,9 +185,9 @@ public sealed partial class ArcModel : CurveModel
         points[^1] = End;
         return points;
     }
-    public override void ReverseCurve()
+    public override void Reverse()
     {
-        base.ReverseCurve();
+        base.Reverse();
         StartAngle += SweepAngle;
         SweepAngle = -SweepAngle;
         if (Ends != null) Array.Reverse(Ends);
@@ -267,8 +277,10 @@ public sealed partial class PathModel : CurveModel
     }
 
     public CurveModel SegmentAt(uint index) => index < Segments.Count ? (CurveModel)Segments[(int)index] : throw new EngineException("Segment index " + index + " is out of range");
-    public override void RemoveMeasure(string name) => Segments.ForEach(s => ((CurveModel)s).RemoveMeasure(name));
-    public override void ReverseCurve() { Segments.Reverse(); Segments.ForEach(s => ((CurveModel)s).ReverseCurve()); }
+    public override IEnumerable<string> MeasureNames() => Segments.SelectMany(s => s.MeasureNames()).Distinct();
+    public override void DropMeasure(string name) => Segments.ForEach(s => s.DropMeasure(name));
+    public override void ClearMeasures() => Segments.ForEach(s => s.ClearMeasures());
+    public override void Reverse() { Segments.Reverse(); Segments.ForEach(s => s.Reverse()); }
     protected override void ReplacePoints(List<Coord> points) => Segments = new List<GeometryModel> { Line(Is3D, points.ToArray()) };
 
     /// <summary>FMEORefineGeometry's Path_ConcatLines (1) joins lines in a row; Path_ExtractSingleLines (2)
@@ -302,14 +314,20 @@ public abstract partial class AreaModel : GeometryModel
     public override double Area() => RingArea(OuterRing());
     public override double Length() => new LineModel { Points = OuterRing() }.Length();
 
-    /// <summary>The outer boundary as a curve (the area's own, not a copy).</summary>
+    /// <summary>The outer boundary as a curve (the area's own, not a copy); measures, order and
+    /// repeated vertices are the boundary's.</summary>
     public abstract CurveModel BoundaryCurve();
+    public override IEnumerable<string> MeasureNames() => BoundaryCurve().MeasureNames();
+    public override void DropMeasure(string name) => BoundaryCurve().DropMeasure(name);
+    public override void ClearMeasures() => BoundaryCurve().ClearMeasures();
+    public override void Reverse() => BoundaryCurve().Reverse();
+    public override void RemoveDuplicates(bool checkZ) => BoundaryCurve().RemoveDuplicates(checkZ);
     /// <summary>The area itself, or a polygon that a curve bounds.</summary>
     public static AreaModel Of(GeometryModel g) => g as AreaModel ?? new PolygonModel { Boundary = (CurveModel)g, Is3D = g.Is3D };
 
     /// <summary>Rule 0 (right hand) is a counter-clockwise outer boundary, rule 1 clockwise.</summary>
     public virtual bool IsOriented(int rule) => SignedRingArea(OuterRing()) >= 0 == (rule == 0);
-    public virtual void Orient(int rule) { if (!IsOriented(rule)) BoundaryCurve().ReverseCurve(); }
+    public virtual void Orient(int rule) { if (!IsOriented(rule)) BoundaryCurve().Reverse(); }
     public virtual bool IsConvex()
     {
         List<Coord> r = OuterRing();
@@ -317,24 +335,26 @@ public abstract partial class AreaModel : GeometryModel
         return turns.All(t => t >= 0) || turns.All(t => t <= 0);
     }
 
-    /// <summary>Newell's normal of the outer ring, of unit length.</summary>
-    public Coord Normal()
+    /// <summary>Newell's normal of the rings, of unit length.</summary>
+    public static Coord Newell(IEnumerable<List<Coord>> rings)
     {
-        List<Coord> r = OuterRing();
         double x = 0, y = 0, z = 0;
-        for (int i = 0; i + 1 < r.Count; i++)
-        {
-            x += (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z);
-            y += (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X);
-            z += (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y);
-        }
+        foreach (List<Coord> r in rings)
+            for (int i = 0; i + 1 < r.Count; i++)
+            {
+                x += (r[i].Y - r[i + 1].Y) * (r[i].Z + r[i + 1].Z);
+                y += (r[i].Z - r[i + 1].Z) * (r[i].X + r[i + 1].X);
+                z += (r[i].X - r[i + 1].X) * (r[i].Y + r[i + 1].Y);
+            }
         double n = Math.Sqrt(x * x + y * y + z * z);
         return n == 0 ? new Coord(0, 0, 1) : new Coord(x / n, y / n, z / n);
     }
     /// <summary>d of the plane ax + by + cz = d through the vertices' mean.</summary>
-    public double PlaneD(Coord n) => Vertices().Average(p => n.X * p.X + n.Y * p.Y + n.Z * p.Z);
-    public bool IsInPlane(double tolerance, Coord n, double d) => Vertices().All(p => Math.Abs(n.X * p.X + n.Y * p.Y + n.Z * p.Z - d) <= tolerance);
-    public bool IsPlanar(double tolerance) => IsInPlane(tolerance, Normal(), PlaneD(Normal()));
+    public static double PlaneD(IEnumerable<Coord> vertices, Coord n) => vertices.DefaultIfEmpty().Average(p => n.X * p.X + n.Y * p.Y + n.Z * p.Z);
+    public static bool InPlane(IEnumerable<Coord> vertices, double tolerance, Coord n, double d) => vertices.All(p => Math.Abs(n.X * p.X + n.Y * p.Y + n.Z * p.Z - d) <= tolerance);
+    public double PlaneD(Coord n) => PlaneD(Vertices(), n);
+    public bool IsInPlane(double tolerance, Coord n, double d) => InPlane(Vertices(), tolerance, n, d);
+    public bool IsPlanar(double tolerance) { Coord n = Newell(new[] { OuterRing() }); return IsInPlane(tolerance, n, PlaneD(n)); }
 }
 
 public sealed partial class PolygonModel : AreaModel
@@ -381,6 +401,8 @@ public sealed partial class DonutModel : AreaModel
     public override double Length() => Outer.Length() + Inners.Sum(a => a.Length());
 
     public override CurveModel BoundaryCurve() => Outer.BoundaryCurve();
+    public override void Reverse() { base.Reverse(); Inners.ForEach(a => a.Reverse()); }
+    public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
     public AreaModel InnerAt(uint index) => index < Inners.Count ? Inners[(int)index] : throw new EngineException("Inner boundary index " + index + " is out of range");
     public AreaModel RemoveLastInner()
     {
@@ -399,15 +421,4 @@ public sealed partial class DonutModel : AreaModel
     public override bool IsOriented(int rule) => Outer.IsOriented(rule) && Inners.All(a => a.IsOriented(1 - rule));
     public override void Orient(int rule) { Outer.Orient(rule); Inners.ForEach(a => a.Orient(1 - rule)); }
     public override bool IsConvex() => Inners.Count == 0 && Outer.IsConvex();
-}
-
-/// <summary>Walks a path's segments or a donut's inner boundaries.</summary>
-public sealed class SubPartIteratorModel
-{
-    private readonly Func<IReadOnlyList<GeometryModel>> parts_;
-    private int index_ = -1;
-    public SubPartIteratorModel(Func<IReadOnlyList<GeometryModel>> parts) { parts_ = parts; }
-    public bool Next() => ++index_ < parts_().Count;
-    public void Reset() => index_ = -1;
-    public GeometryModel Part() => index_ >= 0 && index_ < parts_().Count ? parts_()[index_] : null;
 }

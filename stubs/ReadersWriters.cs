@@ -21,7 +21,7 @@ public static class GeoJson
 
     public static IFeature ToFeature(FeatureModel f)
     {
-        AttributesTable properties = new AttributesTable(f.Attributes) { { TypeProperty, f.FeatureType } };
+        AttributesTable properties = new AttributesTable(f.Attributes.ToDictionary(a => a.Key, a => a.Value is EncodedValue ? a.Value.ToString() : a.Value)) { { TypeProperty, f.FeatureType } };
         return new Feature(f.Geometry is null or NullModel ? null : NtsGeometry.ToNts(f.Geometry), properties);
     }
 
@@ -29,8 +29,8 @@ public static class GeoJson
     {
         FeatureModel model = new FeatureModel { Geometry = f.Geometry == null ? null : NtsGeometry.FromNts(f.Geometry) };
         foreach (string name in f.Attributes.GetNames()) model.Attributes[name] = Value(f.Attributes[name]);
-        model.FeatureType = (string)model.Attributes[TypeProperty] ?? "";
-        model.Attributes.Remove(TypeProperty);
+        model.Attributes.Remove(TypeProperty, out object type);
+        model.FeatureType = (string)type ?? "";
         return model;
     }
 

@@ -52,6 +52,12 @@ public static class SolidMath
         return new BoxModel(new Coord(all.Min(c => c.X), all.Min(c => c.Y), all.Min(c => c.Z)), new Coord(all.Max(c => c.X), all.Max(c => c.Y), all.Max(c => c.Z)));
     }
 
+    /// <summary>A solid's area is the area of its faces.</summary>
+    public static double Area(GeometryModel solid) => Rings(solid).Sum(r => SurfaceModel.Size(SurfaceModel.Newell(r)) / 2);
+
+    /// <summary>One closed line for each face of a solid or polygon of a surface.</summary>
+    public static MultiCurveModel Wireframe(GeometryModel g) => new MultiCurveModel { Parts = Rings(g).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
+
     public static GeometryModel At(List<GeometryModel> parts, uint index)
         => index < parts.Count ? parts[(int)index] : throw new EngineException($"Part index {index} is out of range (0 to {parts.Count - 1})");
 }
@@ -67,6 +73,7 @@ public sealed partial class BoxModel : GeometryModel
     public override GeometryModel Copy() { BoxModel copy = (BoxModel)MemberwiseClone(); copy.Matrix = (double[])Matrix?.Clone(); return copy; }
     public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f), Matrix ?? SolidMath.Identity());
     public override IEnumerable<Coord> Vertices() => Enumerable.Range(0, 8).Select(Corner);
+    public override double Area() => SolidMath.Area(this);
     public Coord Size => SurfaceModel.Minus(Max, Min);
     public Coord Center => SurfaceModel.Apply(Matrix, new Coord((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2));
 
@@ -99,6 +106,7 @@ public sealed partial class ExtrusionModel : GeometryModel
     public override int GeometryClass => 26;
     public override GeometryModel Copy() { ExtrusionModel copy = (ExtrusionModel)MemberwiseClone(); copy.Base = Base.Copy(); return copy; }
     public override IEnumerable<Coord> Vertices() => Base.Vertices().Concat(Base.Vertices().Select(c => SolidMath.Plus(c, Vector)));
+    public override double Area() => SolidMath.Area(this);
 
     public override void Map(Func<Coord, Coord> f)
     {
@@ -134,6 +142,7 @@ public sealed partial class BRepSolidModel : GeometryModel
     public override GeometryModel Copy() { BRepSolidModel copy = (BRepSolidModel)MemberwiseClone(); copy.Outer = Outer.Copy(); copy.Inners = Inners.ConvertAll(s => s.Copy()); return copy; }
     public override void Map(Func<Coord, Coord> f) { foreach (GeometryModel s in Surfaces()) s.Map(f); }
     public override IEnumerable<Coord> Vertices() => Outer.Vertices();
+    public override double Area() => Surfaces().Sum(s => s.Area());
     public IEnumerable<GeometryModel> Surfaces() => Inners.Prepend(Outer);
 }
 
@@ -147,7 +156,6 @@ public sealed partial class MultiSolidModel : CollectionModel
 {
     public MultiSolidModel() { Is3D = true; }
     public override int GeometryClass => 31;
-    public MultiCurveModel Wireframe() => new MultiCurveModel { Parts = SolidMath.Rings(this).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
 }
 
 /// <summary>A CSG term: Left alone (operator None, no Right) or Left operator Right.</summary>
@@ -161,6 +169,7 @@ public sealed partial class CSGSolidModel : GeometryModel
     public override GeometryModel Copy() => new CSGSolidModel(Left.Copy(), Operator, Right?.Copy());
     public override void Map(Func<Coord, Coord> f) { foreach (GeometryModel operand in Operands()) operand.Map(f); }
     public override IEnumerable<Coord> Vertices() => Operands().SelectMany(operand => operand.Vertices());
+    public override double Area() => Evaluate().Area();
     public IEnumerable<GeometryModel> Operands() => Right == null ? new[] { Left } : new[] { Left, Right };
 
     public void Add(int op, GeometryModel solid)
@@ -245,14 +254,14 @@ public unsafe partial struct IFMEBRepSolid
     public void addInnerSurface(IFMEGeometry* surface) => Model.Inners.Add(surface->As<GeometryModel>());
     public int getInnerSurfaceAt(uint index, IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SolidMath.At(inners, index)); }
     public int removeLastInnerSurface(IFMEGeometry** result) { List<GeometryModel> inners = Model.Inners; return CurveNative.Make(result, () => SurfaceModel.RemoveLast(inners)); }
-    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.Surfaces()));
+    public IFMESurfaceIterator* getIterator() => NativeHandle.Of<IFMESurfaceIterator>(new CollectionIteratorModel(new CompositeSurfaceModel { Parts = Model.Surfaces().ToList() }));
 }
 
-public unsafe partial struct IFMEMultiSolid
+// Multi-solids and multi-surfaces.
+public unsafe partial struct IFMEGeometry
 {
-    private MultiSolidModel Model => As<MultiSolidModel>();
-    public void appendParts(IFMEGeometry* other) => Model.Parts.AddRange(other->As<MultiSolidModel>().Parts.ConvertAll(part => part.Copy()));
-    public int getAsWireframe(IFMEGeometry** result) { MultiSolidModel multi = Model; return CurveNative.Make(result, () => multi.Wireframe()); }
+    public void appendParts(IFMEGeometry* other) => As<CollectionModel>().Parts.AddRange(other->As<CollectionModel>().Parts.ConvertAll(part => part.Copy()));
+    public int getAsWireframe(IFMEGeometry** result) { GeometryModel g = As<GeometryModel>(); return CurveNative.Make(result, () => SolidMath.Wireframe(g)); }
 }
 
 public unsafe partial struct IFMECSGSolid

@@ -78,6 +78,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(2, count);
             Assert.IsAssignableFrom<IFMEOFace>(multi.RemoveLastPart());
             Assert.Equal(1u, multi.NumParts());
+            Assert.Throws<FMEOException>(() => multi.GetPartAt(1));
             session.Dispose();
         }
 
@@ -118,6 +119,7 @@ namespace FMEObjectsDotNet.Tests
             mesh.RemoveTransformationMatrix();
             Assert.False(mesh.HasTransformationMatrix());
             Assert.Equal(4u, mesh.GetAsCompositeSurface().NumParts());
+            Assert.Equal(mesh.GetArea(), session.GeometryTools().CreateGeometryFromXML(session.GeometryTools().CreateXMLFromGeometry(mesh)).GetArea());
             session.Dispose();
         }
 
