@@ -211,14 +211,15 @@ public sealed partial class WorkspaceRunnerModel
         for (int i = 0; i + 1 < pairs.Count; i += 2) values[pairs[i]] = pairs[i + 1];
         string text = Regex.Replace(File.ReadAllText(workspace), @"\$\((\w+)\)", m => values.TryGetValue(m.Groups[1].Value, out string v) ? v : throw new EngineException("No value for parameter " + m.Groups[1].Value));
         List<FeatureModel> features = new List<FeatureModel>();
-        string[] destination = null;
+        string destination = null;
         foreach (string[] w in text.Split('\n').Select(l => Operation.Words(l.Trim())).Where(w => w.Length > 0))
         {
-            if (w[0] == "READ") features = WorkspaceIO.Read(w[1], w[2]);
-            else if (w[0] == "WRITE") destination = w;
+            if (w[0] == "READ" || w[0] == "WRITE") GeoJson.Check(w[1]);
+            if (w[0] == "READ") features = GeoJson.Load(w[2]);
+            else if (w[0] == "WRITE") destination = w[2];
             else if (w[0] != "PARAMETER" && w[0] != "VALUES") features.ForEach(Operation.Parse(w));
         }
-        if (destination != null) WorkspaceIO.Write(destination[1], destination[2], features);
+        if (destination != null) GeoJson.Save(destination, features.Select(GeoJson.ToFeature));
     }
 }
 
@@ -359,11 +360,3 @@ public unsafe partial struct IFMEPersistentCache
 {
     public sbyte* getProperty(sbyte* name) => NativeString.Out(As<PersistentCacheModel>().Property(NativeString.In(name)));
 }
-
-/// <summary>Workspace sources and destinations, through the readers and writers.</summary>
-public static class WorkspaceIO
-{
-    public static List<FeatureModel> Read(string format, string dataset) => throw new NotImplementedException();
-    public static void Write(string format, string dataset, List<FeatureModel> features) => throw new NotImplementedException();
-}
-

@@ -78,7 +78,7 @@ namespace FMEObjectsDotNet.Tests
             session.Dispose();
         }
 
-        [Fact(Skip = "waits for GEOJSON readers and writers")]
+        [Fact]
         public void WorkspaceRunsWithItsPublishedParameter()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -90,7 +90,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOWorkspaceRunner runner = session.CreateWorkspaceRunner();
             StringCollection names = new StringCollection();
             runner.GetPublishedParamNames(workspace, names);
-            Assert.Equal(new[] { "KIND" }, new[] { names[0] });
+            Assert.Equal("KIND", Assert.Single(names));
             Assert.True(runner.GetParamOptional(workspace, "KIND"));
             Assert.Equal("TEXT", runner.GetParamType(workspace, "KIND"));
             Assert.Equal("lake,pond", runner.GetParamValues(workspace, "KIND"));
