@@ -24,7 +24,7 @@ namespace Safe.FMEObjects
 		FMEOSession dotNetSession_;
 		unsafe IFMETransformerManager* fmeTransformerManager_;
 		/// <summary>
-		/// Untyped table; the shown code never reads or writes it.
+		/// The transformers this manager made, until each is disposed.
 		/// </summary>
 		Hashtable transformerHash_;
 
@@ -71,7 +71,14 @@ namespace Safe.FMEObjects
 			IFMETransformer* transformer = null;
 			IFMETransformer** result = &transformer;
 			dotNetSession_.UseStringArray(parameters, array => dotNetSession_.UseString(transformerName, name => fmeTransformerManager_->createTransformer(name, array, version, result)));
-			return new FMEOTransformer(dotNetSession_, transformer);
+			FMEOTransformer dotNetTransformer = new FMEOTransformer(dotNetSession_, transformer);
+			transformerHash_[dotNetTransformer] = dotNetTransformer;
+			return dotNetTransformer;
+		}
+
+		internal void RemoveTransformerRef(FMEOTransformer transformer)
+		{
+			transformerHash_.Remove(transformer);
 		}
 	}
 }

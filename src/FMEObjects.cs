@@ -832,6 +832,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void ReleaseNative()
 		{
+			((FMEOTransformerManager)dotNetSession_.TransformerManager()).RemoveTransformerRef(this);
 			if (fmeTransformer_ != null)
 			{
 				fmeTransformer_->destroy();
