@@ -122,7 +122,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void GetDefinition(string kind, string name, StringCollection parameters, string memberName)
 		{
-			dotNetSession_.CheckStatus(FMEODialog.Fill(dotNetSession_, parameters, memberName, array =>
+			dotNetSession_.CheckStatus(dotNetSession_.FillStrings(parameters, memberName, array =>
 				dotNetSession_.UseString(kind, k => dotNetSession_.UseString(name, n => fmeCoordSysManager_->getDefinition(k, n, array)))));
 		}
 	}

@@ -108,7 +108,7 @@ namespace Safe.FMEObjects
 
 		private unsafe Boolean GetAll(string kind, StringCollection names, string memberName)
 		{
-			return FMEODialog.Fill(dotNetSession_, names, memberName, array => dotNetSession_.UseString(kind, k => fmeLicenseManager_->getAll(k, array)));
+			return dotNetSession_.FillStrings(names, memberName, array => dotNetSession_.UseString(kind, k => fmeLicenseManager_->getAll(k, array)));
 		}
 	}
 }

@@ -105,11 +105,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void LogFeature(IFMEOFeature feature, FMEOMessageLevel severity, int maxCoordinates)
 		{
-			if (feature == null)
-			{
-				throw new FMEOException(FMEOErrorType.missingRequiredParameter, "LogFeature");
-			}
-			fmeLogFile_->logFeature(((FMEOFeature)feature).NativeFMEFeature, (FME_MsgLevel)severity, maxCoordinates);
+			fmeLogFile_->logFeature(FMEOFeature.Native(feature, "LogFeature"), (FME_MsgLevel)severity, maxCoordinates);
 		}
 
 		public unsafe void LogMessageString(string message, FMEOMessageLevel severity)
@@ -134,7 +130,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetHeldMessages(StringCollection messages)
 		{
-			FMEODialog.Fill(dotNetSession_, messages, "GetHeldMessages", array => { fmeLogFile_->getHeldMessages(array); return 0; });
+			dotNetSession_.FillStrings(messages, "GetHeldMessages", array => { fmeLogFile_->getHeldMessages(array); return 0; });
 		}
 
 		public unsafe void Silent(Boolean silent)

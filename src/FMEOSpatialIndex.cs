@@ -65,7 +65,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void QueryEnvelope(IFMEORectangle rectangle)
 		{
-			fmeSpatialIndex_->queryEnvelope(((FMEORectangle)FMEOFeature.Require(rectangle, "QueryEnvelope")).NativeFMERectangle);
+			fmeSpatialIndex_->queryEnvelope(((FMEORectangle)FMEOGeometryTools.Need(rectangle, "QueryEnvelope")).NativeFMERectangle);
 		}
 
 		public unsafe bool FetchNext(IFMEOFeature feature)

@@ -392,17 +392,9 @@ namespace Safe.FMEObjects
             iterators_ = new Hashtable( 5, 1.0f );
         }
 
-        /// <summary>
-        /// Gives a needed argument through, or throws missingRequiredParameter naming the member.
-        /// </summary>
-        internal static T Require<T>(T argument, string member) where T : class
-        {
-            return argument ?? throw new FMEOException(FMEOErrorType.missingRequiredParameter, member);
-        }
-
         internal static IFMEFeature* Native(IFMEOFeature feature, string member)
         {
-            return ((FMEOFeature)Require(feature, member)).fmeFeature_;
+            return ((FMEOFeature)FMEOGeometryTools.Need(feature, member)).fmeFeature_;
         }
 
         public void Reproject(string coordinateSystem)
@@ -412,13 +404,13 @@ namespace Safe.FMEObjects
 
         public void ProcessFeatures(IFMEOFeatureVector features, System.Collections.Specialized.StringCollection parameters)
         {
-            IFMEFeatureVector* vector = ((FMEOFeatureVector)Require(features, "ProcessFeatures")).NativeFMEFeatureVector;
+            IFMEFeatureVector* vector = ((FMEOFeatureVector)FMEOGeometryTools.Need(features, "ProcessFeatures")).NativeFMEFeatureVector;
             dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeatures(vector, array));
         }
 
         public void ProcessFeaturesOnDisk(IFMEOFeatureVectorOnDisk featureArray, System.Collections.Specialized.StringCollection parameters)
         {
-            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)Require(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
+            IFMEFeatureVectorOnDisk* vector = ((FMEOFeatureVectorOnDisk)FMEOGeometryTools.Need(featureArray, "ProcessFeaturesOnDisk")).NativeFMEFeatureVectorOnDisk;
             dotNetSession_.UseStringArray(parameters, array => fmeFeature_->processFeaturesOnDisk(vector, array));
         }
 
@@ -506,7 +498,7 @@ namespace Safe.FMEObjects
         // Runs a native call on a feature vector and wraps the features it appended.
         private unsafe void UseVector(IFMEOFeatureVector parts, string memberName, VectorCall call)
         {
-            FMEOFeatureVector vector = (FMEOFeatureVector)Require(parts, memberName);
+            FMEOFeatureVector vector = (FMEOFeatureVector)FMEOGeometryTools.Need(parts, memberName);
             dotNetSession_.CheckStatus(call(vector.NativeFMEFeatureVector));
             vector.AdoptNative();
         }
@@ -602,7 +594,7 @@ namespace Safe.FMEObjects
 
         public void GetSequencedAttributeList(StringCollection attributeNames)
         {
-            dotNetSession_.TakeStringArray(fmeFeature_->sequencedAttributeNames(), Require(attributeNames, "GetSequencedAttributeList"));
+            dotNetSession_.TakeStringArray(fmeFeature_->sequencedAttributeNames(), FMEOGeometryTools.Need(attributeNames, "GetSequencedAttributeList"));
         }
 
         public bool AttributeExists(string attributeName)
@@ -617,7 +609,7 @@ namespace Safe.FMEObjects
 
         public void GetAllAttributeNames(StringCollection attributeNames)
         {
-            dotNetSession_.TakeStringArray(fmeFeature_->allAttributeNames(), Require(attributeNames, "GetAllAttributeNames"));
+            dotNetSession_.TakeStringArray(fmeFeature_->allAttributeNames(), FMEOGeometryTools.Need(attributeNames, "GetAllAttributeNames"));
         }
 
         public FMEOAttributeType GetAttributeType(string attributeName)
@@ -627,7 +619,7 @@ namespace Safe.FMEObjects
 
         public bool GetListAttribute(string attributeName, StringCollection attributeValues)
         {
-            int before = Require(attributeValues, "GetListAttribute").Count;
+            int before = FMEOGeometryTools.Need(attributeValues, "GetListAttribute").Count;
             dotNetSession_.TakeStringArray((IFMEStringArray*)dotNetSession_.UseString(attributeName, name => (IntPtr)fmeFeature_->getListAttribute(name)), attributeValues);
             return attributeValues.Count > before;
         }
@@ -847,12 +839,12 @@ namespace Safe.FMEObjects
 
         public bool Serialize(byte[] buffer, int size, StringCollection parameters)
         {
-            fixed (byte* p = Require(buffer, "Serialize")) return fmeFeature_->serialize(p, Math.Min(size, buffer.Length));
+            fixed (byte* p = FMEOGeometryTools.Need(buffer, "Serialize")) return fmeFeature_->serialize(p, Math.Min(size, buffer.Length));
         }
 
         public bool Deserialize(byte[] buffer, int size, StringCollection parameters)
         {
-            fixed (byte* p = Require(buffer, "Deserialize")) return fmeFeature_->deserialize(p, Math.Min(size, buffer.Length)) == 0;
+            fixed (byte* p = FMEOGeometryTools.Need(buffer, "Deserialize")) return fmeFeature_->deserialize(p, Math.Min(size, buffer.Length)) == 0;
         }
 
         public void Clone(IFMEOFeature destinationFeature)
@@ -887,7 +879,7 @@ namespace Safe.FMEObjects
 
         public void SetGeometry(IFMEOGeometry newGeometry)
         {
-            fmeFeature_->setGeometry(FMEOGeometryTools.ExtractNativeGeometry(Require(newGeometry, "SetGeometry")));
+            fmeFeature_->setGeometry(FMEOGeometryTools.ExtractNativeGeometry(FMEOGeometryTools.Need(newGeometry, "SetGeometry")));
             FMEOGeometryTools.ChangeGeometryOwnership(newGeometry, false);
         }
 
@@ -1031,7 +1023,7 @@ namespace Safe.FMEObjects
 
         public void GetSchemaFeatures(IFMEOFeatureVector schemaFeatures)
         {
-            FMEOFeature.Require(schemaFeatures, "GetSchemaFeatures");
+            FMEOGeometryTools.Need(schemaFeatures, "GetSchemaFeatures");
             for (int i = 0, count = fmeWriter_->schemaFeatureCount(); i < count; i++)
             {
                 IFMEOFeature feature = dotNetSession_.CreateFeature();
@@ -1147,12 +1139,12 @@ namespace Safe.FMEObjects
 
         public bool GetAvailableFormats(System.Collections.Specialized.StringCollection availableFormats)
         {
-            return Fill(dotNetSession_, availableFormats, "GetAvailableFormats", array => fmeDialog_->getAvailableFormats(array));
+            return dotNetSession_.FillStrings(availableFormats, "GetAvailableFormats", array => fmeDialog_->getAvailableFormats(array));
         }
 
         public bool GetFormatInfo(string format, System.Collections.Specialized.StringCollection formatInfo)
         {
-            return Fill(dotNetSession_, formatInfo, "GetFormatInfo", array => dotNetSession_.UseString(format, name => fmeDialog_->getFormatInfo(name, array)));
+            return dotNetSession_.FillStrings(formatInfo, "GetFormatInfo", array => dotNetSession_.UseString(format, name => fmeDialog_->getFormatInfo(name, array)));
         }
 
         public bool GetFormatInfoEx(string format, System.Collections.Specialized.StringCollection formatInfo)
@@ -1172,7 +1164,7 @@ namespace Safe.FMEObjects
 
         private bool Prompt(string format, string dataset, FMEOFormatInfo info, string memberName)
         {
-            FMEOFeature.Require(info, memberName);
+            FMEOGeometryTools.Need(info, memberName);
             sbyte** chosen = stackalloc sbyte*[2];
             bool accepted = dotNetSession_.UseString(format, f => dotNetSession_.UseString(dataset, d => fmeDialog_->prompt(f, d, chosen)));
             info.Format = dotNetSession_.TakeString(chosen[0]);
@@ -1180,19 +1172,6 @@ namespace Safe.FMEObjects
             return accepted;
         }
 
-        internal delegate T StringArrayFill<T>(IFMEStringArray* array);
-
-        /// <summary>
-        /// Fills a caller's collection through a native call on a new string array (dialog, log file, managers).
-        /// </summary>
-        internal static T Fill<T>(FMEOSession session, System.Collections.Specialized.StringCollection strings, string memberName, StringArrayFill<T> fill)
-        {
-            FMEOFeature.Require(strings, memberName);
-            IFMEStringArray* array = session.CreateStringArray(null);
-            T filled = fill(array);
-            session.TakeStringArray(array, strings);
-            return filled;
-        }
         #region Dispose-Finalize Pattern
         protected void Dispose(bool releaseExplicit)
         { 
@@ -1388,7 +1367,7 @@ namespace Safe.FMEObjects
 
         public void Append(IFMEORectangle rectangle)
         {
-            fmeRectangleVector_->append(((FMEORectangle)FMEOFeature.Require(rectangle, "Append")).NativeFMERectangle);
+            fmeRectangleVector_->append(((FMEORectangle)FMEOGeometryTools.Need(rectangle, "Append")).NativeFMERectangle);
             rectangleList_.Add(rectangle);
         }
 

@@ -317,6 +317,20 @@ namespace Safe.FMEObjects
 			}
 		}
 
+		internal unsafe delegate T StringArrayFill<T>(IFMEStringArray *array);
+
+		/// <summary>
+		/// Fills a caller's collection through a native call on a new string array.
+		/// </summary>
+		internal unsafe T FillStrings<T>(System.Collections.Specialized.StringCollection strings, string memberName, StringArrayFill<T> fill)
+		{
+			FMEOGeometryTools.Need(strings, memberName);
+			IFMEStringArray *array = CreateStringArray(null);
+			T filled = fill(array);
+			TakeStringArray(array, strings);
+			return filled;
+		}
+
 		private void RemoveRef(System.Collections.Hashtable table, object dotNetObject)
 		{
 			table.Remove(dotNetObject);
