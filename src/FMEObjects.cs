@@ -920,6 +920,7 @@ namespace Safe.FMEObjects
 		{
 			if (fmeTransporter_ != null && ownsNative_)
 			{
+				fmeTransporter_->close();
 				fmeTransporter_->destroy();
 			}
 			fmeTransporter_ = null;

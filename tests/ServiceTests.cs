@@ -164,7 +164,7 @@ namespace FMEObjectsDotNet.Tests
             probe.Start();
             string port = ((IPEndPoint)probe.LocalEndpoint).Port.ToString();
             probe.Stop();
-            foreach ((FMETransporterTransferMode mode, string connection) in new[] { (FMETransporterTransferMode.File, file), (FMETransporterTransferMode.TCPIP, port) })
+            foreach ((FMETransporterTransferMode mode, string connection) in new[] { (FMETransporterTransferMode.File, file), (FMETransporterTransferMode.TCPIP, port), (FMETransporterTransferMode.TCPIPAttribute, port) })
             {
                 IFMEOTransporter receiver = manager.CreateTransporter(mode, connection);
                 IFMEOTransporter sender = manager.CreateTransporter(mode, connection);
@@ -181,7 +181,7 @@ namespace FMEObjectsDotNet.Tests
                 Assert.True(receiver.Receive(received));
                 Assert.Equal("two", received.GetStringAttribute("name"));
                 Assert.False(receiver.Receive(received));
-                receiver.Close();
+                receiver.Dispose();
             }
             session.Dispose();
         }
