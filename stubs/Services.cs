@@ -136,6 +136,7 @@ public sealed partial class SpatialIndexModel
     public void Open()
     {
         if (write_) return;
+        stored_.Clear();
         using Stream stream = File.OpenRead(file_);
         for (FeatureModel f = new FeatureModel(); FeatureRecords.Read(stream, f); f = new FeatureModel()) stored_.Add(f);
     }

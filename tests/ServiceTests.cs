@@ -126,6 +126,8 @@ namespace FMEObjectsDotNet.Tests
             index.Close();
             index = session.CreateSpatialIndex(file, "READ", null);
             index.Open();
+            index.Close();
+            index.Open();
             IFMEORectangle rectangle = session.CreateRectangle(0, 0, 1, 1);
             (rectangle.MinX, rectangle.MinY, rectangle.MaxX, rectangle.MaxY) = (2.5, 2.5, 5.5, 5.5);
             index.QueryEnvelope(rectangle);
