@@ -135,10 +135,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetPublishedParamNames(string workspace, System.Collections.Specialized.StringCollection paramNames)
 		{
-			IFMEStringArray* array = dotNetSession_.CreateStringArray(null);
-			int status = dotNetSession_.UseString(workspace, file => fmeWorkspaceRunner_->getPublishedParamNames(file, array));
-			dotNetSession_.TakeStringArray(array, paramNames);
-			dotNetSession_.CheckStatus(status);
+			dotNetSession_.CheckStatus(dotNetSession_.FillStrings(paramNames, "GetPublishedParamNames", array => dotNetSession_.UseString(workspace, file => fmeWorkspaceRunner_->getPublishedParamNames(file, array))));
 		}
 
 		public bool GetParamOptional(string workspace, string paramName)
