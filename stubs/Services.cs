@@ -318,10 +318,8 @@ public unsafe partial struct IFMETransporterManager
 {
     public int createTransporter(int mode, sbyte* connection, IFMETransporter** result)
     {
-        (TransporterManagerModel manager, string text, TransporterModel made) = (As<TransporterManagerModel>(), NativeString.In(connection), null);
-        int status = SessionModel.Run(() => made = manager.Create(mode, text));
-        *result = NativeHandle.Of<IFMETransporter>(made);
-        return status;
+        (TransporterManagerModel manager, string text) = (As<TransporterManagerModel>(), NativeString.In(connection));
+        return SessionModel.Make(result, () => manager.Create(mode, text));
     }
 }
 
