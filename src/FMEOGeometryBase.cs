@@ -33,8 +33,6 @@ namespace Safe.FMEObjects
 
 		protected delegate void TextCall(sbyte* text);
 		private delegate void TwoTextCall(sbyte* first, sbyte* second);
-		protected delegate int BytesCall(byte** bytes, int* length);
-		protected delegate void EncodedCall(byte* bytes, int length, sbyte* encoding);
 
 		protected void Use(string text, TextCall call)
 		{
@@ -57,39 +55,6 @@ namespace Safe.FMEObjects
 		private void Set<T>(string attrName, T attrValue) where T : unmanaged
 		{
 			Use(attrName, n => NativeGeometry->setAttribute(n, attrValue));
-		}
-
-		/// <summary>
-		/// The .NET encoding for an encoding name; UTF-8 when none is named.
-		/// </summary>
-		private System.Text.Encoding TextEncoding(string encoding)
-		{
-			return Session.ConvertToDotNetValueEncoding(encoding) ?? new System.Text.UTF8Encoding(false);
-		}
-
-		/// <summary>
-		/// Reads the bytes that a native call hands out as text in the encoding, and frees them.
-		/// </summary>
-		protected string Decode(string encoding, BytesCall call)
-		{
-			byte* bytes = null;
-			int length = 0;
-			Session.CheckStatus(call(&bytes, &length));
-			try { return TextEncoding(encoding).GetString(bytes, length); }
-			finally { System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)bytes); }
-		}
-
-		/// <summary>
-		/// Hands text to a native call as bytes in the encoding, with the encoding's name.
-		/// </summary>
-		protected void Encode(string text, string encoding, EncodedCall call)
-		{
-			byte[] data = TextEncoding(encoding).GetBytes(text);
-			fixed (byte* pinned = data)
-			{
-				byte* bytes = pinned;
-				Use(encoding, e => call(bytes, data.Length, e));
-			}
 		}
 
 		private static IFMEFeature* NativeFeature(IFMEOFeature feature, string member)
@@ -168,7 +133,7 @@ namespace Safe.FMEObjects
 
 		public string GetAttributeEncoded(string attrName, string attrValueEncoding)
 		{
-			return Decode(attrValueEncoding, (b, l) => Session.UseString(attrName, n => Session.UseString(attrValueEncoding, e => NativeGeometry->getEncodedAttribute(n, e, b, l))));
+			return Session.Decode(attrValueEncoding, (b, l) => Session.UseString(attrName, n => Session.UseString(attrValueEncoding, e => NativeGeometry->getEncodedAttribute(n, e, b, l))));
 		}
 
 		public float GetAttributeFloat(string attrName) { return Get<float>(attrName); }
@@ -198,7 +163,7 @@ namespace Safe.FMEObjects
 			Session.TakeStringArray(NativeGeometry->measureNames(), measureNames);
 		}
 
-		public string GetName(string encoding) { return Decode(encoding, (b, l) => Session.UseString(encoding, e => { NativeGeometry->getName(e, b, l); return 0; })); }
+		public string GetName(string encoding) { return Session.Decode(encoding, (b, l) => Session.UseString(encoding, e => { NativeGeometry->getName(e, b, l); return 0; })); }
 		public string GetNameEncoding() { return Session.TakeString(NativeGeometry->getNameEncoding()); }
 		public bool HasMeasures() { return NativeGeometry->hasMeasures(); }
 		public bool Is3D() { return NativeGeometry->is3D(); }
@@ -211,14 +176,14 @@ namespace Safe.FMEObjects
 
 		public void SetAttributeEncoded(string attrName, string attrValue, string attrValueEncoding)
 		{
-			Use(attrName, n => Encode(attrValue, attrValueEncoding, (b, l, e) => NativeGeometry->setEncodedAttribute(n, b, l, e)));
+			Use(attrName, n => Session.Encode(attrValue, attrValueEncoding, (b, l, e) => NativeGeometry->setEncodedAttribute(n, b, l, e)));
 		}
 
 		public void SetAttributeFloat(string attrName, float attrValue) { Set(attrName, attrValue); }
 		public void SetAttributeInt(string attrName, int attrValue) { Set(attrName, attrValue); }
 		public void SetAttributeShort(string attrName, short attrValue) { Set(attrName, attrValue); }
 		public void SetAttributeString(string attrName, string attrValue) { Use(attrName, attrValue, (n, v) => NativeGeometry->setStringAttribute(n, v)); }
-		public void SetName(string newName, string encoding) { Encode(newName, encoding, (b, l, e) => NativeGeometry->setName(b, l, e)); }
+		public void SetName(string newName, string encoding) { Session.Encode(newName, encoding, (b, l, e) => NativeGeometry->setName(b, l, e)); }
 		public void Offset(IFMEOPoint offsetPoint) { NativeGeometry->offset(NativePoint(offsetPoint, "Offset")); }
 		public void Rotate2D(IFMEOPoint center, double angle) { NativeGeometry->rotate2D(NativePoint(center, "Rotate2D"), angle); }
 		public void Scale(double xScale, double yScale, double zScale) { NativeGeometry->scale(xScale, yScale, zScale); }

@@ -95,8 +95,8 @@ namespace Safe.FMEObjects
 
         public unsafe string TextString
         {
-            get { return Decode(StoredEncoding, (b, l) => { fmeText_->getText(b, l); return 0; }); }
-            set { Encode(value, StoredEncoding, (b, l, e) => fmeText_->setText(b, l)); }
+            get { return Session.Decode(StoredEncoding, (b, l) => { fmeText_->getText(b, l); return 0; }); }
+            set { Session.Encode(value, StoredEncoding, (b, l, e) => fmeText_->setText(b, l)); }
         }
 
         private unsafe string StoredEncoding { get { return Session.TakeString(fmeText_->getTextEncoding()); } }

@@ -636,24 +636,12 @@ namespace Safe.FMEObjects
 
         public void SetEncodedAttribute(string attributeName, string attributeValue, string attributeValueEncoding)
         {
-            byte[] bytes = dotNetSession_.ConvertToDotNetValueEncoding(attributeValueEncoding).GetBytes(attributeValue);
-            fixed (byte* p = bytes)
-            {
-                byte* value = p;
-                UseString(attributeName, name => UseString(attributeValueEncoding, encoding => fmeFeature_->setEncodedAttribute(name, value, bytes.Length, encoding)));
-            }
+            UseString(attributeName, name => dotNetSession_.Encode(attributeValue, attributeValueEncoding, (bytes, length, encoding) => fmeFeature_->setEncodedAttribute(name, bytes, length, encoding)));
         }
 
         public string GetEncodedAttribute(string attributeName, string attributeValueEncoding)
         {
-            byte* bytes = null;
-            int length = 0;
-            byte** result = &bytes;
-            int* size = &length;
-            dotNetSession_.CheckStatus(dotNetSession_.UseString(attributeName, name => dotNetSession_.UseString(attributeValueEncoding, encoding => fmeFeature_->getEncodedAttribute(name, encoding, result, size))));
-            string value = dotNetSession_.ConvertToDotNetValueEncoding(attributeValueEncoding).GetString(bytes, length);
-            dotNetSession_.FreeCharPtr((sbyte*)bytes);
-            return value;
+            return dotNetSession_.Decode(attributeValueEncoding, (bytes, length) => dotNetSession_.UseString(attributeName, name => dotNetSession_.UseString(attributeValueEncoding, encoding => fmeFeature_->getEncodedAttribute(name, encoding, bytes, length))));
         }
 
         public string GetAttributeEncoding(string attrName)

@@ -317,6 +317,42 @@ namespace Safe.FMEObjects
 			}
 		}
 
+		internal unsafe delegate int BytesCall(byte **bytes, int *length);
+		internal unsafe delegate void EncodedCall(byte *bytes, int length, sbyte *encoding);
+
+		/// <summary>
+		/// The .NET encoding for an encoding name; UTF-8 when none is named.
+		/// </summary>
+		private System.Text.Encoding TextEncoding(string encoding)
+		{
+			return ConvertToDotNetValueEncoding(encoding) ?? new System.Text.UTF8Encoding(false);
+		}
+
+		/// <summary>
+		/// Reads the bytes that a native call hands out as text in the encoding, and frees them.
+		/// </summary>
+		internal unsafe string Decode(string encoding, BytesCall call)
+		{
+			byte *bytes = null;
+			int length = 0;
+			CheckStatus(call(&bytes, &length));
+			try { return TextEncoding(encoding).GetString(bytes, length); }
+			finally { FreeCharPtr((sbyte *)bytes); }
+		}
+
+		/// <summary>
+		/// Hands text to a native call as bytes in the encoding, with the encoding's name.
+		/// </summary>
+		internal unsafe void Encode(string text, string encoding, EncodedCall call)
+		{
+			byte[] data = TextEncoding(encoding).GetBytes(text);
+			fixed (byte *pinned = data)
+			{
+				byte *bytes = pinned;
+				UseString(encoding, e => { call(bytes, data.Length, e); return 0; });
+			}
+		}
+
 		internal unsafe delegate T StringArrayFill<T>(IFMEStringArray *array);
 
 		/// <summary>
