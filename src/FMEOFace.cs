@@ -161,12 +161,12 @@ namespace Safe.FMEObjects
 
         public unsafe IFMEOArea AsArea
         {
-            get { return (IFMEOArea)Wrap(fmeFace_->getArea(false)); }
+            get { return Wrap<IFMEOArea>(fmeFace_->getArea(false)); }
         }
 
         public unsafe IFMEOArea AsAreaInLocalCoordinates
         {
-            get { return (IFMEOArea)Wrap(fmeFace_->getArea(true)); }
+            get { return Wrap<IFMEOArea>(fmeFace_->getArea(true)); }
         }
 
         /// <summary>

@@ -57,11 +57,6 @@ namespace Safe.FMEObjects
 			Use(attrName, n => NativeGeometry->setAttribute(n, attrValue));
 		}
 
-		private static IFMEFeature* NativeFeature(IFMEOFeature feature, string member)
-		{
-			return ((FMEOFeature)FMEOGeometryTools.Need(feature, member)).NativeFMEFeature;
-		}
-
 		protected static IFMEPoint* NativePoint(IFMEOPoint point, string member)
 		{
 			return (IFMEPoint*)FMEOGeometryTools.NativeArg(point, member);
@@ -98,13 +93,13 @@ namespace Safe.FMEObjects
 
 		public void CopyAttributeListFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, StringCollection attrNames, string prefix)
 		{
-			IFMEFeature* source = NativeFeature(sourceFeature, "CopyAttributeListFromFeature");
+			IFMEFeature* source = FMEOFeature.Native(sourceFeature, "CopyAttributeListFromFeature");
 			Session.UseStringArray(attrNames, names => { Use(prefix, p => NativeGeometry->copyAttributeListFromFeature(source, overwriteExisting, names, p)); return 0; });
 		}
 
 		public void CopyAttributesFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, string regExp, string prefix)
 		{
-			IFMEFeature* source = NativeFeature(sourceFeature, "CopyAttributesFromFeature");
+			IFMEFeature* source = FMEOFeature.Native(sourceFeature, "CopyAttributesFromFeature");
 			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesFromFeature(source, overwriteExisting, r, p));
 		}
 
@@ -116,7 +111,7 @@ namespace Safe.FMEObjects
 
 		public void CopyAttributesToFeature(IFMEOFeature destFeature, bool overwriteExisting, string regExp, string prefix)
 		{
-			IFMEFeature* target = NativeFeature(destFeature, "CopyAttributesToFeature");
+			IFMEFeature* target = FMEOFeature.Native(destFeature, "CopyAttributesToFeature");
 			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesToFeature(target, overwriteExisting, r, p));
 		}
 

@@ -1219,9 +1219,12 @@ namespace Safe.FMEObjects
 			return (T)((FMEOGeometryTools)session.GeometryTools()).CreateDotNetGeometry(part, false);
 		}
 
-		private unsafe T Wrap<T>(IFMEGeometry* made)
+		/// <summary>
+		/// Wraps a native geometry made for the caller.
+		/// </summary>
+		internal unsafe T Wrap<T>(void* made)
 		{
-			return (T)CreateDotNetGeometry(made, true);
+			return (T)CreateDotNetGeometry((IFMEGeometry*)made, true);
 		}
 
 		private unsafe T Collection<T>(FMEOGeometryClass geometryClass)
@@ -1552,11 +1555,6 @@ namespace Safe.FMEObjects
 
 		#region Surfaces, meshes, appearances and textures
 
-		private unsafe IFMEOGeometry Wrap(void* geometry)
-		{
-			return CreateDotNetGeometry((IFMEGeometry*)geometry, true);
-		}
-
 		/// <summary>
 		/// A face on a copy of the boundary (an area, or a line closed as mode says).
 		/// </summary>
@@ -1593,7 +1591,7 @@ namespace Safe.FMEObjects
 		{
 			fixed (double* m = transformationMatrix)
 			{
-				return (IFMEORectangleFace)Wrap(fmeGeometryTools_->createRectangleFaceXYZ(firstX, firstY, firstZ, secondX, secondY, secondZ, m));
+				return Wrap<IFMEORectangleFace>(fmeGeometryTools_->createRectangleFaceXYZ(firstX, firstY, firstZ, secondX, secondY, secondZ, m));
 			}
 		}
 
@@ -1615,9 +1613,9 @@ namespace Safe.FMEObjects
 
 		public IFMEOTriangleStrip CreateTriangleStrip() { return CreateTriangleStripXYZ(0, new double[0], new double[0], null); }
 		public IFMEOTriangleFan CreateTriangleFan() { return CreateTriangleFanXYZ(0, new double[0], new double[0], null); }
-		public unsafe IFMEOCompositeSurface CreateCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeGeometryTools_->createCompositeSurface()); }
-		public unsafe IFMEOMultiSurface CreateMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeGeometryTools_->createMultiSurface()); }
-		public unsafe IFMEOMesh CreateMesh() { return (IFMEOMesh)Wrap(fmeGeometryTools_->createMesh()); }
+		public unsafe IFMEOCompositeSurface CreateCompositeSurface() { return Wrap<IFMEOCompositeSurface>(fmeGeometryTools_->createCompositeSurface()); }
+		public unsafe IFMEOMultiSurface CreateMultiSurface() { return Wrap<IFMEOMultiSurface>(fmeGeometryTools_->createMultiSurface()); }
+		public unsafe IFMEOMesh CreateMesh() { return Wrap<IFMEOMesh>(fmeGeometryTools_->createMesh()); }
 		public unsafe IFMEOAppearance CreateAppearance() { return new FMEOAppearance(dotNetSession_, fmeGeometryTools_->createAppearance(), true); }
 		public unsafe IFMEOTexture CreateTexture() { return new FMEOTexture(dotNetSession_, fmeGeometryTools_->createTexture(), true); }
 
@@ -1655,7 +1653,7 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOSurface ApplyTransformationToTextureCoordinates(IFMEOSurface surface, Boolean applyOnlyIfShearExists)
 		{
 			IFMESurface* native = (IFMESurface*)NativeArg(surface, "ApplyTransformationToTextureCoordinates");
-			return (IFMEOSurface)Wrap(fmeGeometryTools_->applyTransformationToTextureCoordinates(native, applyOnlyIfShearExists));
+			return Wrap<IFMEOSurface>(fmeGeometryTools_->applyTransformationToTextureCoordinates(native, applyOnlyIfShearExists));
 		}
 
 		/// <summary>

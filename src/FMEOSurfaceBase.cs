@@ -12,9 +12,9 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// Wraps a native geometry made for the caller.
 		/// </summary>
-		protected IFMEOGeometry Wrap(void* geometry)
+		protected T Wrap<T>(void* geometry)
 		{
-			return ((FMEOGeometryTools)Session.GeometryTools()).CreateDotNetGeometry((IFMEGeometry*)geometry, true);
+			return ((FMEOGeometryTools)Session.GeometryTools()).Wrap<T>(geometry);
 		}
 
 		protected bool HasMatrix()

@@ -234,8 +234,8 @@ namespace Safe.FMEObjects
 		/// <summary>
 		/// A new geometry with a face for each mesh part.
 		/// </summary>
-		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return (IFMEOCompositeSurface)Wrap(fmeMesh_->getAsCompositeSurface()); }
-		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return (IFMEOMultiSurface)Wrap(fmeMesh_->getAsMultiSurface()); }
+		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return Wrap<IFMEOCompositeSurface>(fmeMesh_->getAsCompositeSurface()); }
+		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return Wrap<IFMEOMultiSurface>(fmeMesh_->getAsMultiSurface()); }
 
 		public unsafe Boolean RemoveDegenerateTriangleMeshParts() { return fmeMesh_->removeDegenerateTriangleMeshParts(); }
 
