@@ -93,10 +93,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		public unsafe string GetCoordinateSystemAsOGCDefinition(string coordinateSystemName, string ogcDefinition)
 		{
-			sbyte *wkt = null;
-			sbyte **result = &wkt;
-			dotNetSession_.CheckStatus(dotNetSession_.UseString(coordinateSystemName, name => fmeCoordSysManager_->getCoordSysAsOGC(name, result)));
-			return dotNetSession_.TakeString(wkt);
+			return dotNetSession_.TakeText(result => dotNetSession_.UseString(coordinateSystemName, name => fmeCoordSysManager_->getCoordSysAsOGC(name, result)));
 		}
 
 		public void SetUnit(string unitName, StringCollection unitParameters) { SetDefinition("UNIT", unitName, unitParameters); }

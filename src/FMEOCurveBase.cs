@@ -15,7 +15,7 @@ namespace Safe.FMEObjects
 		public void GetEndPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getEndPoint(NativePoint(point, "GetEndPoint"))); }
 		public void GetStartPoint(IFMEOPoint point) { Session.CheckStatus(NativeCurve->getStartPoint(NativePoint(point, "GetStartPoint"))); }
 		public bool IsClosed2D() { return NativeCurve->isClosed2D(); }
-		public void RemoveNamedMeasure(string measureName) { Use(measureName, n => NativeGeometry->removeMeasure(n)); }
+		public void RemoveNamedMeasure(string measureName) { Session.UseText(measureName, n => NativeGeometry->removeMeasure(n)); }
 		public void Snip(FMEOSnipMeasureType snipMeasureType, bool measure3D, double startLocation, double endLocation) { Session.CheckStatus(NativeCurve->snip((int)snipMeasureType, measure3D, startLocation, endLocation)); }
 
 		public void SnipByPoints(IFMEOPoint startPoint, IFMEOPoint endPoint)

@@ -31,17 +31,11 @@ namespace Safe.FMEObjects
 			}
 		}
 
-		protected delegate void TextCall(sbyte* text);
 		private delegate void TwoTextCall(sbyte* first, sbyte* second);
-
-		protected void Use(string text, TextCall call)
-		{
-			Session.UseString(text, t => { call(t); return 0; });
-		}
 
 		private void Use(string first, string second, TwoTextCall call)
 		{
-			Use(first, f => Use(second, s => call(f, s)));
+			Session.UseText(first, f => Session.UseText(second, s => call(f, s)));
 		}
 
 		private T Get<T>(string attrName) where T : unmanaged
@@ -54,7 +48,7 @@ namespace Safe.FMEObjects
 
 		private void Set<T>(string attrName, T attrValue) where T : unmanaged
 		{
-			Use(attrName, n => NativeGeometry->setAttribute(n, attrValue));
+			Session.UseText(attrName, n => NativeGeometry->setAttribute(n, attrValue));
 		}
 
 		protected static IFMEPoint* NativePoint(IFMEOPoint point, string member)
@@ -94,7 +88,7 @@ namespace Safe.FMEObjects
 		public void CopyAttributeListFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, StringCollection attrNames, string prefix)
 		{
 			IFMEFeature* source = FMEOFeature.Native(sourceFeature, "CopyAttributeListFromFeature");
-			Session.UseStringArray(attrNames, names => { Use(prefix, p => NativeGeometry->copyAttributeListFromFeature(source, overwriteExisting, names, p)); return 0; });
+			Session.UseStringArray(attrNames, names => { Session.UseText(prefix, p => NativeGeometry->copyAttributeListFromFeature(source, overwriteExisting, names, p)); return 0; });
 		}
 
 		public void CopyAttributesFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, string regExp, string prefix)
@@ -144,10 +138,7 @@ namespace Safe.FMEObjects
 
 		public string GetAttributeString(string attrName)
 		{
-			sbyte* value = null;
-			sbyte** result = &value;
-			Session.CheckStatus(Session.UseString(attrName, n => NativeGeometry->getStringAttribute(n, result)));
-			return Session.TakeString(value);
+			return Session.TakeText(result => Session.UseString(attrName, n => NativeGeometry->getStringAttribute(n, result)));
 		}
 
 		public FMEOAttributeType GetAttributeType(string attrName) { return (FMEOAttributeType)Session.UseString(attrName, n => NativeGeometry->attributeType(n)); }
@@ -164,14 +155,14 @@ namespace Safe.FMEObjects
 		public bool Is3D() { return NativeGeometry->is3D(); }
 		public bool IsCollection() { return NativeGeometry->isCollection(); }
 		public bool MeasureExists(string measureName) { return Session.UseString(measureName, n => NativeGeometry->measureExists(n)); }
-		public void RemoveAttributes(string regExp) { Use(regExp, r => NativeGeometry->removeAttributes(r)); }
+		public void RemoveAttributes(string regExp) { Session.UseText(regExp, r => NativeGeometry->removeAttributes(r)); }
 		public void RemoveDefaultMeasure() { NativeGeometry->removeMeasure(null); }
 		public void SetAttributeBoolean(string attrName, bool attrValue) { Set(attrName, attrValue); }
 		public void SetAttributeDouble(string attrName, double attrValue) { Set(attrName, attrValue); }
 
 		public void SetAttributeEncoded(string attrName, string attrValue, string attrValueEncoding)
 		{
-			Use(attrName, n => Session.Encode(attrValue, attrValueEncoding, (b, l, e) => NativeGeometry->setEncodedAttribute(n, b, l, e)));
+			Session.UseText(attrName, n => Session.Encode(attrValue, attrValueEncoding, (b, l, e) => NativeGeometry->setEncodedAttribute(n, b, l, e)));
 		}
 
 		public void SetAttributeFloat(string attrName, float attrValue) { Set(attrName, attrValue); }

@@ -110,12 +110,12 @@ namespace Safe.FMEObjects
 
 		public unsafe void LogMessageString(string message, FMEOMessageLevel severity)
 		{
-			dotNetSession_.UseString(message, text => { fmeLogFile_->logMessageString(text, (FME_MsgLevel)severity); return 0; });
+			dotNetSession_.UseText(message, text => fmeLogFile_->logMessageString(text, (FME_MsgLevel)severity));
 		}
 
 		public unsafe void ActivityMessage(string message)
 		{
-			dotNetSession_.UseString(message, text => { fmeLogFile_->activityMessage(text); return 0; });
+			dotNetSession_.UseText(message, text => fmeLogFile_->activityMessage(text));
 		}
 
 		public unsafe void SetFileName(string fileName, Boolean append)

@@ -171,10 +171,7 @@ namespace Safe.FMEObjects
 		/// </summary>
 		private unsafe string ParamField(string workspace, string paramName, int field)
 		{
-			sbyte* value = null;
-			sbyte** result = &value;
-			dotNetSession_.CheckStatus(dotNetSession_.UseString(workspace, file => dotNetSession_.UseString(paramName, name => fmeWorkspaceRunner_->getParamField(file, name, field, result))));
-			return dotNetSession_.TakeString(value);
+			return dotNetSession_.TakeText(result => dotNetSession_.UseString(workspace, file => dotNetSession_.UseString(paramName, name => fmeWorkspaceRunner_->getParamField(file, name, field, result))));
 		}
 
 		#endregion Methods

@@ -465,22 +465,7 @@ namespace Safe.FMEObjects
             fmeFeature_ = null;
         }
 
-        internal unsafe delegate void CharPtrAction(sbyte* text);
-        internal unsafe delegate int TextCall(sbyte** text);
         internal unsafe delegate int VectorCall(IFMEFeatureVector* vector);
-
-        private unsafe void UseString(string text, CharPtrAction action)
-        {
-            dotNetSession_.UseString(text, charPtr => { action(charPtr); return 0; });
-        }
-
-        // Runs a native call that hands out a string, checks its status and frees the string.
-        private unsafe string TakeText(TextCall call)
-        {
-            sbyte* text = null;
-            dotNetSession_.CheckStatus(call(&text));
-            return dotNetSession_.TakeString(text);
-        }
 
         private unsafe T GetAttribute<T>(string attributeName) where T : unmanaged
         {
@@ -492,7 +477,7 @@ namespace Safe.FMEObjects
 
         private unsafe void SetValue<T>(string attributeName, T attributeValue) where T : unmanaged
         {
-            UseString(attributeName, name => fmeFeature_->setAttribute(name, attributeValue));
+            dotNetSession_.UseText(attributeName, name => fmeFeature_->setAttribute(name, attributeValue));
         }
 
         // Runs a native call on a feature vector and wraps the features it appended.
@@ -524,13 +509,13 @@ namespace Safe.FMEObjects
         public string FeatureType
         {
             get { return dotNetSession_.TakeString(fmeFeature_->getFeatureType()); }
-            set { UseString(value, type => fmeFeature_->setFeatureType(type)); }
+            set { dotNetSession_.UseText(value, type => fmeFeature_->setFeatureType(type)); }
         }
 
         public string CoordinateSystem
         {
             get { return dotNetSession_.TakeString(fmeFeature_->getCoordSys()); }
-            set { UseString(value, name => fmeFeature_->setCoordSys(name)); }
+            set { dotNetSession_.UseText(value, name => fmeFeature_->setCoordSys(name)); }
         }
 
         public FMEOGeometry GeometryType
@@ -563,7 +548,7 @@ namespace Safe.FMEObjects
 
         public string GetStringAttribute(string attributeName)
         {
-            return TakeText(text => dotNetSession_.UseString(attributeName, name => fmeFeature_->getStringAttribute(name, text)));
+            return dotNetSession_.TakeText(text => dotNetSession_.UseString(attributeName, name => fmeFeature_->getStringAttribute(name, text)));
         }
 
         public int GetIntAttribute(string attributeName) { return GetAttribute<int>(attributeName); }
@@ -579,7 +564,7 @@ namespace Safe.FMEObjects
 
         public void SetStringAttribute(string attributeName, string attributeValue)
         {
-            UseString(attributeName, name => UseString(attributeValue, value => fmeFeature_->setStringAttribute(name, value)));
+            dotNetSession_.UseText(attributeName, name => dotNetSession_.UseText(attributeValue, value => fmeFeature_->setStringAttribute(name, value)));
         }
 
         public void SetAttribute(string attributeName)
@@ -589,7 +574,7 @@ namespace Safe.FMEObjects
 
         public void SetSequencedAttribute(string attributeName, string attributeValue)
         {
-            UseString(attributeName, name => UseString(attributeValue, value => fmeFeature_->setSequencedAttribute(name, value)));
+            dotNetSession_.UseText(attributeName, name => dotNetSession_.UseText(attributeValue, value => fmeFeature_->setSequencedAttribute(name, value)));
         }
 
         public void GetSequencedAttributeList(StringCollection attributeNames)
@@ -604,7 +589,7 @@ namespace Safe.FMEObjects
 
         public void RemoveAttribute(string attributeName)
         {
-            UseString(attributeName, name => fmeFeature_->removeAttribute(name));
+            dotNetSession_.UseText(attributeName, name => fmeFeature_->removeAttribute(name));
         }
 
         public void GetAllAttributeNames(StringCollection attributeNames)
@@ -631,12 +616,12 @@ namespace Safe.FMEObjects
 
         public void RemoveListAttribute(string attrName)
         {
-            UseString(attrName, name => fmeFeature_->removeListAttribute(name));
+            dotNetSession_.UseText(attrName, name => fmeFeature_->removeListAttribute(name));
         }
 
         public void SetEncodedAttribute(string attributeName, string attributeValue, string attributeValueEncoding)
         {
-            UseString(attributeName, name => dotNetSession_.Encode(attributeValue, attributeValueEncoding, (bytes, length, encoding) => fmeFeature_->setEncodedAttribute(name, bytes, length, encoding)));
+            dotNetSession_.UseText(attributeName, name => dotNetSession_.Encode(attributeValue, attributeValueEncoding, (bytes, length, encoding) => fmeFeature_->setEncodedAttribute(name, bytes, length, encoding)));
         }
 
         public string GetEncodedAttribute(string attributeName, string attributeValueEncoding)
@@ -646,7 +631,7 @@ namespace Safe.FMEObjects
 
         public string GetAttributeEncoding(string attrName)
         {
-            return TakeText(text => dotNetSession_.UseString(attrName, name => fmeFeature_->getAttributeEncoding(name, text)));
+            return dotNetSession_.TakeText(text => dotNetSession_.UseString(attrName, name => fmeFeature_->getAttributeEncoding(name, text)));
         }
 
         public void Add2DCoordinate(double xCoordinate, double yCoordinate)
@@ -802,7 +787,7 @@ namespace Safe.FMEObjects
 
         public string ExportGeometryToOGCWKT()
         {
-            return TakeText(text => fmeFeature_->exportWkt(text));
+            return dotNetSession_.TakeText(text => fmeFeature_->exportWkt(text));
         }
 
         public void ImportGeometryFromOGCWKT(string OGCWKT)
@@ -812,7 +797,7 @@ namespace Safe.FMEObjects
 
         public string ExportGeometryToOGCWKB()
         {
-            return TakeText(text => fmeFeature_->exportWkb(text));
+            return dotNetSession_.TakeText(text => fmeFeature_->exportWkb(text));
         }
 
         public void ImportGeometryFromOGCWKB(string OGCWKB)
@@ -852,7 +837,7 @@ namespace Safe.FMEObjects
 
         public string PerformFunction(string functionSpecification)
         {
-            return TakeText(result => dotNetSession_.UseString(functionSpecification, function => fmeFeature_->performFunction(function, result)));
+            return dotNetSession_.TakeText(result => dotNetSession_.UseString(functionSpecification, function => fmeFeature_->performFunction(function, result)));
         }
 
         public IFMEOGeometry GetGeometry()
@@ -1102,7 +1087,7 @@ namespace Safe.FMEObjects
 
         public void About(string applicationName)
         {
-            dotNetSession_.UseString(applicationName, name => { fmeDialog_->about(name, dotNetSession_.NativeFMESession->logFile()); return 0; });
+            dotNetSession_.UseText(applicationName, name => fmeDialog_->about(name, dotNetSession_.NativeFMESession->logFile()));
         }
 
         public bool Generate(FMEOGenerateInfo generateInfo)

@@ -268,7 +268,7 @@ namespace Safe.FMEObjects
 			{
 				foreach (string text in strings)
 				{
-					UseString(text, charPtr => { array->append(charPtr); return 0; });
+					UseText(text, charPtr => array->append(charPtr));
 				}
 			}
 			return array;
@@ -317,6 +317,27 @@ namespace Safe.FMEObjects
 			}
 		}
 
+		internal unsafe delegate void CharPtrAction(sbyte *text);
+		internal unsafe delegate int TextCall(sbyte **text);
+
+		/// <summary>
+		/// Hands text to a native call that gives nothing back.
+		/// </summary>
+		internal unsafe void UseText(string text, CharPtrAction action)
+		{
+			UseString(text, charPtr => { action(charPtr); return 0; });
+		}
+
+		/// <summary>
+		/// Runs a native call that hands out a string, checks its status and frees the string.
+		/// </summary>
+		internal unsafe string TakeText(TextCall call)
+		{
+			sbyte *text = null;
+			CheckStatus(call(&text));
+			return TakeString(text);
+		}
+
 		internal unsafe delegate int BytesCall(byte **bytes, int *length);
 		internal unsafe delegate void EncodedCall(byte *bytes, int length, sbyte *encoding);
 
@@ -349,7 +370,7 @@ namespace Safe.FMEObjects
 			fixed (byte *pinned = data)
 			{
 				byte *bytes = pinned;
-				UseString(encoding, e => { call(bytes, data.Length, e); return 0; });
+				UseText(encoding, e => call(bytes, data.Length, e));
 			}
 		}
 
@@ -981,7 +1002,7 @@ namespace Safe.FMEObjects
 		/// The stand-in keeps the name as a string, so the encoding does not change it.
 		/// </summary>
 		public unsafe string GetName(string encoding) { return dotNetSession_.TakeString(fmeAppearance_->getName()); }
-		public unsafe void SetName(string newName, string encoding) { dotNetSession_.UseString(newName, name => { fmeAppearance_->setName(name); return 0; }); }
+		public unsafe void SetName(string newName, string encoding) { dotNetSession_.UseText(newName, name => fmeAppearance_->setName(name)); }
 
 		private unsafe bool Has(Field field)
 		{
@@ -1223,7 +1244,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void SetNamedMeasureAs3Points(string measureName, double startPointValue, double midPointValue, double endPointValue)
 		{
-			dotNetSession_.UseString(measureName, n => { fmeArc_->setMeasure(n, startPointValue, midPointValue, endPointValue); return 0; });
+			dotNetSession_.UseText(measureName, n => fmeArc_->setMeasure(n, startPointValue, midPointValue, endPointValue));
 		}
 
 		public unsafe void SetPrimaryRadius(double primaryRadius) { fmeArc_->setPrimaryRadius(primaryRadius); }
@@ -1410,7 +1431,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void SetNamedMeasure(string measureName, double[] measureValues)
 		{
-			dotNetSession_.UseString(measureName, n => { fixed (double* values = measureValues) fmeLine_->setMeasure(n, (uint)measureValues.Length, values); return 0; });
+			dotNetSession_.UseText(measureName, n => { fixed (double* values = measureValues) fmeLine_->setMeasure(n, (uint)measureValues.Length, values); });
 		}
 
 		public void GetDefaultMeasureValues(double[] measureValues) { GetNamedMeasureValues(null, measureValues); }
