@@ -25,11 +25,8 @@ public sealed partial class FeatureModel
     private LineModel undefined_;
 
     public object Value(string name) => Attributes.TryGetValue(name, out object value) ? value : throw new EngineException("attribute '" + name + "' does not exist");
-    public T Get<T>(string name) => (T)Convert.ChangeType(Value(name) is EncodedValue e ? e.ToString() : Value(name), typeof(T), CultureInfo.InvariantCulture);
-
-    /// <summary>The FMEOAttributeType number of an attribute; 0 when it does not exist.</summary>
-    public int AttributeType(string name) => !Attributes.TryGetValue(name, out object value) ? 0
-        : value switch { bool => 1, short => 4, int => 6, float => 8, double => 9, string => 11, _ => 12 };
+    public T Get<T>(string name) => GeometryModel.ValueAs<T>(Value(name));
+    public int AttributeType(string name) => GeometryModel.AttributeType(Attributes, name);
 
     public void SetSequenced(string name, string value)
     {

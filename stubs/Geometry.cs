@@ -40,8 +40,13 @@ public abstract partial class GeometryModel
 
     public void SetAttribute(string name, object value) => Attributes = new Dictionary<string, object>(Attributes) { [name] = value };
     public object Attribute(string name) => Attributes.TryGetValue(name, out object value) ? value : throw new EngineException("Geometry attribute '" + name + "' does not exist");
-    public T Attribute<T>(string name) => (T)Convert.ChangeType(Attribute(name), typeof(T), System.Globalization.CultureInfo.InvariantCulture);
-    public int AttributeType(string name) => !Attributes.TryGetValue(name, out object value) ? 0
+    public T Attribute<T>(string name) => ValueAs<T>(Attribute(name));
+    public int AttributeType(string name) => AttributeType(Attributes, name);
+
+    /// <summary>An attribute value, features' or geometries', as T; an encoded value as its text.</summary>
+    public static T ValueAs<T>(object value) => (T)Convert.ChangeType(value is EncodedValue e ? e.ToString() : value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+    /// <summary>The FMEOAttributeType number of an attribute; 0 when it does not exist.</summary>
+    public static int AttributeType(IDictionary<string, object> attributes, string name) => !attributes.TryGetValue(name, out object value) ? 0
         : value switch { bool => 1, short => 4, int => 6, float => 8, double => 9, string => 11, _ => 12 };
     public void RemoveAttributes(string regExp) => Attributes = Attributes.Where(a => !Matches(a.Key, regExp)).ToDictionary(a => a.Key, a => a.Value);
     private static bool Matches(string name, string regExp) => string.IsNullOrEmpty(regExp) || Regex.IsMatch(name, regExp);

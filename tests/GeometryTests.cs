@@ -40,6 +40,7 @@ namespace FMEObjectsDotNet.Tests
             point.SetAttributeEncoded("label", "Brunnen ü", ValueEncoding.UTF16);
             Assert.Equal((7, 2.5, "well", "7"), (point.GetAttributeInt("count"), point.GetAttributeDouble("depth"), point.GetAttributeString("kind"), point.GetAttributeString("count")));
             Assert.Equal("Brunnen ü", point.GetAttributeEncoded("label", ValueEncoding.UTF16));
+            Assert.Equal("Brunnen ü", point.GetAttributeString("label"));
             Assert.Equal((FMEOAttributeType.Int32, FMEOAttributeType.EncodedString), (point.GetAttributeType("count"), point.GetAttributeType("label")));
             point.RemoveAttributes("^d");
             StringCollection names = new StringCollection();
