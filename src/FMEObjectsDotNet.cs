@@ -709,10 +709,9 @@ namespace Safe.FMEObjects
             Transform(scaleX, 0, 0, 0, 0, scaleY, 0, 0, 0, 0, scaleZ, 0);
         }
 
-        public void Rotate2D(double originX, double originY, double degreeAngle)
+        public unsafe void Rotate2D(double originX, double originY, double degreeAngle)
         {
-            double c = Math.Cos(degreeAngle * Math.PI / 180), s = Math.Sin(degreeAngle * Math.PI / 180);
-            Transform(c, -s, 0, originX - c * originX + s * originY, s, c, 0, originY - s * originX - c * originY, 0, 0, 1, 0);
+            fmeFeature_->rotate2D(originX, originY, degreeAngle);
         }
 
         public void MatrixTransform(double m11, double m12, double m21, double m22)

@@ -401,7 +401,7 @@ namespace Safe.FMEObjects
 
 		private unsafe void DisposeNative()
 		{
-			if (FMEObjects.ReleaseSession())
+			if (fmeSession_ != null && FMEObjects.ReleaseSession())
 			{
 				fmeSession_->destroy();
 				fmeSession_ = null;

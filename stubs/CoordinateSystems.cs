@@ -16,6 +16,7 @@ public sealed partial class CoordSysManagerModel
     private readonly Dictionary<string, Dictionary<string, List<string>>> definitions_ = new[] { "COORDSYS", "UNIT", "DATUM", "ELLIPSOID" }
         .ToDictionary(kind => kind, kind => new Dictionary<string, List<string>>());
     private readonly Dictionary<string, CoordinateSystem> ogc_ = new Dictionary<string, CoordinateSystem>();
+    private readonly Dictionary<string, string> wkt_ = new Dictionary<string, string>();
 
     /// <summary>The directory of the definitions file read last.</summary>
     public string ReprojectDirectory = "";
@@ -31,11 +32,15 @@ public sealed partial class CoordSysManagerModel
     public void SetOgc(string name, string wkt)
     {
         ogc_[name] = new CoordinateSystemFactory().CreateFromWkt(wkt);
+        wkt_[name] = wkt;
         Set("COORDSYS", name, new List<string>());
     }
 
     public CoordinateSystem Ogc(string name)
         => ogc_.TryGetValue(name, out var system) ? system : throw new EngineException($"Coordinate system `{name}' has no OGC definition");
+
+    /// <summary>The OGC definition as it was given, so it reads back in.</summary>
+    public string OgcWkt(string name) { Ogc(name); return wkt_[name]; }
 
     /// <summary>Reads lines `COORDSYS|UNIT|DATUM|ELLIPSOID name keyword value ...`.</summary>
     public void ReadDefinitions(string fileName)
@@ -78,7 +83,7 @@ public unsafe partial struct IFMECoordSysManager
     public int getCoordSysAsOGC(sbyte* name, sbyte** result)
     {
         string n = NativeString.In(name), wkt = null;
-        int status = SessionModel.Run(Model, m => wkt = m.Ogc(n).WKT);
+        int status = SessionModel.Run(Model, m => wkt = m.OgcWkt(n));
         *result = NativeString.Out(wkt);
         return status;
     }

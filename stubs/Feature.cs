@@ -51,7 +51,9 @@ public sealed partial class FeatureModel
     public void RemoveList(string name) => Attributes.Keys.Where(key => key.StartsWith(Stem(name) + "{")).ToList().ForEach(key => Attributes.Remove(key));
 
     /// <summary>The FMEOGeometry number of the geometry as classic coordinates see it.</summary>
-    public int GeometryType => Geometry == null || Geometry == undefined_ ? 0 : Geometry.ClassicType;
+    public int GeometryType => Geometry == null || IsUndefined ? 0 : Geometry.ClassicType;
+    public bool IsUndefined => Geometry != null && Geometry == undefined_;
+    public void MarkUndefined() => undefined_ = (LineModel)Geometry;
     public void SetGeometryType(int type)
     {
         if (type != GeometryType) Geometry = Build(type, Coords(), Geometry?.Is3D ?? false);
@@ -238,7 +240,9 @@ public sealed class EncodedValue
     public string Encoding;
     public override string ToString() => System.Text.Encoding.GetEncoding(Encoding ?? "UTF-8").GetString(Bytes);
     /// <summary>The value's bytes in another encoding (UTF-8 when none is named).</summary>
-    public byte[] In(string encoding) => System.Text.Encoding.GetEncoding(encoding ?? "UTF-8").GetBytes(ToString());
+    public byte[] In(string encoding) => In(this, encoding);
+    /// <summary>Any attribute value's text in an encoding, encoded or not.</summary>
+    public static byte[] In(object value, string encoding) => System.Text.Encoding.GetEncoding(encoding ?? "UTF-8").GetBytes(GeometryModel.ValueAs<string>(value));
 }
 
 /// <summary>The stand-in's feature serializer (XML, through GeometryXml): Serialize/Deserialize,
@@ -247,8 +251,18 @@ public static class FeatureXml
 {
     public static string Write(FeatureModel f) => Element(f).ToString(SaveOptions.DisableFormatting);
     public static FeatureModel Read(string xml) => From(XElement.Parse(xml));
-    public static XElement Element(FeatureModel f) => GeometryXml.ToXml("feature", f, typeof(FeatureModel));
-    public static FeatureModel From(XElement e) => (FeatureModel)GeometryXml.FromXml(e, typeof(FeatureModel));
+    public static XElement Element(FeatureModel f)
+    {
+        XElement e = GeometryXml.ToXml("feature", f, typeof(FeatureModel));
+        if (f.IsUndefined) e.SetAttributeValue("undefined", true);
+        return e;
+    }
+    public static FeatureModel From(XElement e)
+    {
+        FeatureModel f = (FeatureModel)GeometryXml.FromXml(e, typeof(FeatureModel));
+        if (e.Attribute("undefined") != null) f.MarkUndefined();
+        return f;
+    }
 }
 
 public sealed partial class FeatureVectorModel
@@ -257,11 +271,12 @@ public sealed partial class FeatureVectorModel
 }
 
 /// <summary>Keeps its features serialized in a temporary file.</summary>
-public sealed partial class FeatureVectorOnDiskModel
+public sealed partial class FeatureVectorOnDiskModel : IDisposable
 {
     private readonly string path_ = Path.GetTempFileName();
 
     public FeatureVectorOnDiskModel(int maxFeaturesInMemory) { }
+    public void Dispose() => File.Delete(path_);
 
     private List<XElement> Load() => new FileInfo(path_).Length == 0 ? new List<XElement>() : XElement.Load(path_).Elements().ToList();
     public void Edit(Action<List<XElement>> change)
@@ -298,10 +313,10 @@ public unsafe partial struct IFMEFeature
     public void setStringAttribute(sbyte* name, sbyte* value) => Model.Attributes[S(name)] = S(value);
     public void setSequencedAttribute(sbyte* name, sbyte* value) => Model.SetSequenced(S(name), S(value));
     public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.Attributes[S(name)] = GeometryNative.Encoded(bytes, length, encoding);
-    public int getEncodedAttribute(sbyte* name, sbyte* encoding, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Value(S(name))).In(NativeString.In(encoding)), bytes, length));
+    public int getEncodedAttribute(sbyte* name, sbyte* encoding, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(EncodedValue.In(m.Value(S(name)), NativeString.In(encoding)), bytes, length));
     public int getAttributeEncoding(sbyte* name, sbyte** encoding) => SessionModel.Run(Model, m => *encoding = NativeString.Out((m.Value(S(name)) as EncodedValue)?.Encoding ?? ""));
     public bool attributeExists(sbyte* name) => Model.Attributes.ContainsKey(S(name));
-    public void removeAttribute(sbyte* name) => Model.Attributes.Remove(S(name));
+    public void removeAttribute(sbyte* name) { Model.Attributes.Remove(S(name)); Model.Sequence.Remove(S(name)); }
     public int attributeType(sbyte* name) => Model.AttributeType(S(name));
     public IFMEStringArray* allAttributeNames() => GeometryNative.Strings(Model.Attributes.Keys);
     public IFMEStringArray* sequencedAttributeNames() => GeometryNative.Strings(Model.Sequence);
@@ -329,6 +344,7 @@ public unsafe partial struct IFMEFeature
     public int boundingCube(double* box) => SessionModel.Run(Model, m => m.BoundingCube().CopyTo(new Span<double>(box, 6)));
 
     public void transform(double* matrix) => Model.Transform(new Span<double>(matrix, 12).ToArray());
+    public void rotate2D(double x, double y, double angle) => Model.Geometry?.Rotate2D(new Coord(x, y, 0), angle);
     public void convertArcToPoints(double cx, double cy, double a, double b, int n, double start, double end, double rotation) => Model.ArcToPoints(cx, cy, a, b, n, start, end, rotation);
     public int convertPointsToArc(sbyte* radius, sbyte* start, sbyte* sweep) => SessionModel.Run(Model, m => m.PointsToArc(S(radius), S(start), S(sweep)));
     public int interpolateSpline(int perSegment, bool phantom) => SessionModel.Run(Model, m => m.InterpolateSpline(perSegment, phantom));

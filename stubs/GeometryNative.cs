@@ -45,7 +45,7 @@ public unsafe partial struct IFMEGeometry
     public int attributeType(sbyte* name) => Model.AttributeType(S(name));
     public int getAttribute<T>(sbyte* name, T* value) where T : unmanaged => SessionModel.Run(Model, m => *value = m.Attribute<T>(S(name)));
     public int getStringAttribute(sbyte* name, sbyte** value) => SessionModel.Run(Model, m => *value = NativeString.Out(m.Attribute<string>(S(name))));
-    public int getEncodedAttribute(sbyte* name, sbyte* encoding, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(((EncodedValue)m.Attribute(S(name))).In(NativeString.In(encoding)), bytes, length));
+    public int getEncodedAttribute(sbyte* name, sbyte* encoding, byte** bytes, int* length) => SessionModel.Run(Model, m => GeometryNative.Out(EncodedValue.In(m.Attribute(S(name)), NativeString.In(encoding)), bytes, length));
     public void setAttribute<T>(sbyte* name, T value) where T : unmanaged => Model.SetAttribute(S(name), value);
     public void setStringAttribute(sbyte* name, sbyte* value) => Model.SetAttribute(S(name), S(value));
     public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.SetAttribute(S(name), GeometryNative.Encoded(bytes, length, encoding));

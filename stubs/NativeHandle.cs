@@ -1,6 +1,7 @@
 // Stand-in for the native feature engine, which is not to be had here. Each native type is a
 // struct holding one handle to a managed object of the stand-in; this helper allocates, resolves
-// and deletes those handles. One object always gives the same pointer until it is deleted.
+// and deletes those handles (disposing a disposable target). One object always gives the same
+// pointer until it is deleted.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -36,6 +37,7 @@ public static unsafe class NativeHandle
         {
             GCHandle handle = GCHandle.FromIntPtr(*(IntPtr*)pointer);
             pointers_.Remove(handle.Target);
+            (handle.Target as IDisposable)?.Dispose();
             handle.Free();
             NativeMemory.Free(pointer);
         }

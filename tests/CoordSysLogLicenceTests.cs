@@ -48,6 +48,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal("MERCATOR", feature.CoordinateSystem);
             Assert.Equal(1113195, feature.GetXCoordinate(0), 0);
             Assert.Equal(0, feature.GetYCoordinate(0), 3);
+            manager.SetCoordinateSystemFromOGCDefinition("MERCATOR_READ", manager.GetCoordinateSystemAsOGCDefinition("MERCATOR", null));
+            feature.Reproject("MERCATOR_READ");
+            Assert.Equal(1113195, feature.GetXCoordinate(0), 0);
             feature.Dispose();
             session.Dispose();
         }

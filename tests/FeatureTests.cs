@@ -69,6 +69,32 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
+        public void RemovedAttributeLeavesTheSequence()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOFeature feature = session.CreateFeature();
+            foreach (string name in new[] { "b", "a", "c", "b" }) feature.SetSequencedAttribute(name, name);
+            feature.RemoveAttribute("c");
+            StringCollection sequence = new StringCollection();
+            feature.GetSequencedAttributeList(sequence);
+            Assert.Equal(new[] { "a", "b" }, System.Linq.Enumerable.Cast<string>(sequence));
+            session.Dispose();
+        }
+
+        [Fact]
+        public void PlainStringAttributesReadAsEncodedText()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOFeature feature = session.CreateFeature();
+            feature.SetStringAttribute("name", "Zürich See");
+            Assert.Equal("Zürich See", feature.GetEncodedAttribute("name", Safe.FMEObjects.Constants.Feature.ValueEncoding.UTF8));
+            IFMEOPoint point = session.GeometryTools().CreatePointXY(0, 0);
+            point.SetAttributeString("type", "pier");
+            Assert.Equal("pier", point.GetAttributeEncoded("type", Safe.FMEObjects.Constants.Feature.ValueEncoding.UTF16));
+            session.Dispose();
+        }
+
+        [Fact]
         public void MissingOrWrongTypedAttributeReadsThrow()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -113,6 +139,25 @@ namespace FMEObjectsDotNet.Tests
             feature.ResetFeature();
             Assert.False(feature.AttributeExists("a"));
             Assert.Equal(FMEOGeometry.Undefined, feature.GeometryType);
+            session.Dispose();
+        }
+
+        [Fact]
+        public void UndefinedGeometryTypeSurvivesSerializingAndDisk()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOFeature feature = session.CreateFeature();
+            feature.Add2DCoordinates(2, new double[] { 0, 1 }, new double[] { 0, 1 });
+            byte[] buffer = new byte[feature.SerializeSize(null)];
+            feature.Serialize(buffer, buffer.Length, null);
+            IFMEOFeature read = session.CreateFeature();
+            read.Deserialize(buffer, buffer.Length, null);
+            Assert.Equal(FMEOGeometry.Undefined, read.GeometryType);
+            IFMEOFeatureVectorOnDisk disk = session.CreateFeatureVectorOnDisk(1);
+            disk.Append(feature);
+            Assert.Equal(FMEOGeometry.Undefined, disk.GetAt(0).GeometryType);
+            Assert.Equal(2, disk.GetAt(0).NumberCoordinates);
+            disk.Dispose();
             session.Dispose();
         }
 
@@ -191,6 +236,19 @@ namespace FMEObjectsDotNet.Tests
             feature.InterpolateSpline(4, true);
             Assert.Equal(9, feature.NumberCoordinates);
             Assert.Equal(1, feature.GetYCoordinate(4), 9);
+            session.Dispose();
+        }
+
+        [Fact]
+        public void RotatingAFeatureTurnsItsText()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOFeature feature = session.CreateFeature();
+            feature.SetGeometry(tools.CreateTextByLocation(tools.CreatePointXY(1, 0), "label", 2, 0));
+            feature.Rotate2D(0, 0, 90);
+            Assert.Equal(90, ((IFMEOText)feature.GetGeometry()).Rotation, 9);
+            Assert.Equal(1, feature.GetYCoordinate(0), 9);
             session.Dispose();
         }
 
@@ -300,6 +358,18 @@ namespace FMEObjectsDotNet.Tests
             vector.Append(first);
             vector.ClearAndDispose();
             Assert.Equal(0, vector.Count);
+            session.Dispose();
+        }
+
+        [Fact]
+        public void OnDiskVectorDeletesItsFileWhenDisposed()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            string[] before = System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "tmp*.tmp");
+            IFMEOFeatureVectorOnDisk disk = session.CreateFeatureVectorOnDisk(1);
+            string file = Assert.Single(System.Linq.Enumerable.Except(System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "tmp*.tmp"), before));
+            disk.Dispose();
+            Assert.False(System.IO.File.Exists(file));
             session.Dispose();
         }
     }

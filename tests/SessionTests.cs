@@ -33,5 +33,17 @@ namespace FMEObjectsDotNet.Tests
             Assert.NotSame(session, fresh);
             fresh.Dispose();
         }
+
+        [Fact]
+        public void DisposingAReleasedSessionAgainGivesNoCountBack()
+        {
+            IFMEOSession stale = FMEObjects.CreateSession();
+            stale.Dispose();
+            IFMEOSession fresh = FMEObjects.CreateSession();
+            stale.Dispose();
+            Assert.Same(fresh, FMEObjects.CreateSession());
+            fresh.Dispose();
+            fresh.Dispose();
+        }
     }
 }
