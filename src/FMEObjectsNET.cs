@@ -984,10 +984,10 @@ namespace Safe.FMEObjects
 		public bool HasColorDiffuse() { return Has(Field.ColorDiffuse); }
 		public bool HasColorEmissive() { return Has(Field.ColorEmissive); }
 		public bool HasColorSpecular() { return Has(Field.ColorSpecular); }
-		public double[] GetColorAmbient() { return Get(Field.ColorAmbient, 3); }
-		public double[] GetColorDiffuse() { return Get(Field.ColorDiffuse, 3); }
+		public double[] GetColorAmbient() { return ColorOrWhite(Field.ColorAmbient); }
+		public double[] GetColorDiffuse() { return ColorOrWhite(Field.ColorDiffuse); }
 		public double[] GetColorEmissive() { return Get(Field.ColorEmissive, 3); }
-		public double[] GetColorSpecular() { return Get(Field.ColorSpecular, 3); }
+		public double[] GetColorSpecular() { return ColorOrWhite(Field.ColorSpecular); }
 		public void SetColorAmbient(double red, double green, double blue) { Set(Field.ColorAmbient, red, green, blue); }
 		public void SetColorDiffuse(double red, double green, double blue) { Set(Field.ColorDiffuse, red, green, blue); }
 		public void SetColorEmissive(double red, double green, double blue) { Set(Field.ColorEmissive, red, green, blue); }
@@ -1020,6 +1020,11 @@ namespace Safe.FMEObjects
 				fmeAppearance_->getValue((int)field, into, count);
 			}
 			return values;
+		}
+
+		private double[] ColorOrWhite(Field field)
+		{
+			return Has(field) ? Get(field, 3) : new double[] { 1, 1, 1 };
 		}
 
 		private unsafe void Set(Field field, params double[] values)

@@ -173,7 +173,8 @@ public sealed partial class ArcModel : CurveModel
     }
     public Coord Start => Ends?[0] ?? At(StartAngle);
     public Coord Mid => At(StartAngle + SweepAngle / 2);
-    public Coord End => Ends?[1] ?? At(StartAngle + SweepAngle);
+    /// <summary>An arc swept whole turns ends where it starts.</summary>
+    public Coord End => Ends?[1] ?? (SweepAngle != 0 && SweepAngle % 360 == 0 ? Start : At(StartAngle + SweepAngle));
     public double Bulge => Math.Tan(SweepAngle * Math.PI / 720);
 
     /// <summary>One point a degree of sweep.</summary>

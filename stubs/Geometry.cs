@@ -86,9 +86,11 @@ public abstract partial class GeometryModel
     public IEnumerable<GeometryModel> Nested() => new[] { this }.Concat(GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
         .Select(f => f.GetValue(this)).SelectMany(v => v as IEnumerable<GeometryModel> ?? (v is GeometryModel g ? new[] { g } : new GeometryModel[0])).SelectMany(g => g.Nested()));
 
+    /// <summary>Each part of a collection whose flag differs gets newZ.</summary>
     public void Force(bool is3D, double newZ)
     {
-        if (is3D != Is3D) Map(c => new Coord(c.X, c.Y, is3D ? newZ : 0));
+        if (this is CollectionModel collection) collection.Parts.ForEach(part => part.Force(is3D, newZ));
+        else if (is3D != Is3D) Map(c => new Coord(c.X, c.Y, is3D ? newZ : 0));
         foreach (GeometryModel g in Nested()) g.Is3D = is3D;
     }
 

@@ -29,20 +29,21 @@ public static class SolidMath
 
     public static Coord Plus(Coord a, Coord b) => new Coord(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
 
-    /// <summary>Every face of a solid (or polygon of a surface) as a closed ring, in world coordinates.</summary>
-    public static IEnumerable<List<Coord>> Rings(GeometryModel g) => g switch
+    /// <summary>Every face of a solid (or polygon of a surface) as a shape of closed rings, its outer
+    /// ring first, in world coordinates.</summary>
+    public static IEnumerable<List<List<Coord>>> Rings(GeometryModel g) => g switch
     {
-        BoxModel box => box.Rings(),
+        BoxModel box => box.Rings().Select(r => new List<List<Coord>> { r }),
         ExtrusionModel extrusion => extrusion.Rings(),
         BRepSolidModel bRep => bRep.Surfaces().SelectMany(Rings),
         CSGSolidModel csg => csg.Operands().SelectMany(Rings),
         CollectionModel collection => collection.Parts.SelectMany(Rings),
-        _ => SurfaceModel.PolygonsOf(g).Select(p => SurfaceModel.Close(new List<Coord>(p), 1)),
+        _ => SurfaceModel.ShapesOf(g).Select(s => s.ConvertAll(p => SurfaceModel.Close(new List<Coord>(p), 1))),
     };
 
-    /// <summary>A B-rep solid whose outer surface is a composite surface of one face for each ring.</summary>
+    /// <summary>A B-rep solid whose outer surface is a composite surface of one face for each shape.</summary>
     public static BRepSolidModel BRep(GeometryModel solid)
-        => new BRepSolidModel(new CompositeSurfaceModel { Parts = Rings(solid).Select(r => (GeometryModel)new FaceModel(SurfaceModel.PolygonOf(r), null)).ToList(), Is3D = true });
+        => new BRepSolidModel(new CompositeSurfaceModel { Parts = Rings(solid).Select(s => (GeometryModel)new FaceModel(SurfaceModel.AreaOf(s), null)).ToList(), Is3D = true });
 
     /// <summary>The box that bounds the vertices, or null geometry when there are none.</summary>
     public static GeometryModel Bounds(IEnumerable<Coord> vertices)
@@ -53,10 +54,10 @@ public static class SolidMath
     }
 
     /// <summary>A solid's area is the area of its faces.</summary>
-    public static double Area(GeometryModel solid) => Rings(solid).Sum(r => SurfaceModel.Size(SurfaceModel.Newell(r)) / 2);
+    public static double Area(GeometryModel solid) => Rings(solid).Sum(SurfaceModel.ShapeArea);
 
     /// <summary>One closed line for each face of a solid or polygon of a surface.</summary>
-    public static MultiCurveModel Wireframe(GeometryModel g) => new MultiCurveModel { Parts = Rings(g).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
+    public static MultiCurveModel Wireframe(GeometryModel g) => new MultiCurveModel { Parts = Rings(g).SelectMany(s => s).Select(ring => (GeometryModel)new LineModel { Points = ring, Is3D = true }).ToList(), Is3D = true };
 
     public static GeometryModel At(List<GeometryModel> parts, uint index)
         => index < parts.Count ? parts[(int)index] : throw new EngineException($"Part index {index} is out of range (0 to {parts.Count - 1})");
@@ -122,14 +123,15 @@ public sealed partial class ExtrusionModel : GeometryModel
 
     public GeometryModel EndCap() { GeometryModel cap = Base.Copy(); cap.Map(c => SolidMath.Plus(c, Vector)); return cap; }
 
-    /// <summary>The base, the end cap and one quadrilateral for each edge of the base.</summary>
-    public IEnumerable<List<Coord>> Rings()
+    /// <summary>The base, the end cap and one quadrilateral for each edge of each ring of the base.</summary>
+    public IEnumerable<List<List<Coord>>> Rings()
     {
-        List<Coord> ring = SolidMath.Rings(Base).First();
+        List<List<Coord>> shape = SolidMath.Rings(Base).First();
         Coord Up(Coord c) => SolidMath.Plus(c, Vector);
-        yield return ring;
-        yield return ring.Select(Up).ToList();
-        for (int i = 0; i + 1 < ring.Count; i++) yield return new List<Coord> { ring[i], ring[i + 1], Up(ring[i + 1]), Up(ring[i]), ring[i] };
+        yield return shape;
+        yield return shape.ConvertAll(ring => ring.ConvertAll(Up));
+        foreach (List<Coord> ring in shape)
+            for (int i = 0; i + 1 < ring.Count; i++) yield return new List<List<Coord>> { new List<Coord> { ring[i], ring[i + 1], Up(ring[i + 1]), Up(ring[i]), ring[i] } };
     }
 }
 
@@ -168,7 +170,7 @@ public sealed partial class CSGSolidModel : GeometryModel
     public override int GeometryClass => 34;
     public override GeometryModel Copy() => new CSGSolidModel(Left.Copy(), Operator, Right?.Copy());
     public override void Map(Func<Coord, Coord> f) { foreach (GeometryModel operand in Operands()) operand.Map(f); }
-    public override IEnumerable<Coord> Vertices() => Operands().SelectMany(operand => operand.Vertices());
+    public override IEnumerable<Coord> Vertices() => Evaluate().Vertices();
     public override double Area() => Evaluate().Area();
     public IEnumerable<GeometryModel> Operands() => Right == null ? new[] { Left } : new[] { Left, Right };
 

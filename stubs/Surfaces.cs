@@ -3,6 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NetTopologySuite.Algorithm;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.Triangulate.Polygon;
 
 /// <summary>
 /// A surface made of planar polygons in local coordinates, placed in the world by an optional
@@ -20,8 +23,14 @@ public abstract partial class SurfaceModel : GeometryModel
     public static Coord Apply(double[] m, Coord c) => m == null ? c : new Coord(Row(m, 0, c), Row(m, 1, c), Row(m, 2, c));
     private static double Row(double[] m, int r, Coord c) => m[4 * r] * c.X + m[4 * r + 1] * c.Y + m[4 * r + 2] * c.Z + m[4 * r + 3];
     public IEnumerable<List<Coord>> Polygons() => LocalPolygons().Select(p => p.ConvertAll(c => Apply(Matrix, c)));
+    /// <summary>Each planar polygon as a shape: its outer ring followed by its holes.</summary>
+    protected virtual IEnumerable<List<List<Coord>>> LocalShapes() => LocalPolygons().Select(p => new List<List<Coord>> { p });
+    public IEnumerable<List<List<Coord>>> Shapes() => LocalShapes().Select(s => s.ConvertAll(p => p.ConvertAll(c => Apply(Matrix, c))));
     public override IEnumerable<Coord> Vertices() => Polygons().SelectMany(p => p);
-    public override double Area() => Polygons().Sum(p => Size(Newell(p)) / 2);
+    public override double Area() => Shapes().Sum(ShapeArea);
+    public static double ShapeArea(List<List<Coord>> shape) => Size(Newell(shape[0])) / 2 - shape.Skip(1).Sum(h => Size(Newell(h)) / 2);
+    public static List<List<Coord>> ShapeOf(AreaModel a) => (a as DonutModel)?.Inners.Select(i => i.OuterRing()).Prepend(a.OuterRing()).ToList() ?? new List<List<Coord>> { a.OuterRing() };
+    public static AreaModel AreaOf(List<List<Coord>> shape) => shape.Count == 1 ? PolygonOf(shape[0]) : new DonutModel { Outer = PolygonOf(shape[0]), Inners = shape.Skip(1).Select(r => (AreaModel)PolygonOf(r)).ToList(), Is3D = true };
     /// <summary>Maps the world coordinates: the matrix is applied to the coordinates and dropped.</summary>
     public override void Map(Func<Coord, Coord> f) { double[] m = Matrix; Matrix = null; MapLocal(c => f(Apply(m, c))); }
 
@@ -53,24 +62,41 @@ public abstract partial class SurfaceModel : GeometryModel
         return points;
     }
 
-    /// <summary>The planar polygons of any geometry that has some: surfaces, areas and their collections.</summary>
-    public static IEnumerable<List<Coord>> PolygonsOf(GeometryModel g) => g switch
+    /// <summary>The planar shapes of any geometry that has some: surfaces, areas and their collections.</summary>
+    public static IEnumerable<List<List<Coord>>> ShapesOf(GeometryModel g) => g switch
     {
-        SurfaceModel s => s.Polygons(),
-        AreaModel a => new[] { a.OuterRing() },
-        CollectionModel c => c.Parts.SelectMany(PolygonsOf),
+        SurfaceModel s => s.Shapes(),
+        AreaModel a => new[] { ShapeOf(a) },
+        CollectionModel c => c.Parts.SelectMany(ShapesOf),
         _ => throw new EngineException("A geometry of class " + g.GeometryClass + " has no surface"),
     };
+    public static IEnumerable<List<Coord>> PolygonsOf(GeometryModel g) => ShapesOf(g).Select(s => s[0]);
 
-    /// <summary>A mesh of triangles fanned from each polygon (exact for convex polygons).</summary>
+    /// <summary>A mesh of the triangles of each shape, triangulated with its holes in its plane
+    /// (seen along the axis its normal points along most), each turned as its shape is.</summary>
     public static MeshModel Triangulate(GeometryModel g)
     {
         MeshModel mesh = new MeshModel();
-        foreach (List<Coord> ring in PolygonsOf(g).Select(Open).ToList())
+        foreach (List<List<Coord>> shape in ShapesOf(g).ToList())
         {
-            int first = mesh.Pools[0].Count;
-            mesh.Pools[0].AddRange(ring.Select(c => new[] { c.X, c.Y, c.Z }));
-            for (int i = 1; i + 1 < ring.Count; i++) mesh.Parts.Add(new MeshPart(new[] { first, first + i, first + i + 1 }, null, null, 0));
+            Coord n = Newell(shape[0]);
+            double ax = Math.Abs(n.X), ay = Math.Abs(n.Y), az = Math.Abs(n.Z);
+            Dictionary<Coordinate, int> index = new Dictionary<Coordinate, int>();
+            LinearRing Flat(List<Coord> ring) => NtsGeometry.Factory.CreateLinearRing(Close(new List<Coord>(ring), 1).Select(c =>
+            {
+                Coordinate flat = ax >= ay && ax >= az ? new Coordinate(c.Y, c.Z) : ay >= az ? new Coordinate(c.Z, c.X) : new Coordinate(c.X, c.Y);
+                if (!index.ContainsKey(flat)) { index[flat] = mesh.Pools[0].Count; mesh.Pools[0].Add(new[] { c.X, c.Y, c.Z }); }
+                return flat;
+            }).ToArray());
+            Polygon polygon = NtsGeometry.Factory.CreatePolygon(Flat(shape[0]), shape.Skip(1).Select(Flat).ToArray());
+            Geometry triangles = PolygonTriangulator.Triangulate(polygon);
+            for (int t = 0; t < triangles.NumGeometries; t++)
+            {
+                Coordinate[] corners = triangles.GetGeometryN(t).Coordinates;
+                int[] vertices = corners.Take(3).Select(c => index[c]).ToArray();
+                if (Orientation.IsCCW(corners) != Orientation.IsCCW(polygon.Shell.Coordinates)) Array.Reverse(vertices);
+                mesh.Parts.Add(new MeshPart(vertices, null, null, 0));
+            }
         }
         return mesh;
     }
@@ -110,8 +136,7 @@ public sealed partial class FaceModel : SurfaceModel
     public override GeometryModel Copy() { FaceModel copy = (FaceModel)MemberwiseClone(); copy.Boundary = (AreaModel)Boundary.Copy(); return copy; }
     protected override void MapLocal(Func<Coord, Coord> f) => Boundary.Map(f);
     public override IEnumerable<List<Coord>> LocalPolygons() { yield return Boundary.OuterRing(); }
-    private IEnumerable<List<Coord>> Holes() => (Boundary as DonutModel)?.Inners.Select(a => a.OuterRing().ConvertAll(c => Apply(Matrix, c))) ?? Enumerable.Empty<List<Coord>>();
-    public override double Area() => base.Area() - Holes().Sum(h => Size(Newell(h)) / 2);
+    protected override IEnumerable<List<List<Coord>>> LocalShapes() { yield return ShapeOf(Boundary); }
     public Coord Normal() { Coord n = Newell(Polygons().First()); double size = Size(n); return new Coord(n.X / size, n.Y / size, n.Z / size); }
     public AreaModel AreaCopy(bool local) { AreaModel area = (AreaModel)Boundary.Copy(); if (!local) area.Map(c => Apply(Matrix, c)); return area; }
 
@@ -132,7 +157,7 @@ public sealed partial class FaceModel : SurfaceModel
             Coord turn = Cross(Minus(ring[(i + 1) % ring.Count], ring[i]), Minus(ring[(i + 2) % ring.Count], ring[(i + 1) % ring.Count]));
             if (turn.X * n.X + turn.Y * n.Y + turn.Z * n.Z < 0) return false;
         }
-        return !Holes().Any();
+        return !(Boundary is DonutModel { Inners.Count: > 0 });
     }
 }
 

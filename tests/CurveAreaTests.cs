@@ -153,6 +153,16 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
+        public void FullTurnArcsAndEllipsesAreClosed()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            Assert.True(tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 2, 2, 0, 360).IsClosed2D());
+            Assert.True(tools.CreateEllipseByCenterPoint(Point(tools, 0, 0), 3, 2, 30, FMEOOrientationRule.RightHandRule).GetAsLine().IsClosed2D());
+            session.Dispose();
+        }
+
+        [Fact]
         public void ToolsCopyCloseExtendAndRefine()
         {
             IFMEOSession session = FMEObjects.CreateSession();

@@ -90,6 +90,19 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
+        public void Force3DGivesEachTwoDimensionalPartTheNewZ()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOAggregate aggregate = tools.CreateAggregate();
+            aggregate.AppendPart(tools.CreatePointXYZ(1, 2, 3));
+            aggregate.AppendPart(tools.CreatePointXY(4, 5));
+            aggregate.Force3D(7);
+            Assert.Equal((3.0, 7.0), (((IFMEOPoint)aggregate.GetPartAt(0)).Z, ((IFMEOPoint)aggregate.GetPartAt(1)).Z));
+            session.Dispose();
+        }
+
+        [Fact]
         public void GeometrySurvivesAnXmlRoundTrip()
         {
             IFMEOSession session = FMEObjects.CreateSession();

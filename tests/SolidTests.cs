@@ -98,6 +98,16 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
+        public void ExtrusionOfAFaceWithAHoleHasTheHoleWalls()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOExtrusion extrusion = tools.CreateExtrusionByFace(SurfaceTests.HoledSquare(tools), new double[] { 0, 0, 2 });
+            Assert.Equal(new double[] { 70, 70 }, new[] { extrusion.GetArea(), extrusion.AsBRepSolidCopy.GetArea() }, new Tolerance());
+            session.Dispose();
+        }
+
+        [Fact]
         public void ExtrusionByAZeroVectorIsRefused()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -183,6 +193,18 @@ namespace FMEObjectsDotNet.Tests
             Assert.IsAssignableFrom<IFMEOBox>(single.EvaluateCSG());
             Assert.IsAssignableFrom<IFMEOCSGSolid>(tools.CreateSolidCopy(csg));
             foreach (System.IDisposable d in new System.IDisposable[] { primitives, overlap, single, csg }) d.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
+        public void CSGSolidBoundsAreThoseOfItsEvaluation()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOCSGSolid intersection = tools.CreateCSGSolidBySolidsAndOperator(tools.CreateBoxXYZ(0, 0, 0, 2, 2, 2), FMEOCSGBooleanOperator.Intersection, tools.CreateBoxXYZ(1, 1, 1, 3, 3, 3));
+            IFMEOCSGSolid difference = tools.CreateCSGSolidBySolidsAndOperator(tools.CreateBoxXYZ(0, 0, 0, 2, 2, 2), FMEOCSGBooleanOperator.Difference, tools.CreateBoxXYZ(1, 1, 1, 3, 3, 3));
+            Assert.Equal(new double[] { 1, 1, 1, 2, 2, 2 }, Bounds(tools, intersection));
+            Assert.Equal(new double[] { 0, 0, 0, 2, 2, 2 }, Bounds(tools, difference));
             session.Dispose();
         }
 

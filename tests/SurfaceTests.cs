@@ -13,6 +13,14 @@ namespace FMEObjectsDotNet.Tests
             return tools.CreateFaceXYZ(4, new double[] { 0, 1, 1, 0 }, new double[] { 0, 0, 1, 1 }, new[] { z, z, z, z }, FMEOCloseCurve3D.Average_Mode);
         }
 
+        /// <summary>A 4 x 4 face with a 1 x 1 hole.</summary>
+        internal static IFMEOFace HoledSquare(IFMEOGeometryTools tools)
+        {
+            IFMEOFace face = tools.CreateFaceXYZ(4, new double[] { 0, 4, 4, 0 }, new double[] { 0, 0, 4, 4 }, new double[4], FMEOCloseCurve3D.Extend_Mode);
+            face.AddInnerBoundarySimpleArea(tools.CreatePolygonByCurve(tools.CreateLineXY(5, new double[] { 1, 2, 2, 1, 1 }, new double[] { 1, 1, 2, 2, 1 })), FMEOCloseCurve3D.Extend_Mode);
+            return face;
+        }
+
         private sealed class Visitor : IFMEOSurfaceVisitor, IFMEOSimpleSurfaceVisitor
         {
             public int Version { get; set; } = 1;
@@ -129,6 +137,10 @@ namespace FMEObjectsDotNet.Tests
             IFMEOSession session = FMEObjects.CreateSession();
             IFMEOAppearance appearance = session.GeometryTools().CreateAppearance();
             Assert.False(appearance.HasColorDiffuse());
+            Assert.Equal(new double[] { 1, 1, 1 }, appearance.GetColorDiffuse());
+            Assert.Equal(new double[] { 1, 1, 1 }, appearance.GetColorAmbient());
+            Assert.Equal(new double[] { 1, 1, 1 }, appearance.GetColorSpecular());
+            Assert.Equal(new double[] { 0, 0, 0 }, appearance.GetColorEmissive());
             Assert.Equal(0, appearance.GetAlpha());
             appearance.SetColorDiffuse(0.5, 0.25, 1);
             appearance.SetAlpha(0.75);
@@ -191,6 +203,17 @@ namespace FMEObjectsDotNet.Tests
             Assert.False(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(moved, false)).HasTransformationMatrix());
             Assert.True(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(moved, true)).HasTransformationMatrix());
             Assert.Throws<FMEOException>(() => tools.CreateTriangulatedMeshFromGeometry(null));
+            session.Dispose();
+        }
+
+        [Fact]
+        public void TriangulationCoversConcaveFacesAndLeavesHoles()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOFace shapeL = tools.CreateFaceXYZ(6, new double[] { 2, 2, 1, 1, 0, 0 }, new double[] { 0, 1, 1, 2, 2, 0 }, new double[6], FMEOCloseCurve3D.Extend_Mode);
+            Assert.Equal(3, tools.CreateTriangulatedMeshFromGeometry(shapeL).GetArea(), 9);
+            Assert.Equal(15, tools.CreateTriangulatedMeshFromGeometry(HoledSquare(tools)).GetArea(), 9);
             session.Dispose();
         }
 
