@@ -128,10 +128,6 @@ public sealed partial class FeatureModel
         _ => throw new EngineException("unknown function " + function),
     };
 
-    /// <summary>Replaces every coordinate by the 3x4 affine matrix m (rows) of it.</summary>
-    public void Transform(double[] m) => Geometry?.Map(c => new Coord(
-        m[0] * c.X + m[1] * c.Y + m[2] * c.Z + m[3], m[4] * c.X + m[5] * c.Y + m[6] * c.Z + m[7], m[8] * c.X + m[9] * c.Y + m[10] * c.Z + m[11]));
-
     public void ArcToPoints(double cx, double cy, double a, double b, int n, double start, double end, double rotation)
     {
         ArcModel arc = ArcModel.ByCenter(new Coord(cx, cy), rotation, a, b, start, end - start, false);
@@ -343,7 +339,7 @@ public unsafe partial struct IFMEFeature
     public void resetFeature() => Model.Reset();
     public int boundingCube(double* box) => SessionModel.Run(Model, m => m.BoundingCube().CopyTo(new Span<double>(box, 6)));
 
-    public void transform(double* matrix) => Model.Transform(new Span<double>(matrix, 12).ToArray());
+    public void transform(double* matrix) => Model.Geometry?.Transform(new Span<double>(matrix, 12).ToArray());
     public void rotate2D(double x, double y, double angle) => Model.Geometry?.Rotate2D(new Coord(x, y, 0), angle);
     public void convertArcToPoints(double cx, double cy, double a, double b, int n, double start, double end, double rotation) => Model.ArcToPoints(cx, cy, a, b, n, start, end, rotation);
     public int convertPointsToArc(sbyte* radius, sbyte* start, sbyte* sweep) => SessionModel.Run(Model, m => m.PointsToArc(S(radius), S(start), S(sweep)));

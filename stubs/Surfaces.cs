@@ -90,11 +90,12 @@ public abstract partial class SurfaceModel : GeometryModel
             }).ToArray());
             Polygon polygon = NtsGeometry.Factory.CreatePolygon(Flat(shape[0]), shape.Skip(1).Select(Flat).ToArray());
             Geometry triangles = PolygonTriangulator.Triangulate(polygon);
+            bool ccw = Orientation.IsCCW(polygon.Shell.Coordinates);
             for (int t = 0; t < triangles.NumGeometries; t++)
             {
                 Coordinate[] corners = triangles.GetGeometryN(t).Coordinates;
                 int[] vertices = corners.Take(3).Select(c => index[c]).ToArray();
-                if (Orientation.IsCCW(corners) != Orientation.IsCCW(polygon.Shell.Coordinates)) Array.Reverse(vertices);
+                if (Orientation.IsCCW(corners) != ccw) Array.Reverse(vertices);
                 mesh.Parts.Add(new MeshPart(vertices, null, null, 0));
             }
         }
