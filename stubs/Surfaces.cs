@@ -70,7 +70,6 @@ public abstract partial class SurfaceModel : GeometryModel
         CollectionModel c => c.Parts.SelectMany(ShapesOf),
         _ => throw new EngineException("A geometry of class " + g.GeometryClass + " has no surface"),
     };
-    public static IEnumerable<List<Coord>> PolygonsOf(GeometryModel g) => ShapesOf(g).Select(s => s[0]);
 
     /// <summary>A mesh of the triangles of each shape, triangulated with its holes in its plane
     /// (seen along the axis its normal points along most), each turned as its shape is.</summary>
@@ -113,11 +112,11 @@ public abstract partial class SurfaceModel : GeometryModel
         return copy;
     }
 
-    /// <summary>Appends the surface to front and its polygons, turned over, as faces to back.</summary>
+    /// <summary>Appends the surface to front and its shapes, each turned over with its holes, as faces to back.</summary>
     public static void SplitDoubleSided(GeometryModel surface, GeometryModel front, GeometryModel back)
     {
         if (!(front is CollectionModel frontParts) || !(back is CollectionModel backParts)) throw new EngineException("The front and back sides must be composite or multi-surfaces");
-        backParts.Parts.AddRange(PolygonsOf(surface).Select(p => new FaceModel(PolygonOf(Enumerable.Reverse(p).ToList()), null)));
+        backParts.Parts.AddRange(ShapesOf(surface).Select(s => new FaceModel(AreaOf(s.ConvertAll(r => Enumerable.Reverse(r).ToList())), null)));
         frontParts.Parts.Add(surface.Copy());
     }
 

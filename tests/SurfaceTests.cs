@@ -198,6 +198,10 @@ namespace FMEObjectsDotNet.Tests
             tools.SplitDoubleSidedSurface(face, front, back);
             Assert.Equal(-1, ((IFMEOFace)back.GetPartAt(0)).Normal.Z);
             Assert.Equal(1, ((IFMEOFace)front.GetPartAt(0)).Normal.Z);
+            IFMEOCompositeSurface holedFront = tools.CreateCompositeSurface(), holedBack = tools.CreateCompositeSurface();
+            tools.SplitDoubleSidedSurface(HoledSquare(tools), holedFront, holedBack);
+            Assert.Equal(15, holedBack.GetArea(), 9);
+            Assert.Equal(-1, ((IFMEOFace)holedBack.GetPartAt(0)).Normal.Z);
             IFMEOFace moved = tools.CreateFaceByAreaWithTransformationMatrix(face.AsAreaInLocalCoordinates, FMEOCloseCurve3D.Average_Mode, Shift);
             Assert.True(moved.HasTransformationMatrix());
             Assert.False(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(moved, false)).HasTransformationMatrix());
