@@ -1630,8 +1630,8 @@ namespace Safe.FMEObjects
 		public IFMEOSurface CreateSurfaceCopy(IFMEOSurface surface) { return Copy<IFMEOSurface>(surface, "CreateSurfaceCopy"); }
 
 		/// <summary>
-		/// A mesh of triangles fanned from each polygon of the geometry's surfaces and areas; a
-		/// geometry without any is an error.
+		/// A mesh of the triangles of each polygon (with its holes) of the geometry's surfaces and
+		/// areas; a geometry without any is an error.
 		/// </summary>
 		public IFMEOMesh CreateTriangulatedMeshFromGeometry(IFMEOGeometry geometry) { return (IFMEOMesh)Triangulate(geometry, false, "CreateTriangulatedMeshFromGeometry"); }
 

@@ -29,7 +29,7 @@ namespace Safe.FMEObjects
 		{
 			get 
 			{
-				// Still returns the stored pointer after Dispose; nothing here resets it.
+				// Gives null after Dispose, which resets it.
 				return fmePersistentCache_;
 			}
 		}

@@ -232,10 +232,11 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOMeshPartIterator GetPartIterator() { return new FMEOMeshPartIterator(dotNetSession_, this, fmeMesh_->getPartIterator()); }
 
 		/// <summary>
-		/// A new geometry with a face for each mesh part.
+		/// A new geometry with a face for each mesh part; a part with fewer than 3 distinct vertices
+		/// is an error.
 		/// </summary>
-		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return Wrap<IFMEOCompositeSurface>(fmeMesh_->getAsCompositeSurface()); }
-		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return Wrap<IFMEOMultiSurface>(fmeMesh_->getAsMultiSurface()); }
+		public unsafe IFMEOCompositeSurface GetAsCompositeSurface() { return Made<IFMEOCompositeSurface>(r => fmeMesh_->getAsCompositeSurface(r)); }
+		public unsafe IFMEOMultiSurface GetAsMultiSurface() { return Made<IFMEOMultiSurface>(r => fmeMesh_->getAsMultiSurface(r)); }
 
 		public unsafe Boolean RemoveDegenerateTriangleMeshParts() { return fmeMesh_->removeDegenerateTriangleMeshParts(); }
 

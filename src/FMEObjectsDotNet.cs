@@ -369,11 +369,19 @@ namespace Safe.FMEObjects
             fmeFeatureVectorOnDisk_->clear();
         }
 
-        // Reads a stored feature into a new feature that the caller owns.
+        // Reads a stored feature into a new feature that the caller owns; a failed read releases it.
         private unsafe IFMEOFeature Fetch(FeatureCall call)
         {
             IFMEOFeature feature = dotNetSession_.CreateFeature();
-            dotNetSession_.CheckStatus(call(((FMEOFeature)feature).NativeFMEFeature));
+            try
+            {
+                dotNetSession_.CheckStatus(call(((FMEOFeature)feature).NativeFMEFeature));
+            }
+            catch
+            {
+                feature.Dispose();
+                throw;
+            }
             return feature;
         }
     }

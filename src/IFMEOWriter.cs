@@ -39,8 +39,7 @@ namespace Safe.FMEObjects
         void CommitTransaction();
 
         /// <summary>
-        /// Fills the caller-supplied vector with as much of the stored schema as the writer can
-        /// recover.
+        /// Drops what was written since StartTransaction.
         /// </summary>
         void RollbackTransaction();
 

@@ -198,7 +198,7 @@ public sealed partial class ArcModel : CurveModel
     public override GeometryModel Refined(uint options) => (options & 16) != 0 ? AsLine() : this;
     public override void Snip(int type, bool in3D, double start, double end)
     {
-        double length = Length(), f0 = type == 1 ? start / 100 : start / length, f1 = type == 1 ? end / 100 : end / length;
+        double length = type >= 2 ? Stroke().Count - 1 : Length(), f0 = type == 1 ? start / 100 : start / length, f1 = type == 1 ? end / 100 : end / length;
         StartAngle += SweepAngle * f0;
         SweepAngle *= f1 - f0;
         Ends = null;
@@ -256,6 +256,11 @@ public sealed partial class ArcModel : CurveModel
         first.Ends = second.Ends = null;
         first.SweepAngle = second.SweepAngle = SweepAngle / 2;
         second.StartAngle += SweepAngle / 2;
+        foreach (KeyValuePair<string, List<double>> m in VertexMeasures)
+        {
+            first.VertexMeasures[m.Key] = new List<double> { m.Value[0], (m.Value[0] + m.Value[1]) / 2, m.Value[1] };
+            second.VertexMeasures[m.Key] = new List<double> { m.Value[1], (m.Value[1] + m.Value[2]) / 2, m.Value[2] };
+        }
         return new PathModel { Segments = { first, second }, Is3D = Is3D };
     }
 }
@@ -282,6 +287,7 @@ public sealed partial class PathModel : CurveModel
     public override void DropMeasure(string name) => Segments.ForEach(s => s.DropMeasure(name));
     public override void ClearMeasures() => Segments.ForEach(s => s.ClearMeasures());
     public override void Reverse() { Segments.Reverse(); Segments.ForEach(s => s.Reverse()); }
+    public override void RemoveDuplicates(bool checkZ) => Segments.ForEach(s => s.RemoveDuplicates(checkZ));
     protected override void ReplacePoints(List<Coord> points) => Segments = new List<GeometryModel> { Line(Is3D, points.ToArray()) };
 
     /// <summary>FMEORefineGeometry's Path_ConcatLines (1) joins lines in a row; Path_ExtractSingleLines (2)
@@ -332,7 +338,7 @@ public abstract partial class AreaModel : GeometryModel
     public virtual bool IsConvex()
     {
         List<Coord> r = OuterRing();
-        IEnumerable<double> turns = Enumerable.Range(1, Math.Max(0, r.Count - 2)).Select(i => (r[i].X - r[i - 1].X) * (r[i + 1].Y - r[i].Y) - (r[i].Y - r[i - 1].Y) * (r[i + 1].X - r[i].X));
+        IEnumerable<double> turns = Enumerable.Range(1, Math.Max(0, r.Count - 1)).Select(i => (r[i].X - r[i - 1].X) * (r[i % (r.Count - 1) + 1].Y - r[i].Y) - (r[i].Y - r[i - 1].Y) * (r[i % (r.Count - 1) + 1].X - r[i].X));
         return turns.All(t => t >= 0) || turns.All(t => t <= 0);
     }
 

@@ -55,7 +55,7 @@ public unsafe partial struct IFMELine
     {
         for (uint i = 0; i < Line.Points.Count; i++) getPointAt(i, x + i, y + i, z == null ? null : z + i);
     }
-    public void reset() => Line.Points.Clear();
+    public void reset() { Line.Points.Clear(); Line.ClearMeasures(); }
     public void resetPoints(uint count, double* x, double* y, double* z) { reset(); Line.Is3D = z != null; appendPoints(count, x, y, z); }
     public void setMeasure(sbyte* name, uint count, double* values) => Line.SetMeasure(NativeString.In(name), new ReadOnlySpan<double>(values, (int)count).ToArray());
     public int getMeasure(sbyte* name, double* values)

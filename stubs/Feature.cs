@@ -245,8 +245,8 @@ public sealed class EncodedValue
 /// the spatial index, transporters and on-disk feature vectors.</summary>
 public static class FeatureXml
 {
-    public static string Write(FeatureModel f) => Element(f).ToString(SaveOptions.DisableFormatting);
-    public static FeatureModel Read(string xml) => From(XElement.Parse(xml));
+    public static string Write(FeatureModel f) => GeometryXml.Text(Element(f));
+    public static FeatureModel Read(string xml) => From(XElement.Parse(xml, LoadOptions.PreserveWhitespace));
     public static XElement Element(FeatureModel f)
     {
         XElement e = GeometryXml.ToXml("feature", f, typeof(FeatureModel));
@@ -274,12 +274,12 @@ public sealed partial class FeatureVectorOnDiskModel : IDisposable
     public FeatureVectorOnDiskModel(int maxFeaturesInMemory) { }
     public void Dispose() => File.Delete(path_);
 
-    private List<XElement> Load() => new FileInfo(path_).Length == 0 ? new List<XElement>() : XElement.Load(path_).Elements().ToList();
+    private List<XElement> Load() => new FileInfo(path_).Length == 0 ? new List<XElement>() : XElement.Load(path_, LoadOptions.PreserveWhitespace).Elements().ToList();
     public void Edit(Action<List<XElement>> change)
     {
         List<XElement> features = Load();
         change(features);
-        new XElement("features", features).Save(path_);
+        File.WriteAllText(path_, GeometryXml.Text(new XElement("features", features)));
     }
     public int Count => Load().Count;
     public FeatureModel At(int index) => FeatureXml.From(Load()[index]);

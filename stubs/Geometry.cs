@@ -118,7 +118,7 @@ public abstract partial class GeometryModel
     public virtual void Reverse() => throw new EngineException("Reverse is not defined for geometry class " + GeometryClass);
     public virtual void RemoveDuplicates(bool checkZ) => throw new EngineException("RemoveDuplicates is not defined for geometry class " + GeometryClass);
 
-    /// <summary>A simpler equal geometry: collections of one part give that part.</summary>
+    /// <summary>A simpler equal geometry: with AggOrMulti_ExtractSingletons (64), collections of one part give that part.</summary>
     public virtual GeometryModel Refined(uint options) => this;
 
     public int PartCount(bool recursive, bool splitDonuts, bool splitPaths) => this switch
@@ -178,7 +178,7 @@ public abstract partial class CollectionModel : GeometryModel
     public override GeometryModel Refined(uint options)
     {
         Parts = Parts.ConvertAll(p => p.Refined(options));
-        return Parts.Count == 1 ? Parts[0] : this;
+        return Parts.Count == 1 && (options & 64) != 0 ? Parts[0] : this;
     }
 
     /// <summary>Whether the part is of the kind that this collection holds.</summary>

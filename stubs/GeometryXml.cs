@@ -7,12 +7,14 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
+using System.Xml;
 using System.Xml.Linq;
 
 public static class GeometryXml
 {
-    public static string Write(GeometryModel geometry) => ToXml("geometry", geometry, null).ToString(SaveOptions.DisableFormatting);
-    public static GeometryModel Read(string xml) => (GeometryModel)FromXml(XElement.Parse(xml), null);
+    public static string Write(GeometryModel geometry) => Text(ToXml("geometry", geometry, null));
+    public static GeometryModel Read(string xml) => (GeometryModel)FromXml(XElement.Parse(xml, LoadOptions.PreserveWhitespace), null);
 
     /// <summary>A value as an element: its type when not the declared one, then its text, items or fields.</summary>
     public static XElement ToXml(string name, object value, Type declared)
@@ -43,6 +45,15 @@ public static class GeometryXml
         else if (value is IList l) items.ToList().ForEach(i => l.Add(i));
         else foreach (FieldInfo f in Fields(type).Where(f => e.Element(f.Name) != null)) f.SetValue(value, FromXml(e.Element(f.Name), f.FieldType));
         return value;
+    }
+
+    /// <summary>An element as text that parses back the same: carriage returns go as character
+    /// references, since a parse turns a written one into a line feed.</summary>
+    public static string Text(XElement e)
+    {
+        StringBuilder text = new StringBuilder();
+        using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true, NewLineHandling = NewLineHandling.Entitize })) e.WriteTo(writer);
+        return text.ToString();
     }
 
     private static XElement Keyed(XElement item, object key) { item.SetAttributeValue("key", key); return item; }

@@ -44,7 +44,9 @@ public static class NtsGeometry
     private static Coordinate Nts(Coord c, bool is3D) => is3D ? new CoordinateZ(c.X, c.Y, c.Z) : new Coordinate(c.X, c.Y);
     private static double Z(Coordinate c) => double.IsNaN(c.Z) ? 0 : c.Z;
     private static LinearRing Ring(AreaModel a) => Factory.CreateLinearRing(a.OuterRing().Select(x => Nts(x, a.Is3D)).ToArray());
-    private static T[] Parts<T>(CollectionModel m) where T : Geometry => m.Parts.Select(p => (T)ToNts(p)).ToArray();
+    private static T[] Parts<T>(CollectionModel m) where T : Geometry => m.Parts.Select(p => (T)ToNts(m.Is3D && !p.Is3D ? Lifted(p) : p)).ToArray();
+    /// <summary>A 2D part of a 3D collection as a 3D copy at Z 0, so no coordinate is written without its Z.</summary>
+    private static GeometryModel Lifted(GeometryModel p) { GeometryModel copy = p.Copy(); copy.Force(true, 0); return copy; }
     private static AreaModel Area(LinearRing ring) => (AreaModel)FromNts(Factory.CreatePolygon(ring));
 
     private static CollectionModel Collect(CollectionModel model, GeometryCollection c)

@@ -28,14 +28,14 @@ public static class GeoJson
     public static FeatureModel ToModel(IFeature f)
     {
         FeatureModel model = new FeatureModel { Geometry = f.Geometry == null ? null : NtsGeometry.FromNts(f.Geometry) };
-        foreach (string name in f.Attributes.GetNames()) model.Attributes[name] = Value(f.Attributes[name]);
+        foreach (string name in f.Attributes?.GetNames() ?? new string[0]) model.Attributes[name] = Value(f.Attributes.TryGetJsonObjectPropertyValue(name, options_, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? e : f.Attributes[name]);
         model.Attributes.Remove(TypeProperty, out object type);
         model.FeatureType = (string)type ?? "";
         return model;
     }
 
-    // GeoJSON numbers come back as decimal: whole ones as int, others as double.
-    private static object Value(object v) => v is not decimal d ? v : d % 1 == 0 && d >= int.MinValue && d <= int.MaxValue ? (object)(int)d : (double)d;
+    // GeoJSON numbers are read from their JSON text: whole ones as int, others as double.
+    private static object Value(object v) => v is not JsonElement e ? v : e.GetDouble() is double d && d % 1 == 0 && d >= int.MinValue && d <= int.MaxValue ? (object)(int)d : e.GetDouble();
 
     public static void Save(string path, IEnumerable<IFeature> features)
     {

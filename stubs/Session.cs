@@ -17,7 +17,7 @@ public static unsafe class NativeString
     public static sbyte* Out(string text) => text == null ? null : (sbyte*)Marshal.StringToHGlobalAnsi(text);
 }
 
-public sealed class SessionModel
+public sealed class SessionModel : IDisposable
 {
     internal static int ErrorNumber;
     internal static string ErrorMessage = "";
@@ -56,6 +56,13 @@ public sealed class SessionModel
     internal readonly TransformerManagerModel TransformerManager = new TransformerManagerModel();
     internal readonly TransporterManagerModel TransporterManager = new TransporterManagerModel();
     internal readonly LibraryModel Library = new LibraryModel();
+
+    /// <summary>Destroying the session deletes the handles of its parts, which it owns.</summary>
+    public unsafe void Dispose()
+    {
+        foreach (object part in new object[] { GeometryTools, LogFile, CoordSysManager, LicenseManager, TransformerManager, TransporterManager, Library })
+            NativeHandle.Delete(NativeHandle.Of<IFMESession>(part));
+    }
 }
 
 public unsafe partial struct IFMESession

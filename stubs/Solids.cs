@@ -168,7 +168,7 @@ public sealed partial class CSGSolidModel : GeometryModel
     public int Operator = None;
     public CSGSolidModel(GeometryModel left, int op, GeometryModel right) { Left = left; Operator = op; Right = right; Is3D = true; }
     public override int GeometryClass => 34;
-    public override GeometryModel Copy() => new CSGSolidModel(Left.Copy(), Operator, Right?.Copy());
+    public override GeometryModel Copy() { CSGSolidModel copy = (CSGSolidModel)MemberwiseClone(); copy.Left = Left.Copy(); copy.Right = Right?.Copy(); return copy; }
     public override void Map(Func<Coord, Coord> f) { foreach (GeometryModel operand in Operands()) operand.Map(f); }
     public override IEnumerable<Coord> Vertices() => Evaluate().Vertices();
     public override double Area() => Evaluate().Area();

@@ -102,12 +102,14 @@ public abstract partial class SurfaceModel : GeometryModel
     }
 
     /// <summary>A copy whose matrix is applied to its coordinates; with onlyIfShear, only a matrix
-    /// whose axes are not at right angles is applied.</summary>
+    /// whose axes are not at right angles (beyond rounding) is applied.</summary>
     public static GeometryModel ApplyTransformation(GeometryModel surface, bool onlyIfShear)
     {
         GeometryModel copy = surface.Copy();
         double[] m = (copy as SurfaceModel)?.Matrix;
-        bool shear = m != null && (m[0] * m[1] + m[4] * m[5] + m[8] * m[9] != 0 || m[0] * m[2] + m[4] * m[6] + m[8] * m[10] != 0 || m[1] * m[2] + m[5] * m[6] + m[9] * m[10] != 0);
+        double Dot(int a, int b) => m[a] * m[b] + m[4 + a] * m[4 + b] + m[8 + a] * m[8 + b];
+        bool Skew(int a, int b) => Math.Abs(Dot(a, b)) > 1e-9 * Math.Sqrt(Dot(a, a) * Dot(b, b));
+        bool shear = m != null && (Skew(0, 1) || Skew(0, 2) || Skew(1, 2));
         if (m != null && (shear || !onlyIfShear)) copy.Map(c => c);
         return copy;
     }
@@ -131,6 +133,7 @@ public sealed partial class FaceModel : SurfaceModel
     public void SetBoundary(AreaModel boundary)
     {
         if (boundary.OuterRing().Distinct().Count() < 3) throw new EngineException("A face needs at least 3 points");
+        foreach (GeometryModel g in boundary.Nested()) g.Is3D = true;
         Boundary = boundary;
     }
     public override GeometryModel Copy() { FaceModel copy = (FaceModel)MemberwiseClone(); copy.Boundary = (AreaModel)Boundary.Copy(); return copy; }
@@ -144,7 +147,7 @@ public sealed partial class FaceModel : SurfaceModel
     {
         DonutModel donut = Boundary as DonutModel ?? new DonutModel { Outer = Boundary, Is3D = true };
         donut.Inners.Add(inner is CurveModel curve ? PolygonOf(Close(curve.Stroke(), mode)) : (AreaModel)inner.Copy());
-        Boundary = donut;
+        SetBoundary(donut);
     }
 
     /// <summary>True when every turn along the outer ring goes the way of the normal and there are no holes.</summary>
@@ -250,12 +253,14 @@ public sealed partial class MeshModel : SurfaceModel
         Parts.Add(part);
     }
 
+    /// <summary>The parts keep their place: unless both meshes have the same matrix, both are first brought to world coordinates.</summary>
     public void AppendMesh(MeshModel other)
     {
+        if (!(Matrix ?? new double[0]).SequenceEqual(other.Matrix ?? new double[0])) { Map(c => c); other = (MeshModel)other.Copy(); other.Map(c => c); }
         int[] offsets = Array.ConvertAll(Pools, pool => pool.Count);
         for (int pool = 0; pool < 3; pool++) Pools[pool].AddRange(other.Pools[pool]);
         for (int k = 0; k < 4; k++) TexHas[k] |= other.TexHas[k];
-        Parts.AddRange(other.Parts.Select(p => new MeshPart(Shift(p.Vertices, offsets[0]), Shift(p.Normals, offsets[1]), Shift(p.TexCoords, offsets[2]), p.Appearance)));
+        Parts.AddRange(other.Parts.Select(p => new MeshPart(Shift(p.Vertices, offsets[0]), Shift(p.Normals, offsets[1]), Shift(p.TexCoords, offsets[2]), p.Appearance)).ToList());
     }
     private static int[] Shift(int[] indices, int by) => indices?.Select(i => i + by).ToArray();
 
@@ -370,8 +375,8 @@ public unsafe partial struct IFMEMesh
     public bool removeDegenerateTriangleMeshParts() => Model.RemoveDegenerateTriangles();
     public void resolvePartDefaults() => Model.ResolvePartDefaults();
     public IFMEMeshPartIterator* getPartIterator() => NativeHandle.Of<IFMEMeshPartIterator>(new SurfaceCursor<MeshPart>(Model.Parts));
-    public IFMECompositeSurface* getAsCompositeSurface() => NativeHandle.Of<IFMECompositeSurface>(new CompositeSurfaceModel { Parts = Model.Faces(), Is3D = true });
-    public IFMEMultiSurface* getAsMultiSurface() => NativeHandle.Of<IFMEMultiSurface>(new MultiSurfaceModel { Parts = Model.Faces(), Is3D = true });
+    public int getAsCompositeSurface(IFMEGeometry** result) { MeshModel model = Model; return SessionModel.Make(result, () => new CompositeSurfaceModel { Parts = model.Faces(), Is3D = true }); }
+    public int getAsMultiSurface(IFMEGeometry** result) { MeshModel model = Model; return SessionModel.Make(result, () => new MultiSurfaceModel { Parts = model.Faces(), Is3D = true }); }
 }
 
 public unsafe partial struct IFMEMeshPartIterator

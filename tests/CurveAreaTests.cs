@@ -53,6 +53,7 @@ namespace FMEObjectsDotNet.Tests
             line.GetDefaultMeasureValues(values);
             Assert.Equal(3.0, values[3]);
             line.ResetXYZ(3, new double[] { 0, 10, 20 }, new double[] { 0, 0, 0 }, null, false);
+            Assert.False(line.DefaultMeasureExists());
             line.Snip(FMEOSnipMeasureType.SnipPercentage, false, 25, 75);
             double[] xs = new double[3], ys = new double[3];
             line.GetPointsXY(xs, ys);
@@ -87,6 +88,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(180, byRadius.SweepAngle, 9);
             IFMEOPath halves = byRadius.BisectArc();
             Assert.Equal(2u, halves.NumSegments());
+            IFMEOArc snipped = tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 10, 10, 0, 90);
+            snipped.SnipByPoints(Point(tools, 10, 0), Point(tools, 5 * Math.Sqrt(2), 5 * Math.Sqrt(2)));
+            Assert.Equal(45, snipped.SweepAngle, 9);
             tools.SetArcSweepAngle(byRadius, 90);
             Assert.Equal(90, byRadius.SweepAngle);
             FMEOException error = Assert.Throws<FMEOException>(() => tools.CreateArcBy3Points(Point(tools, 0, 0), Point(tools, 1, 1), Point(tools, 2, 2)));
@@ -112,6 +116,9 @@ namespace FMEObjectsDotNet.Tests
             path.GetEndPoint(end);
             Assert.Equal(10, end.Y, 9);
             Assert.Equal(10 + Math.PI * 5, Length(tools, path.GetAsLine()), 3);
+            path.AppendSegment(tools.CreateLineXY(2, new double[] { 0, 0 }, new double[] { 10, 10 }));
+            path.RemoveDuplicates(false);
+            Assert.IsAssignableFrom<IFMEOArc>(path.GetSegmentAt(1));
             IFMEOPath lifted = tools.CreatePath();
             lifted.AppendSegment(tools.CreateLineXYZ(2, new double[] { 0, 1 }, new double[] { 0, 0 }, new double[] { 5, 6 }));
             Assert.True(lifted.Is3D());
@@ -131,6 +138,7 @@ namespace FMEObjectsDotNet.Tests
             polygon.Orient(FMEOOrientationRule.LeftHandRule);
             Assert.False(polygon.IsOriented(FMEOOrientationRule.RightHandRule));
             Assert.Equal(0, polygon.CalculateD(0, new FMEOCoord3D(0, 0, 1)));
+            Assert.False(tools.CreatePolygonByCurve(tools.CreateLineXY(5, new double[] { 2, 4, 4, 0, 0 }, new double[] { 1, 0, 4, 4, 0 })).IsConvex());
             IFMEODonut donut = tools.CreateDonutBySimpleArea(polygon);
             donut.AddInnerBoundaryAsCurve(Square(tools, 1, 2));
             Assert.Equal(12, donut.GetArea());

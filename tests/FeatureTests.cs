@@ -293,12 +293,18 @@ namespace FMEObjectsDotNet.Tests
             IFMEOFeature feature = Square(session);
             feature.SetIntAttribute("depth", 12);
             feature.FeatureType = "lakes";
+            feature.SetStringAttribute("note", " \r\n");
             Assert.Equal("POLYGON ((0 0, 2 0, 2 2, 0 2, 0 0))", feature.ExportGeometryToOGCWKT());
             IFMEOFeature copy = session.CreateFeature();
             copy.ImportGeometryFromOGCWKB(feature.ExportGeometryToOGCWKB());
             Assert.Equal(feature.ExportGeometryToOGCWKT(), copy.ExportGeometryToOGCWKT());
             copy.ImportGeometryFromOGCWKT("POINT Z (1 2 3)");
             Assert.Equal("POINT Z(1 2 3)", copy.ExportGeometryToOGCWKT());
+            IFMEOMultiPoint mixed = session.GeometryTools().CreateMultiPoint();
+            mixed.AppendPart(session.GeometryTools().CreatePointXY(1, 2));
+            mixed.AppendPart(session.GeometryTools().CreatePointXYZ(1, 2, 3));
+            copy.SetGeometry(mixed);
+            Assert.Equal("MULTIPOINT Z((1 2 0), (1 2 3))", copy.ExportGeometryToOGCWKT());
             Assert.Throws<FMEOException>(() => copy.ImportGeometryFromOGCWKT("POLYGON ((0 0, 1"));
 
             byte[] buffer = new byte[feature.SerializeSize(null)];
@@ -309,6 +315,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(12, read.GetIntAttribute("depth"));
             Assert.Equal(FMEOAttributeType.Int32, read.GetAttributeType("depth"));
             Assert.Equal("lakes", read.FeatureType);
+            Assert.Equal(" \r\n", read.GetStringAttribute("note"));
             Assert.Equal("4", read.PerformFunction("@Area()"));
             Assert.False(read.Deserialize(new byte[] { 60, 120 }, 2, null));
 
@@ -332,6 +339,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOSession session = FMEObjects.CreateSession();
             IFMEOFeature first = Square(session), second = session.CreateFeature();
             first.SetStringAttribute("name", "first");
+            first.SetStringAttribute("note", " \r\n");
             IFMEOFeatureVector vector = session.CreateFeatureVector();
             vector.Append(second);
             vector.InsertAt(0, first);
@@ -349,6 +357,7 @@ namespace FMEObjectsDotNet.Tests
             disk.InsertAt(0, second);
             Assert.Equal(2, disk.Count);
             Assert.Equal("first", disk.GetAt(1).GetStringAttribute("name"));
+            Assert.Equal(" \r\n", disk.GetAt(1).GetStringAttribute("note"));
             Assert.Equal("4", disk.Remove(1).PerformFunction("@Area()"));
             Assert.Equal(1, disk.Count);
             Assert.Throws<FMEOException>(() => disk.GetAt(5));

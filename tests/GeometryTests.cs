@@ -113,10 +113,25 @@ namespace FMEObjectsDotNet.Tests
             multi.SetAttributeBoolean("checked", true);
             multi.SetAttributeEncoded("label", "Gauß", ValueEncoding.UTF8);
             multi.SetName("wells", null);
+            multi.SetAttributeString("pad", "  ");
+            multi.SetAttributeString("note", "a\r\nb");
             string xml = tools.CreateXMLFromGeometry(multi);
             IFMEOMultiPoint back = (IFMEOMultiPoint)tools.CreateGeometryFromXML(xml);
             Assert.Equal(xml, tools.CreateXMLFromGeometry(back));
             Assert.Equal((2, -2.0, true, "Gauß", "wells"), (back.NoOfParts, back.GetPartAt(0).Y, back.GetAttributeBoolean("checked"), back.GetAttributeEncoded("label", ValueEncoding.UTF8), back.GetName(null)));
+            Assert.Equal(("  ", "a\r\nb"), (back.GetAttributeString("pad"), back.GetAttributeString("note")));
+            session.Dispose();
+        }
+
+        [Fact]
+        public void RefineExtractsTheOnePartOfACollectionOnlyWhenAsked()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            IFMEOAggregate aggregate = tools.CreateAggregate();
+            aggregate.AppendPart(tools.CreatePointXY(1, 2));
+            Assert.Equal(FMEOGeometryClass.IFMEOAggregate, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Arc_Stroke).GeometryClass);
+            Assert.Equal(FMEOGeometryClass.IFMEOPoint, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.AggOrMulti_ExtractSingletons).GeometryClass);
             session.Dispose();
         }
 

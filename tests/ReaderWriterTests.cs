@@ -43,6 +43,7 @@ namespace FMEObjectsDotNet.Tests
             point.SetStringAttribute("name", "north");
             point.SetIntAttribute("depth", 40);
             point.SetDoubleAttribute("yield", 2.5);
+            point.SetDoubleAttribute("flow", 1e30);
             point.SetEncodedAttribute("label", "Zürich", Safe.FMEObjects.Constants.Feature.ValueEncoding.UTF16_BigEndian);
             writer.Write(point);
             Assert.False(point.AttributeExists("fme_feature_type"));
@@ -59,6 +60,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal("north", read.GetStringAttribute("name"));
             Assert.Equal(40, read.GetIntAttribute("depth"));
             Assert.Equal(2.5, read.GetDoubleAttribute("yield"));
+            Assert.Equal(1e30, read.GetDoubleAttribute("flow"));
             Assert.Equal("Zürich", read.GetStringAttribute("label"));
             Assert.Equal(3, ((IFMEOPoint)read.GetGeometry()).Z);
             Assert.True(reader.Read(read));
@@ -72,6 +74,10 @@ namespace FMEObjectsDotNet.Tests
             reader.Open(path, null);
             Assert.True(reader.Read(read));
             Assert.Equal("", read.FeatureType);
+            File.WriteAllText(path, "{\"type\":\"FeatureCollection\",\"features\":[{\"type\":\"Feature\",\"geometry\":{\"type\":\"Point\",\"coordinates\":[1,2]},\"properties\":null}]}");
+            reader.Open(path, null);
+            Assert.True(reader.Read(read));
+            Assert.Equal(2, ((IFMEOPoint)read.GetGeometry()).Y);
             session.Dispose();
         }
 

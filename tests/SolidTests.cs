@@ -192,6 +192,8 @@ namespace FMEObjectsDotNet.Tests
             IFMEOCSGSolid single = tools.CreateCSGSolid(tools.CreateBox());
             Assert.IsAssignableFrom<IFMEOBox>(single.EvaluateCSG());
             Assert.IsAssignableFrom<IFMEOCSGSolid>(tools.CreateSolidCopy(csg));
+            csg.SetAttributeString("name", "walls");
+            Assert.Equal("walls", tools.CreateCSGSolidCopy(csg).GetAttributeString("name"));
             foreach (System.IDisposable d in new System.IDisposable[] { primitives, overlap, single, csg }) d.Dispose();
             session.Dispose();
         }

@@ -52,6 +52,9 @@ namespace FMEObjectsDotNet.Tests
             IFMEOFace moved = tools.CreateFaceXYZWithTransformationMatrix(3, new double[] { 0, 1, 1 }, new double[] { 0, 0, 1 }, null, FMEOCloseCurve3D.Extend_Mode, Shift);
             Assert.True(moved.HasTransformationMatrix());
             Assert.Equal(10, moved.TransformationMatrix[0, 3]);
+            IFMEOArea footprint = tools.CreatePolygonByCurve(tools.CreateLineXY(5, new double[] { 0, 2, 2, 0, 0 }, new double[] { 0, 0, 1, 1, 0 }));
+            IFMEOFace wall = tools.CreateFaceByAreaWithTransformationMatrix(footprint, FMEOCloseCurve3D.Extend_Mode, new double[,] { { 1, 0, 0, 0 }, { 0, 0, -1, 0 }, { 0, 1, 0, 0 }, { 0, 0, 0, 1 } });
+            Assert.True(wall.AsArea.Is3D());
             IFMEOFace notch = tools.CreateFaceXYZ(5, new double[] { 0, 2, 2, 1, 0 }, new double[] { 0, 0, 2, 1, 2 }, null, FMEOCloseCurve3D.Extend_Mode);
             Assert.False(notch.IsConvex());
             Assert.Throws<FMEOException>(() => tools.CreateFaceXYZ(2, new double[] { 0, 1 }, new double[] { 0, 1 }, null, FMEOCloseCurve3D.Extend_Mode));
@@ -128,6 +131,16 @@ namespace FMEObjectsDotNet.Tests
             Assert.False(mesh.HasTransformationMatrix());
             Assert.Equal(4u, mesh.GetAsCompositeSurface().NumParts());
             Assert.Equal(mesh.GetArea(), session.GeometryTools().CreateGeometryFromXML(session.GeometryTools().CreateXMLFromGeometry(mesh)).GetArea());
+            mesh.AppendMeshCopy(mesh);
+            Assert.Equal(8, mesh.NumParts());
+            IFMEOMesh shifted = session.GeometryTools().CreateMeshCopy(mesh);
+            shifted.SetTransformationMatrix(Shift);
+            mesh.AppendMeshCopy(shifted);
+            IFMEOPoint min = session.GeometryTools().CreatePoint(), max = session.GeometryTools().CreatePoint();
+            mesh.Bounds(min, max);
+            Assert.Equal(11, max.X);
+            mesh.AddMeshPart(3, new[] { 0, 0, 1 }, null, null, 0);
+            Assert.Throws<FMEOException>(() => mesh.GetAsCompositeSurface());
             session.Dispose();
         }
 
@@ -206,6 +219,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.True(moved.HasTransformationMatrix());
             Assert.False(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(moved, false)).HasTransformationMatrix());
             Assert.True(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(moved, true)).HasTransformationMatrix());
+            double c = System.Math.Cos(1), s = System.Math.Sin(1);
+            IFMEOFace turned = tools.CreateFaceByAreaWithTransformationMatrix(face.AsAreaInLocalCoordinates, FMEOCloseCurve3D.Average_Mode, new[,] { { c, -s * c, s * s, 0 }, { s, c * c, -c * s, 0 }, { 0, s, c, 0 }, { 0, 0, 0, 1 } });
+            Assert.True(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(turned, true)).HasTransformationMatrix());
             Assert.Throws<FMEOException>(() => tools.CreateTriangulatedMeshFromGeometry(null));
             session.Dispose();
         }
