@@ -24,16 +24,18 @@ public sealed partial class CoordSysManagerModel
     private Dictionary<string, List<string>> Kind(string kind)
         => definitions_.TryGetValue(kind, out var named) ? named : throw new EngineException($"Unknown definition kind `{kind}'");
 
-    public void Set(string kind, string name, List<string> parameters) => Kind(kind)[name] = parameters;
+    /// <summary>A coordinate system defined anew loses the OGC definition it had.</summary>
+    public void Set(string kind, string name, List<string> parameters) { Kind(kind)[name] = parameters; if (kind == "COORDSYS") ogc_.Remove(name); }
 
     public List<string> Get(string kind, string name)
         => Kind(kind).TryGetValue(name, out var parameters) ? parameters : throw new EngineException($"Unknown {kind} `{name}'");
 
     public void SetOgc(string name, string wkt)
     {
-        ogc_[name] = new CoordinateSystemFactory().CreateFromWkt(wkt);
-        wkt_[name] = wkt;
+        CoordinateSystem system = new CoordinateSystemFactory().CreateFromWkt(wkt);
         Set("COORDSYS", name, new List<string>());
+        ogc_[name] = system;
+        wkt_[name] = wkt;
     }
 
     public CoordinateSystem Ogc(string name)

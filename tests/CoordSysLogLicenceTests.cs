@@ -30,6 +30,8 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(Path.GetDirectoryName(file), manager.ReprojectDirectory);
             manager.SetCoordinateSystemFromOGCDefinition("LL84", Wgs84);
             Assert.Contains("WGS 84", manager.GetCoordinateSystemAsOGCDefinition("LL84", ""));
+            manager.SetCoordinateSystem("LL84", new StringCollection { "UNIT", "FOOT" });
+            Assert.Throws<FMEOException>(() => manager.GetCoordinateSystemAsOGCDefinition("LL84", ""));
             File.Delete(file);
             session.Dispose();
         }
