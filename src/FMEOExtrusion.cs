@@ -1136,8 +1136,8 @@ namespace Safe.FMEObjects
 
 
         /// <summary>
-        /// Splits on any one of the separator characters. The first empty token ends processing, so
-        /// "a,,b" with separator "," adds only "a". A null tokenString or tokenSeparators throws
+        /// Splits on any one of the separator characters. Separators in a row give no empty token, so
+        /// "a,,b" with separator "," adds "a" and "b". A null tokenString or tokenSeparators throws
         /// NullReferenceException.
         /// </summary>
         public void 
@@ -1152,7 +1152,7 @@ namespace Safe.FMEObjects
             int charIndex;
 
             string[] tempCStringArray = 
-                tokenString.Split(tokenSeparators.ToCharArray());
+                tokenString.Split(tokenSeparators.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             char[] tempCharArray;
             for (index = 0; index < tempCStringArray.Length; ++index) {
                 tempCharArray = tempCStringArray[index].ToCharArray();

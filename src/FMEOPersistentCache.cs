@@ -42,7 +42,7 @@ namespace Safe.FMEObjects
 		{
 			if ( disposing )
 			{
-				// Defined in another part of this partial class; it runs only on an explicit
+				// Defined at the end of this class; it runs only on an explicit
 				// Dispose, not from a finalizer.
 				ReleaseNativePersistentCache();
 			}

@@ -40,7 +40,7 @@ namespace Safe.FMEObjects
 			// path where disposing is false.
 			if ( disposing )
 			{
-				// Defined in another part of this partial class.
+				// Defined at the end of this class.
 				ReleaseNativeSpatialIndex();
 			}
 		}

@@ -176,6 +176,8 @@ public sealed partial class ArcModel : CurveModel
     /// <summary>An arc swept whole turns ends where it starts.</summary>
     public Coord End => Ends?[1] ?? (SweepAngle != 0 && SweepAngle % 360 == 0 ? Start : At(StartAngle + SweepAngle));
     public double Bulge => Math.Tan(SweepAngle * Math.PI / 720);
+    /// <summary>Equal radii, to the rounding that mapping the axes leaves.</summary>
+    public bool IsCircular => Math.Abs(PrimaryRadius - SecondaryRadius) <= 1e-9 * Math.Max(PrimaryRadius, SecondaryRadius);
 
     /// <summary>One point a degree of sweep.</summary>
     public override List<Coord> Stroke()
@@ -202,12 +204,15 @@ public sealed partial class ArcModel : CurveModel
         StartAngle += SweepAngle * f0;
         SweepAngle *= f1 - f0;
         Ends = null;
+        Func<List<double>, double, double> at = (m, f) => f <= 0.5 ? m[0] + (m[1] - m[0]) * 2 * f : m[1] + (m[2] - m[1]) * (2 * f - 1);
+        foreach (List<double> m in VertexMeasures.Values) { double[] v = { at(m, f0), at(m, (f0 + f1) / 2), at(m, f1) }; m.Clear(); m.AddRange(v); }
     }
 
     public static ArcModel ByCenter(Coord c, double rotation, double primary, double secondary, double start, double sweep, bool is3D)
         => new ArcModel { Center = c, Rotation = rotation, PrimaryRadius = primary, SecondaryRadius = secondary, StartAngle = start, SweepAngle = sweep, Is3D = is3D };
 
-    /// <summary>The circular arc through three points; its centre's Z is the mean of the ends'.</summary>
+    /// <summary>The circular arc through three points; its centre's Z is the mean of the ends', and
+    /// ends at other heights are kept explicitly.</summary>
     public static ArcModel By3Points(Coord s, Coord m, Coord e, bool is3D)
     {
         double d = 2 * (s.X * (m.Y - e.Y) + m.X * (e.Y - s.Y) + e.X * (s.Y - m.Y));
@@ -217,7 +222,7 @@ public sealed partial class ArcModel : CurveModel
         Func<Coord, double> angle = p => Math.Atan2(p.Y - c.Y, p.X - c.X) * 180 / Math.PI;
         Func<Coord, double> ccw = p => ((angle(p) - angle(s)) % 360 + 360) % 360;
         double radius = Distance(c, s, false);
-        return new ArcModel { Center = c, PrimaryRadius = radius, SecondaryRadius = radius, StartAngle = angle(s), SweepAngle = ccw(m) < ccw(e) ? ccw(e) : ccw(e) - 360, Type = 3, Is3D = is3D };
+        return new ArcModel { Center = c, PrimaryRadius = radius, SecondaryRadius = radius, StartAngle = angle(s), SweepAngle = ccw(m) < ccw(e) ? ccw(e) : ccw(e) - 360, Ends = s.Z != e.Z ? new[] { s, e } : null, Type = 3, Is3D = is3D };
     }
 
     /// <summary>Bulge is tan(sweep / 4), positive counter-clockwise; the arc's top lies bulge * half the chord off it.</summary>
@@ -238,7 +243,7 @@ public sealed partial class ArcModel : CurveModel
     public void Become(ArcModel other) { (Center, Rotation, PrimaryRadius, SecondaryRadius, StartAngle, SweepAngle, Ends, Type) = (other.Center, other.Rotation, other.PrimaryRadius, other.SecondaryRadius, other.StartAngle, other.SweepAngle, other.Ends, other.Type); }
     public void ConvertTo(int type)
     {
-        if (type >= 2 && PrimaryRadius != SecondaryRadius) throw new EngineException("Only a circular arc can be held by bulge or three points");
+        if (type >= 2 && !IsCircular) throw new EngineException("Only a circular arc can be held by bulge or three points");
         Type = type;
         Ends = type == 0 ? null : Ends;
     }
@@ -253,7 +258,7 @@ public sealed partial class ArcModel : CurveModel
     public PathModel Bisect()
     {
         ArcModel first = (ArcModel)Copy(), second = (ArcModel)Copy();
-        first.Ends = second.Ends = null;
+        (first.Ends, second.Ends) = Ends == null ? (null, null) : (new[] { Ends[0], Mid }, new[] { Mid, Ends[1] });
         first.SweepAngle = second.SweepAngle = SweepAngle / 2;
         second.StartAngle += SweepAngle / 2;
         foreach (KeyValuePair<string, List<double>> m in VertexMeasures)

@@ -77,15 +77,15 @@ public unsafe partial struct IFMEArc
     public int getOptimalArcType() => Arc.Type;
     public bool hasExplicitEndpoints() => Arc.Ends != null;
     public bool isCW() => Arc.SweepAngle < 0;
-    public bool isCircular() => Arc.PrimaryRadius == Arc.SecondaryRadius;
-    public void setRotation(double value) => Arc.Rotation = value;
-    public void setPrimaryRadius(double value) => Arc.PrimaryRadius = value;
-    public void setSecondaryRadius(double value) => Arc.SecondaryRadius = value;
-    public void setStartAngle(double value) => Arc.StartAngle = value;
-    public void setSweepAngle(double value) => Arc.SweepAngle = value;
+    public bool isCircular() => Arc.IsCircular;
+    public void setRotation(double value) => (Arc.Rotation, Arc.Ends) = (value, null);
+    public void setPrimaryRadius(double value) => (Arc.PrimaryRadius, Arc.Ends) = (value, null);
+    public void setSecondaryRadius(double value) => (Arc.SecondaryRadius, Arc.Ends) = (value, null);
+    public void setStartAngle(double value) => (Arc.StartAngle, Arc.Ends) = (value, null);
+    public void setSweepAngle(double value) => (Arc.SweepAngle, Arc.Ends) = (value, null);
     public int centerPoint(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => new PointModel(a.Center, a.Is3D)); }
     public int midPoint(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => new PointModel(a.Mid, a.Is3D)); }
-    public void setCenterPoint(IFMEPoint* p) => Arc.Center = CurveNative.Point(p).P;
+    public void setCenterPoint(IFMEPoint* p) => (Arc.Center, Arc.Ends) = (CurveNative.Point(p).P, null);
     public int setMidPoint(IFMEPoint* p) => SessionModel.Run(Arc, a => a.Become(ArcModel.By3Points(a.Start, CurveNative.Point(p).P, a.End, a.Is3D)));
     public void getPropertiesAsCentered(IFMEPoint* center, double* rotation, double* primary, double* secondary, double* start, double* sweep)
     {
@@ -136,7 +136,7 @@ public unsafe partial struct IFMESimpleAreaIterator
 public unsafe partial struct IFMEPolygon
 {
     public int getBoundary(IFMEGeometry** result) { PolygonModel p = As<PolygonModel>(); return SessionModel.Make(result, () => p.Boundary); }
-    public void setBoundary(IFMECurve* boundary) => As<PolygonModel>().Boundary = boundary->As<CurveModel>();
+    public void setBoundary(IFMECurve* boundary) { PolygonModel p = As<PolygonModel>(); p.Boundary = boundary->As<CurveModel>(); p.Is3D = p.Boundary.Is3D; }
 }
 
 public unsafe partial struct IFMEEllipse
@@ -150,7 +150,7 @@ public unsafe partial struct IFMEEllipse
     public void setSecondaryRadius(double value) => Arc.SecondaryRadius = value;
     public int getAsLine(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => a.AsLine()); }
     public int getBoundaryAsArc(IFMEGeometry** result) { ArcModel a = Arc; return SessionModel.Make(result, () => a.Copy()); }
-    public void setBoundary(IFMEArc* boundary) => As<EllipseModel>().Boundary = boundary->As<ArcModel>().Closed();
+    public void setBoundary(IFMEArc* boundary) { EllipseModel e = As<EllipseModel>(); e.Boundary = boundary->As<ArcModel>().Closed(); e.Is3D = e.Boundary.Is3D; }
 }
 
 /// <summary>Boundaries go in as curves (held as polygons) or as simple areas, and come out either way.</summary>
@@ -159,9 +159,9 @@ public unsafe partial struct IFMEDonut
     private DonutModel Donut => As<DonutModel>();
     private static GeometryModel Boundary(AreaModel area, bool asCurve) => asCurve ? area.BoundaryCurve() : area;
     public int getOuterBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.Outer, asCurve)); }
-    public void setOuterBoundary(IFMEGeometry* boundary) => Donut.Outer = AreaModel.Of(boundary->As<GeometryModel>());
+    public void setOuterBoundary(IFMEGeometry* boundary) { DonutModel d = Donut; d.Outer = AreaModel.Of(boundary->As<GeometryModel>()); d.Is3D |= d.Outer.Is3D; }
     public int numInnerBoundaries() => Donut.Inners.Count;
-    public void addInnerBoundary(IFMEGeometry* boundary) => Donut.Inners.Add(AreaModel.Of(boundary->As<GeometryModel>()));
+    public void addInnerBoundary(IFMEGeometry* boundary) { DonutModel d = Donut; d.Inners.Add(AreaModel.Of(boundary->As<GeometryModel>())); d.Is3D |= d.Inners[^1].Is3D; }
     public int getInnerBoundaryAt(uint index, bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.InnerAt(index), asCurve)); }
     public int removeLastInnerBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.RemoveLastInner(), asCurve)); }
     public IFMESimpleAreaIterator* getIterator() { DonutModel donut = Donut; return NativeHandle.Of<IFMESimpleAreaIterator>(new CollectionIteratorModel(() => donut.Inners)); }

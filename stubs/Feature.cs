@@ -16,7 +16,7 @@ public sealed partial class FeatureModel
     public string CoordinateSystem = "";
     /// <summary>Attribute values by name, in the order they were set: string, int, short, double,
     /// float, bool, or an EncodedValue.</summary>
-    public readonly Dictionary<string, object> Attributes = new Dictionary<string, object>();
+    public readonly OrderedDictionary<string, object> Attributes = new OrderedDictionary<string, object>();
     /// <summary>The feature's geometry; null when it has none.</summary>
     public GeometryModel Geometry;
     /// <summary>The names set through SetSequencedAttribute, in order.</summary>

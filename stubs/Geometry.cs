@@ -227,7 +227,8 @@ public sealed partial class MultiAreaModel : CollectionModel
     /// <summary>The plane of the parts' outer rings is ax + by + cz + d = 0: d is the areas' negated.</summary>
     public double PlaneD(Coord n) => -AreaModel.PlaneD(Vertices(), n);
     public bool IsInPlane(double tolerance, Coord n, double d) => AreaModel.InPlane(Vertices(), tolerance, n, -d);
-    public bool IsPlanar(double tolerance) { Coord n = AreaModel.Newell(Parts.Select(p => ((AreaModel)p).OuterRing())); return IsInPlane(tolerance, n, PlaneD(n)); }
+    /// <summary>The plane is the first part's, so parts turning opposite ways do not cancel its normal.</summary>
+    public bool IsPlanar(double tolerance) { Coord n = AreaModel.Newell(Parts.Take(1).Select(p => ((AreaModel)p).OuterRing())); return IsInPlane(tolerance, n, PlaneD(n)); }
 }
 
 public sealed partial class MultiCurveModel : CollectionModel { public override int GeometryClass => 16; public override bool Accepts(GeometryModel part) => part is CurveModel; }

@@ -37,7 +37,7 @@ public static class NtsGeometry
             GeometryCollection c => Collect(new AggregateModel(), c),
             _ => throw new EngineException(g.GeometryType + " is not supported"),
         };
-        model.Is3D = !double.IsNaN(g.Coordinate?.Z ?? double.NaN);
+        model.Is3D = model is CollectionModel collection ? collection.Parts.Any(p => p.Is3D) : !double.IsNaN(g.Coordinate?.Z ?? double.NaN);
         return model;
     }
 

@@ -36,7 +36,8 @@ public static class SolidMath
         BoxModel box => box.Rings().Select(r => new List<List<Coord>> { r }),
         ExtrusionModel extrusion => extrusion.Rings(),
         BRepSolidModel bRep => bRep.Surfaces().SelectMany(Rings),
-        CSGSolidModel csg => csg.Operands().SelectMany(Rings),
+        CSGSolidModel csg => Rings(csg.Evaluate()),
+        NullModel => Enumerable.Empty<List<List<Coord>>>(),
         CollectionModel collection => collection.Parts.SelectMany(Rings),
         _ => SurfaceModel.ShapesOf(g).Select(s => s.ConvertAll(p => SurfaceModel.Close(new List<Coord>(p), 1))),
     };

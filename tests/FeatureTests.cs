@@ -78,6 +78,11 @@ namespace FMEObjectsDotNet.Tests
             StringCollection sequence = new StringCollection();
             feature.GetSequencedAttributeList(sequence);
             Assert.Equal(new[] { "a", "b" }, System.Linq.Enumerable.Cast<string>(sequence));
+            feature.RemoveAttribute("b");
+            feature.SetStringAttribute("d", "d");
+            StringCollection names = new StringCollection();
+            feature.GetAllAttributeNames(names);
+            Assert.Equal(new[] { "a", "d" }, System.Linq.Enumerable.Cast<string>(names));
             session.Dispose();
         }
 

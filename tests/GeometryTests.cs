@@ -86,6 +86,10 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal((6.0, 1.0, 3, true), (sum, points.GetPart().X, tools.GetPartCount(multi, true, false, false), multi.Is3D()));
             Assert.Equal(3.0, multi.RemoveLastPart().X);
             Assert.Equal(2, multi.NoOfParts);
+            IFMEOFeature feature = session.CreateFeature();
+            feature.ImportGeometryFromOGCWKT("GEOMETRYCOLLECTION (POINT (1 2), LINESTRING Z (0 0 1, 1 1 2))");
+            Assert.True(feature.GetGeometry().Is3D());
+            Assert.Equal("GEOMETRYCOLLECTION Z(POINT Z(1 2 0), LINESTRING Z(0 0 1, 1 1 2))", feature.ExportGeometryToOGCWKT());
             session.Dispose();
         }
 
@@ -183,6 +187,14 @@ namespace FMEObjectsDotNet.Tests
             ((KindRecorder)(object)visitor).Version = 2;
             Assert.Throws<FMEOException>(() => kinds[0].AcceptGeometryVisitor(visitor));
             session.Dispose();
+        }
+
+        [Fact]
+        public void TokenizingSkipsSeparatorsInARow()
+        {
+            StringCollection tokens = new StringCollection();
+            new FMEOUtilities().AppendTokenizeStringToStringCollection(tokens, "a  b", " ");
+            Assert.Equal(new[] { "a", "b" }, tokens.Cast<string>());
         }
 
         [Fact]

@@ -230,6 +230,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(4, walked);
             iterator.Dispose();
             Assert.Equal(12, multi.AsWireframe.NoOfParts);
+            IFMEOMultiSolid cut = tools.CreateMultiSolid();
+            cut.AppendPart(tools.CreateCSGSolidBySolidsAndOperator(tools.CreateBoxXYZ(0, 0, 0, 2, 2, 2), FMEOCSGBooleanOperator.Difference, tools.CreateBoxXYZ(1, 1, 1, 3, 3, 3)));
+            Assert.Equal(6, cut.AsWireframe.NoOfParts);
             multi.Offset(tools.CreatePointXYZ(10, 0, 0));
             multi.Scale(2, 2, 2);
             Assert.Equal(new double[] { 20, 0, 0, 22, 2, 2 }, Bounds(tools, multi));
