@@ -143,7 +143,7 @@ public sealed partial class FeatureModel
         Attributes[radiusName] = arc.PrimaryRadius;
         Attributes[startName] = arc.StartAngle;
         Attributes[sweepName] = arc.SweepAngle;
-        Geometry = new PointModel(arc.Center, false);
+        Geometry = new PointModel(arc.Center, Geometry.Is3D);
     }
 
     /// <summary>A Catmull-Rom spline through the coordinates; phantom end points are extrapolated.</summary>
@@ -204,7 +204,7 @@ public sealed partial class FeatureModel
         SetNts(keepHoles ? Factory.BuildGeometry(new[] { donut, holes }) : donut);
     }
 
-    public void BuildAggregate(List<FeatureModel> parts) => Geometry = new AggregateModel { Parts = parts.Where(p => p.Geometry != null).Select(p => p.Geometry.Copy()).ToList() };
+    public void BuildAggregate(List<FeatureModel> parts) => Geometry = new AggregateModel { Parts = parts.Where(p => p.Geometry != null).Select(p => p.Geometry.Copy()).ToList(), Is3D = parts.Any(p => p.Geometry?.Is3D == true) };
     public List<FeatureModel> SplitAggregate(bool recurse) => Parts(Geometry, recurse, false).Select(WithGeometry).ToList();
     public List<FeatureModel> DonutParts() => Geometry is DonutModel ? Parts(Geometry, false, true).Select(WithGeometry).ToList() : throw new EngineException("the feature is not a donut");
 

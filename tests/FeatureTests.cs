@@ -241,6 +241,10 @@ namespace FMEObjectsDotNet.Tests
             feature.InterpolateSpline(4, true);
             Assert.Equal(9, feature.NumberCoordinates);
             Assert.Equal(1, feature.GetYCoordinate(4), 9);
+            feature.ResetCoordinates();
+            feature.Add3DCoordinates(3, new double[] { 0, 1, 2 }, new double[] { 0, 1, 0 }, new double[] { 5, 5, 5 });
+            feature.ConvertPointsToArc("radius", "start", "sweep");
+            Assert.Equal(FMEODimension.Three, feature.Dimension);
             session.Dispose();
         }
 
@@ -288,6 +292,11 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal("100", split.GetAt(0).PerformFunction("@Area()"));
             Assert.Throws<FMEOException>(() => hole.GetDonutParts(parts));
             Assert.Throws<FMEOException>(() => outer.SplitAggregate(null, false));
+            IFMEOFeatureVector tall = session.CreateFeatureVector();
+            tall.Append(session.CreateFeature());
+            tall.GetAt(0).SetGeometry(session.GeometryTools().CreatePointXYZ(1, 2, 3));
+            outer.BuildAggregateFeature(tall);
+            Assert.Equal("GEOMETRYCOLLECTION Z(POINT Z(1 2 3))", outer.ExportGeometryToOGCWKT());
             session.Dispose();
         }
 
