@@ -14,8 +14,8 @@ public static class NtsGeometry
         null or NullModel => Factory.CreateGeometryCollection(),
         PointModel p => Factory.CreatePoint(Nts(p.P, p.Is3D)),
         CurveModel c => Factory.CreateLineString(c.Stroke().Select(x => Nts(x, c.Is3D)).ToArray()),
-        DonutModel d => Factory.CreatePolygon(Ring(d.Outer), d.Inners.Select(Ring).ToArray()),
-        AreaModel a => Factory.CreatePolygon(Ring(a)),
+        DonutModel d => Factory.CreatePolygon(Ring(d.Outer, d.Is3D), d.Inners.Select(a => Ring(a, d.Is3D)).ToArray()),
+        AreaModel a => Factory.CreatePolygon(Ring(a, a.Is3D)),
         MultiPointModel m => Factory.CreateMultiPoint(Parts<Point>(m)),
         MultiCurveModel m => Factory.CreateMultiLineString(Parts<LineString>(m)),
         MultiAreaModel m => Factory.CreateMultiPolygon(Parts<Polygon>(m)),
@@ -43,7 +43,7 @@ public static class NtsGeometry
 
     private static Coordinate Nts(Coord c, bool is3D) => is3D ? new CoordinateZ(c.X, c.Y, c.Z) : new Coordinate(c.X, c.Y);
     private static double Z(Coordinate c) => double.IsNaN(c.Z) ? 0 : c.Z;
-    private static LinearRing Ring(AreaModel a) => Factory.CreateLinearRing(a.OuterRing().Select(x => Nts(x, a.Is3D)).ToArray());
+    private static LinearRing Ring(AreaModel a, bool is3D) => Factory.CreateLinearRing(a.OuterRing().Select(x => Nts(x, is3D)).ToArray());
     private static T[] Parts<T>(CollectionModel m) where T : Geometry => m.Parts.Select(p => (T)ToNts(m.Is3D && !p.Is3D ? Lifted(p) : p)).ToArray();
     /// <summary>A 2D part of a 3D collection as a 3D copy at Z 0, so no coordinate is written without its Z.</summary>
     private static GeometryModel Lifted(GeometryModel p) { GeometryModel copy = p.Copy(); copy.Force(true, 0); return copy; }

@@ -10,13 +10,15 @@ public static class SolidMath
 {
     public static double[] Identity() => new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
 
-    /// <summary>The affine matrix of f, read off the images of the origin and the unit vectors.</summary>
-    public static double[] Affine(Func<Coord, Coord> f)
+    /// <summary>The affine matrix of f, read off the images of p and of p plus the unit vectors
+    /// (so a map that is not affine, as a reprojection, is taken as it is near p).</summary>
+    public static double[] Affine(Func<Coord, Coord> f, Coord p)
     {
-        Coord o = f(new Coord(0, 0, 0));
-        Coord[] columns = { SurfaceModel.Minus(f(new Coord(1, 0, 0)), o), SurfaceModel.Minus(f(new Coord(0, 1, 0)), o), SurfaceModel.Minus(f(new Coord(0, 0, 1)), o), o };
+        Coord o = f(p);
+        Coord[] columns = { SurfaceModel.Minus(f(Plus(p, new Coord(1, 0, 0))), o), SurfaceModel.Minus(f(Plus(p, new Coord(0, 1, 0))), o), SurfaceModel.Minus(f(Plus(p, new Coord(0, 0, 1))), o), o };
         double[] m = Identity();
         for (int j = 0; j < 4; j++) { m[j] = columns[j].X; m[4 + j] = columns[j].Y; m[8 + j] = columns[j].Z; }
+        for (int i = 0; i < 3; i++) m[4 * i + 3] -= m[4 * i] * p.X + m[4 * i + 1] * p.Y + m[4 * i + 2] * p.Z;
         return m;
     }
 
@@ -73,7 +75,7 @@ public sealed partial class BoxModel : GeometryModel
     public BoxModel(Coord min, Coord max) { SetCorners(min, max); Is3D = true; }
     public override int GeometryClass => 25;
     public override GeometryModel Copy() { BoxModel copy = (BoxModel)MemberwiseClone(); copy.Matrix = (double[])Matrix?.Clone(); return copy; }
-    public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f), Matrix ?? SolidMath.Identity());
+    public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f, Center), Matrix ?? SolidMath.Identity());
     public override IEnumerable<Coord> Vertices() => Enumerable.Range(0, 8).Select(Corner);
     public override double Area() => SolidMath.Area(this);
     public Coord Size => SurfaceModel.Minus(Max, Min);
@@ -112,7 +114,8 @@ public sealed partial class ExtrusionModel : GeometryModel
 
     public override void Map(Func<Coord, Coord> f)
     {
-        Vector = SurfaceModel.Minus(f(Vector), f(new Coord(0, 0, 0)));
+        Coord at = Base.Vertices().First();
+        Vector = SurfaceModel.Minus(f(SolidMath.Plus(at, Vector)), f(at));
         Base.Map(f);
     }
 

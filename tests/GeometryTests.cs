@@ -90,6 +90,10 @@ namespace FMEObjectsDotNet.Tests
             feature.ImportGeometryFromOGCWKT("GEOMETRYCOLLECTION (POINT (1 2), LINESTRING Z (0 0 1, 1 1 2))");
             Assert.True(feature.GetGeometry().Is3D());
             Assert.Equal("GEOMETRYCOLLECTION Z(POINT Z(1 2 0), LINESTRING Z(0 0 1, 1 1 2))", feature.ExportGeometryToOGCWKT());
+            IFMEODonut donut = tools.CreateDonutByCurve(tools.CreateLineXYZ(4, new double[] { 0, 4, 0, 0 }, new double[] { 0, 0, 4, 0 }, new double[] { 1, 1, 1, 1 }));
+            donut.AddInnerBoundaryAsCurve(tools.CreateLineXY(4, new double[] { 1, 2, 1, 1 }, new double[] { 1, 1, 2, 1 }));
+            feature.SetGeometry(donut);
+            Assert.Equal("POLYGON Z((0 0 1, 4 0 1, 0 4 1, 0 0 1), (1 1 0, 2 1 0, 1 2 0, 1 1 0))", feature.ExportGeometryToOGCWKT());
             session.Dispose();
         }
 

@@ -246,6 +246,28 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
+        public void SolidsReprojectWhereTheyStand()
+        {
+            IFMEOSession session = FMEObjects.CreateSession();
+            IFMEOGeometryTools tools = session.GeometryTools();
+            const string wgs84 = "GEOGCS[\"WGS 84\",DATUM[\"WGS_1984\",SPHEROID[\"WGS 84\",6378137,298.257223563]],PRIMEM[\"Greenwich\",0],UNIT[\"degree\",0.0174532925199433]]";
+            session.CoordSysManager().SetCoordinateSystemFromOGCDefinition("LL84", wgs84);
+            session.CoordSysManager().SetCoordinateSystemFromOGCDefinition("MERCATOR", "PROJCS[\"World Mercator\"," + wgs84 + ",PROJECTION[\"Mercator_1SP\"],PARAMETER[\"central_meridian\",0],PARAMETER[\"scale_factor\",1],PARAMETER[\"false_easting\",0],PARAMETER[\"false_northing\",0],UNIT[\"metre\",1]]");
+            IFMEOFeature feature = session.CreateFeature();
+            feature.SetGeometry(tools.CreateBoxXYZ(10, 60, 0, 10.01, 60.01, 5));
+            feature.CoordinateSystem = "LL84";
+            feature.Reproject("MERCATOR");
+            Assert.Equal(8362698.5, Bounds(tools, feature.GetGeometry())[1], 50.0);
+            IFMEOFace face = tools.CreateFaceXYZ(4, new double[] { 10, 10.01, 10.01, 10 }, new double[] { 60, 60, 60.01, 60.01 }, new double[] { 0, 0, 0, 0 }, FMEOCloseCurve3D.Extend_Mode);
+            feature.SetGeometry(tools.CreateExtrusionByFace(face, new double[] { 0, 0.01, 5 }));
+            feature.CoordinateSystem = "LL84";
+            feature.Reproject("MERCATOR");
+            Assert.Equal(8367145.0, Bounds(tools, feature.GetGeometry())[4], 50.0);
+            feature.Dispose();
+            session.Dispose();
+        }
+
+        [Fact]
         public void SolidsAcceptTheirVisitors()
         {
             IFMEOSession session = FMEObjects.CreateSession();
