@@ -41,9 +41,9 @@ public sealed unsafe partial class LogFileModel
     public void LogFeature(FeatureModel feature, FME_MsgLevel level, int maxCoordinates)
     {
         Log(level, $"Feature Type: `{feature.FeatureType}'");
-        foreach (var attribute in feature.Attributes) Log(level, $"Attribute: `{attribute.Key}' has value `{attribute.Value}'");
+        foreach (var attribute in feature.Attributes) Log(level, FormattableString.Invariant($"Attribute: `{attribute.Key}' has value `{attribute.Value}'"));
         Log(level, $"Coordinate System: `{feature.CoordinateSystem}'");
-        foreach (Coord c in feature.Geometry?.Vertices().Take(maxCoordinates) ?? Enumerable.Empty<Coord>()) Log(level, $"({c.X},{c.Y},{c.Z})");
+        foreach (Coord c in feature.Geometry?.Vertices().Take(maxCoordinates) ?? Enumerable.Empty<Coord>()) Log(level, FormattableString.Invariant($"({c.X},{c.Y},{c.Z})"));
     }
 }
 

@@ -216,8 +216,8 @@ public sealed partial class WorkspaceRunnerModel
         foreach (string[] w in text.Split('\n').Select(l => Operation.Words(l.Trim())).Where(w => w.Length > 0))
         {
             if (w[0] == "READ" || w[0] == "WRITE") GeoJson.Check(w[1]);
-            if (w[0] == "READ") features = GeoJson.Load(w[2]);
-            else if (w[0] == "WRITE") destination = w[2];
+            if (w[0] == "READ") features = GeoJson.Load(string.Join(" ", w.Skip(2)));
+            else if (w[0] == "WRITE") destination = string.Join(" ", w.Skip(2));
             else if (w[0] != "PARAMETER" && w[0] != "VALUES") features.ForEach(Operation.Parse(w));
         }
         if (destination != null) GeoJson.Save(destination, features.Select(GeoJson.ToFeature));
@@ -299,7 +299,7 @@ public unsafe partial struct IFMEWorkspaceRunner
     {
         (string file, string name) = (NativeString.In(workspace), NativeString.In(paramName));
         string value = null;
-        int status = SessionModel.Run(() => value = field == 0 ? WorkspaceRunnerModel.Line(file, "VALUES", name)[2] : WorkspaceRunnerModel.Field(file, name, field));
+        int status = SessionModel.Run(() => value = field == 0 ? string.Join(" ", WorkspaceRunnerModel.Line(file, "VALUES", name).Skip(2)) : WorkspaceRunnerModel.Field(file, name, field));
         *result = NativeString.Out(value);
         return status;
     }

@@ -107,6 +107,10 @@ namespace FMEObjectsDotNet.Tests
             Assert.True(runner.Run(workspace) && runner.PromptRun(workspace));
             Assert.False(runner.Run(Temp("missing.fmw")));
             Assert.Throws<FMEOException>(() => runner.GetParamType(Temp("missing.fmw"), "KIND"));
+            string spaced = Temp("out file.geojson");
+            File.WriteAllLines(workspace, new[] { "VALUES KIND Big Lake,Pond", "READ GEOJSON " + source, "WRITE GEOJSON " + spaced });
+            Assert.Equal("Big Lake,Pond", runner.GetParamValues(workspace, "KIND"));
+            Assert.True(runner.Run(workspace) && File.Exists(spaced));
             session.Dispose();
         }
 
