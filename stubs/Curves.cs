@@ -47,19 +47,21 @@ public abstract partial class CurveModel : GeometryModel
     public Coord EndPoint() => EndOf(false);
     private Coord EndOf(bool start) { List<Coord> p = Stroke(); return p.Count == 0 ? throw new EngineException("The curve has no points") : start ? p[0] : p[^1]; }
     public bool IsClosed2D() { List<Coord> p = Stroke(); return p.Count > 2 && p[0].X == p[^1].X && p[0].Y == p[^1].Y; }
-    public LineModel AsLine() => new LineModel { Points = Stroke(), Is3D = Is3D };
+    public LineModel AsLine() => this is LineModel ? (LineModel)Copy() : new LineModel { Points = Stroke(), Is3D = Is3D };
 
     public static double Distance(Coord a, Coord b, bool in3D) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y) + (in3D ? (a.Z - b.Z) * (a.Z - b.Z) : 0));
     public static LineModel Line(bool is3D, params Coord[] points) => new LineModel { Points = points.ToList(), Is3D = is3D };
 
-    /// <summary>The part of the curve between two locations (0 distance, 1 percentage, 2 and 3 vertex).</summary>
+    /// <summary>The part of the curve between two locations (0 distance, 1 percentage, 2 and 3 vertex), reversed when the end comes first.</summary>
     public virtual void Snip(int type, bool in3D, double start, double end)
     {
         List<Coord> points = Stroke();
         double[] run = new double[points.Count];
         for (int i = 1; i < points.Count; i++) run[i] = run[i - 1] + Distance(points[i - 1], points[i], in3D);
         Func<double, double> along = x => type == 0 ? x : type == 1 ? x / 100 * run[^1] : run[(int)x];
-        ReplacePoints(Cut(points, run, along(start), along(end)));
+        List<Coord> cut = Cut(points, run, Math.Min(along(start), along(end)), Math.Max(along(start), along(end)));
+        if (along(start) > along(end)) cut.Reverse();
+        ReplacePoints(cut);
     }
     public void SnipByPoints(Coord start, Coord end)
     {
@@ -168,8 +170,8 @@ public sealed partial class ArcModel : CurveModel
 
     public Coord At(double angle)
     {
-        double t = angle * Math.PI / 180, r = Rotation * Math.PI / 180, x = PrimaryRadius * Math.Cos(t), y = SecondaryRadius * Math.Sin(t);
-        return new Coord(Center.X + x * Math.Cos(r) - y * Math.Sin(r), Center.Y + x * Math.Sin(r) + y * Math.Cos(r), Center.Z);
+        double t = angle / 180, r = Rotation / 180, x = PrimaryRadius * double.CosPi(t), y = SecondaryRadius * double.SinPi(t);
+        return new Coord(Center.X + x * double.CosPi(r) - y * double.SinPi(r), Center.Y + x * double.SinPi(r) + y * double.CosPi(r), Center.Z);
     }
     public Coord Start => Ends?[0] ?? At(StartAngle);
     public Coord Mid => At(StartAngle + SweepAngle / 2);
@@ -201,11 +203,22 @@ public sealed partial class ArcModel : CurveModel
     public override void Snip(int type, bool in3D, double start, double end)
     {
         double length = type >= 2 ? Stroke().Count - 1 : Length(), f0 = type == 1 ? start / 100 : start / length, f1 = type == 1 ? end / 100 : end / length;
+        if (type < 2 && !IsCircular) (f0, f1) = (SweepFraction(f0), SweepFraction(f1));
         StartAngle += SweepAngle * f0;
         SweepAngle *= f1 - f0;
         Ends = null;
         Func<List<double>, double, double> at = (m, f) => f <= 0.5 ? m[0] + (m[1] - m[0]) * 2 * f : m[1] + (m[2] - m[1]) * (2 * f - 1);
         foreach (List<double> m in VertexMeasures.Values) { double[] v = { at(m, f0), at(m, (f0 + f1) / 2), at(m, f1) }; m.Clear(); m.AddRange(v); }
+    }
+
+    /// <summary>The fraction of the sweep at which a fraction of the stroked length is reached (the two differ on an ellipse).</summary>
+    private double SweepFraction(double f)
+    {
+        List<Coord> p = Stroke();
+        double[] run = new double[p.Count];
+        for (int i = 1; i < p.Count; i++) run[i] = run[i - 1] + Distance(p[i - 1], p[i], true);
+        int k = Math.Clamp(Array.FindLastIndex(run, r => r <= f * run[^1]), 0, p.Count - 2);
+        return (k + (f * run[^1] - run[k]) / (run[k + 1] - run[k])) / (p.Count - 1);
     }
 
     public static ArcModel ByCenter(Coord c, double rotation, double primary, double secondary, double start, double sweep, bool is3D)

@@ -52,12 +52,16 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(4, line.NoOfPoints);
             line.GetDefaultMeasureValues(values);
             Assert.Equal(3.0, values[3]);
+            Assert.True(tools.ConvertToLine(line).DefaultMeasureExists());
             line.ResetXYZ(3, new double[] { 0, 10, 20 }, new double[] { 0, 0, 0 }, null, false);
             Assert.False(line.DefaultMeasureExists());
             line.Snip(FMEOSnipMeasureType.SnipPercentage, false, 25, 75);
             double[] xs = new double[3], ys = new double[3];
             line.GetPointsXY(xs, ys);
             Assert.Equal(new double[] { 5, 10, 15 }, xs);
+            line.Snip(FMEOSnipMeasureType.SnipDistance, false, 8, 2);
+            line.GetPointsXY(xs, ys);
+            Assert.Equal(new double[] { 13, 10, 7 }, xs);
             removed.Dispose();
             line.Dispose();
             session.Dispose();
@@ -108,6 +112,10 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(0, end.Z);
             climbing.BisectArc().GetSegmentAt(1).GetEndPoint(end);
             Assert.Equal(10, end.Z);
+            IFMEOArc elliptic = tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 2, 1, 0, 90);
+            double whole = Length(tools, elliptic);
+            elliptic.Snip(FMEOSnipMeasureType.SnipPercentage, false, 0, 50);
+            Assert.Equal(whole / 2, Length(tools, elliptic), 3);
             FMEOException error = Assert.Throws<FMEOException>(() => tools.CreateArcBy3Points(Point(tools, 0, 0), Point(tools, 1, 1), Point(tools, 2, 2)));
             Assert.Contains("collinear", error.FmeErrorMessage);
             session.Dispose();
@@ -137,6 +145,10 @@ namespace FMEObjectsDotNet.Tests
             IFMEOPath lifted = tools.CreatePath();
             lifted.AppendSegment(tools.CreateLineXYZ(2, new double[] { 0, 1 }, new double[] { 0, 0 }, new double[] { 5, 6 }));
             Assert.True(lifted.Is3D());
+            IFMEOPath closed = tools.CreatePath();
+            closed.AppendSegment(tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 10, 10, 90, 90));
+            closed.AppendSegment(tools.CreateLineXY(2, new double[] { -10, 0 }, new double[] { 0, 10 }));
+            Assert.True(closed.IsClosed2D());
             iterator.Dispose();
             path.Dispose();
             session.Dispose();
