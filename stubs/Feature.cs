@@ -192,8 +192,7 @@ public sealed partial class FeatureModel
         Envelope e = g.EnvelopeInternal;
         bool wide = e.Width >= e.Height;
         Envelope low = wide ? new Envelope(e.MinX, e.Centre.X, e.MinY, e.MaxY) : new Envelope(e.MinX, e.MaxX, e.MinY, e.Centre.Y);
-        Envelope high = wide ? new Envelope(e.Centre.X, e.MaxX, e.MinY, e.MaxY) : new Envelope(e.MinX, e.MaxX, e.Centre.Y, e.MaxY);
-        return new[] { low, high }.SelectMany(half => Chop(g.Intersection(Factory.ToGeometry(half)), max, depth - 1));
+        return new[] { g.Intersection(Factory.ToGeometry(low)), g.Difference(Factory.ToGeometry(low)) }.SelectMany(half => Chop(half, max, depth - 1));
     }
 
     /// <summary>Cuts the areas of the parts out of this feature's area; keepHoles keeps them as parts too.</summary>
@@ -219,7 +218,7 @@ public sealed partial class FeatureModel
     };
 
     /// <summary>RightHandRule (0) when the first area's outer boundary runs counterclockwise.</summary>
-    public int Orientation => Areas().Select(a => a.IsOriented(0) ? 0 : 1).FirstOrDefault();
+    public int Orientation => Areas().Select(a => AreaModel.SignedRingArea(a.OuterRing()) >= 0 ? 0 : 1).FirstOrDefault();
     public void SetOrientation(int rule) => Areas().ForEach(a => a.Orient(rule));
     private List<AreaModel> Areas() => Parts(Geometry, true, false).OfType<AreaModel>().ToList();
 

@@ -220,6 +220,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(FMEOOrientationRule.RightHandRule, feature.Orientation);
             feature.Orientation = FMEOOrientationRule.LeftHandRule;
             Assert.Equal(FMEOOrientationRule.LeftHandRule, feature.Orientation);
+            IFMEOFeature donut = session.CreateFeature();
+            donut.ImportGeometryFromOGCWKT("POLYGON ((0 0, 10 0, 10 10, 0 10, 0 0), (2 2, 4 2, 4 4, 2 4, 2 2))");
+            Assert.Equal(FMEOOrientationRule.RightHandRule, donut.Orientation);
             Assert.Equal(new double[] { 0, 4 }, System.Array.ConvertAll(feature.GeneratePointInPolygon(true), System.Math.Round));
 
             feature.Buffer(1, 10);
@@ -227,6 +230,10 @@ namespace FMEObjectsDotNet.Tests
             Assert.True(feature.ChopUp(10));
             Assert.Equal(FMEOGeometry.Polygon, feature.GeometryType);
             Assert.False(feature.ChopUp(1000));
+            IFMEOFeature points = session.CreateFeature();
+            points.ImportGeometryFromOGCWKT("MULTIPOINT ((0 0), (1 1), (2 2), (3 3), (4 4))");
+            Assert.True(points.ChopUp(2));
+            Assert.Equal(5, points.NumVertices);
 
             feature.ConvertArcToPoints(0, 0, 2, 2, 3, 0, 180, 0);
             Assert.Equal(3, feature.NumberCoordinates);
