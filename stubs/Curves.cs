@@ -431,6 +431,7 @@ public sealed partial class DonutModel : AreaModel
     public AreaModel InnerAt(uint index) => index < Inners.Count ? Inners[(int)index] : throw new EngineException("Inner boundary index " + index + " is out of range");
     public AreaModel RemoveLastInner()
     {
+        if (Inners.Count == 0) return null;
         AreaModel last = InnerAt((uint)Inners.Count - 1);
         Inners.RemoveAt(Inners.Count - 1);
         return last;

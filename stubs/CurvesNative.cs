@@ -157,7 +157,7 @@ public unsafe partial struct IFMEEllipse
 public unsafe partial struct IFMEDonut
 {
     private DonutModel Donut => As<DonutModel>();
-    private static GeometryModel Boundary(AreaModel area, bool asCurve) => asCurve ? area.BoundaryCurve() : area;
+    private static GeometryModel Boundary(AreaModel area, bool asCurve) => asCurve ? area?.BoundaryCurve() : area;
     public int getOuterBoundary(bool asCurve, IFMEGeometry** result) { DonutModel d = Donut; return SessionModel.Make(result, () => Boundary(d.Outer, asCurve)); }
     public void setOuterBoundary(IFMEGeometry* boundary) { DonutModel d = Donut; d.Outer = AreaModel.Of(boundary->As<GeometryModel>()); d.Is3D |= d.Outer.Is3D; }
     public int numInnerBoundaries() => Donut.Inners.Count;

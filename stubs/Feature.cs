@@ -208,10 +208,11 @@ public sealed partial class FeatureModel
     public List<FeatureModel> DonutParts() => Geometry is DonutModel ? Parts(Geometry, false, true).Select(WithGeometry).ToList() : throw new EngineException("the feature is not a donut");
 
     /// <summary>The parts of a geometry: a collection's parts (all leaves when flattened), a
-    /// donut's boundaries when split, else the geometry itself.</summary>
+    /// donut's boundaries when split, none for null geometry, else the geometry itself.</summary>
     public static IEnumerable<GeometryModel> Parts(GeometryModel g, bool flatten, bool splitDonuts, bool top = true) => g switch
     {
         null => Enumerable.Empty<GeometryModel>(),
+        NullModel when top => Enumerable.Empty<GeometryModel>(),
         CollectionModel c when top || flatten => c.Parts.SelectMany(p => Parts(p, flatten, splitDonuts, false)),
         DonutModel d when splitDonuts => new GeometryModel[] { d.Outer }.Concat(d.Inners),
         _ => new[] { g },

@@ -187,6 +187,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Throws<FMEOException>(() => donut.GetInnerBoundaryAsCurveAt(1));
             IFMEOCurve hole = donut.RemoveLastInnerBoundaryAsCurve();
             Assert.Equal(4, ((IFMEOLine)hole).NoOfPoints);
+            Assert.Null(donut.RemoveLastInnerBoundaryAsSimpleArea());
             IFMEOEllipse ellipse = tools.CreateEllipseByCenterPoint(Point(tools, 0, 0), 3, 2, 0, FMEOOrientationRule.RightHandRule);
             Assert.Equal(Math.PI * 6, ellipse.GetArea(), 9);
             ellipse.SecondaryRadius = 3;

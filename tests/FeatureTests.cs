@@ -201,6 +201,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(3, count);
             parts.Reset();
             Assert.True(parts.Next());
+            IFMEOFeature empty = session.CreateFeature();
+            empty.GetGeometry();
+            Assert.False(empty.GetPartIterator(false, false).Next());
             session.Dispose();
         }
 
