@@ -155,7 +155,9 @@ public sealed partial class ArcModel : CurveModel
     public override GeometryModel Copy() { ArcModel copy = WithOwnMeasures((ArcModel)MemberwiseClone()); copy.Ends = (Coord[])Ends?.Clone(); return copy; }
 
     /// <summary>Moves the centre and the ends of both axes, then reads the radii and rotation back;
-    /// a mirror turns the angles the other way.</summary>
+    /// a mirror turns the angles the other way. Axes that a shear or an uneven scale leaves askew
+    /// are conjugate radii: the ellipse's own axes are then read off them (2 x 2 SVD), and the angles
+    /// turn with them.</summary>
     public override void Map(Func<Coord, Coord> f)
     {
         Coord c = f(Center), a = f(Axis(Rotation, PrimaryRadius)), b = f(Axis(Rotation + 90, SecondaryRadius));
@@ -164,6 +166,14 @@ public sealed partial class ArcModel : CurveModel
         Rotation = Math.Atan2(a.Y - c.Y, a.X - c.X) * 180 / Math.PI;
         PrimaryRadius = Distance(c, a, false);
         SecondaryRadius = Distance(c, b, false);
+        double ux = a.X - c.X, uy = a.Y - c.Y, vx = b.X - c.X, vy = b.Y - c.Y;
+        if (Math.Abs(ux * vx + uy * vy) > 1e-9 * PrimaryRadius * SecondaryRadius)
+        {
+            double e = (ux + vy) / 2, k = (ux - vy) / 2, g = (uy + vx) / 2, h = (uy - vx) / 2, q = Math.Sqrt(e * e + h * h), r = Math.Sqrt(k * k + g * g);
+            double a1 = Math.Atan2(g, k) * 180 / Math.PI, a2 = Math.Atan2(h, e) * 180 / Math.PI;
+            StartAngle += q < r ? (a1 - a2) / 2 : (a2 - a1) / 2;
+            (Rotation, PrimaryRadius, SecondaryRadius) = ((a2 + a1) / 2, q + r, Math.Abs(q - r));
+        }
         Ends = Ends == null ? null : Array.ConvertAll(Ends, e => f(e));
     }
     private Coord Axis(double angle, double radius) => new Coord(Center.X + radius * Math.Cos(angle * Math.PI / 180), Center.Y + radius * Math.Sin(angle * Math.PI / 180), Center.Z);
@@ -428,6 +438,9 @@ public sealed partial class DonutModel : AreaModel
     public override CurveModel BoundaryCurve() => Outer.BoundaryCurve();
     public override void Reverse() { base.Reverse(); Inners.ForEach(a => a.Reverse()); }
     public override void RemoveDuplicates(bool checkZ) { base.RemoveDuplicates(checkZ); Inners.ForEach(a => a.RemoveDuplicates(checkZ)); }
+    public override IEnumerable<string> MeasureNames() => base.MeasureNames().Concat(Inners.SelectMany(a => a.MeasureNames())).Distinct();
+    public override void DropMeasure(string name) { base.DropMeasure(name); Inners.ForEach(a => a.DropMeasure(name)); }
+    public override void ClearMeasures() { base.ClearMeasures(); Inners.ForEach(a => a.ClearMeasures()); }
     public AreaModel InnerAt(uint index) => index < Inners.Count ? Inners[(int)index] : throw new EngineException("Inner boundary index " + index + " is out of range");
     public AreaModel RemoveLastInner()
     {

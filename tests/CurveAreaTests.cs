@@ -82,6 +82,11 @@ namespace FMEObjectsDotNet.Tests
             IFMEOArc mirrored = tools.CreateArcCopy(quarter);
             mirrored.Scale(-1, 1, 1);
             Assert.Equal(5 * Math.Sqrt(2), mirrored.MidPoint.Y, 9);
+            IFMEOArc stretched = tools.CreateArcByCenterPoint(Point(tools, 0, 0), 45, 10, 10, 0, 90);
+            stretched.Scale(2, 1, 1);
+            stretched.GetEndPoint(end);
+            Assert.Equal(-10 * Math.Sqrt(2), end.X, 9);
+            Assert.Equal(5 * Math.Sqrt(2), end.Y, 9);
             IFMEOArc half = tools.CreateArcBy3Points(Point(tools, 10, 0), Point(tools, 0, -10), Point(tools, -10, 0));
             Assert.True(half.IsCW());
             Assert.Equal((10.0, -180.0), (half.PrimaryRadius, half.SweepAngle));
@@ -188,6 +193,12 @@ namespace FMEObjectsDotNet.Tests
             IFMEOCurve hole = donut.RemoveLastInnerBoundaryAsCurve();
             Assert.Equal(4, ((IFMEOLine)hole).NoOfPoints);
             Assert.Null(donut.RemoveLastInnerBoundaryAsSimpleArea());
+            IFMEOLine measured = Square(tools, 1, 1);
+            measured.SetNamedMeasure("depth", new double[] { 1, 2, 3, 4 });
+            donut.AddInnerBoundaryAsCurve(measured);
+            Assert.True(donut.MeasureExists("depth"));
+            donut.ClearMeasures();
+            Assert.DoesNotContain("depth", tools.CreateXMLFromGeometry(donut));
             IFMEOEllipse ellipse = tools.CreateEllipseByCenterPoint(Point(tools, 0, 0), 3, 2, 0, FMEOOrientationRule.RightHandRule);
             Assert.Equal(Math.PI * 6, ellipse.GetArea(), 9);
             ellipse.SecondaryRadius = 3;
