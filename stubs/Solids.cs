@@ -127,16 +127,20 @@ public sealed partial class ExtrusionModel : GeometryModel
 
     public GeometryModel EndCap() { GeometryModel cap = Base.Copy(); cap.Map(c => SolidMath.Plus(c, Vector)); return cap; }
 
-    /// <summary>The base, the end cap and one quadrilateral for each edge of each ring of the base.</summary>
+    /// <summary>The base, the end cap and one quadrilateral for each edge of each ring of the base,
+    /// each facing out of the solid.</summary>
     public IEnumerable<List<List<Coord>>> Rings()
     {
-        List<List<Coord>> shape = SolidMath.Rings(Base).First();
+        List<List<Coord>> shape = SolidMath.Rings(Base).First().Select((ring, k) => (k == 0) == Along(ring) ? ring : Enumerable.Reverse(ring).ToList()).ToList();
         Coord Up(Coord c) => SolidMath.Plus(c, Vector);
-        yield return shape;
+        yield return shape.ConvertAll(ring => Enumerable.Reverse(ring).ToList());
         yield return shape.ConvertAll(ring => ring.ConvertAll(Up));
         foreach (List<Coord> ring in shape)
             for (int i = 0; i + 1 < ring.Count; i++) yield return new List<List<Coord>> { new List<Coord> { ring[i], ring[i + 1], Up(ring[i + 1]), Up(ring[i]), ring[i] } };
     }
+
+    /// <summary>Whether a ring turns about the vector (its normal points along it).</summary>
+    private bool Along(List<Coord> ring) { Coord n = SurfaceModel.Newell(ring); return n.X * Vector.X + n.Y * Vector.Y + n.Z * Vector.Z > 0; }
 }
 
 public sealed partial class BRepSolidModel : GeometryModel

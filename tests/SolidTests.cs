@@ -90,6 +90,8 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(new double[] { 42, 42 }, new[] { extrusion.GetArea(), extrusion.AsBRepSolidCopy.GetArea() });
             IFMEOExtrusion fromBox = tools.CreateBoxXYZ(0, 0, 0, 2, 3, 4).AsExtrusion;
             Assert.Equal(4, fromBox.ExtrusionVectorXYZ.Z);
+            IFMEOCompositeSurface sides = (IFMEOCompositeSurface)fromBox.AsBRepSolidCopy.OuterSurface;
+            Assert.Equal(new double[] { -1, 1, -1 }, new[] { ((IFMEOFace)sides.GetPartAt(0)).Normal.Z, ((IFMEOFace)sides.GetPartAt(1)).Normal.Z, ((IFMEOFace)sides.GetPartAt(2)).Normal.Y });
             Assert.Equal(6u, ((IFMEOCompositeSurface)tools.CreateBox().AsBrepSolidCopy.OuterSurface).NumParts());
             Assert.IsAssignableFrom<IFMEOExtrusion>(tools.CreateExtrusionCopy(extrusion));
             extrusion.Dispose();
@@ -104,6 +106,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOGeometryTools tools = session.GeometryTools();
             IFMEOExtrusion extrusion = tools.CreateExtrusionByFace(SurfaceTests.HoledSquare(tools), new double[] { 0, 0, 2 });
             Assert.Equal(new double[] { 70, 70 }, new[] { extrusion.GetArea(), extrusion.AsBRepSolidCopy.GetArea() }, new Tolerance());
+            Assert.Equal(1, ((IFMEOFace)((IFMEOCompositeSurface)extrusion.AsBRepSolidCopy.OuterSurface).GetPartAt(6)).Normal.X);
             session.Dispose();
         }
 
