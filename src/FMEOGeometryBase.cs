@@ -94,19 +94,19 @@ namespace Safe.FMEObjects
 		public void CopyAttributesFromFeature(IFMEOFeature sourceFeature, bool overwriteExisting, string regExp, string prefix)
 		{
 			IFMEFeature* source = FMEOFeature.Native(sourceFeature, "CopyAttributesFromFeature");
-			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesFromFeature(source, overwriteExisting, r, p));
+			Use(regExp, prefix, (r, p) => Session.CheckStatus(NativeGeometry->copyAttributesFromFeature(source, overwriteExisting, r, p)));
 		}
 
 		public void CopyAttributesFromGeometry(IFMEOGeometry sourceGeometry, bool overwriteExisting, string regExp, string prefix)
 		{
 			IFMEGeometry* source = FMEOGeometryTools.NativeArg(sourceGeometry, "CopyAttributesFromGeometry");
-			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesFromGeometry(source, overwriteExisting, r, p));
+			Use(regExp, prefix, (r, p) => Session.CheckStatus(NativeGeometry->copyAttributesFromGeometry(source, overwriteExisting, r, p)));
 		}
 
 		public void CopyAttributesToFeature(IFMEOFeature destFeature, bool overwriteExisting, string regExp, string prefix)
 		{
 			IFMEFeature* target = FMEOFeature.Native(destFeature, "CopyAttributesToFeature");
-			Use(regExp, prefix, (r, p) => NativeGeometry->copyAttributesToFeature(target, overwriteExisting, r, p));
+			Use(regExp, prefix, (r, p) => Session.CheckStatus(NativeGeometry->copyAttributesToFeature(target, overwriteExisting, r, p)));
 		}
 
 		public void CopyNameFromGeometry(IFMEOGeometry sourceGeometry) { NativeGeometry->copyNameFrom(FMEOGeometryTools.NativeArg(sourceGeometry, "CopyNameFromGeometry")); }
@@ -155,7 +155,7 @@ namespace Safe.FMEObjects
 		public bool Is3D() { return NativeGeometry->is3D(); }
 		public bool IsCollection() { return NativeGeometry->isCollection(); }
 		public bool MeasureExists(string measureName) { return Session.UseString(measureName, n => NativeGeometry->measureExists(n)); }
-		public void RemoveAttributes(string regExp) { Session.UseText(regExp, r => NativeGeometry->removeAttributes(r)); }
+		public void RemoveAttributes(string regExp) { Session.CheckStatus(Session.UseString(regExp, r => NativeGeometry->removeAttributes(r))); }
 		public void RemoveDefaultMeasure() { NativeGeometry->removeMeasure(null); }
 		public void SetAttributeBoolean(string attrName, bool attrValue) { Set(attrName, attrValue); }
 		public void SetAttributeDouble(string attrName, double attrValue) { Set(attrName, attrValue); }

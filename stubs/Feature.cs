@@ -48,7 +48,7 @@ public sealed partial class FeatureModel
         RemoveList(name);
         for (int i = 0; i < values.Count; i++) Attributes[Stem(name) + "{" + i + "}"] = values[i];
     }
-    public void RemoveList(string name) => Attributes.Keys.Where(key => key.StartsWith(Stem(name) + "{")).ToList().ForEach(key => Attributes.Remove(key));
+    public void RemoveList(string name) => Attributes.Keys.Where(key => key.StartsWith(Stem(name) + "{")).ToList().ForEach(key => { Attributes.Remove(key); Sequence.Remove(key); });
 
     /// <summary>The FMEOGeometry number of the geometry as classic coordinates see it.</summary>
     public int GeometryType => Geometry == null || IsUndefined ? 0 : Geometry.ClassicType;

@@ -49,15 +49,15 @@ public unsafe partial struct IFMEGeometry
     public void setAttribute<T>(sbyte* name, T value) where T : unmanaged => Model.SetAttribute(S(name), value);
     public void setStringAttribute(sbyte* name, sbyte* value) => Model.SetAttribute(S(name), S(value));
     public void setEncodedAttribute(sbyte* name, byte* bytes, int length, sbyte* encoding) => Model.SetAttribute(S(name), GeometryNative.Encoded(bytes, length, encoding));
-    public void removeAttributes(sbyte* regExp) => Model.RemoveAttributes(S(regExp));
-    public void copyAttributesFromGeometry(IFMEGeometry* source, bool overwrite, sbyte* regExp, sbyte* prefix)
-        => Model.CopyAttributesFrom(source->Model.Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix));
-    public void copyAttributesFromFeature(IFMEFeature* source, bool overwrite, sbyte* regExp, sbyte* prefix)
-        => Model.CopyAttributesFrom(source->As<FeatureModel>().Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix));
+    public int removeAttributes(sbyte* regExp) => SessionModel.Run(Model, m => m.RemoveAttributes(S(regExp)));
+    public int copyAttributesFromGeometry(IFMEGeometry* source, bool overwrite, sbyte* regExp, sbyte* prefix)
+        => SessionModel.Run(Model, m => m.CopyAttributesFrom(source->Model.Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix)));
+    public int copyAttributesFromFeature(IFMEFeature* source, bool overwrite, sbyte* regExp, sbyte* prefix)
+        => SessionModel.Run(Model, m => m.CopyAttributesFrom(source->As<FeatureModel>().Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix)));
     public void copyAttributeListFromFeature(IFMEFeature* source, bool overwrite, IFMEStringArray* names, sbyte* prefix)
         => Model.CopyAttributesFrom(source->As<FeatureModel>().Attributes, names->As<List<string>>().Contains, overwrite, S(prefix));
-    public void copyAttributesToFeature(IFMEFeature* target, bool overwrite, sbyte* regExp, sbyte* prefix)
-        => GeometryModel.CopyAttributes(Model.Attributes, target->As<FeatureModel>().Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix) ?? "");
+    public int copyAttributesToFeature(IFMEFeature* target, bool overwrite, sbyte* regExp, sbyte* prefix)
+        => SessionModel.Run(Model, m => GeometryModel.CopyAttributes(m.Attributes, target->As<FeatureModel>().Attributes, GeometryModel.Matching(S(regExp)), overwrite, S(prefix) ?? ""));
 
     public void getName(sbyte* encoding, byte** bytes, int* length) => GeometryNative.Out(Model.Name?.In(NativeString.In(encoding)) ?? new byte[0], bytes, length);
     public sbyte* getNameEncoding() => NativeString.Out(Model.Name?.Encoding);

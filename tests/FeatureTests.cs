@@ -83,6 +83,11 @@ namespace FMEObjectsDotNet.Tests
             StringCollection names = new StringCollection();
             feature.GetAllAttributeNames(names);
             Assert.Equal(new[] { "a", "d" }, System.Linq.Enumerable.Cast<string>(names));
+            feature.SetSequencedAttribute("kids{0}", "x");
+            feature.RemoveListAttribute("kids{}");
+            sequence.Clear();
+            feature.GetSequencedAttributeList(sequence);
+            Assert.Equal(new[] { "a" }, System.Linq.Enumerable.Cast<string>(sequence));
             session.Dispose();
         }
 

@@ -47,6 +47,7 @@ namespace FMEObjectsDotNet.Tests
             point.GetAttributeNames(names);
             Assert.Equal(new[] { "count", "kind", "label" }, names.Cast<string>());
             Assert.False(point.GetAttribute("depth"));
+            Assert.Throws<FMEOException>(() => point.RemoveAttributes("("));
 
             IFMEOGeometry other = tools.CreateNull();
             other.CopyAttributesFromGeometry(point, true, "^k", "copy_");
