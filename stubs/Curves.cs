@@ -52,22 +52,23 @@ public abstract partial class CurveModel : GeometryModel
     public static double Distance(Coord a, Coord b, bool in3D) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y) + (in3D ? (a.Z - b.Z) * (a.Z - b.Z) : 0));
     public static LineModel Line(bool is3D, params Coord[] points) => new LineModel { Points = points.ToList(), Is3D = is3D };
 
-    /// <summary>The part of the curve between two locations (0 distance, 1 percentage, 2 and 3 vertex), reversed when the end comes first.</summary>
+    /// <summary>The part of the curve between two locations (0 distance, 1 percentage, 2 and 3 vertex, a fraction lying that far along the next edge), reversed when the end comes first.</summary>
     public virtual void Snip(int type, bool in3D, double start, double end)
     {
         List<Coord> points = Stroke();
         double[] run = new double[points.Count];
         for (int i = 1; i < points.Count; i++) run[i] = run[i - 1] + Distance(points[i - 1], points[i], in3D);
-        Func<double, double> along = x => type == 0 ? x : type == 1 ? x / 100 * run[^1] : run[(int)x];
+        Func<double, double> along = x => type == 0 ? x : type == 1 ? x / 100 * run[^1] : run[(int)x] + x % 1 * (run[Math.Min((int)x + 1, run.Length - 1)] - run[(int)x]);
         List<Coord> cut = Cut(points, run, Math.Min(along(start), along(end)), Math.Max(along(start), along(end)));
         if (along(start) > along(end)) cut.Reverse();
         ReplacePoints(cut);
     }
+    /// <summary>The part between the places on the curve nearest the two points (one within rounding of a vertex is the vertex).</summary>
     public void SnipByPoints(Coord start, Coord end)
     {
-        List<Coord> points = Stroke();
-        Func<Coord, int> nearest = p => Enumerable.Range(0, points.Count).MinBy(i => Distance(points[i], p, false));
-        Snip(2, false, nearest(start), nearest(end));
+        NetTopologySuite.LinearReferencing.LocationIndexedLine line = new NetTopologySuite.LinearReferencing.LocationIndexedLine(new GeometryFactory().CreateLineString(Stroke().Select(p => new Coordinate(p.X, p.Y)).ToArray()));
+        Func<Coord, double> vertex = p => { NetTopologySuite.LinearReferencing.LinearLocation at = line.Project(new Coordinate(p.X, p.Y)); double v = at.SegmentIndex + at.SegmentFraction; return Math.Abs(v - Math.Round(v)) < 1e-9 ? Math.Round(v) : v; };
+        Snip(2, false, vertex(start), vertex(end));
     }
     protected virtual void ReplacePoints(List<Coord> points) => throw new EngineException("The curve cannot be snipped");
     private static List<Coord> Cut(List<Coord> points, double[] run, double from, double to)
@@ -212,7 +213,7 @@ public sealed partial class ArcModel : CurveModel
     public override GeometryModel Refined(uint options) => (options & 16) != 0 ? AsLine() : this;
     public override void Snip(int type, bool in3D, double start, double end)
     {
-        double length = type >= 2 ? Stroke().Count - 1 : Length(), f0 = type == 1 ? start / 100 : start / length, f1 = type == 1 ? end / 100 : end / length;
+        double length = type >= 2 ? Stroke().Count - 1 : Length(), f0 = Math.Clamp(type == 1 ? start / 100 : start / length, 0, 1), f1 = Math.Clamp(type == 1 ? end / 100 : end / length, 0, 1);
         if (type < 2 && !IsCircular) (f0, f1) = (SweepFraction(f0), SweepFraction(f1));
         StartAngle += SweepAngle * f0;
         SweepAngle *= f1 - f0;

@@ -62,6 +62,9 @@ namespace FMEObjectsDotNet.Tests
             line.Snip(FMEOSnipMeasureType.SnipDistance, false, 8, 2);
             line.GetPointsXY(xs, ys);
             Assert.Equal(new double[] { 13, 10, 7 }, xs);
+            line.SnipByPoints(Point(tools, 12, 1), Point(tools, 9, 0));
+            line.GetPointsXY(xs, ys);
+            Assert.Equal(new double[] { 12, 10, 9 }, xs);
             removed.Dispose();
             line.Dispose();
             session.Dispose();
@@ -121,6 +124,9 @@ namespace FMEObjectsDotNet.Tests
             double whole = Length(tools, elliptic);
             elliptic.Snip(FMEOSnipMeasureType.SnipPercentage, false, 0, 50);
             Assert.Equal(whole / 2, Length(tools, elliptic), 3);
+            IFMEOArc overrun = tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 10, 10, 0, 90);
+            overrun.Snip(FMEOSnipMeasureType.SnipPercentage, false, 50, 150);
+            Assert.Equal((45.0, 45.0), (overrun.StartAngle, overrun.SweepAngle));
             FMEOException error = Assert.Throws<FMEOException>(() => tools.CreateArcBy3Points(Point(tools, 0, 0), Point(tools, 1, 1), Point(tools, 2, 2)));
             Assert.Contains("collinear", error.FmeErrorMessage);
             session.Dispose();
