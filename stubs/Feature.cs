@@ -191,7 +191,10 @@ public sealed partial class FeatureModel
         if (g.NumPoints <= max || depth == 0) return g.IsEmpty ? Enumerable.Empty<Geometry>() : new[] { g };
         Envelope e = g.EnvelopeInternal;
         bool wide = e.Width >= e.Height;
-        Envelope low = wide ? new Envelope(e.MinX, e.Centre.X, e.MinY, e.MaxY) : new Envelope(e.MinX, e.MaxX, e.MinY, e.Centre.Y);
+        // The low half reaches past the envelope on its other three sides, so that only the cut
+        // meets the geometry (a line would else be split at the vertices on its envelope's edges).
+        double m = e.Width + e.Height + 1;
+        Envelope low = wide ? new Envelope(e.MinX - m, e.Centre.X, e.MinY - m, e.MaxY + m) : new Envelope(e.MinX - m, e.MaxX + m, e.MinY - m, e.Centre.Y);
         return new[] { g.Intersection(Factory.ToGeometry(low)), g.Difference(Factory.ToGeometry(low)) }.SelectMany(half => Chop(half, max, depth - 1));
     }
 

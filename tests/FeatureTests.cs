@@ -242,6 +242,10 @@ namespace FMEObjectsDotNet.Tests
             points.ImportGeometryFromOGCWKT("MULTIPOINT ((0 0), (1 1), (2 2), (3 3), (4 4))");
             Assert.True(points.ChopUp(2));
             Assert.Equal(5, points.NumVertices);
+            IFMEOFeature zigzag = session.CreateFeature();
+            zigzag.ImportGeometryFromOGCWKT("LINESTRING (0 0, 1 1, 2 0, 3 1, 4 0)");
+            Assert.True(zigzag.ChopUp(3));
+            Assert.Equal("MULTILINESTRING ((0 0, 1 1, 2 0), (2 0, 3 1, 4 0))", zigzag.ExportGeometryToOGCWKT());
 
             feature.ConvertArcToPoints(0, 0, 2, 2, 3, 0, 180, 0);
             Assert.Equal(3, feature.NumberCoordinates);
