@@ -339,12 +339,12 @@ public abstract partial class AreaModel : GeometryModel
     /// <summary>The outer boundary's points, closed, arcs stroked.</summary>
     public abstract List<Coord> OuterRing();
 
-    /// <summary>The plan area of a closed ring (shoelace formula).</summary>
+    /// <summary>The plan area of a closed ring (shoelace formula, taken about its first point).</summary>
     public static double RingArea(List<Coord> ring) => Math.Abs(SignedRingArea(ring));
     public static double SignedRingArea(List<Coord> ring)
     {
         double sum = 0;
-        for (int i = 0; i + 1 < ring.Count; i++) sum += ring[i].X * ring[i + 1].Y - ring[i + 1].X * ring[i].Y;
+        for (int i = 0; i + 1 < ring.Count; i++) sum += (ring[i].X - ring[0].X) * (ring[i + 1].Y - ring[0].Y) - (ring[i + 1].X - ring[0].X) * (ring[i].Y - ring[0].Y);
         return sum / 2;
     }
     public override double Area() => RingArea(OuterRing());

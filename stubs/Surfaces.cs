@@ -37,13 +37,13 @@ public abstract partial class SurfaceModel : GeometryModel
     public static Coord Minus(Coord a, Coord b) => new Coord(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
     public static Coord Cross(Coord a, Coord b) => new Coord(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
     public static double Size(Coord a) => Math.Sqrt(a.X * a.X + a.Y * a.Y + a.Z * a.Z);
-    /// <summary>Twice the vector area of a ring (Newell's method); its direction is the normal.</summary>
+    /// <summary>Twice the vector area of a ring (Newell's method, taken about its first point); its direction is the normal.</summary>
     public static Coord Newell(List<Coord> ring)
     {
         Coord n = new Coord();
         for (int i = 0; i < ring.Count; i++)
         {
-            Coord c = Cross(ring[i], ring[(i + 1) % ring.Count]);
+            Coord c = Cross(Minus(ring[i], ring[0]), Minus(ring[(i + 1) % ring.Count], ring[0]));
             n = new Coord(n.X + c.X, n.Y + c.Y, n.Z + c.Z);
         }
         return n;

@@ -172,6 +172,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOGeometryTools tools = session.GeometryTools();
             IFMEOPolygon polygon = tools.CreatePolygonByCurve(Square(tools, 0, 4));
             Assert.Equal(16, polygon.GetArea());
+            Assert.Equal(1, tools.CreatePolygonByCurve(tools.CreateLineXY(5, new[] { 500000.1, 500001.1, 500001.1, 500000.1, 500000.1 }, new[] { 5000000.1, 5000000.1, 5000001.1, 5000001.1, 5000000.1 })).GetArea(), 6);
             Assert.True(polygon.IsConvex() && polygon.IsPlanar(0) && polygon.IsOriented(FMEOOrientationRule.RightHandRule));
             polygon.Orient(FMEOOrientationRule.LeftHandRule);
             Assert.False(polygon.IsOriented(FMEOOrientationRule.RightHandRule));

@@ -58,6 +58,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOFace notch = tools.CreateFaceXYZ(5, new double[] { 0, 2, 2, 1, 0 }, new double[] { 0, 0, 2, 1, 2 }, null, FMEOCloseCurve3D.Extend_Mode);
             Assert.False(notch.IsConvex());
             Assert.Throws<FMEOException>(() => tools.CreateFaceXYZ(2, new double[] { 0, 1 }, new double[] { 0, 1 }, null, FMEOCloseCurve3D.Extend_Mode));
+            Assert.Equal(1, tools.CreateFaceXYZ(4, new[] { 500000.1, 500001.1, 500001.1, 500000.1 }, new[] { 5000000.1, 5000000.1, 5000001.1, 5000001.1 }, null, FMEOCloseCurve3D.Extend_Mode).GetArea(), 6);
             session.Dispose();
         }
 
