@@ -217,6 +217,16 @@ public sealed partial class AggregateModel : CollectionModel
     public int MatrixColumns = 4;
     public bool HasInstance(bool recursive) => DefinitionReference >= 0 || recursive && Parts.OfType<AggregateModel>().Any(a => a.HasInstance(true));
     public bool IsSimple => !Parts.Any(p => p is CollectionModel);
+    /// <summary>With Agg_ConvertHomogenousToMulti (256), parts all of one multi's kind give that multi.</summary>
+    public override GeometryModel Refined(uint options)
+    {
+        GeometryModel refined = base.Refined(options);
+        int kind = refined != this || (options & 256) == 0 || Parts.Count == 0 ? 0 : new[] { 15, 16, 17, 18 }.FirstOrDefault(k => Parts.All(Of(k).Accepts));
+        if (kind == 0) return refined;
+        CollectionModel multi = Of(kind, Parts);
+        (multi.Attributes, multi.Name) = (Attributes, Name);
+        return multi;
+    }
 }
 
 public sealed partial class MultiAreaModel : CollectionModel

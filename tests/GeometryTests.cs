@@ -141,6 +141,8 @@ namespace FMEObjectsDotNet.Tests
             aggregate.AppendPart(tools.CreatePointXY(1, 2));
             Assert.Equal(FMEOGeometryClass.IFMEOAggregate, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Arc_Stroke).GeometryClass);
             Assert.Equal(FMEOGeometryClass.IFMEOPoint, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.AggOrMulti_ExtractSingletons).GeometryClass);
+            aggregate.AppendPart(tools.CreatePointXY(3, 4));
+            Assert.Equal(2, ((IFMEOMultiPoint)tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Agg_ConvertHomogenousToMulti)).NoOfParts);
             session.Dispose();
         }
 
