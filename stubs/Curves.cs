@@ -192,11 +192,12 @@ public sealed partial class ArcModel : CurveModel
     /// <summary>Equal radii, to the rounding that mapping the axes leaves.</summary>
     public bool IsCircular => Math.Abs(PrimaryRadius - SecondaryRadius) <= 1e-9 * Math.Max(PrimaryRadius, SecondaryRadius);
 
-    /// <summary>One point a degree of sweep.</summary>
+    /// <summary>One point a degree of sweep; Z goes evenly from the start's to the end's.</summary>
     public override List<Coord> Stroke()
     {
         int n = Math.Max(1, (int)Math.Ceiling(Math.Abs(SweepAngle)));
-        List<Coord> points = Enumerable.Range(0, n + 1).Select(i => At(StartAngle + SweepAngle * i / n)).ToList();
+        double z0 = Start.Z, z1 = End.Z;
+        List<Coord> points = Enumerable.Range(0, n + 1).Select(i => { Coord p = At(StartAngle + SweepAngle * i / n); p.Z = z0 + (z1 - z0) * i / n; return p; }).ToList();
         points[0] = Start;
         points[^1] = End;
         return points;
@@ -213,8 +214,9 @@ public sealed partial class ArcModel : CurveModel
     public override GeometryModel Refined(uint options) => (options & 16) != 0 ? AsLine() : this;
     public override void Snip(int type, bool in3D, double start, double end)
     {
-        double length = type >= 2 ? Stroke().Count - 1 : Length(), f0 = Math.Clamp(type == 1 ? start / 100 : start / length, 0, 1), f1 = Math.Clamp(type == 1 ? end / 100 : end / length, 0, 1);
-        if (type < 2 && !IsCircular) (f0, f1) = (SweepFraction(f0), SweepFraction(f1));
+        List<Coord> p = Stroke();
+        double length = type >= 2 ? p.Count - 1 : p.Zip(p.Skip(1), (a, b) => Distance(a, b, in3D)).Sum(), f0 = Math.Clamp(type == 1 ? start / 100 : start / length, 0, 1), f1 = Math.Clamp(type == 1 ? end / 100 : end / length, 0, 1);
+        if (type < 2 && !IsCircular) (f0, f1) = (SweepFraction(f0, in3D), SweepFraction(f1, in3D));
         StartAngle += SweepAngle * f0;
         SweepAngle *= f1 - f0;
         Ends = null;
@@ -223,11 +225,11 @@ public sealed partial class ArcModel : CurveModel
     }
 
     /// <summary>The fraction of the sweep at which a fraction of the stroked length is reached (the two differ on an ellipse).</summary>
-    private double SweepFraction(double f)
+    private double SweepFraction(double f, bool in3D)
     {
         List<Coord> p = Stroke();
         double[] run = new double[p.Count];
-        for (int i = 1; i < p.Count; i++) run[i] = run[i - 1] + Distance(p[i - 1], p[i], true);
+        for (int i = 1; i < p.Count; i++) run[i] = run[i - 1] + Distance(p[i - 1], p[i], in3D);
         int k = Math.Clamp(Array.FindLastIndex(run, r => r <= f * run[^1]), 0, p.Count - 2);
         return (k + (f * run[^1] - run[k]) / (run[k + 1] - run[k])) / (p.Count - 1);
     }

@@ -120,6 +120,12 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(0, end.Z);
             climbing.BisectArc().GetSegmentAt(1).GetEndPoint(end);
             Assert.Equal(10, end.Z);
+            IFMEOLine climbed = climbing.GetAsLine();
+            FMEOCoord3D step = new FMEOCoord3D();
+            climbed.GetPointAt3D(1, step);
+            Assert.Equal(10.0 / 180, step.Z, 9);
+            climbing.Snip(FMEOSnipMeasureType.SnipDistance, false, 0, Math.PI * 5);
+            Assert.Equal(90, climbing.SweepAngle, 2);
             IFMEOArc elliptic = tools.CreateArcByCenterPoint(Point(tools, 0, 0), 0, 2, 1, 0, 90);
             double whole = Length(tools, elliptic);
             elliptic.Snip(FMEOSnipMeasureType.SnipPercentage, false, 0, 50);
