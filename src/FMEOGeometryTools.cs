@@ -1278,7 +1278,7 @@ namespace Safe.FMEObjects
 
 		public IFMEOText CreateTextByLocation(IFMEOGeometry location, string textString, double textSize, double textRotation)
 		{
-			return CreateTextByLocationEncoded(location, textString, null, textSize, textRotation);
+			return CreateTextByLocationEncoded(Need(location, "CreateTextByLocation"), textString, null, textSize, textRotation);
 		}
 
 		public unsafe IFMEOText CreateTextByLocationEncoded(IFMEOGeometry location, string textString, string textEncoding, double textSize, double textRotation)
@@ -1520,7 +1520,7 @@ namespace Safe.FMEObjects
 			return Made<IFMEOPolygon>(r => fmeGeometryTools_->createPolygonByCurve(curve, r));
 		}
 
-		public IFMEOSimpleArea CreateSimpleAreaByCurve(IFMEOCurve boundary) { return CreatePolygonByCurve(boundary); }
+		public IFMEOSimpleArea CreateSimpleAreaByCurve(IFMEOCurve boundary) { return CreatePolygonByCurve(Need(boundary, "CreateSimpleAreaByCurve")); }
 
 		public unsafe IFMEOCurve ExtendToCurve(IFMEOCurve startCurve, IFMEOCurve endCurve)
 		{
@@ -1530,14 +1530,14 @@ namespace Safe.FMEObjects
 
 		public IFMEOCurve ExtendToPoint(IFMEOCurve curve, IFMEOPoint point)
 		{
-			return ExtendToPointXYZ(curve, Need(point, "ExtendToPoint").X, point.Y, point.Z);
+			return ExtendToPointXYZ(Need(curve, "ExtendToPoint"), Need(point, "ExtendToPoint").X, point.Y, point.Z);
 		}
 
-		public IFMEOCurve ExtendToPointXY(IFMEOCurve curve, double x, double y) { return ExtendToPointXYZ(curve, x, y, 0); }
+		public IFMEOCurve ExtendToPointXY(IFMEOCurve curve, double x, double y) { return ExtendToPointXYZ(Need(curve, "ExtendToPointXY"), x, y, 0); }
 
 		public unsafe IFMEOCurve ExtendToPointXYZ(IFMEOCurve curve, double x, double y, double z)
 		{
-			return MadeFromCurve<IFMEOCurve>(curve, "ExtendToPoint", (c, r) => fmeGeometryTools_->extendToPoint(c, x, y, z, r));
+			return MadeFromCurve<IFMEOCurve>(curve, "ExtendToPointXYZ", (c, r) => fmeGeometryTools_->extendToPoint(c, x, y, z, r));
 		}
 
 		public IFMEOArea RefineArea(IFMEOArea sourceArea, uint refinementOptions) { return (IFMEOArea)RefineGeometry(Need(sourceArea, "RefineArea"), refinementOptions); }
@@ -1568,7 +1568,7 @@ namespace Safe.FMEObjects
 		public IFMEOFace CreateFaceByAreaWithTransformationMatrix(IFMEOArea boundary, FMEOCloseCurve3D mode, double[,] m) { return CreateFace(boundary, mode, m, "CreateFaceByAreaWithTransformationMatrix"); }
 		public IFMEOFace CreateFaceByLine(IFMEOLine boundary, FMEOCloseCurve3D mode) { return CreateFace(boundary, mode, null, "CreateFaceByLine"); }
 		public IFMEOFace CreateFaceByLineWithTransformationMatrix(IFMEOLine boundary, FMEOCloseCurve3D mode, double[,] m) { return CreateFace(boundary, mode, m, "CreateFaceByLineWithTransformationMatrix"); }
-		public IFMEOFace CreateFaceXYZ(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode) { return CreateFaceXYZWithTransformationMatrix(numPoints, xCoords, yCoords, zCoords, mode, null); }
+		public IFMEOFace CreateFaceXYZ(uint numPoints, double[] xCoords, double[] yCoords, double[] zCoords, FMEOCloseCurve3D mode) { return CreateFaceXYZWithTransformationMatrix(numPoints, Need(xCoords, "CreateFaceXYZ"), Need(yCoords, "CreateFaceXYZ"), zCoords, mode, null); }
 
 		/// <summary>
 		/// Fewer than 3 distinct points is an error; a null zCoords puts the face at z = 0.

@@ -1129,7 +1129,7 @@ namespace Safe.FMEObjects
 
         public bool GetFormatInfoEx(string format, System.Collections.Specialized.StringCollection formatInfo)
         {
-            return GetFormatInfo(format, formatInfo);
+            return GetFormatInfo(format, FMEOGeometryTools.Need(formatInfo, "GetFormatInfoEx"));
         }
 
         public bool SetParentWindow(nint parentHandle)

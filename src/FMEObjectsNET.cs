@@ -1212,8 +1212,8 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetPropertiesAsBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double* bulge)
 		{
-			GetStartPoint(startPoint);
-			GetEndPoint(endPoint);
+			GetStartPoint(FMEOGeometryTools.Need(startPoint, "GetPropertiesAsBulge"));
+			GetEndPoint(FMEOGeometryTools.Need(endPoint, "GetPropertiesAsBulge"));
 			*bulge = Bulge;
 		}
 
@@ -1224,9 +1224,9 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetPropertiesAsCenteredWithEnds(IFMEOPoint centerPoint, double* rotation, double* primaryRadius, double* secondaryRadius, double* startAngle, double* sweepAngle, IFMEOPoint startPoint, IFMEOPoint endPoint)
 		{
-			GetPropertiesAsCentered(centerPoint, rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
-			GetStartPoint(startPoint);
-			GetEndPoint(endPoint);
+			GetPropertiesAsCentered(FMEOGeometryTools.Need(centerPoint, "GetPropertiesAsCenteredWithEnds"), rotation, primaryRadius, secondaryRadius, startAngle, sweepAngle);
+			GetStartPoint(FMEOGeometryTools.Need(startPoint, "GetPropertiesAsCenteredWithEnds"));
+			GetEndPoint(FMEOGeometryTools.Need(endPoint, "GetPropertiesAsCenteredWithEnds"));
 		}
 
 		public unsafe bool HasExplicitEndpoints() { return fmeArc_->hasExplicitEndpoints(); }

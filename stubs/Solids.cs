@@ -10,12 +10,13 @@ public static class SolidMath
 {
     public static double[] Identity() => new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
 
-    /// <summary>The affine matrix of f, read off the images of p and of p plus the unit vectors
-    /// (so a map that is not affine, as a reprojection, is taken as it is near p).</summary>
-    public static double[] Affine(Func<Coord, Coord> f, Coord p)
+    /// <summary>The affine matrix of f, read off the images of p and of p plus steps h along the axes
+    /// (so a map that is not affine, as a reprojection, is taken as it is over the steps about p).</summary>
+    public static double[] Affine(Func<Coord, Coord> f, Coord p, Coord h)
     {
         Coord o = f(p);
-        Coord[] columns = { SurfaceModel.Minus(f(Plus(p, new Coord(1, 0, 0))), o), SurfaceModel.Minus(f(Plus(p, new Coord(0, 1, 0))), o), SurfaceModel.Minus(f(Plus(p, new Coord(0, 0, 1))), o), o };
+        Coord Column(Coord step, double size) { Coord d = SurfaceModel.Minus(f(Plus(p, step)), o); return new Coord(d.X / size, d.Y / size, d.Z / size); }
+        Coord[] columns = { Column(new Coord(h.X, 0, 0), h.X), Column(new Coord(0, h.Y, 0), h.Y), Column(new Coord(0, 0, h.Z), h.Z), o };
         double[] m = Identity();
         for (int j = 0; j < 4; j++) { m[j] = columns[j].X; m[4 + j] = columns[j].Y; m[8 + j] = columns[j].Z; }
         for (int i = 0; i < 3; i++) m[4 * i + 3] -= m[4 * i] * p.X + m[4 * i + 1] * p.Y + m[4 * i + 2] * p.Z;
@@ -75,7 +76,9 @@ public sealed partial class BoxModel : GeometryModel
     public BoxModel(Coord min, Coord max) { SetCorners(min, max); Is3D = true; }
     public override int GeometryClass => 25;
     public override GeometryModel Copy() { BoxModel copy = (BoxModel)MemberwiseClone(); copy.Matrix = (double[])Matrix?.Clone(); return copy; }
-    public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f, Center), Matrix ?? SolidMath.Identity());
+    public override void Map(Func<Coord, Coord> f) => Matrix = SolidMath.Multiply(SolidMath.Affine(f, Center, HalfSize), Matrix ?? SolidMath.Identity());
+    /// <summary>Half the world extent along each axis (1 where the box has none), the steps its map is read over.</summary>
+    private Coord HalfSize { get { List<Coord> v = Vertices().ToList(); double Half(Func<Coord, double> a) { double d = v.Max(a) - v.Min(a); return d == 0 ? 1 : d / 2; } return new Coord(Half(c => c.X), Half(c => c.Y), Half(c => c.Z)); } }
     public override IEnumerable<Coord> Vertices() => Enumerable.Range(0, 8).Select(Corner);
     public override double Area() => SolidMath.Area(this);
     public Coord Size => SurfaceModel.Minus(Max, Min);
@@ -89,7 +92,8 @@ public sealed partial class BoxModel : GeometryModel
     }
 
     private Coord Corner(int i) => SurfaceModel.Apply(Matrix, new Coord((i & 1) == 0 ? Min.X : Max.X, (i & 2) == 0 ? Min.Y : Max.Y, (i & 4) == 0 ? Min.Z : Max.Z));
-    public IEnumerable<List<Coord>> Rings() => faces_.Select(face => SurfaceModel.Close(face.Select(Corner).ToList(), 1));
+    public IEnumerable<List<Coord>> Rings() => faces_.Select(face => SurfaceModel.Close((Mirrored ? Enumerable.Reverse(face) : face).Select(Corner).ToList(), 1));
+    private bool Mirrored => Matrix != null && Matrix[0] * (Matrix[5] * Matrix[10] - Matrix[6] * Matrix[9]) - Matrix[1] * (Matrix[4] * Matrix[10] - Matrix[6] * Matrix[8]) + Matrix[2] * (Matrix[4] * Matrix[9] - Matrix[5] * Matrix[8]) < 0;
 
     /// <summary>The bottom face extruded up to the top; a flat box cannot be one.</summary>
     public ExtrusionModel AsExtrusion() => new ExtrusionModel(new FaceModel(SurfaceModel.PolygonOf(Rings().First()), null), SurfaceModel.Minus(Corner(4), Corner(0)));

@@ -216,6 +216,13 @@ namespace FMEObjectsDotNet.Tests
             multi.AppendPart(tools.CreatePoint());
             FMEOException outOfRange = Assert.Throws<FMEOException>(() => multi.GetPartAt(1));
             Assert.Contains("out of range", outOfRange.FmeErrorMessage);
+            Assert.EndsWith(" CreateSimpleAreaByCurve", Assert.Throws<FMEOException>(() => tools.CreateSimpleAreaByCurve(null)).FmeErrorMessage);
+            Assert.EndsWith(" CreateTextByLocation", Assert.Throws<FMEOException>(() => tools.CreateTextByLocation(null, "a", 1, 0)).FmeErrorMessage);
+            Assert.EndsWith(" ExtendToPointXY", Assert.Throws<FMEOException>(() => tools.ExtendToPointXY(null, 1, 2)).FmeErrorMessage);
+            Assert.EndsWith(" GetFormatInfoEx", Assert.Throws<FMEOException>(() => session.CreateDialog().GetFormatInfoEx("GEOJSON", null)).FmeErrorMessage);
+            IFMEOAggregate aggregate = tools.CreateAggregate();
+            Assert.Throws<FMEOException>(() => aggregate.AppendPart(aggregate));
+            Assert.Equal(0, tools.GetPartCount(aggregate, true, false, false));
             session.Dispose();
         }
     }

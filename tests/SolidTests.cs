@@ -42,11 +42,14 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(11, moved.CenterPointXYZ.X);
             Assert.Equal(10, moved.TransformationMatrix[0, 3]);
             Assert.Equal(0, moved.LocalMinPointXYZ.X);
+            IFMEOBox mirrored = tools.CreateBoxXYZWithTransformationMatrix(0, 0, 0, 1, 1, 1, new double[,] { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, -1 } });
+            Assert.Equal(1, ((IFMEOFace)((IFMEOCompositeSurface)mirrored.AsBrepSolidCopy.OuterSurface).GetPartAt(0)).Normal.Z);
             IFMEOBox copy = tools.CreateBoxCopy(moved);
             Assert.NotSame(moved, copy);
             Assert.True(copy.HasTransformationMatrix());
             box.Dispose();
             moved.Dispose();
+            mirrored.Dispose();
             copy.Dispose();
             session.Dispose();
         }
@@ -261,6 +264,7 @@ namespace FMEObjectsDotNet.Tests
             feature.CoordinateSystem = "LL84";
             feature.Reproject("MERCATOR");
             Assert.Equal(8362698.5, Bounds(tools, feature.GetGeometry())[1], 50.0);
+            Assert.Equal(8364921.5, Bounds(tools, feature.GetGeometry())[4], 1.0);
             IFMEOFace face = tools.CreateFaceXYZ(4, new double[] { 10, 10.01, 10.01, 10 }, new double[] { 60, 60, 60.01, 60.01 }, new double[] { 0, 0, 0, 0 }, FMEOCloseCurve3D.Extend_Mode);
             feature.SetGeometry(tools.CreateExtrusionByFace(face, new double[] { 0, 0.01, 5 }));
             feature.CoordinateSystem = "LL84";
