@@ -185,7 +185,8 @@ public sealed partial class ArcModel : CurveModel
         return new Coord(Center.X + x * double.CosPi(r) - y * double.SinPi(r), Center.Y + x * double.SinPi(r) + y * double.CosPi(r), Center.Z);
     }
     public Coord Start => Ends?[0] ?? At(StartAngle);
-    public Coord Mid => At(StartAngle + SweepAngle / 2);
+    /// <summary>Halfway round, at the height halfway between the ends (as the stroke has it).</summary>
+    public Coord Mid => At(StartAngle + SweepAngle / 2) with { Z = (Start.Z + End.Z) / 2 };
     /// <summary>An arc swept whole turns ends where it starts.</summary>
     public Coord End => Ends?[1] ?? (SweepAngle != 0 && SweepAngle % 360 == 0 ? Start : At(StartAngle + SweepAngle));
     public double Bulge => Math.Tan(SweepAngle * Math.PI / 720);

@@ -186,7 +186,7 @@ public abstract partial class CollectionModel : GeometryModel
     public void Append(GeometryModel part)
     {
         if (!Accepts(part)) throw new EngineException("A geometry of class " + part.GeometryClass + " cannot be a part of geometry class " + GeometryClass);
-        if (part == this) throw new EngineException("A geometry cannot be a part of itself");
+        if (part.Nested().Contains(this)) throw new EngineException("A geometry cannot be a part of itself");
         Parts.Add(part);
         Is3D |= part.Is3D;
     }

@@ -120,6 +120,7 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(0, end.Z);
             climbing.BisectArc().GetSegmentAt(1).GetEndPoint(end);
             Assert.Equal(10, end.Z);
+            Assert.Equal(5, tools.CreateArcByCenterPointSE(tools.CreatePointXYZ(0, 0, 0), 0, 10, 10, 0, 180, tools.CreatePointXYZ(10, 0, 0), tools.CreatePointXYZ(-10, 0, 10)).MidPoint.Z);
             IFMEOLine climbed = climbing.GetAsLine();
             FMEOCoord3D step = new FMEOCoord3D();
             climbed.GetPointAt3D(1, step);
@@ -257,6 +258,12 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(Math.PI, tools.CreateAreaCopy(ellipse).GetArea(), 9);
             IFMEODonut donut = tools.CreateDonutByCurve(Square(tools, 0, 4));
             Assert.IsAssignableFrom<IFMEOPolygon>(tools.RefineArea(donut, (uint)FMEORefineGeometry.Area_Standardize));
+            IFMEOAggregate aggregate = tools.CreateAggregate();
+            aggregate.AppendPart(tools.CreatePointXY(1, 2));
+            Assert.Equal(FMEOGeometryClass.IFMEOAggregate, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Arc_Stroke).GeometryClass);
+            Assert.Equal(FMEOGeometryClass.IFMEOPoint, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.AggOrMulti_ExtractSingletons).GeometryClass);
+            aggregate.AppendPart(tools.CreatePointXY(3, 4));
+            Assert.Equal(2, ((IFMEOMultiPoint)tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Agg_ConvertHomogenousToMulti)).NoOfParts);
             session.Dispose();
         }
 

@@ -133,20 +133,6 @@ namespace FMEObjectsDotNet.Tests
         }
 
         [Fact]
-        public void RefineExtractsTheOnePartOfACollectionOnlyWhenAsked()
-        {
-            IFMEOSession session = FMEObjects.CreateSession();
-            IFMEOGeometryTools tools = session.GeometryTools();
-            IFMEOAggregate aggregate = tools.CreateAggregate();
-            aggregate.AppendPart(tools.CreatePointXY(1, 2));
-            Assert.Equal(FMEOGeometryClass.IFMEOAggregate, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Arc_Stroke).GeometryClass);
-            Assert.Equal(FMEOGeometryClass.IFMEOPoint, tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.AggOrMulti_ExtractSingletons).GeometryClass);
-            aggregate.AppendPart(tools.CreatePointXY(3, 4));
-            Assert.Equal(2, ((IFMEOMultiPoint)tools.RefineGeometry(aggregate, (uint)FMEORefineGeometry.Agg_ConvertHomogenousToMulti)).NoOfParts);
-            session.Dispose();
-        }
-
-        [Fact]
         public void MultiPointMovesWithOffsetScaleAndRotate2D()
         {
             IFMEOSession session = FMEObjects.CreateSession();
@@ -223,6 +209,8 @@ namespace FMEObjectsDotNet.Tests
             IFMEOAggregate aggregate = tools.CreateAggregate();
             Assert.Throws<FMEOException>(() => aggregate.AppendPart(aggregate));
             Assert.Equal(0, tools.GetPartCount(aggregate, true, false, false));
+            aggregate.AppendPart(tools.CreateAggregate());
+            Assert.Throws<FMEOException>(() => ((IFMEOAggregate)aggregate.GetPartAt(0)).AppendPart(aggregate));
             session.Dispose();
         }
     }
