@@ -195,7 +195,10 @@ public sealed partial class FeatureModel
         // meets the geometry (a line would else be split at the vertices on its envelope's edges).
         double m = e.Width + e.Height + 1;
         Envelope low = wide ? new Envelope(e.MinX - m, e.Centre.X, e.MinY - m, e.MaxY + m) : new Envelope(e.MinX - m, e.MaxX + m, e.MinY - m, e.Centre.Y);
-        return new[] { g.Intersection(Factory.ToGeometry(low)), g.Difference(Factory.ToGeometry(low)) }.SelectMany(half => Chop(half, max, depth - 1));
+        Geometry cut = Factory.ToGeometry(low);
+        // The rest of the geometry, part by part for a collection of mixed parts, as Intersection does.
+        Geometry Rest(Geometry part) => part.OgcGeometryType == OgcGeometryType.GeometryCollection ? GeometryCollectionMapper.Map((GeometryCollection)part, Rest) : part.Difference(cut);
+        return new[] { g.Intersection(cut), Rest(g) }.SelectMany(half => Chop(half, max, depth - 1));
     }
 
     /// <summary>Cuts the areas of the parts out of this feature's area; keepHoles keeps them as parts too.</summary>

@@ -246,6 +246,9 @@ namespace FMEObjectsDotNet.Tests
             zigzag.ImportGeometryFromOGCWKT("LINESTRING (0 0, 1 1, 2 0, 3 1, 4 0)");
             Assert.True(zigzag.ChopUp(3));
             Assert.Equal("MULTILINESTRING ((0 0, 1 1, 2 0), (2 0, 3 1, 4 0))", zigzag.ExportGeometryToOGCWKT());
+            zigzag.ImportGeometryFromOGCWKT("GEOMETRYCOLLECTION (POINT (0 0), LINESTRING (2 0, 4 0))");
+            Assert.True(zigzag.ChopUp(2));
+            Assert.Equal("2", zigzag.PerformFunction("@Length()"));
 
             feature.ConvertArcToPoints(0, 0, 2, 2, 3, 0, 180, 0);
             Assert.Equal(3, feature.NumberCoordinates);
