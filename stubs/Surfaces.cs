@@ -49,7 +49,7 @@ public abstract partial class SurfaceModel : GeometryModel
         return n;
     }
     public static List<Coord> Open(List<Coord> ring) => ring.Count > 1 && ring[0].Equals(ring[^1]) ? ring.GetRange(0, ring.Count - 1) : ring;
-    public static PolygonModel PolygonOf(List<Coord> ring) => new PolygonModel { Boundary = new LineModel { Points = ring, Is3D = true }, Is3D = true };
+    public static PolygonModel PolygonOf(List<Coord> ring) => new PolygonModel { Boundary = new LineModel { Points = Close(ring, 1), Is3D = true }, Is3D = true };
 
     /// <summary>Closes a ring as FMEOCloseCurve3D says: ends that differ only in z are averaged
     /// (modes 0 and 2) or joined by a segment (mode 1); other open ends are joined.</summary>

@@ -208,6 +208,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOFace face = UnitSquare(tools, 5);
             Assert.Equal(2, tools.CreateTriangulatedMeshFromGeometry(face).NumParts());
             Assert.Equal(2u, ((IFMEOCompositeSurface)tools.TriangulateToSurface(face)).NumParts());
+            Assert.Equal(4, ((IFMEOLine)((IFMEOPolygon)((IFMEOFace)((IFMEOCompositeSurface)tools.TriangulateToSurface(face)).GetPartAt(0)).AsArea).BoundaryAsCurve).NoOfPoints);
             IFMEOCompositeSurface front = tools.CreateCompositeSurface(), back = tools.CreateCompositeSurface();
             tools.SplitDoubleSidedSurface(face, front, back);
             Assert.Equal(-1, ((IFMEOFace)back.GetPartAt(0)).Normal.Z);
@@ -216,6 +217,9 @@ namespace FMEObjectsDotNet.Tests
             tools.SplitDoubleSidedSurface(HoledSquare(tools), holedFront, holedBack);
             Assert.Equal(15, holedBack.GetArea(), 9);
             Assert.Equal(-1, ((IFMEOFace)holedBack.GetPartAt(0)).Normal.Z);
+            IFMEOCompositeSurface rectangleFront = tools.CreateCompositeSurface(), rectangleBack = tools.CreateCompositeSurface();
+            tools.SplitDoubleSidedSurface(tools.CreateRectangleFaceXYZ(0, 0, 0, 2, 1, 0), rectangleFront, rectangleBack);
+            Assert.True(((IFMEOLine)((IFMEOPolygon)((IFMEOFace)rectangleBack.GetPartAt(0)).AsArea).BoundaryAsCurve).IsClosed2D());
             IFMEOFace moved = tools.CreateFaceByAreaWithTransformationMatrix(face.AsAreaInLocalCoordinates, FMEOCloseCurve3D.Average_Mode, Shift);
             Assert.True(moved.HasTransformationMatrix());
             Assert.False(((IFMEOFace)tools.ApplyTransformationToTextureCoordinates(moved, false)).HasTransformationMatrix());
