@@ -40,8 +40,8 @@ namespace Safe.FMEObjects
         public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid) { fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.GivenArg(solid, "AddOperatorAndSolid")); }
 
         /// <summary>
-        /// The stand-in evaluates plainly: a union gives a multi-solid of both operands, a
-        /// difference the left operand, an intersection the box where their bounds overlap.
+        /// The stand-in evaluates plainly: a union gives a multi-solid of both operands, less an
+        /// empty one, a difference the left operand, an intersection the box where their bounds overlap.
         /// </summary>
         public unsafe IFMEOGeometry EvaluateCSG() { return Made<IFMEOGeometry>(r => fmeCSGSolid_->evaluateCSG(r)); }
         public unsafe IFMEOMultiSolid GetPrimitives() { return Made<IFMEOMultiSolid>(r => fmeCSGSolid_->getPrimitives(r)); }

@@ -208,15 +208,15 @@ public sealed partial class CSGSolidModel : GeometryModel
         }
     }
 
-    /// <summary>A plain evaluation: a union keeps both operands as a multi-solid, a difference
-    /// keeps the left one, an intersection is the box where the operands' bounds overlap.</summary>
+    /// <summary>A plain evaluation: a union keeps both operands, less any empty one, as a multi-solid,
+    /// a difference keeps the left one, an intersection is the box where the operands' bounds overlap.</summary>
     public GeometryModel Evaluate()
     {
         GeometryModel[] operands = Operands().Select(o => o is CSGSolidModel csg ? csg.Evaluate() : o.Copy()).ToArray();
         if (Right == null || Operator == 1) return operands[0];
         if (Operator == 2) return Overlap(operands[0], operands[1]);
         MultiSolidModel union = new MultiSolidModel();
-        foreach (GeometryModel o in operands) union.Parts.AddRange(o is MultiSolidModel multi ? multi.Parts : new List<GeometryModel> { o });
+        foreach (GeometryModel o in operands.Where(o => o is not NullModel)) union.Parts.AddRange(o is MultiSolidModel multi ? multi.Parts : new List<GeometryModel> { o });
         return union;
     }
 

@@ -197,6 +197,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(new double[] { 1, 1, 1 }, overlap.LocalSize);
             IFMEOCSGSolid single = tools.CreateCSGSolid(tools.CreateBox());
             Assert.IsAssignableFrom<IFMEOBox>(single.EvaluateCSG());
+            IFMEOCSGSolid empty = tools.CreateCSGSolidBySolidsAndOperator(tools.CreateBox(), FMEOCSGBooleanOperator.Intersection, tools.CreateBoxXYZ(5, 5, 5, 6, 6, 6));
+            IFMEOMultiSolid kept = (IFMEOMultiSolid)tools.CreateCSGSolidBySolidsAndOperator(empty, FMEOCSGBooleanOperator.Union, tools.CreateBox()).EvaluateCSG();
+            Assert.IsAssignableFrom<IFMEOBox>(kept.GetPartAt(0));
             Assert.IsAssignableFrom<IFMEOCSGSolid>(tools.CreateSolidCopy(csg));
             csg.SetAttributeString("name", "walls");
             Assert.Equal("walls", tools.CreateCSGSolidCopy(csg).GetAttributeString("name"));
