@@ -37,7 +37,7 @@ namespace Safe.FMEObjects
         }
 
 
-        public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid) { fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.GivenArg(solid, "AddOperatorAndSolid")); }
+        public unsafe void AddOperatorAndSolid(FMEOCSGBooleanOperator op, IFMEOSolid solid) { dotNetSession_.CheckStatus(fmeCSGSolid_->addOperatorAndSolid((int)op, FMEOGeometryTools.GivenArg(solid, "AddOperatorAndSolid"))); }
 
         /// <summary>
         /// The stand-in evaluates plainly: a union gives a multi-solid of both operands, less an

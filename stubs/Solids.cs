@@ -188,6 +188,7 @@ public sealed partial class CSGSolidModel : GeometryModel
 
     public void Add(int op, GeometryModel solid)
     {
+        if (solid.Nested().Contains(this)) throw new EngineException("A geometry cannot be a part of itself");
         if (Right != null) Left = new CSGSolidModel(Left, Operator, Right);
         Operator = op;
         Right = solid;
@@ -281,7 +282,7 @@ public unsafe partial struct IFMEGeometry
 public unsafe partial struct IFMECSGSolid
 {
     private CSGSolidModel Model => As<CSGSolidModel>();
-    public void addOperatorAndSolid(int op, IFMEGeometry* solid) => Model.Add(op, solid->As<GeometryModel>());
+    public int addOperatorAndSolid(int op, IFMEGeometry* solid) { GeometryModel added = solid->As<GeometryModel>(); return SessionModel.Run(Model, m => m.Add(op, added)); }
     public int evaluateCSG(IFMEGeometry** result) { CSGSolidModel csg = Model; return SessionModel.Make(result, () => csg.Evaluate()); }
     public int getPrimitives(IFMEGeometry** result) { CSGSolidModel csg = Model; return SessionModel.Make(result, () => new MultiSolidModel { Parts = csg.Primitives().ToList() }); }
     public IFMECSGSolidIterator* getPreorderIterator() => NativeHandle.Of<IFMECSGSolidIterator>(new SurfaceCursor<(GeometryModel Part, int Kind)>(Model.Preorder()));

@@ -200,6 +200,8 @@ namespace FMEObjectsDotNet.Tests
             IFMEOCSGSolid empty = tools.CreateCSGSolidBySolidsAndOperator(tools.CreateBox(), FMEOCSGBooleanOperator.Intersection, tools.CreateBoxXYZ(5, 5, 5, 6, 6, 6));
             IFMEOMultiSolid kept = (IFMEOMultiSolid)tools.CreateCSGSolidBySolidsAndOperator(empty, FMEOCSGBooleanOperator.Union, tools.CreateBox()).EvaluateCSG();
             Assert.IsAssignableFrom<IFMEOBox>(kept.GetPartAt(0));
+            Assert.Throws<FMEOException>(() => single.AddOperatorAndSolid(FMEOCSGBooleanOperator.Union, single));
+            Assert.Equal(6, single.GetArea(), 9);
             Assert.IsAssignableFrom<IFMEOCSGSolid>(tools.CreateSolidCopy(csg));
             csg.SetAttributeString("name", "walls");
             Assert.Equal("walls", tools.CreateCSGSolidCopy(csg).GetAttributeString("name"));
