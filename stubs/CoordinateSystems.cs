@@ -47,7 +47,7 @@ public sealed partial class CoordSysManagerModel
     /// <summary>Reads lines `COORDSYS|UNIT|DATUM|ELLIPSOID name keyword value ...`.</summary>
     public void ReadDefinitions(string fileName)
     {
-        foreach (string[] words in File.ReadAllLines(fileName).Select(line => line.Split(' ', System.StringSplitOptions.RemoveEmptyEntries)).Where(words => words.Length > 0))
+        foreach (string[] words in File.ReadAllLines(fileName).Select(line => line.Split(new[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries)).Where(words => words.Length > 0))
             Set(words[0], words[1], words.Skip(2).ToList());
         ReprojectDirectory = Path.GetDirectoryName(Path.GetFullPath(fileName));
     }

@@ -25,7 +25,7 @@ public static class Operation
 
     public static Action<FeatureModel> Parse(string line) => Parse(Words(line));
 
-    public static string[] Words(string line) => line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    public static string[] Words(string line) => line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 
     public static FeatureModel Copy(FeatureModel feature)
     {

@@ -18,7 +18,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOCoordinateSystemManager manager = session.CoordSysManager();
             Assert.Equal("LOCAL1", manager.SetCoordinateSystem("LOCAL1", new StringCollection { "DT_NAME", "WGS84", "UNIT", "METER" }));
             string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "UNIT FOOT UNIT_FACTOR 0.3048", "ELLIPSOID GRS80 E_RAD 6378137 P_RAD 6356752.314" });
+            File.WriteAllLines(file, new[] { "UNIT FOOT UNIT_FACTOR 0.3048", "ELLIPSOID GRS80 E_RAD 6378137 P_RAD 6356752.314", "DATUM\tD1\tELLIPSOID\tGRS80" });
             manager.ReadDefinitionsFromFile(file);
             StringCollection system = new StringCollection(), unit = new StringCollection(), ellipsoid = new StringCollection();
             manager.GetCoordinateSystem("LOCAL1", system);
@@ -27,6 +27,9 @@ namespace FMEObjectsDotNet.Tests
             Assert.Equal(new[] { "DT_NAME", "WGS84", "UNIT", "METER" }, system.Cast<string>());
             Assert.Equal(new[] { "UNIT_FACTOR", "0.3048" }, unit.Cast<string>());
             Assert.Equal("6356752.314", ellipsoid[3]);
+            StringCollection datum = new StringCollection();
+            manager.GetDatum("D1", datum);
+            Assert.Equal(new[] { "ELLIPSOID", "GRS80" }, datum.Cast<string>());
             Assert.Equal(Path.GetDirectoryName(file), manager.ReprojectDirectory);
             manager.SetCoordinateSystemFromOGCDefinition("LL84", Wgs84);
             Assert.Contains("WGS 84", manager.GetCoordinateSystemAsOGCDefinition("LL84", ""));

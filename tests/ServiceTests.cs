@@ -49,6 +49,7 @@ namespace FMEObjectsDotNet.Tests
             IFMEOSession session = FMEObjects.CreateSession();
             IFMEOPipeline pipeline = session.CreateFactoryPipeline("lakes", null);
             pipeline.AddFactory("SetAttribute kind lake");
+            pipeline.AddFactory("SetAttribute\tsize\tbig");
             Assert.Throws<FMEOException>(() => pipeline.AddFactory("Frobnicate kind"));
             pipeline.ProcessFeature(Square(session, 0, 1));
             IFMEOFeature output = session.CreateFeature();
@@ -56,6 +57,7 @@ namespace FMEObjectsDotNet.Tests
             pipeline.AllDone();
             Assert.True(pipeline.GetOutputFeature(output));
             Assert.Equal("lake", output.GetStringAttribute("kind"));
+            Assert.Equal("big", output.GetStringAttribute("size"));
             Assert.False(pipeline.GetOutputFeature(output));
             pipeline.Dispose();
             session.Dispose();
@@ -111,6 +113,9 @@ namespace FMEObjectsDotNet.Tests
             File.WriteAllLines(workspace, new[] { "VALUES KIND Big Lake,Pond", "READ GEOJSON " + source, "WRITE GEOJSON " + spaced });
             Assert.Equal("Big Lake,Pond", runner.GetParamValues(workspace, "KIND"));
             Assert.True(runner.Run(workspace) && File.Exists(spaced));
+            File.WriteAllLines(workspace, new[] { "PARAMETER\tKIND\tTEXT\tNO\tlake\tKind", "READ\tGEOJSON\t" + source, "SetAttribute\tkind\t$(KIND)", "WRITE\tGEOJSON\t" + destination });
+            Assert.Equal("TEXT", runner.GetParamType(workspace, "KIND"));
+            Assert.True(runner.Run(workspace));
             session.Dispose();
         }
 
