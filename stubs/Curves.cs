@@ -56,12 +56,19 @@ public abstract partial class CurveModel : GeometryModel
     public virtual void Snip(int type, bool in3D, double start, double end)
     {
         List<Coord> points = Stroke();
+        double[] run = Run(points, in3D);
+        Func<double, double> along = x => type == 0 ? x : type == 1 ? x / 100 * run[^1] : run[(int)x] + x % 1 * (run[Math.Min((int)x + 1, run.Length - 1)] - run[(int)x]);
+        double from = along(start), to = along(end);
+        List<Coord> cut = Cut(points, run, Math.Min(from, to), Math.Max(from, to));
+        if (from > to) cut.Reverse();
+        ReplacePoints(cut);
+    }
+    /// <summary>The length along the points up to each of them.</summary>
+    protected static double[] Run(List<Coord> points, bool in3D)
+    {
         double[] run = new double[points.Count];
         for (int i = 1; i < points.Count; i++) run[i] = run[i - 1] + Distance(points[i - 1], points[i], in3D);
-        Func<double, double> along = x => type == 0 ? x : type == 1 ? x / 100 * run[^1] : run[(int)x] + x % 1 * (run[Math.Min((int)x + 1, run.Length - 1)] - run[(int)x]);
-        List<Coord> cut = Cut(points, run, Math.Min(along(start), along(end)), Math.Max(along(start), along(end)));
-        if (along(start) > along(end)) cut.Reverse();
-        ReplacePoints(cut);
+        return run;
     }
     /// <summary>The part between the places on the curve nearest the two points (one within rounding of a vertex is the vertex).</summary>
     public void SnipByPoints(Coord start, Coord end)
@@ -216,23 +223,28 @@ public sealed partial class ArcModel : CurveModel
     public override void Snip(int type, bool in3D, double start, double end)
     {
         List<Coord> p = Stroke();
-        double length = type >= 2 ? p.Count - 1 : p.Zip(p.Skip(1), (a, b) => Distance(a, b, in3D)).Sum(), f0 = Math.Clamp(type == 1 ? start / 100 : start / length, 0, 1), f1 = Math.Clamp(type == 1 ? end / 100 : end / length, 0, 1);
-        if (type < 2 && !IsCircular) (f0, f1) = (SweepFraction(f0, in3D), SweepFraction(f1, in3D));
+        double[] run = Run(p, in3D);
+        double length = type >= 2 ? p.Count - 1 : run[^1], f0 = Math.Clamp(type == 1 ? start / 100 : start / length, 0, 1), f1 = Math.Clamp(type == 1 ? end / 100 : end / length, 0, 1);
+        if (type < 2 && !IsCircular) (f0, f1) = (SweepFraction(f0, run), SweepFraction(f1, run));
         StartAngle += SweepAngle * f0;
         SweepAngle *= f1 - f0;
         Ends = null;
-        Func<List<double>, double, double> at = (m, f) => f <= 0.5 ? m[0] + (m[1] - m[0]) * 2 * f : m[1] + (m[2] - m[1]) * (2 * f - 1);
-        foreach (List<double> m in VertexMeasures.Values) { double[] v = { at(m, f0), at(m, (f0 + f1) / 2), at(m, f1) }; m.Clear(); m.AddRange(v); }
+        foreach (string name in VertexMeasures.Keys.ToList()) VertexMeasures[name] = MeasuresBetween(VertexMeasures[name], f0, f1);
     }
 
-    /// <summary>The fraction of the sweep at which a fraction of the stroked length is reached (the two differ on an ellipse).</summary>
-    private double SweepFraction(double f, bool in3D)
+    /// <summary>The fraction of the sweep at which a fraction of the stroked length (run) is reached (the two differ on an ellipse).</summary>
+    private static double SweepFraction(double f, double[] run)
     {
-        List<Coord> p = Stroke();
-        double[] run = new double[p.Count];
-        for (int i = 1; i < p.Count; i++) run[i] = run[i - 1] + Distance(p[i - 1], p[i], in3D);
-        int k = Math.Clamp(Array.FindLastIndex(run, r => r <= f * run[^1]), 0, p.Count - 2);
-        return (k + (f * run[^1] - run[k]) / (run[k + 1] - run[k])) / (p.Count - 1);
+        int k = Math.Clamp(Array.FindLastIndex(run, r => r <= f * run[^1]), 0, run.Length - 2);
+        return (k + (f * run[^1] - run[k]) / (run[k + 1] - run[k])) / (run.Length - 1);
+    }
+
+    /// <summary>The start, mid and end measures of the part of the arc between sweep fractions f0 and f1,
+    /// read linearly along the start, mid and end measures m.</summary>
+    private static List<double> MeasuresBetween(List<double> m, double f0, double f1)
+    {
+        Func<double, double> at = f => f <= 0.5 ? m[0] + (m[1] - m[0]) * 2 * f : m[1] + (m[2] - m[1]) * (2 * f - 1);
+        return new List<double> { at(f0), at((f0 + f1) / 2), at(f1) };
     }
 
     public static ArcModel ByCenter(Coord c, double rotation, double primary, double secondary, double start, double sweep, bool is3D)
@@ -289,10 +301,7 @@ public sealed partial class ArcModel : CurveModel
         first.SweepAngle = second.SweepAngle = SweepAngle / 2;
         second.StartAngle += SweepAngle / 2;
         foreach (KeyValuePair<string, List<double>> m in VertexMeasures)
-        {
-            first.VertexMeasures[m.Key] = new List<double> { m.Value[0], (m.Value[0] + m.Value[1]) / 2, m.Value[1] };
-            second.VertexMeasures[m.Key] = new List<double> { m.Value[1], (m.Value[1] + m.Value[2]) / 2, m.Value[2] };
-        }
+            (first.VertexMeasures[m.Key], second.VertexMeasures[m.Key]) = (MeasuresBetween(m.Value, 0, 0.5), MeasuresBetween(m.Value, 0.5, 1));
         return new PathModel { Segments = { first, second }, Is3D = Is3D };
     }
 }

@@ -86,6 +86,9 @@ public abstract partial class GeometryModel
     public IEnumerable<GeometryModel> Nested() => new[] { this }.Concat(GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
         .Select(f => f.GetValue(this)).SelectMany(v => v as IEnumerable<GeometryModel> ?? (v is GeometryModel g ? new[] { g } : new GeometryModel[0])).SelectMany(g => g.Nested()));
 
+    /// <summary>Refuses a part that holds this geometry, which would make it a part of itself.</summary>
+    protected void RefuseHolder(GeometryModel part) { if (part.Nested().Contains(this)) throw new EngineException("A geometry cannot be a part of itself"); }
+
     /// <summary>Each part of a collection whose flag differs gets newZ.</summary>
     public void Force(bool is3D, double newZ)
     {
@@ -186,7 +189,7 @@ public abstract partial class CollectionModel : GeometryModel
     public void Append(GeometryModel part)
     {
         if (!Accepts(part)) throw new EngineException("A geometry of class " + part.GeometryClass + " cannot be a part of geometry class " + GeometryClass);
-        if (part.Nested().Contains(this)) throw new EngineException("A geometry cannot be a part of itself");
+        RefuseHolder(part);
         Parts.Add(part);
         Is3D |= part.Is3D;
     }

@@ -188,7 +188,7 @@ public sealed partial class CSGSolidModel : GeometryModel
 
     public void Add(int op, GeometryModel solid)
     {
-        if (solid.Nested().Contains(this)) throw new EngineException("A geometry cannot be a part of itself");
+        RefuseHolder(solid);
         if (Right != null) Left = new CSGSolidModel(Left, Operator, Right);
         Operator = op;
         Right = solid;
