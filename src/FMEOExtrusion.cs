@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.Runtime.InteropServices;
 using System.Text;
 
 

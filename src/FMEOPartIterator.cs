@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Safe.FMEObjects;
 
 namespace Safe.FMEObjects
 {

@@ -1,5 +1,4 @@
 using System;
-using Safe.FMEObjects;
 
 namespace Safe.FMEObjects
 {

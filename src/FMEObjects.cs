@@ -4,7 +4,6 @@ using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using System.Security;
 
 
 namespace Safe.FMEObjects 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
-using System.Security;
-using System.Runtime.CompilerServices;
 namespace Safe.FMEObjects
 {
     public sealed class FMEOCoord3D

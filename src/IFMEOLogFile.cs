@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
 
 namespace Safe.FMEObjects
 {

@@ -3,7 +3,6 @@
 // textures.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 public sealed partial class LibraryModel
 {
