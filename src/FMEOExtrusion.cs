@@ -147,16 +147,16 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			// Deletion happens only on the explicit Dispose path (m true). No finalizer in this
+			// Deletion happens only on the explicit Dispose path (disposing true). No finalizer in this
 			// class calls this method with false.
-			if (m) 
+			if (disposing) 
 			{            
 				fmeExtrusionDelete();
 			} 
@@ -282,16 +282,16 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
-				// Runs only when m is true, that is, from the public Dispose.
+				// Runs only when disposing is true, that is, from the public Dispose.
 				fmeMultiCurveDelete();
 			} 
 		}
@@ -390,14 +390,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				// Deletion runs only when Dispose passes true.
 				fmeSurfaceIteratorDelete();
@@ -528,14 +528,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeCompositeSolidDelete();
 			} 
@@ -631,14 +631,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeSimpleSolidIteratorDelete();
 			} 
@@ -784,14 +784,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeCompositeSurfaceDelete();
 			} 
@@ -902,14 +902,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeFaceIteratorDelete();
 			} 
@@ -998,14 +998,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeSimpleSurfaceIteratorDelete();
 			} 
@@ -1074,14 +1074,14 @@ namespace Safe.FMEObjects
 
         
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeUtilitiesDelete();
 			} 

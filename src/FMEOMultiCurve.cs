@@ -92,14 +92,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeCSGSolidDelete();
 			} 
@@ -198,14 +198,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeCSGSolidIteratorDelete();
 			} 
@@ -339,14 +339,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeMultiSolidDelete();
 			} 
@@ -436,14 +436,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeCurveIteratorDelete();
 			} 
@@ -590,14 +590,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeDonutDelete();
 			} 
@@ -721,14 +721,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeSimpleAreaIteratorDelete();
 			} 
@@ -901,14 +901,14 @@ namespace Safe.FMEObjects
 
 
 		/// summary
-		/// Dispose() calls this method with m = true.
+		/// Dispose() calls this method with disposing = true.
          
 		protected void Dispose 
 		(
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool m
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing
 		) 
 		{
-			if (m) 
+			if (disposing) 
 			{            
 				fmeEllipseDelete();
 			} 

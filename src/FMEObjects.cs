@@ -24,7 +24,7 @@ namespace Safe.FMEObjects
 			// called, so the visitor never sees this mesh.
 			if(visitor.Version != 1)
 			{
-				StringBuilder m = new StringBuilder("Incorrect visitor " +
+				StringBuilder message = new StringBuilder("Incorrect visitor " +
 													"version for "+
 													"IFMEOGeometryVisitor." +
 													" Version " + 
@@ -34,7 +34,7 @@ namespace Safe.FMEObjects
 													visitor.Version +
 													" received");
 
-				throw new FMEOException(m.ToString());
+				throw new FMEOException(message.ToString());
 			}
 			visitor.VisitMesh(this);
 		} 
@@ -50,12 +50,12 @@ namespace Safe.FMEObjects
 			}
 			if(visitor.Version != 1)
 			{
-				StringBuilder m = new StringBuilder("Incorrect visitor version for IFMEOSurfaceVisitor. Version ");
-				m.Append(1);
-				m.Append(" expected. Version ");
-				m.Append(visitor.Version);
-				m.Append(" received");
-				throw new FMEOException(m.ToString());
+				StringBuilder message = new StringBuilder("Incorrect visitor version for IFMEOSurfaceVisitor. Version ");
+				message.Append(1);
+				message.Append(" expected. Version ");
+				message.Append(visitor.Version);
+				message.Append(" received");
+				throw new FMEOException(message.ToString());
 			}
 			// A mesh is dispatched to VisitMesh on the surface visitor too, so a mesh can be
 			// handled as a surface.
@@ -111,9 +111,9 @@ namespace Safe.FMEObjects
 		/// Native memory is released only when called from Dispose(); with a false argument nothing
 		/// is released.
 		/// </summary>
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -296,9 +296,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -367,9 +367,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -447,9 +447,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -522,9 +522,9 @@ namespace Safe.FMEObjects
 		public unsafe IFMEOSolid GetPart() { return FMEOGeometryTools.Part<IFMEOSolid>(dotNetSession_, fmeSolidIterator_->getPart()); }
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -582,9 +582,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -626,7 +626,7 @@ namespace Safe.FMEObjects
 		{
 		}
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
 		}
 
@@ -720,9 +720,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -810,9 +810,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
@@ -896,9 +896,9 @@ namespace Safe.FMEObjects
 		}
 
 
-		protected void Dispose(Boolean m)
+		protected void Dispose(Boolean disposing)
 		{
-			if (m)
+			if (disposing)
 			{
 				ReleaseNative();
 			}

@@ -1406,13 +1406,13 @@ internal unsafe class NativeLogBridge
     {
        // The delegate is copied to a local before the null check, so a listener removed on another
        // thread between the check and the call cannot lead to a null invocation.
-       Safe.FMEObjects.FMEO_LogCallbackFunc delegateVariable = Safe.FMEObjects.FMEOLogFile.LogCallbackFunc; 
-       if (delegateVariable != null)
+       Safe.FMEObjects.FMEO_LogCallbackFunc callback = Safe.FMEObjects.FMEOLogFile.LogCallbackFunc; 
+       if (callback != null)
        {
           // The native level is cast straight to FMEOMessageLevel, so both enums must keep the
           // same numeric values. new string(SByte*) reads up to the first zero byte and decodes
           // with the system code page; a null pointer gives an empty string.
-          delegateVariable(((Safe.FMEObjects.FMEOMessageLevel)severity),new string(message)); 
+          callback(((Safe.FMEObjects.FMEOMessageLevel)severity),new string(message)); 
        }
     }
 }

@@ -306,7 +306,7 @@ public unsafe partial struct IFMESurface
 {
     public bool hasTransformationMatrix() => As<SurfaceModel>().Matrix != null;
     /// <summary>Gives the identity when the surface has no matrix.</summary>
-    public void getTransformationMatrix(double* m) => (As<SurfaceModel>().Matrix ?? new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }).CopyTo(new Span<double>(m, 16));
+    public void getTransformationMatrix(double* m) => (As<SurfaceModel>().Matrix ?? SolidMath.Identity()).CopyTo(new Span<double>(m, 16));
     public void setTransformationMatrix(double* m) => As<SurfaceModel>().Matrix = m == null ? null : new Span<double>(m, 16).ToArray();
 }
 
