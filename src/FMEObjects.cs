@@ -1,8 +1,5 @@
 using System;
 using System.Collections;
-using System.Reflection.Emit;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
 
