@@ -19,8 +19,7 @@ namespace Safe.FMEObjects
 
 		public void SnipByPoints(IFMEOPoint startPoint, IFMEOPoint endPoint)
 		{
-			IFMEPoint* start = NativePoint(startPoint, "SnipByPoints");
-			Session.CheckStatus(NativeCurve->snipByPoints(start, NativePoint(endPoint, "SnipByPoints")));
+			Session.CheckStatus(NativeCurve->snipByPoints(NativePoint(startPoint, "SnipByPoints"), NativePoint(endPoint, "SnipByPoints")));
 		}
 	}
 }

@@ -202,8 +202,7 @@ namespace Safe.FMEObjects
         /// </summary>
         public unsafe void SetArea(IFMEOArea area, FMEOCloseCurve3D closeMode)
         {
-            IFMEGeometry* native = FMEOGeometryTools.NativeArg(area, "SetArea");
-            dotNetSession_.CheckStatus(fmeFace_->setArea((IFMEArea*)native, (int)closeMode));
+            dotNetSession_.CheckStatus(fmeFace_->setArea((IFMEArea*)FMEOGeometryTools.NativeArg(area, "SetArea"), (int)closeMode));
         }
 
         public void AddInnerBoundaryCurve(IFMEOCurve innerBoundary, FMEOCloseCurve3D closeMode)
@@ -221,8 +220,7 @@ namespace Safe.FMEObjects
         /// </summary>
         private unsafe void AddInnerBoundary(IFMEOGeometry innerBoundary, FMEOCloseCurve3D closeMode, string memberName)
         {
-            IFMEGeometry* native = FMEOGeometryTools.NativeArg(innerBoundary, memberName);
-            dotNetSession_.CheckStatus(fmeFace_->addInnerBoundary(native, (int)closeMode));
+            dotNetSession_.CheckStatus(fmeFace_->addInnerBoundary(FMEOGeometryTools.NativeArg(innerBoundary, memberName), (int)closeMode));
         }
 
         private unsafe void ReleaseNative()

@@ -78,8 +78,7 @@ namespace Safe.FMEObjects
 
 		public void Bounds(IFMEOPoint minPoint, IFMEOPoint maxPoint)
 		{
-			IFMEPoint* min = NativePoint(minPoint, "Bounds");
-			Session.CheckStatus(NativeGeometry->bounds(min, NativePoint(maxPoint, "Bounds")));
+			Session.CheckStatus(NativeGeometry->bounds(NativePoint(minPoint, "Bounds"), NativePoint(maxPoint, "Bounds")));
 		}
 
 		public FMEOGeometry ClassicType { get { return (FMEOGeometry)NativeGeometry->classicType(); } }

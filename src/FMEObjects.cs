@@ -73,8 +73,7 @@ namespace Safe.FMEObjects
 			// created from this mesh.
 			meshPartIterators_ = new Hashtable(5);
 			faceIterators_ = new Hashtable(5);
-			FMEOGeometryTools dotNetGeometryTools = (FMEOGeometryTools) (session.GeometryTools());
-			dotNetGeometryTools.AddMeshReference(this);
+			((FMEOGeometryTools)session.GeometryTools()).AddMeshReference(this);
 		}
 
 		

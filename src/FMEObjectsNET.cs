@@ -664,7 +664,7 @@ namespace Safe.FMEObjects
 			return matrix;
 		}
 
-		public unsafe IFMEOGeometryIterator GetIterator() { return new FMEOGeometryIterator(dotNetSession_, this, (IFMEGeometryIterator*)NativeIterator); }
+		public unsafe IFMEOGeometryIterator GetIterator() { return new FMEOGeometryIterator(dotNetSession_, this, NativeIterator); }
 		public unsafe bool GetMultipleGeometryFlag() { return fmeAggregate_->getMultipleGeometryFlag(); }
 		public IFMEOGeometry GetPartAt(uint index) { return PartAt<IFMEOGeometry>(index); }
 		public unsafe bool HasGeometryInstance(bool recursive) { return fmeAggregate_->hasGeometryInstance(recursive); }
@@ -1206,8 +1206,7 @@ namespace Safe.FMEObjects
 
 		public unsafe void GetPropertiesAs3Points(IFMEOPoint startPoint, IFMEOPoint midPoint, IFMEOPoint endPoint)
 		{
-			IFMEPoint* start = NativePoint(startPoint, "GetPropertiesAs3Points"), mid = NativePoint(midPoint, "GetPropertiesAs3Points");
-			fmeArc_->getPropertiesAs3Points(start, mid, NativePoint(endPoint, "GetPropertiesAs3Points"));
+			fmeArc_->getPropertiesAs3Points(NativePoint(startPoint, "GetPropertiesAs3Points"), NativePoint(midPoint, "GetPropertiesAs3Points"), NativePoint(endPoint, "GetPropertiesAs3Points"));
 		}
 
 		public unsafe void GetPropertiesAsBulge(IFMEOPoint startPoint, IFMEOPoint endPoint, double* bulge)
