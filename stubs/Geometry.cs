@@ -217,7 +217,7 @@ public sealed partial class AggregateModel : CollectionModel
     public bool MultipleGeometry;
     public Coord LocalOrigin;
     /// <summary>The instance matrix by rows, MatrixColumns a row.</summary>
-    public double[] Matrix = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
+    public double[] Matrix = SolidMath.Identity();
     public int MatrixColumns = 4;
     public bool HasInstance(bool recursive) => DefinitionReference >= 0 || recursive && Parts.OfType<AggregateModel>().Any(a => a.HasInstance(true));
     public bool IsSimple => !Parts.Any(p => p is CollectionModel);
