@@ -23,7 +23,7 @@ public sealed partial class LibraryModel
 }
 
 /// <summary>The library's iterator: its references, read when it was made.</summary>
-public sealed partial class LibraryCursor : SurfaceCursor<uint>
+public sealed partial class LibraryCursor : ListCursor<uint>
 {
     public LibraryModel Library;
     public LibraryCursor(LibraryModel library) : base(library.References()) { Library = library; }

@@ -285,7 +285,7 @@ public unsafe partial struct IFMECSGSolid
     public int addOperatorAndSolid(int op, IFMEGeometry* solid) { GeometryModel added = solid->As<GeometryModel>(); return SessionModel.Run(Model, m => m.Add(op, added)); }
     public int evaluateCSG(IFMEGeometry** result) { CSGSolidModel csg = Model; return SessionModel.Make(result, () => csg.Evaluate()); }
     public int getPrimitives(IFMEGeometry** result) { CSGSolidModel csg = Model; return SessionModel.Make(result, () => new MultiSolidModel { Parts = csg.Primitives().ToList() }); }
-    public IFMECSGSolidIterator* getPreorderIterator() => NativeHandle.Of<IFMECSGSolidIterator>(new SurfaceCursor<(GeometryModel Part, int Kind)>(Model.Preorder()));
+    public IFMECSGSolidIterator* getPreorderIterator() => NativeHandle.Of<IFMECSGSolidIterator>(new ListCursor<(GeometryModel Part, int Kind)>(Model.Preorder()));
 }
 
 // The iterators of multi-solids and composite solids walk a CollectionIteratorModel, as those of
@@ -306,7 +306,7 @@ public unsafe partial struct IFMESimpleSolidIterator
 
 public unsafe partial struct IFMECSGSolidIterator
 {
-    private SurfaceCursor<(GeometryModel Part, int Kind)> Model => As<SurfaceCursor<(GeometryModel Part, int Kind)>>();
+    private ListCursor<(GeometryModel Part, int Kind)> Model => As<ListCursor<(GeometryModel Part, int Kind)>>();
     public bool next() => Model.Next();
     public void reset() => Model.Reset();
     public IFMEGeometry* getPart() => NativeHandle.Of<IFMEGeometry>(Model.Current.Part);

@@ -291,11 +291,11 @@ public sealed partial class MeshModel : SurfaceModel
 }
 
 /// <summary>An iterator's position over a list of items.</summary>
-public partial class SurfaceCursor<T>
+public partial class ListCursor<T>
 {
     public List<T> Items;
     public int At = -1;
-    public SurfaceCursor(IEnumerable<T> items) { Items = items.ToList(); }
+    public ListCursor(IEnumerable<T> items) { Items = items.ToList(); }
     public bool Seek(int index) { At = Math.Min(index, Items.Count); return At >= 0 && At < Items.Count; }
     public bool Next() => Seek(At + 1);
     public void Reset() => At = -1;
@@ -324,7 +324,7 @@ public unsafe partial struct IFMECompositeSurface
 {
     private CompositeSurfaceModel Model => As<CompositeSurfaceModel>();
     public void resolvePartDefaults() => Model.ResolvePartDefaults();
-    public IFMESimpleSurfaceIterator* getSimpleSurfaceIterator() => NativeHandle.Of<IFMESimpleSurfaceIterator>(new SurfaceCursor<GeometryModel>(Model.SimpleParts()));
+    public IFMESimpleSurfaceIterator* getSimpleSurfaceIterator() => NativeHandle.Of<IFMESimpleSurfaceIterator>(new ListCursor<GeometryModel>(Model.SimpleParts()));
 }
 
 public unsafe partial struct IFMESurfaceIterator
@@ -336,16 +336,16 @@ public unsafe partial struct IFMESurfaceIterator
 
 public unsafe partial struct IFMESimpleSurfaceIterator
 {
-    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
-    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
-    public IFMESimpleSurface* getPart() => NativeHandle.Of<IFMESimpleSurface>(As<SurfaceCursor<GeometryModel>>().Current);
+    public bool next() => As<ListCursor<GeometryModel>>().Next();
+    public void reset() => As<ListCursor<GeometryModel>>().Reset();
+    public IFMESimpleSurface* getPart() => NativeHandle.Of<IFMESimpleSurface>(As<ListCursor<GeometryModel>>().Current);
 }
 
 public unsafe partial struct IFMEFaceIterator
 {
-    public bool next() => As<SurfaceCursor<GeometryModel>>().Next();
-    public void reset() => As<SurfaceCursor<GeometryModel>>().Reset();
-    public IFMEFace* getPart() => NativeHandle.Of<IFMEFace>(As<SurfaceCursor<GeometryModel>>().Current);
+    public bool next() => As<ListCursor<GeometryModel>>().Next();
+    public void reset() => As<ListCursor<GeometryModel>>().Reset();
+    public IFMEFace* getPart() => NativeHandle.Of<IFMEFace>(As<ListCursor<GeometryModel>>().Current);
 }
 
 public unsafe partial struct IFMEMesh
@@ -374,14 +374,14 @@ public unsafe partial struct IFMEMesh
     public void optimizeVertexPool() => Model.OptimizeVertexPool();
     public bool removeDegenerateTriangleMeshParts() => Model.RemoveDegenerateTriangles();
     public void resolvePartDefaults() => Model.ResolvePartDefaults();
-    public IFMEMeshPartIterator* getPartIterator() => NativeHandle.Of<IFMEMeshPartIterator>(new SurfaceCursor<MeshPart>(Model.Parts));
+    public IFMEMeshPartIterator* getPartIterator() => NativeHandle.Of<IFMEMeshPartIterator>(new ListCursor<MeshPart>(Model.Parts));
     public int getAsCompositeSurface(IFMEGeometry** result) { MeshModel model = Model; return SessionModel.Make(result, () => new CompositeSurfaceModel { Parts = model.Faces(), Is3D = true }); }
     public int getAsMultiSurface(IFMEGeometry** result) { MeshModel model = Model; return SessionModel.Make(result, () => new MultiSurfaceModel { Parts = model.Faces(), Is3D = true }); }
 }
 
 public unsafe partial struct IFMEMeshPartIterator
 {
-    private SurfaceCursor<MeshPart> Model => As<SurfaceCursor<MeshPart>>();
+    private ListCursor<MeshPart> Model => As<ListCursor<MeshPart>>();
     public bool next() => Model.Next();
     public void reset() => Model.Reset();
     public bool seek(int index) => Model.Seek(index);
